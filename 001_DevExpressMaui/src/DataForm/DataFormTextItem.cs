@@ -1,0 +1,69 @@
+namespace DevExpress.Maui.DataForm {
+    using System;
+    using Core.Internal;
+    using DevExpress.Maui.DataForm.Internal;
+    using DevExpress.Maui.Editors;
+    using Microsoft.Maui;
+    using Microsoft.Maui.Controls;
+    using PlatformView = Microsoft.Maui.Controls.VisualElement;
+
+
+    public class DataFormTextItem : DataFormTextItemWithAffixBase, ITextEditBaseEditorOwner {
+        public static readonly BindableProperty AutofillContentTypeProperty;
+        public static readonly BindableProperty MaxCharacterCountProperty;
+        public static readonly BindableProperty CharacterCounterVisibilityProperty;
+        public static readonly BindableProperty MaxCharacterCountOverflowModeProperty;
+
+        internal static void Init() { }
+
+        static DataFormTextItem() {
+            BPRegistrar<DataFormTextItem> register = new BPRegistrar<DataFormTextItem>();
+
+            AutofillContentTypeProperty = register.Create<AutofillContentType>(nameof(AutofillContentType), AutofillContentType.None);
+            MaxCharacterCountProperty = register.Create<int>(nameof(MaxCharacterCount), 0);
+            CharacterCounterVisibilityProperty = register.Create<CharacterCounterVisibility>(nameof(CharacterCounterVisibility), CharacterCounterVisibility.Auto);
+            MaxCharacterCountOverflowModeProperty = register.Create<OverflowMode>(nameof(MaxCharacterCountOverflowMode), OverflowMode.None);
+        }
+
+        public AutofillContentType AutofillContentType {
+            get { return (AutofillContentType)GetValue(AutofillContentTypeProperty); }
+            set { SetValue(AutofillContentTypeProperty, value); }
+        }
+        public int MaxCharacterCount {
+            get { return (int)GetValue(MaxCharacterCountProperty); }
+            set { SetValue(MaxCharacterCountProperty, value); }
+        }
+        public CharacterCounterVisibility CharacterCounterVisibility {
+            get { return (CharacterCounterVisibility)GetValue(CharacterCounterVisibilityProperty); }
+            set { SetValue(CharacterCounterVisibilityProperty, value); }
+        }
+        public OverflowMode MaxCharacterCountOverflowMode {
+            get { return (OverflowMode)GetValue(MaxCharacterCountOverflowModeProperty); }
+            set { SetValue(MaxCharacterCountOverflowModeProperty, value); }
+        }
+        internal override EditorType EditorType { get { return EditorType.Text; } }
+
+        public DataFormTextItem() { }
+        internal DataFormTextItem(DataFormTextEditorAttribute editorAttribute)
+            : base(editorAttribute) {
+            if (editorAttribute.IsSet(nameof(AutofillContentType)))
+                AutofillContentType = editorAttribute.AutofillContentType;
+            if (editorAttribute.IsSet(nameof(MaxCharacterCount)))
+                MaxCharacterCount = editorAttribute.MaxCharacterCount;
+            if (editorAttribute.IsSet(nameof(MaxCharacterCountOverflowMode)))
+                MaxCharacterCountOverflowMode = editorAttribute.MaxCharacterCountOverflowMode;
+        }
+        internal override Type GetDefaultPropertyType() {
+            return typeof(string);
+        }
+        internal override IDataFormPropertyMapper RegisterMapper(PlatformView editor) {
+            IDataFormPropertyMapper<TextEdit> mapper = PropertyMapper.Create<DataFormTextItem, TextEdit>(this, (TextEdit)editor, base.RegisterMapper(editor));
+            mapper.RegisterMapping<AutofillContentType>(AutofillContentTypeProperty, (e, v) => e.AutofillContentType = v);
+            mapper.RegisterMapping<int>(MaxCharacterCountProperty, (e, v) => e.MaxCharacterCount = v);
+            mapper.RegisterMapping<CharacterCounterVisibility>(CharacterCounterVisibilityProperty, (e, v) => e.CharacterCounterVisibility = v);
+            mapper.RegisterMapping<OverflowMode>(MaxCharacterCountOverflowModeProperty, (e, v) => e.MaxCharacterCountOverflowMode = v);
+            mapper.RegisterMapping<bool>(DataFormItem.FontAutoScalingEnabledProperty, (e, v) => e.FontAutoScalingEnabled = v);
+            return mapper;
+        }
+    }
+}

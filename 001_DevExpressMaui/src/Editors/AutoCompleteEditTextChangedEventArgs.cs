@@ -1,0 +1,8 @@
+namespace DevExpress.Maui.Editors {
+	public class AutoCompleteEditTextChangedEventArgs {
+		public AutoCompleteEditTextChangeReason Reason { get; }
+		internal AutoCompleteEditTextChangedEventArgs(AutoCompleteEditTextChangeReason reason) {
+			Reason = reason;
+		}
+	}
+}

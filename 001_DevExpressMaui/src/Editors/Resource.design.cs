@@ -1,0 +1,5 @@
+namespace DevExpress.Maui.Editors {
+	public class Resource : _Microsoft.Android.Resource.Designer.Resource {
+	}
+}
+#pragma warning restore IDE0141

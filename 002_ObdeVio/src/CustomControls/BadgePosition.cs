@@ -1,0 +1,9 @@
+namespace ObdeVio.CustomControls;
+
+public enum BadgePosition
+{
+	TopRight,
+	TopLeft,
+	BottomRight,
+	BottomLeft
+}

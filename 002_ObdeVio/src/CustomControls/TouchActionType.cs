@@ -1,0 +1,9 @@
+namespace ObdeVio.CustomControls;
+
+public enum TouchActionType
+{
+	Pressed,
+	Released,
+	Moved,
+	Cancelled
+}

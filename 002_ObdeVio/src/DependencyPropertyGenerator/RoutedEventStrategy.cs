@@ -1,0 +1,9 @@
+// ReSharper disable once CheckNamespace
+namespace DependencyPropertyGenerator;
+
+internal enum RoutedEventStrategy
+{
+    Tunnel,
+    Bubble,
+    Direct
+}

@@ -1,0 +1,10 @@
+// ReSharper disable once CheckNamespace
+namespace DependencyPropertyGenerator;
+
+internal enum SourceTrigger
+{
+    Default,
+    PropertyChanged,
+    LostFocus,
+    Explicit
+}

@@ -1,0 +1,9 @@
+using Microsoft.Maui.Controls;
+namespace ObdeVio.EshopViews;
+public partial class ItemsListPage : ContentPage
+{
+  private sealed partial class ItemsListHelper
+  {
+  }
+
+}

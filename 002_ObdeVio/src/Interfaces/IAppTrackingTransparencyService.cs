@@ -1,0 +1,7 @@
+namespace ObdeVio.Interfaces;
+
+public interface IAppTrackingTransparencyService
+{
+    Task<PermissionStatus> CheckStatusAsync();
+    Task RequestAsync(Action<PermissionStatus> completionAction);
+}

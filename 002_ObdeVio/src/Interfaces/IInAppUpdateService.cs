@@ -1,0 +1,6 @@
+namespace ObdeVio.Interfaces;
+
+public interface IInAppUpdateService
+{
+    void PromptUpdate(string package);
+}

@@ -1,0 +1,9 @@
+namespace ObdeVio.Interfaces
+{
+    public interface IScreenSecurity
+    {
+        bool IsProtectionEnabled { get; }
+        void EnableProtection();
+        void DisableProtection();
+    }
+}

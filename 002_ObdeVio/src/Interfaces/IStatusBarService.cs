@@ -1,0 +1,6 @@
+namespace ObdeVio.Interfaces;
+
+public interface IStatusBarService
+{
+    void ApplyStatusBarBehavior(ContentPage page);
+}

@@ -1,0 +1,5 @@
+namespace ObdeVio;
+
+public class Resource : _Microsoft.Android.Resource.Designer.ResourceConstant
+{
+}

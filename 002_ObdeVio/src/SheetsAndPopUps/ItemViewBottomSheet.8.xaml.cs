@@ -1,0 +1,7 @@
+using Plugin.Maui.BottomSheet;
+
+namespace ObdeVio.SheetsAndPopUps;
+
+public partial class ItemViewBottomSheet : BottomSheet
+{
+}

@@ -1,0 +1,12 @@
+namespace ObdeVio.Views
+{
+    public partial class MainPage : ContentPage
+    {
+        private sealed partial class PageScope
+        {
+            public PageScope()
+            {
+            }
+        }
+    }
+}

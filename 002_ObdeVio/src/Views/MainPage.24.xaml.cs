@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+using System.Timers;
+using CommunityToolkit.Maui.Alerts;
+using DevExpress.Maui.Controls;
+using epj.RadialDial.Maui;
+using Microsoft.Maui.Layouts;
+using ObdeVio.Classes;
+using ObdeVio.Controls;
+using ObdeVio.Controls.Popups;
+using ObdeVio.Models;
+using ObdeVio.Utilities;
+using ObdeVio.Views;
+using Mopups.Services;
+using Mopups.Interfaces;
+using PanCardView;
+using PanCardView.Enums;
+using ZXing.Net.Maui;
+
+namespace ObdeVio.Views;
+
+public partial class MainPage : ContentPage
+{
+    private sealed partial class abo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Evsanix.DataCapture.Barcode.Pick.UI;
+
+public interface IBarcodePickViewHighlightStyleAsyncProvider
+{
+    Task<BarcodePickViewHighlightStyleResponse> StyleForRequestAsync(BarcodePickViewHighlightStyleRequest request);
+}

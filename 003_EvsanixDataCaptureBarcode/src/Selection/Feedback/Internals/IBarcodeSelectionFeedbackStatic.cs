@@ -1,0 +1,6 @@
+namespace Evsanix.DataCapture.Barcode.Selection.Feedback.Internals;
+
+public interface IBarcodeSelectionFeedbackStatic
+{
+    BarcodeSelectionFeedback GetDefaultFeedback();
+}

@@ -1,0 +1,7 @@
+namespace Evsanix.DataCapture.Barcode.Selection.UI.Overlay;
+
+public enum BarcodeSelectionBasicOverlayStyle
+{
+    Frame = 0,
+    Dot = 1
+}

@@ -1,0 +1,14 @@
+using Android.Graphics;
+using Evsanix.DataCapture.Common.Internals;
+using Evsanix.DataCapture.Core.UI.Style;
+
+namespace Evsanix.DataCapture.Barcode.Spark.Feedback.Internal;
+
+internal interface ISparkScanBarcodeErrorFeedback : IOwnedBy<SparkScanBarcodeErrorFeedback>
+{
+    string Message { get; }
+    TimeSpan ResumeCapturingDelay { get; }
+    Color VisualFeedbackColor { get; }
+    Brush Brush { get; }
+    Core.Common.Feedback.Feedback Feedback { get; }
+}

@@ -1,0 +1,7 @@
+namespace Evsanix.DataCapture.Barcode.Spark.Feedback
+{
+    public abstract class SparkScanBarcodeFeedback
+    {
+
+    }
+}

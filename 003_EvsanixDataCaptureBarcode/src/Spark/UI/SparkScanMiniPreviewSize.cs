@@ -1,0 +1,7 @@
+namespace Evsanix.DataCapture.Barcode.Spark.UI;
+
+public enum SparkScanMiniPreviewSize
+{
+    Regular = 0,
+    Expanded = 1
+}

@@ -1,0 +1,7 @@
+namespace Evsanix.DataCapture.Barcode.Spark.UI;
+
+public enum SparkScanPreviewBehavior
+{
+    Default = 0,
+    Persistent = 1
+}

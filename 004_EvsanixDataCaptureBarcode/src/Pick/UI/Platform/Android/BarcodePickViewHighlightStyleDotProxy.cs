@@ -1,0 +1,59 @@
+using Evsanix.DataCapture.Barcode.Extensions.Android;
+using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
+using Evsanix.DataCapture.Common.Internals;
+using Evsanix.DataCapture.Core.UI.Style;
+using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+using Core_Brush = Evsanix.DataCapture.Core.UI.Style.Brush;
+using IBrush = Evsanix.DataCapture.Core.UI.Style.Internals.IBrush;
+using Android_BitmapDrawable = Android.Graphics.Drawables.BitmapDrawable;
+using Android_Bitmap = Android.Graphics.Bitmap;
+using Evsanix.DataCapture.Core.UI.Icon;
+using Evsanix.DataCapture.Core.UI.Icon.Platform.Android;
+
+namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
+
+internal class BarcodePickViewHighlightStyleDotProxy : IBarcodePickViewHighlightStyleDot
+{
+    private readonly BarcodePickViewHighlightStyleProxy.Dot proxyInstance;
+
+    public BarcodePickViewHighlightStyleDot Owner { get; set; } = null!;
+
+    public BarcodePickViewHighlightStyleProxy.Dot ProxyInstance => proxyInstance;
+
+    public BarcodePickViewHighlightStyleDotProxy()
+    {
+        proxyInstance = new();
+    }
+
+    public Core_Brush GetBrushForState(Capture.BarcodePickState state)
+    {
+        return new Core_Brush(proxyInstance.GetBrushForState(state.ToNative()));
+    }
+
+    public void SetBrushForState(
+        Core_Brush brush,
+        Capture.BarcodePickState state
+    )
+    {
+        proxyInstance.SetBrushForState((BrushProxy)brush.Implementation, state.ToNative());
+    }
+
+    public Core_Brush? GetSelectedBrushForState(Capture.BarcodePickState state)
+    {
+        BrushProxy? impl = proxyInstance.GetSelectedBrushForState(state.ToNative());
+        return impl != null ? new Core_Brush(impl) : null;
+    }
+
+    public void SetSelectedBrushForState(
+        Core_Brush? brush,
+        Capture.BarcodePickState state
+    )
+    {
+        proxyInstance.SetSelectedBrushForState(brush?.Implementation as BrushProxy, state.ToNative());
+    }
+
+    public void Dispose()
+    {
+        proxyInstance.Dispose();
+    }
+}

@@ -1,0 +1,12 @@
+using Evsanix.DataCapture.Core.Area.Platform.Android;
+
+namespace Evsanix.DataCapture.Core.Area
+{
+    /// <summary>
+    /// A location selection defines which area of the image is used for a mode to perform its task.
+    /// </summary>
+    public interface ILocationSelection : System.IDisposable
+    {
+        internal ILocationSelectionProxy GetProxy();
+    }
+}

@@ -1,0 +1,15 @@
+#pragma warning disable
+
+using Evsanix.DataCapture.Common.Internals;
+using System;
+
+namespace Evsanix.DataCapture.Core.Area.Internals
+{
+    public interface IRadiusLocationSelection : IOwnedBy<RadiusLocationSelection>, IDisposable
+    {
+        global::Evsanix.DataCapture.Core.Common.Geometry.FloatWithUnit Radius
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+#pragma warning disable
+
+using Evsanix.DataCapture.Common.Internals;
+using System;
+
+namespace Evsanix.DataCapture.Core.Area.Internals
+{
+    public interface IRectangularLocationSelection : IOwnedBy<RectangularLocationSelection>, IDisposable
+    {
+        global::Evsanix.DataCapture.Core.Common.Geometry.SizeWithUnitAndAspect SizeWithUnitAndAspect
+        {
+            get;
+        }
+    }
+}
