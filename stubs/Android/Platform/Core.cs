@@ -82,7 +82,16 @@ namespace Android.App
         public virtual Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
         protected virtual void OnCreate(Android.OS.Bundle savedInstanceState) { }
         protected virtual void OnNewIntent(Android.Content.Intent intent) { }
+        protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
         public virtual bool DispatchTouchEvent(Android.Views.MotionEvent ev) => false;
+        public virtual void OnBackPressed() { }
+
+        // What the system (the host) calls to move the activity through its lifecycle.
+        public void PerformCreate(Android.OS.Bundle savedInstanceState) => OnCreate(savedInstanceState);
+        public void PerformNewIntent(Android.Content.Intent intent) => OnNewIntent(intent);
+        public void PerformResume() => OnResume();
+        public void PerformPause() => OnPause();
     }
 }
 

@@ -1,0 +1,34 @@
+using Microsoft.Extensions.DependencyInjection;
+using ObdeVio.Data;
+using ObdeVio.Interfaces;
+using ObdeVio.Platforms.Android;
+
+namespace ObdeVio;
+
+public static class MauiProgram
+{
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+        builder
+            .UseMauiApp<App>()
+            .ConfigureFonts(fonts =>
+            {
+                fonts.AddFont("fa-solid-900.ttf", "Fasolid900");
+                fonts.AddFont("fa-regular-400.ttf", "Faregular400");
+                fonts.AddFont("fa-light-300.ttf", "FaLight300");
+                fonts.AddFont("fa-sharp-solid-900.ttf", "FaSharp900");
+                fonts.AddFont("fa-brands-400.ttf", "FaBrands400");
+                fonts.AddFont("NeoSansProGrkBold.ttf", "NeoSansProGrkBold");
+            });
+
+        builder.Services.AddSingleton<IDeviceInstallationService, DeviceInstallationService>();
+        builder.Services.AddSingleton<INotificationRegistrationService, NotificationRegistrationService>();
+
+        AppConstants.StatusBarService = new StatusBarService();
+        AppConstants.ScreenSecurity = new ScreenSecurity();
+        AppConstants.InAppUpdateService = new InAppUpdateService();
+
+        return builder.Build();
+    }
+}

@@ -1,0 +1,120 @@
+// Stand-in for the Android implementations of MAUI's device services, which plain net10.0 leaves
+// unimplemented: preferences kept in a file, an online connection, the device (a phone, or a tablet
+// when OBDEVIO_DEVICE=tablet), the app's package, and a launcher that records what it opens.
+// They are installed through MAUI's own SetDefault/SetCurrent hooks.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Networking;
+using Microsoft.Maui.Storage;
+using Newtonsoft.Json;
+
+namespace Android.App
+{
+    public static class DeviceServices
+    {
+        /// <summary>Where the preferences file lives (OBDEVIO_PREFERENCES, else the temp folder).</summary>
+        public static string PreferencesPath =>
+            Environment.GetEnvironmentVariable("OBDEVIO_PREFERENCES") ?? Path.Combine(Path.GetTempPath(), "obdevio-preferences.json");
+
+        public static FilePreferences Preferences { get; private set; }
+        public static RecordingLauncher Launcher { get; } = new RecordingLauncher();
+
+        public static void Install()
+        {
+            Preferences = new FilePreferences(PreferencesPath);
+            Hook(typeof(Microsoft.Maui.Storage.Preferences), "SetDefault", Preferences);
+            Hook(typeof(Connectivity), "SetCurrent", new OnlineConnectivity());
+            Hook(typeof(DeviceInfo), "SetCurrent", new AndroidDeviceInfo());
+            Hook(typeof(AppInfo), "SetCurrent", new PackageAppInfo());
+            Hook(typeof(Microsoft.Maui.ApplicationModel.Launcher), "SetDefault", Launcher);
+            Hook(typeof(Microsoft.Maui.ApplicationModel.Browser), "SetDefault", Launcher);
+        }
+
+        static void Hook(Type owner, string method, object implementation) =>
+            owner.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(null, new[] { implementation });
+    }
+
+    public sealed class FilePreferences : IPreferences
+    {
+        readonly string path;
+        readonly Dictionary<string, string> values;
+
+        public FilePreferences(string path)
+        {
+            this.path = path;
+            values = File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) ?? new() : new();
+        }
+
+        static string Key(string key, string sharedName) => string.IsNullOrEmpty(sharedName) ? key : sharedName + "/" + key;
+
+        void Save() => File.WriteAllText(path, JsonConvert.SerializeObject(values));
+
+        public bool ContainsKey(string key, string sharedName = null) { lock (values) return values.ContainsKey(Key(key, sharedName)); }
+        public void Remove(string key, string sharedName = null) { lock (values) { values.Remove(Key(key, sharedName)); Save(); } }
+        public void Clear(string sharedName = null) { lock (values) { values.Clear(); Save(); } }
+
+        public void Set<T>(string key, T value, string sharedName = null)
+        {
+            lock (values)
+            {
+                if (value == null) values.Remove(Key(key, sharedName));
+                else values[Key(key, sharedName)] = JsonConvert.SerializeObject(value);
+                Save();
+            }
+        }
+
+        public T Get<T>(string key, T defaultValue, string sharedName = null)
+        {
+            lock (values)
+                return values.TryGetValue(Key(key, sharedName), out var json) ? JsonConvert.DeserializeObject<T>(json) : defaultValue;
+        }
+    }
+
+    sealed class OnlineConnectivity : IConnectivity
+    {
+        public IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
+        public NetworkAccess NetworkAccess => NetworkAccess.Internet;
+        public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged { add { } remove { } }
+    }
+
+    sealed class AndroidDeviceInfo : IDeviceInfo
+    {
+        public string Model => "Android";
+        public string Manufacturer => "Generic";
+        public string Name => "device";
+        public string VersionString => "14";
+        public Version Version => new Version(14, 0);
+        public DevicePlatform Platform => DevicePlatform.Android;
+        public DeviceIdiom Idiom => string.Equals(Environment.GetEnvironmentVariable("OBDEVIO_DEVICE"), "tablet", StringComparison.OrdinalIgnoreCase) ? DeviceIdiom.Tablet : DeviceIdiom.Phone;
+        public DeviceType DeviceType => DeviceType.Virtual;
+    }
+
+    sealed class PackageAppInfo : IAppInfo
+    {
+        public string PackageName => "zendazo.mobile.lorvitix";
+        public string Name => "ObdeVio";
+        public string VersionString => "1.0";
+        public Version Version => new Version(1, 0);
+        public string BuildString => "1";
+        public void ShowSettingsUI() { }
+        public AppTheme RequestedTheme => AppTheme.Light;
+        public AppPackagingModel PackagingModel => AppPackagingModel.Packaged;
+        public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
+    }
+
+    /// <summary>Opens nothing: keeps each address that the app asks the system to open.</summary>
+    public sealed class RecordingLauncher : ILauncher, IBrowser
+    {
+        public List<string> Opened { get; } = new();
+        public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+        public Task<bool> OpenAsync(Uri uri) { lock (Opened) Opened.Add(uri.ToString()); return Task.FromResult(true); }
+        public Task<bool> OpenAsync(OpenFileRequest request) { lock (Opened) Opened.Add(request.File?.FullPath); return Task.FromResult(true); }
+        public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+        public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) => OpenAsync(uri);
+    }
+}

@@ -1,0 +1,168 @@
+// Part of the host: it plays the Android system for the app. It creates MainApplication (which builds
+// MauiProgram.CreateMauiApp()), then MainActivity with a launcher intent, raises the lifecycle events,
+// delivers app links and notification intents, and does what a user's tap, typing and Back do.
+using System.Reflection;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+
+namespace ObdeVio.Host;
+
+public sealed class AndroidSystem
+{
+    public static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(700);
+    public static readonly TimeSpan Limit = TimeSpan.FromSeconds(20);
+
+    public MainApplication Application { get; private set; }
+    public MainActivity Activity { get; private set; }
+    public TextRenderer Renderer { get; } = new TextRenderer();
+
+    /// <summary>The popups and sheets shown over the page, bottom first (the packages' stacks).</summary>
+    public static Func<IEnumerable<Element>> Overlays = () => Enumerable.Empty<Element>();
+
+    public Microsoft.Maui.Controls.Application App => (Microsoft.Maui.Controls.Application)Application.Application;
+    public Window Window => (Window)Activity.MauiWindow;
+
+    /// <summary>Starts the app as Android does, then lets it settle.</summary>
+    public void Start()
+    {
+        MainLooper.Prepare();
+        Application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+        Application.OnCreate();
+        Activity = new MainActivity { Intent = new Intent("android.intent.action.MAIN") };
+        Activity.PerformCreate(null);
+        Activity.PerformResume();
+        Settle();
+    }
+
+    public void Settle() => MainLooper.RunUntilIdle(Quiet, Limit);
+
+    public bool WaitFor(Func<bool> condition, TimeSpan? timeout = null) => MainLooper.RunUntil(condition, timeout ?? Limit);
+
+    /// <summary>The page the user sees: the shell's current page, or the window's page.</summary>
+    public Page CurrentPage
+    {
+        get
+        {
+            var page = Window.Page;
+            if (page is Shell shell) page = shell.CurrentPage ?? page;
+            var modal = page?.Navigation.ModalStack.LastOrDefault();
+            return modal ?? page;
+        }
+    }
+
+    /// <summary>What is on top: the last popup or sheet, else the current page.</summary>
+    public Element Top => Overlays().LastOrDefault() ?? CurrentPage;
+
+    public string Show() => Renderer.Render(Top);
+
+    public void Tap(string nameOrText)
+    {
+        Renderer.Render(Top);
+        var (element, item, itemsView) = Renderer.Find(nameOrText);
+        if (element == null) throw new InvalidOperationException($"nothing named or showing '{nameOrText}'");
+        Invoke(element, item, itemsView);
+        Settle();
+    }
+
+    public void Type(string name, string text)
+    {
+        Renderer.Render(Top);
+        var (element, _, _) = Renderer.Find(name);
+        switch (element)
+        {
+            case SearchBar search:
+                search.Text = text;
+                ((ISearchBarController)search).OnSearchButtonPressed();
+                break;
+            case Entry entry:
+                entry.Text = text;
+                entry.SendCompleted();
+                break;
+            case InputView input:
+                input.Text = text;
+                break;
+            case null:
+                throw new InvalidOperationException($"nothing named '{name}'");
+            default:
+                var property = element.GetType().GetProperty("Text", typeof(string)) ?? throw new InvalidOperationException($"'{name}' takes no text");
+                property.SetValue(element, text);
+                break;
+        }
+        Settle();
+    }
+
+    /// <summary>Android's Back: the top popup or sheet first, then the page and the shell.</summary>
+    public bool Back()
+    {
+        var overlay = Overlays().LastOrDefault();
+        var handled = overlay is Page popup ? popup.SendBackButtonPressed() || ClosePopup(popup) : Activity.SendBackPressed();
+        Settle();
+        return handled;
+    }
+
+    static bool ClosePopup(Page popup) => popup.Navigation?.PopModalAsync() != null;
+
+    public void OpenUri(string uri)
+    {
+        App.SendOnAppLinkRequestReceived(new Uri(uri));
+        Settle();
+    }
+
+    /// <summary>A tapped notification: Android hands the activity a new intent with the extras.</summary>
+    public void DeliverIntent(IDictionary<string, string> extras)
+    {
+        var intent = new Intent(extras.TryGetValue("action_name", out var action) ? action : "android.intent.action.VIEW");
+        foreach (var (key, value) in extras.Where(e => e.Key != "action_name"))
+            if (int.TryParse(value, out var number)) intent.PutExtra(key, number); else intent.PutExtra(key, value);
+        Activity.PerformNewIntent(intent);
+        Settle();
+    }
+
+    static void Invoke(Element element, object item, Element itemsView)
+    {
+        for (var current = element; current != null && current != itemsView; current = current.Parent)
+            if (TryTap(current)) return;
+        if (itemsView != null && item != null)
+        {
+            var selected = itemsView.GetType().GetProperty("SelectedItem");
+            if (selected != null) { selected.SetValue(itemsView, item); return; }
+        }
+        throw new InvalidOperationException($"'{element}' does not react to a tap");
+    }
+
+    static bool TryTap(Element element)
+    {
+        switch (element)
+        {
+            case Button button: button.SendClicked(); return true;
+            case ImageButton image: ((IButtonController)image).SendClicked(); return true;
+            case CheckBox check: check.IsChecked = !check.IsChecked; return true;
+            case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return true;
+            case RadioButton radio: radio.IsChecked = true; return true;
+        }
+        if (element is View view)
+        {
+            var tap = view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+            if (tap != null)
+            {
+                typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!
+                    .Invoke(tap, new object[] { view, null });
+                return true;
+            }
+            foreach (var behavior in view.Behaviors)
+                if (behavior.GetType().GetProperty("Command")?.GetValue(behavior) is System.Windows.Input.ICommand command)
+                {
+                    var parameter = behavior.GetType().GetProperty("CommandParameter")?.GetValue(behavior);
+                    if (command.CanExecute(parameter)) command.Execute(parameter);
+                    return true;
+                }
+        }
+        // The packages' pressable views say how a tap reaches them.
+        var send = element.GetType().GetMethod("SendClicked", Type.EmptyTypes) ?? element.GetType().GetMethod("SendTap", Type.EmptyTypes);
+        if (send != null) { send.Invoke(element, null); return true; }
+        return false;
+    }
+}

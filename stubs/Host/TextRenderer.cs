@@ -1,0 +1,134 @@
+// Part of the host: a plain stand-in renderer. It walks the current page (and the popup or sheet on
+// top of it) and writes what a user would see as text: labels, entries, buttons and list items, each
+// with its x:Name where it has one. It also finds an element by name or by text for tap and type.
+using System.Collections;
+using System.Reflection;
+using System.Text;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+
+namespace ObdeVio.Host;
+
+public sealed class TextRenderer
+{
+    readonly Dictionary<object, string> names = new(ReferenceEqualityComparer.Instance);
+    readonly Dictionary<(object, object), Element> itemViews = new();
+    readonly List<(Element element, string text, object item, Element itemsView)> shown = new();
+
+    /// <summary>Renders the element tree under root; returns the text.</summary>
+    public string Render(Element root)
+    {
+        names.Clear();
+        shown.Clear();
+        var text = new StringBuilder();
+        Walk(root, 0, text, null, null);
+        return text.ToString();
+    }
+
+    public IReadOnlyList<(Element element, string text, object item, Element itemsView)> Shown => shown;
+
+    public string NameOf(object element) => names.TryGetValue(element, out var n) ? n : null;
+
+    void CollectNames(Element element)
+    {
+        for (var type = element.GetType(); type != null && type.Assembly != typeof(Element).Assembly; type = type.BaseType)
+            foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                if (typeof(Element).IsAssignableFrom(field.FieldType) && field.GetValue(element) is Element named && !names.ContainsKey(named))
+                    names[named] = field.Name;
+    }
+
+    void Walk(Element element, int depth, StringBuilder text, object item, Element itemsView)
+    {
+        if (element is VisualElement visual && !visual.IsVisible) return;
+        CollectNames(element);
+        var line = Describe(element);
+        if (line != null)
+        {
+            text.Append(' ', depth * 2).AppendLine(line);
+            shown.Add((element, line, item, itemsView));
+        }
+        if (ItemsOf(element) is { } items)
+        {
+            foreach (var each in items)
+            {
+                var view = ItemView(element, each);
+                if (view == null) { text.Append(' ', depth * 2 + 2).AppendLine("- " + each); shown.Add((element, each?.ToString(), each, element)); continue; }
+                Walk(view, depth + 1, text, each, element);
+            }
+            return;
+        }
+        foreach (var child in Children(element))
+            Walk(child, depth + 1, text, item, itemsView);
+    }
+
+    static IEnumerable<Element> Children(Element element)
+    {
+        if (element is IVisualTreeElement tree)
+            foreach (var child in tree.GetVisualChildren())
+                if (child is Element e) yield return e;
+    }
+
+    static IEnumerable ItemsOf(Element element)
+    {
+        if (element is Layout) return null; // BindableLayout makes real children
+        var property = element.GetType().GetProperty("ItemsSource");
+        return property?.GetValue(element) as IEnumerable;
+    }
+
+    Element ItemView(Element itemsView, object item)
+    {
+        if (item == null) return null;
+        if (itemViews.TryGetValue((itemsView, item), out var cached)) return cached;
+        var template = itemsView.GetType().GetProperty("ItemTemplate")?.GetValue(itemsView) as DataTemplate;
+        if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, itemsView);
+        if (template?.CreateContent() is not Element view) return null;
+        if (view is ViewCell cell) view = cell.View;
+        view.BindingContext = item;
+        view.Parent = itemsView;
+        return itemViews[(itemsView, item)] = view;
+    }
+
+    string Describe(Element element)
+    {
+        var name = NameOf(element);
+        var tag = name == null ? "" : " " + name;
+        string kind = element.GetType().Name;
+        switch (element)
+        {
+            case Page page:
+                return $"== {kind}{tag}{(string.IsNullOrEmpty(page.Title) ? "" : ": " + page.Title)}";
+            case Label label:
+                var words = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
+                return string.IsNullOrWhiteSpace(words) ? null : $"{words.Trim()}{Mark(element, tag)}";
+            case Button button:
+                return $"[{button.Text}]{tag}";
+            case SearchBar search:
+                return $"<search{tag}: {search.Text ?? ""}|{search.Placeholder}>";
+            case InputView input:
+                return $"<{kind}{tag}: {input.Text ?? ""}|{input.Placeholder}>";
+            case CheckBox check:
+                return $"[{(check.IsChecked ? "x" : " ")}]{tag}";
+            case Switch toggle:
+                return $"({(toggle.IsToggled ? "on" : "off")}){tag}";
+        }
+        var textProperty = element.GetType().GetProperty("Text", typeof(string));
+        if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
+            return $"{kind}{tag}: {text.Trim()}";
+        if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
+        return null;
+    }
+
+    string Mark(Element element, string tag) => IsTappable(element) ? $" [tap{tag}]" : tag;
+
+    public static bool IsTappable(Element element) =>
+        element is View view && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || view.Behaviors.Any(b => b.GetType().GetProperty("Command") != null))
+        || element is Button || element is ImageButton || element.GetType().GetEvent("Clicked") != null || element.GetType().GetEvent("Tap") != null;
+
+    /// <summary>The element shown under that x:Name, else the first shown whose text holds the words.</summary>
+    public (Element element, object item, Element itemsView) Find(string nameOrText)
+    {
+        foreach (var s in shown) if (NameOf(s.element) == nameOrText) return (s.element, s.item, s.itemsView);
+        foreach (var s in shown) if (s.text != null && s.text.Contains(nameOrText, StringComparison.OrdinalIgnoreCase)) return (s.element, s.item, s.itemsView);
+        return default;
+    }
+}
