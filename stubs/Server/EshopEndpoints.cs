@@ -140,7 +140,7 @@ public static partial class ServerApp
         {
             IfOkFromService = true, ServiceResponse = "",
             ListOfStrings = st.Items.Where(i => i.OfferId != 0).GroupBy(i => i.OfferDescr)
-                .Select(g => $"{g.Key}<br/>{g.Count()} προϊόντα έως {g.Max(i => i.Discount)}").ToList(),
+                .Select(g => $"{g.Key}<br/>{g.Count()} προϊόντα").ToList(),
         };
         h["Eshop/GetHomePagePromoItems"] = (b, _) => new
         {
@@ -159,6 +159,8 @@ public static partial class ServerApp
         h["Eshop/SearchProposals"] = (b, _) =>
         {
             var found = Search(st, b).Take(10).Select(i => Promo(st, i, Session(st, b), 0)).ToList();
+            foreach (var f in found)       // PromoCouponDataContract holds these flags as numbers
+                foreach (var k in new[] { "isBio", "isVegan", "isGlutenFree", "isHouseHold", "IsLowPriceFromSupplier" }) f[k] = (bool)f[k] ? 1 : 0;
             return found.Count > 0 ? found : new List<Dictionary<string, object>> { Fail("Δεν βρέθηκαν προϊόντα") };
         };
         h["Eshop/SearchAllItemsWithCouponsV2"] = (b, _) => Page(st, Search(st, b), b, Session(st, b));

@@ -36,7 +36,7 @@ public static partial class ServerApp
 
         app.MapPost("/api/{ctrl}/{action}/{**rest}", (HttpContext http, string ctrl, string action) => Run(store, handlers, http, ctrl + "/" + action));
         app.MapGet("/api/{ctrl}/{action}/{**rest}", (HttpContext http, string ctrl, string action) => Run(store, handlers, http, "GET " + ctrl + "/" + action));
-        app.MapPost("/GoogleWalletApi/api/values", (HttpContext http) => Run(store, handlers, http, "Wallet"));
+        app.MapPost("/GoogleWalletApi/api/values", (HttpRequest req) => Run(store, handlers, req.HttpContext, "Wallet"));
         app.MapGet("/test/otp/{mobile}", (string mobile) => Results.Text(LastOtp(mobile) ?? "", "text/plain"));
         app.MapGet("/pay/{code}", (string code) => Results.Text(
             $"<html><body><p>Payment {code}: the card payment service is not available here.</p></body></html>", "text/html"));
@@ -173,9 +173,14 @@ public static partial class ServerApp
     {
         if (string.IsNullOrWhiteSpace(text)) return false;
         var words = text.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        var hay = $"{i.Descr} {i.Brand} {i.Code} {i.Barcode}";
-        return words.All(w => hay.Contains(w, StringComparison.CurrentCultureIgnoreCase));
+        var hay = Plain($"{i.Descr} {i.Brand} {i.Code} {i.Barcode}");
+        return words.All(w => hay.Contains(Plain(w)));
     }
+
+    /// <summary>Lower case without accents, so that "γαλα" finds "Γάλα".</summary>
+    static string Plain(string text) => new string(text.Normalize(System.Text.NormalizationForm.FormD)
+        .Where(ch => System.Globalization.CharUnicodeInfo.GetUnicodeCategory(ch) != System.Globalization.UnicodeCategory.NonSpacingMark)
+        .ToArray()).ToLowerInvariant();
 
     static IEnumerable<Item> Search(DataStore st, JToken b) => st.Items.Where(i => Matches(i, S(b, "Itemcode")));
 
