@@ -1,0 +1,15 @@
+using DevExpress.Maui.Core.Internal;
+
+namespace DevExpress.Maui.Editors.Internal
+{
+	// The registrar of the handlers that are in the build (the full list is in Utils.cs, which is not yet in the build).
+	static class EditorsHandlersRegistrar
+	{
+		static EditorsHandlersRegistrar()
+		{
+			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+		}
+
+		public static void Init() { }
+	}
+}

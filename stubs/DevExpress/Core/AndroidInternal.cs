@@ -1,0 +1,50 @@
+// Stand-in for the suite's Android helpers (DevExpress.Maui.Core.Android.Internal): fonts, colours and images as the Android views take them.
+using System.Threading.Tasks;
+using Android.Graphics;
+using Android.Util;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+
+namespace DevExpress.Maui.Core.Android { internal static class NamespaceMarker { } }
+
+namespace DevExpress.Maui.Core.Android.Internal
+{
+    public static class FontBuilder
+    {
+        public static Font CreateFont(FontAttributes attributes, string family, double size, bool autoScalingEnabled)
+            => Font.OfSize(family, size, (attributes & FontAttributes.Bold) != 0 ? FontWeight.Bold : FontWeight.Regular,
+                (attributes & FontAttributes.Italic) != 0 ? FontSlant.Italic : FontSlant.Default, autoScalingEnabled);
+    }
+
+    public static class CustomViewExtensions
+    {
+        public static Typeface ConvertToTypeface(Font font, IView view)
+            => Typeface.Create(font.Family, (font.Weight >= FontWeight.Bold ? TypefaceStyle.Bold : TypefaceStyle.Normal) | (font.Slant == FontSlant.Italic ? TypefaceStyle.Italic : TypefaceStyle.Normal));
+        public static (ComplexUnitType Unit, float Value) GetFontSize(Font font, IView view)
+            => (font.AutoScalingEnabled ? ComplexUnitType.Sp : ComplexUnitType.Dip, (float)font.Size);
+    }
+
+    public static class AndroidColorExtensions
+    {
+        /// <summary>The colour as an Android ARGB int (transparent for none).</summary>
+        public static int ToAndroidIconColorDX(this Microsoft.Maui.Graphics.Color color)
+        {
+            if (color == null) return 0;
+            color.ToRgba(out byte r, out byte g, out byte b, out byte a);
+            return (a << 24) | (r << 16) | (g << 8) | b;
+        }
+    }
+
+    public static class ImageSourceExtensions
+    {
+        public static Task<global::Android.Graphics.Drawables.Drawable> ToPlatformImageAsync(this ImageSource source)
+            => Task.FromResult<global::Android.Graphics.Drawables.Drawable>(source == null ? null : new ImageSourceDrawable(source));
+    }
+
+    /// <summary>A drawable made from an image source.</summary>
+    public class ImageSourceDrawable : global::Android.Graphics.Drawables.Drawable
+    {
+        public ImageSourceDrawable(ImageSource source) { Source = source; }
+        public ImageSource Source { get; }
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in for the suite's handler base and helpers (DevExpress.Maui.Core.Internal: DXViewHandler, Locker, MauiReflection):
+// a MAUI ViewHandler over an Android view stand-in; property changes reach UpdateValue as in MAUI.
+using System;
+using Microsoft.Maui;
+using Microsoft.Maui.Handlers;
+
+namespace DevExpress.Maui.Core.Internal
+{
+    public abstract class DXViewHandler<TVirtualView, TPlatformView> : ViewHandler<TVirtualView, TPlatformView>
+        where TVirtualView : class, IView
+        where TPlatformView : global::Android.Views.View
+    {
+        public static readonly IPropertyMapper<IView, IViewHandler> DXViewMapper = new PropertyMapper<IView, IViewHandler>(ViewMapper);
+
+        protected DXViewHandler() : this(DXViewMapper) { }
+        protected DXViewHandler(IPropertyMapper mapper, CommandMapper commandMapper = null) : base(mapper, commandMapper) { }
+
+        /// <summary>The Android context the views are made in (the running application's).</summary>
+        public global::Android.Content.Context Context => (MauiContext?.Services.GetService(typeof(global::Android.Content.Context)) as global::Android.Content.Context) ?? global::Android.App.Application.Context;
+
+        protected abstract TPlatformView CreateNativeView();
+        protected virtual void Setup(TPlatformView platformView) { }
+        protected virtual void UpdateAll() { }
+        protected bool IsPlatformViewDisposed() => ((IElementHandler)this).PlatformView == null;
+
+        protected override TPlatformView CreatePlatformView()
+        {
+            var view = CreateNativeView();
+            Setup(view);
+            return view;
+        }
+    }
+
+    /// <summary>Guards an action against re-entry (a value set from the native view must not be sent back to it).</summary>
+    public class Locker
+    {
+        int count;
+        public bool IsLocked => count > 0;
+        public void DoLockedAction(Action action) { count++; try { action(); } finally { count--; } }
+        public void DoIfNotLocked(Action action) { if (!IsLocked) action(); }
+        public void DoLockedActionIfNotLocked(Action action) { if (!IsLocked) DoLockedAction(action); }
+    }
+
+    public static class MauiReflection
+    {
+        public static class VisualElement
+        {
+            /// <summary>The native view's size changed: the virtual view measures anew.</summary>
+            public static void PlatformSizeChanged(IView view) => view?.InvalidateMeasure();
+        }
+        public static class Element
+        {
+            public static void SetValueFromRenderer(Microsoft.Maui.Controls.BindableObject element, Microsoft.Maui.Controls.BindableProperty property, object value) => element.SetValue(property, value);
+        }
+    }
+}
