@@ -20,7 +20,7 @@ public sealed class AndroidSystem
     public TextRenderer Renderer { get; } = new TextRenderer();
 
     /// <summary>The popups and sheets shown over the page, bottom first (the packages' stacks).</summary>
-    public static Func<IEnumerable<Element>> Overlays = () => Enumerable.Empty<Element>();
+    public static Func<IEnumerable<Element>> Overlays = () => DevExpress.Maui.Controls.DXPopup.OpenPopups;
 
     public Microsoft.Maui.Controls.Application App => (Microsoft.Maui.Controls.Application)Application.Application;
     public Window Window => (Window)Activity.MauiWindow;
@@ -98,12 +98,23 @@ public sealed class AndroidSystem
     public bool Back()
     {
         var overlay = Overlays().LastOrDefault();
-        var handled = overlay is Page popup ? popup.SendBackButtonPressed() || ClosePopup(popup) : Activity.SendBackPressed();
+        var handled = overlay switch
+        {
+            Page popup => popup.SendBackButtonPressed() || ClosePopup(popup),
+            DevExpress.Maui.Controls.DXPopup dxPopup => ClosePopup(dxPopup),
+            _ => Activity.SendBackPressed(),
+        };
         Settle();
         return handled;
     }
 
     static bool ClosePopup(Page popup) => popup.Navigation?.PopModalAsync() != null;
+
+    static bool ClosePopup(DevExpress.Maui.Controls.DXPopup popup)
+    {
+        popup.IsOpen = false;
+        return true;
+    }
 
     public void OpenUri(string uri)
     {
@@ -142,6 +153,7 @@ public sealed class AndroidSystem
             case CheckBox check: check.IsChecked = !check.IsChecked; return true;
             case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return true;
             case RadioButton radio: radio.IsChecked = true; return true;
+            case Microsoft.Maui.IButton pressable: pressable.Clicked(); return true;
         }
         if (element is View view)
         {
@@ -160,9 +172,6 @@ public sealed class AndroidSystem
                     return true;
                 }
         }
-        // The packages' pressable views say how a tap reaches them.
-        var send = element.GetType().GetMethod("SendClicked", Type.EmptyTypes) ?? element.GetType().GetMethod("SendTap", Type.EmptyTypes);
-        if (send != null) { send.Invoke(element, null); return true; }
         return false;
     }
 }
