@@ -14,7 +14,7 @@ namespace Evsanix.DataCapture.Core.Source.Internals {
         private readonly OwnershipHandler<Camera> ownershipHandler =
             new OwnershipHandler<Camera>();
 
-        public Camera Owner => ownershipHandler.Owner;
+        public Camera Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
         /// <summary>
         /// None of these events is ever raised here, so subscribers never hear from this camera.

@@ -8,5 +8,7 @@ namespace Evsanix.DataCapture.Common.Internals
     public interface IOwnedBy<T> : IDisposable where T : class
     {
         T Owner { get; set; }
+
+        void SetOwner(T owner) => Owner = owner;
     }
 }

@@ -1,4 +1,4 @@
-using Evsanix.DataCapture.Core.Area.Platform.Android;
+using Evsanix.DataCapture.Common.Internals;
 
 namespace Evsanix.DataCapture.Core.Area
 {
@@ -7,6 +7,6 @@ namespace Evsanix.DataCapture.Core.Area
     /// </summary>
     public interface ILocationSelection : System.IDisposable
     {
-        internal ILocationSelectionProxy GetProxy();
+        PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper();
     }
 }

@@ -8,7 +8,7 @@ namespace Evsanix.DataCapture.Core.Capture
     /// </summary>
     public interface IDataCaptureMode
     {
-        internal global::Evsanix.DataCapture.Core.Capture.Platform.Android.IDataCaptureModeProxy GetProxy();
+        global::Evsanix.DataCapture.Common.Internals.PlatformSafeWrapper<IDataCaptureMode> GetPlatformSafeWrapper();
 
         bool Enabled
         {

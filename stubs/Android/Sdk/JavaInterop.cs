@@ -1,0 +1,269 @@
+// Stand-in for Java.Interop and the JNI half of Android.Runtime (JniPeerMembers, JniObjectReference,
+// JniArgumentValue, IJavaPeerable, JNIEnv, JNINativeWrapper, XAPeerMembers, JavaList/JavaSet/JavaDictionary):
+// a plain device runtime with no Java VM. A JNI call returns its type's default (null/0/false);
+// Java.Lang.Object.GetObject finds only peers that this process created under a handle.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Java.Interop
+{
+    public partial struct JniObjectReference
+    {
+        public JniObjectReference(IntPtr handle) { Handle = handle; }
+        public IntPtr Handle { get; }
+        public bool IsValid => Handle != IntPtr.Zero;
+    }
+
+    public partial struct JniArgumentValue
+    {
+        readonly object value;
+        public JniArgumentValue(IntPtr value) { this.value = value; }
+        public JniArgumentValue(JniObjectReference value) { this.value = value.Handle; }
+        public JniArgumentValue(bool value) { this.value = value; }
+        public JniArgumentValue(sbyte value) { this.value = value; }
+        public JniArgumentValue(char value) { this.value = value; }
+        public JniArgumentValue(short value) { this.value = value; }
+        public JniArgumentValue(int value) { this.value = value; }
+        public JniArgumentValue(long value) { this.value = value; }
+        public JniArgumentValue(float value) { this.value = value; }
+        public JniArgumentValue(double value) { this.value = value; }
+        public override string ToString() => value?.ToString();
+    }
+
+    public partial interface IJavaPeerable : IDisposable
+    {
+        JniObjectReference PeerReference { get; }
+    }
+
+    public partial class JniType
+    {
+        public JniType(string name) { Name = name; }
+        public string Name { get; }
+        public JniObjectReference PeerReference => default;
+    }
+
+    /// <summary>Method and field access of one Java class; with no VM every call returns the default.</summary>
+    public unsafe partial class JniPeerMembers
+    {
+        public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
+        {
+            JniPeerTypeName = jniPeerTypeName;
+            ManagedPeerType = managedPeerType;
+            JniPeerType = new JniType(jniPeerTypeName);
+            InstanceMethods = new JniInstanceMethods();
+            StaticMethods = new JniStaticMethods();
+            StaticFields = new JniStaticFields();
+            InstanceFields = new JniInstanceFields();
+        }
+        public string JniPeerTypeName { get; }
+        public Type ManagedPeerType { get; }
+        public JniType JniPeerType { get; }
+        public JniInstanceMethods InstanceMethods { get; }
+        public JniStaticMethods StaticMethods { get; }
+        public JniStaticFields StaticFields { get; }
+        public JniInstanceFields InstanceFields { get; }
+
+        public sealed unsafe partial class JniInstanceMethods
+        {
+            public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
+            public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
+            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+            public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
+            public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
+            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public float InvokeAbstractSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public float InvokeVirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public double InvokeAbstractDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public short InvokeAbstractInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            public short InvokeNonvirtualInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+        }
+
+        public sealed unsafe partial class JniStaticMethods
+        {
+            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
+            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => default;
+            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => false;
+            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => 0;
+            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => 0;
+            public float InvokeSingleMethod(string encodedMember, JniArgumentValue* parameters) => 0;
+            public double InvokeDoubleMethod(string encodedMember, JniArgumentValue* parameters) => 0;
+        }
+
+        public sealed partial class JniStaticFields
+        {
+            public JniObjectReference GetObjectValue(string encodedMember) => default;
+            public int GetInt32Value(string encodedMember) => 0;
+            public bool GetBooleanValue(string encodedMember) => false;
+            public float GetSingleValue(string encodedMember) => 0;
+        }
+
+        public sealed partial class JniInstanceFields
+        {
+            public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => default;
+            public int GetInt32Value(string encodedMember, IJavaPeerable self) => 0;
+            public bool GetBooleanValue(string encodedMember, IJavaPeerable self) => false;
+            public float GetSingleValue(string encodedMember, IJavaPeerable self) => 0;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
+    public partial class JavaTypeParametersAttribute : Attribute
+    {
+        public JavaTypeParametersAttribute(string[] typeParameters) { TypeParameters = typeParameters; }
+        public string[] TypeParameters { get; }
+    }
+
+    public static partial class JavaObjectExtensions
+    {
+        public static TResult JavaCast<TResult>(this Android.Runtime.IJavaObject instance) where TResult : class, Android.Runtime.IJavaObject => instance as TResult;
+    }
+
+    /// <summary>Event-to-listener glue of bindings: the listener is made once and kept while handlers remain.</summary>
+    public static partial class EventHelper
+    {
+        public static void AddEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor> creator, Action<TInterface> setListener, Action<TImplementor> add)
+            where TImplementor : Java.Lang.Object, TInterface
+        {
+            if (implementor?.Target is not TImplementor impl)
+            {
+                impl = creator();
+                implementor = new WeakReference(impl, true);
+                setListener(impl);
+            }
+            add(impl);
+        }
+
+        public static void RemoveEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor, bool> empty, Action<TInterface> unsetListener, Action<TImplementor> remove)
+            where TImplementor : Java.Lang.Object, TInterface
+        {
+            if (implementor?.Target is not TImplementor impl) return;
+            remove(impl);
+            if (empty(impl))
+            {
+                unsetListener(impl);
+                implementor = null;
+            }
+        }
+    }
+}
+
+namespace Android.Runtime
+{
+    public partial class XAPeerMembers : Java.Interop.JniPeerMembers
+    {
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType) { }
+        public XAPeerMembers(string jniPeerTypeName, Type managedPeerType, bool isInterface) : base(jniPeerTypeName, managedPeerType) { }
+    }
+
+    public static partial class JNIEnv
+    {
+        public static void DeleteLocalRef(IntPtr handle) { }
+        public static IntPtr ToLocalJniHandle(IJavaObject value) => value?.Handle ?? IntPtr.Zero;
+        public static IntPtr NewString(string text) => IntPtr.Zero;
+        public static string GetString(IntPtr handle, JniHandleOwnership transfer) => null;
+        public static T[] GetArray<T>(IntPtr arrayPtr) => null;
+        public static object GetArray(IntPtr arrayPtr, JniHandleOwnership transfer, Type elementType) => null;
+        public static void CopyArray<T>(IntPtr src, T[] dest) { }
+        public static void CopyArray<T>(T[] src, IntPtr dest) { }
+        public static IntPtr NewArray<T>(T[] array) => IntPtr.Zero;
+    }
+
+    public static partial class JNINativeWrapper
+    {
+        public static Delegate CreateDelegate(Delegate dlg) => dlg;
+    }
+
+    public static partial class CharSequence
+    {
+        public static IntPtr ToLocalJniHandle(string value) => IntPtr.Zero;
+        public static IntPtr ToLocalJniHandle(Java.Lang.ICharSequence value) => value?.Handle ?? IntPtr.Zero;
+    }
+
+    [AttributeUsage(AttributeTargets.Enum)]
+    public partial class GeneratedEnumAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Method)]
+    public partial class IntDefinitionAttribute : Attribute
+    {
+        public IntDefinitionAttribute(string constant) { }
+        public string JniField { get; set; }
+    }
+
+    /// <summary>A Java list seen from .NET; here a plain managed list.</summary>
+    public partial class JavaList<T> : List<T>, IJavaObject
+    {
+        public JavaList() { }
+        public JavaList(IEnumerable<T> items) : base(items) { }
+        public IntPtr Handle => IntPtr.Zero;
+        public void Dispose() { }
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaList<T>();
+        public static IntPtr ToLocalJniHandle(IList<T> items) => IntPtr.Zero;
+    }
+
+    public partial class JavaList : List<object>, IJavaObject
+    {
+        public IntPtr Handle => IntPtr.Zero;
+        public void Dispose() { }
+        public static IList FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaList();
+    }
+
+    public partial class JavaSet<T> : HashSet<T>, IJavaObject
+    {
+        public JavaSet() { }
+        public JavaSet(IEnumerable<T> items) : base(items) { }
+        public IntPtr Handle => IntPtr.Zero;
+        public void Dispose() { }
+        public static ICollection<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaSet<T>();
+        public static IntPtr ToLocalJniHandle(ICollection<T> items) => IntPtr.Zero;
+    }
+
+    public partial class JavaDictionary<K, V> : Dictionary<K, V>, IJavaObject
+    {
+        public IntPtr Handle => IntPtr.Zero;
+        public void Dispose() { }
+        public static IDictionary<K, V> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaDictionary<K, V>();
+        public static IntPtr ToLocalJniHandle(IDictionary<K, V> items) => IntPtr.Zero;
+    }
+}
+
+namespace Java.Lang
+{
+    public partial class Object : Java.Interop.IJavaPeerable
+    {
+        static readonly Dictionary<IntPtr, WeakReference<Object>> peers = new();
+
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => null;
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual System.Type ThresholdType => GetType();
+        public Java.Interop.JniObjectReference PeerReference => new(Handle);
+
+        protected void SetHandle(IntPtr value, Android.Runtime.JniHandleOwnership transfer)
+        {
+            Handle = value;
+            if (value != IntPtr.Zero) lock (peers) peers[value] = new WeakReference<Object>(this);
+        }
+
+        public static T GetObject<T>(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class
+        {
+            if (handle == IntPtr.Zero) return null;
+            lock (peers) return peers.TryGetValue(handle, out var w) && w.TryGetTarget(out var o) ? o as T : null;
+        }
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);
+    }
+}
