@@ -146,5 +146,35 @@ namespace Evsanix.DataCapture.Common.Internals
             // both a name and a dictionary.
             Current.Register(factory: (c, p) => factory(new ParameterDictionary(p)), name);
         }
+
+        /// <summary>
+        /// Resolves an object, passing named arguments written as a tuple of (name, value) pairs.
+        /// </summary>
+        public static T Resolve<T>(System.Runtime.CompilerServices.ITuple parameters) where T : class
+        {
+            var named = new Dictionary<string, object>();
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                var pair = (System.Runtime.CompilerServices.ITuple)parameters[i];
+                named[(string)pair[0]] = pair[1];
+            }
+            return Resolve<T>(named);
+        }
+
+        /// <summary>
+        /// Registers a class factory that reads the caller's named arguments as a dictionary.
+        /// </summary>
+        public static void Register<T>(Func<IDictionary<string, object>, T> factory) where T : class
+        {
+            Current.Register(factory: (c, p) => factory(new ParameterDictionary(p)));
+        }
+
+        /// <summary>
+        /// Registers a named class factory that reads the caller's named arguments as a dictionary.
+        /// </summary>
+        public static void Register<T>(string name, Func<IDictionary<string, object>, T> factory) where T : class
+        {
+            Current.Register(factory: (c, p) => factory(new ParameterDictionary(p)), name);
+        }
     }
 }
