@@ -17,18 +17,18 @@ namespace Java.Interop
 
     public partial struct JniArgumentValue
     {
-        readonly object value;
-        public JniArgumentValue(IntPtr value) { this.value = value; }
-        public JniArgumentValue(JniObjectReference value) { this.value = value.Handle; }
-        public JniArgumentValue(bool value) { this.value = value; }
-        public JniArgumentValue(sbyte value) { this.value = value; }
-        public JniArgumentValue(char value) { this.value = value; }
-        public JniArgumentValue(short value) { this.value = value; }
-        public JniArgumentValue(int value) { this.value = value; }
-        public JniArgumentValue(long value) { this.value = value; }
-        public JniArgumentValue(float value) { this.value = value; }
-        public JniArgumentValue(double value) { this.value = value; }
-        public override string ToString() => value?.ToString();
+        // Unmanaged, as the bindings stackalloc it: the value's bits only.
+        readonly long bits;
+        public JniArgumentValue(IntPtr value) { bits = value.ToInt64(); }
+        public JniArgumentValue(JniObjectReference value) { bits = value.Handle.ToInt64(); }
+        public JniArgumentValue(bool value) { bits = value ? 1 : 0; }
+        public JniArgumentValue(sbyte value) { bits = value; }
+        public JniArgumentValue(char value) { bits = value; }
+        public JniArgumentValue(short value) { bits = value; }
+        public JniArgumentValue(int value) { bits = value; }
+        public JniArgumentValue(long value) { bits = value; }
+        public JniArgumentValue(float value) { bits = BitConverter.SingleToInt32Bits(value); }
+        public JniArgumentValue(double value) { bits = BitConverter.DoubleToInt64Bits(value); }
     }
 
     public partial interface IJavaPeerable : IDisposable
