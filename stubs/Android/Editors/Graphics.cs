@@ -3,12 +3,6 @@
 using System;
 using System.Collections.Generic;
 
-namespace Android.Runtime
-{
-    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
-    public partial class GeneratedEnumAttribute : Attribute { }
-}
-
 namespace Android.Graphics
 {
     [Flags] public enum PaintFlags { None = 0, UnderlineText = 8, StrikeThruText = 16 }

@@ -34,13 +34,7 @@ namespace Android.Graphics
 {
     public partial struct Color
     {
-        public Color(int argb) { ToArgb = argb; }
-        public Color(byte r, byte g, byte b, byte a = 255) { ToArgb = (a << 24) | (r << 16) | (g << 8) | b; }
-        public int ToArgb { get; }
-        public byte A => (byte)(ToArgb >> 24);
-        public byte R => (byte)(ToArgb >> 16);
-        public byte G => (byte)(ToArgb >> 8);
-        public byte B => (byte)ToArgb;
+        public Color(byte r, byte g, byte b, byte a = 255) : this((a << 24) | (r << 16) | (g << 8) | b) { }
 
         /// <summary>#RRGGBB or #AARRGGBB.</summary>
         public static Color ParseColor(string colorString)
@@ -50,9 +44,8 @@ namespace Android.Graphics
             return new Color((int)(hex.Length == 6 ? 0xFF000000 | value : value));
         }
 
-        public static readonly Color Transparent = new Color(0);
-        public static readonly Color White = new Color(unchecked((int)0xFFFFFFFF));
-        public static readonly Color Black = new Color(unchecked((int)0xFF000000));
+        public static Color White => new Color(unchecked((int)0xFFFFFFFF));
+        public static Color Black => new Color(unchecked((int)0xFF000000));
     }
 }
 
