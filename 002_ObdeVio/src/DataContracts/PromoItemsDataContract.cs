@@ -1,4 +1,3 @@
-using ObdeVio.Resources.Strings;
 using ObdeVio.ViewModels;
 using System;
 using System.Text.Json.Serialization;

@@ -1,4 +1,3 @@
-using ObdeVio.HtmlResponses;
 
 namespace ObdeVio.DataContractsLorvitix
 {

@@ -1,6 +1,4 @@
 using Microsoft.Maui.Graphics;
-using ObdeVio.Helpers;
-using ObdeVio.Services.Service_Interface;
 using ObdeVio.Services;
 
 

@@ -2,7 +2,6 @@ namespace ObdeVio.ViewModels
 {
     using System.Collections.ObjectModel;
     using ObdeVio.Models;
-    using ObdeVio.Utilities;
     using Microsoft.Maui.Controls;
 
     public class LorvitixOffersPageViewModel : BaseViewModel

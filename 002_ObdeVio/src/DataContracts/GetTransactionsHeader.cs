@@ -1,0 +1,11 @@
+namespace ObdeVio.DataContracts
+{
+    /// <summary>A card transaction (L:GetCustomersTransactions); the app numbers the latest ones and keeps their year.</summary>
+    public class GetTransactionsHeader
+    {
+        public string Saledate { get; set; }
+        public string SaleYear { get; set; }
+        public int AscendingNumberInt { get; set; }
+        public string AscendingNumber { get; set; }
+    }
+}
