@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
 using System.Text;
+using ObdeVio.DataContracts;
 using ObdeVio.Interfaces;
 using ObdeVio.Models;
 using ObdeVio.Services;
@@ -52,6 +53,8 @@ public static class AppConstants
     public static ObservableCollection<CarouselItem> MainPageCarouselItemsTempFirst = new ObservableCollection<CarouselItem>();
     public static ObservableCollection<CarouselItem> MainPageCarouselItemsTempSecond = new ObservableCollection<CarouselItem>();
     public static ObservableCollection<MoreMenuItem> MoreMenuItems = new ObservableCollection<MoreMenuItem>();
+    public static ObservableCollection<MoreMenuItem> MainMenuItems = new ObservableCollection<MoreMenuItem>();
+    public static ObservableCollection<MoreMenuItem> MainMenuItemsLogged = new ObservableCollection<MoreMenuItem>();
     public static ObservableCollection<NotificationModel> MessagesFromNotification = new ObservableCollection<NotificationModel>();
     public static ObservableCollection<CategoryViewModel> FirstEshopCategories = new ObservableCollection<CategoryViewModel>();
     public static ObservableCollection<CategoryViewModel> SecondEshopCategories = new ObservableCollection<CategoryViewModel>();
@@ -65,6 +68,8 @@ public static class AppConstants
     public static ScanningPage FromWhereScan = ScanningPage.Eshop;
     public static bool IfOrderVivaPayed;
     public static string VivaEventId = "";
+    public static VivaTransactionDataContract VivaTransaction = new VivaTransactionDataContract();
+    public static AddressService addressService = new AddressService();
     public static bool IsRunningOnWindows => DeviceInfo.Platform == DevicePlatform.WinUI;
     public static string VersionCount => AppInfo.BuildString;
 

@@ -11,6 +11,8 @@ public class MoreMenuItem : BaseViewModel
     public string Icon { get; set; }
     public string FontFamily { get; set; }
     public Type TargetType { get; set; }
+    public string TargetTypeName { get; set; }
+    public bool IsAdded { get; set; }
     public bool IsLogin { get; set; }
     public bool IsLoggout { get; set; }
     public ProfileSettingColor ImageColor { get; set; } = new ProfileSettingColor();
