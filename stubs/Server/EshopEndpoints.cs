@@ -160,7 +160,10 @@ public static partial class ServerApp
         {
             var found = Search(st, b).Take(10).Select(i => Promo(st, i, Session(st, b), 0)).ToList();
             foreach (var f in found)       // PromoCouponDataContract holds these flags as numbers
+            {
                 foreach (var k in new[] { "isBio", "isVegan", "isGlutenFree", "isHouseHold", "IsLowPriceFromSupplier" }) f[k] = (bool)f[k] ? 1 : 0;
+                f["Type"] = "1";           // the proposal's kind: 1 product (2 popular search, 3 category, 4 "did you mean")
+            }
             return found.Count > 0 ? found : new List<Dictionary<string, object>> { Fail("Δεν βρέθηκαν προϊόντα") };
         };
         h["Eshop/SearchAllItemsWithCouponsV2"] = (b, _) => Page(st, Search(st, b), b, Session(st, b));

@@ -17,7 +17,7 @@ namespace ObdeVio.Views;
 
 public partial class MainPage : ContentPage
 {
-	async Task<bool> GetBasket(bool IfCallBasket)
+	async Task<bool> GetBasket(bool IfCallBasket = false)
     {
         try
         {

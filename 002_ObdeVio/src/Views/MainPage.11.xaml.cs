@@ -386,8 +386,6 @@ public partial class MainPage : ContentPage
         }
     }
 
-    bool _bririlor = false;
-
     public async void LoginFromCreation()
     {
         try

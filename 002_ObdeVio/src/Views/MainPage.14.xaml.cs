@@ -16,15 +16,6 @@ namespace ObdeVio.Views;
 
 public partial class MainPage : ContentPage
 {
-	public MainPage() : base()
-	{
-		InitializeComponent();
-	#if ANDROID
-		if (Platform.CurrentActivity?.Window != null)
-			Platform.CurrentActivity.Window.AddFlags(Android.Views.WindowManagerFlags.Fullscreen);
-	#endif
-	}
-
 	private DataTemplate CreateMoreMenuItemTemplate()
 	{
 		return new DataTemplate(() =>

@@ -21,11 +21,6 @@ namespace ObdeVio.Views;
 
 public partial class MainPage : ContentPage
 {
-	public MainPage()
-	{
-		InitializeComponent();
-	}
-
 	private DataTemplate CreateCarouselItemTemplate()
 	{
 		// The factory runs for each card the carousel creates, so every card gets its own views

@@ -1,5 +1,5 @@
 /*
- * Gives the main page its view model and builds, in code, the card template for popular-search
+ * Builds, in code, the card template for popular-search
  * items. Each card is a rounded border around a horizontal row holding a wrapping description
  * label and a grey arrow glyph. A touch behavior shrinks the card while it is pressed. A tap
  * gesture raises PopularSearchTapped, with the bound item as the command parameter.
@@ -12,15 +12,6 @@ namespace ObdeVio.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MainPage : ContentPage
     {
-        public MainPage()
-        {
-            InitializeComponent();
-            
-            // This is set after InitializeComponent, so the controls created from XAML already
-            // exist and inherit this view model as their binding source.
-            BindingContext = new MainViewModel();
-        }
-
         private DataTemplate CreatePopularSearchTemplate()
         {
             // The factory runs once for every card it realizes, so each card gets its own border,

@@ -221,7 +221,7 @@ public partial class MainPage : ContentPage
 						++i;
 					}
 
-					model.HashCaption = captions;
+					model?.HashCaption = captions;
 					AppConstants.HompageMenuSortId = 0;
 				}
 			}
@@ -250,7 +250,7 @@ public partial class MainPage : ContentPage
 	{
 		try
 		{
-			model.Itemcode = "?";
+			model?.Itemcode = "?";
 			binHome.FocusControl = null;
 
 			string carouselitems = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "GetHomePagePromoItems", Singleton<JSonHandler>.Instance.Serialize(model));

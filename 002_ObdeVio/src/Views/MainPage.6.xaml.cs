@@ -238,38 +238,6 @@ public partial class MainPage : ContentPage
 
 
 
-	public async void LoginFromCreation()
-	{
-		if (GetCategories().Result == true)
-		{
-			binHome.EshopFirstmenu.Clear();
-			binHome.EshopSecondmenu.Clear();
-			foreach (var cat in AppConstants.FirstEshopCategories)
-			{
-				binHome.EshopFirstmenu.Add(cat);
-			}
-			foreach (var cat in AppConstants.SecondEshopCategories)
-			{
-				binHome.EshopSecondmenu.Add(cat);
-			}
-		}
-		await GetApplicationInfo();
-		await GetUserInfo();
-		if (AppConstants.Email != null)
-		{
-			if (AppConstants.Email.Length > 0)
-			{
-				await GetUserInNavSearch();
-			}
-		}
-
-		GetApplicationIndexes();
-		if (AppConstants.EnergyInfo)
-		{
-			FirstCarouselView.SlideShowDuration = 5;
-		}
-		
-	}
 	public void ScrollToTop()
 	{
 		ItemsListFirst.ScrollTo(0, DXScrollToPosition.Start);
@@ -663,44 +631,6 @@ public partial class MainPage : ContentPage
 			AppConstants._firebaseCrashlyticsService.Log(ex);
 			navigated = false;
 		}
-	}
-
-	private async void OnLoginTapped(object sender, EventArgs e)
-	{
-		try
-		{
-			if (AppConstants.BririLorLoggedIn == true)
-			{
-				await Shell.Current.GoToAsync($"UserPage");
-			}
-			if (AppConstants.LoggedIn == true)
-			{
-				await Shell.Current.Navigation.PushAsync(new LoginWithBririLorPage(), true);
-			}
-			else
-			{
-				if (DeviceInfo.Platform == DevicePlatform.Android)
-				{
-					var loginsheetandr = new LoginBottomSheetAndroid(false);
-					MainThread.BeginInvokeOnMainThread(() =>
-								  AppConstants._bottomSheetNavigationService.NavigateToAsync(loginsheetandr, null, null, sheet => {
-									  sheet.Closed += LoginsheetAndr_Dismissed;
-									  sheet.CurrentState = Plugin.BottomSheet.BottomSheetState.PartiallyExpanded;
-								  }));
-				}
-				else
-				{
-					var loginsheet = new LoginBottomSheet(false);
-					MopupService.Instance.Popped += Loginsheet_Dismissed;
-					await MopupService.Instance.PushAsync(loginsheet, true);
-				}
-			}
-		}
-		catch (Exception ex)
-		{
-			AppConstants._firebaseCrashlyticsService.Log(ex);
-		}
-
 	}
 
 	private void ClearSearchHistory(object sender, TappedEventArgs e)

@@ -11,7 +11,6 @@ namespace ObdeVio.Views;
 public partial class MainPage : ContentPage
 {
 
-    HomePageViewModel binHome;
 
 
     #region Post Notifications

@@ -48,6 +48,7 @@ public partial class MainPage : ContentPage
 	public MainPage()
 	{
 		InitializeComponent();
+		instance = this;
 
 		AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
 
