@@ -1399,6 +1399,10 @@ namespace ObdeVio.ViewModels
                 }
             }
         }
+
+        // A promo line of the home page (E:GetHomePagePromoItems): its text, and whether it is kept from an earlier load.
+        public string ItemDescription { get; set; }
+        public bool IsOld { get; set; }
     }
 
     public class ChopItem

@@ -1,10 +1,6 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Maui.Core.Extensions;
 using DevExpress.Maui.Core;
-using epj.Expander.Maui;
-using FFImageLoading.Svg.Forms;
-using Maui.Tabs;
-using ObdeVio.Controls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.Services;

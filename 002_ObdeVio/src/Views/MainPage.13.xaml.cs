@@ -1,6 +1,5 @@
 using ObdeVio.Models;
 using ObdeVio.Services;
-using ObdeVio.Services.Parsing;
 using ObdeVio.ViewModels;
 using Microsoft.Maui;
 using Microsoft.Maui.ApplicationModel;

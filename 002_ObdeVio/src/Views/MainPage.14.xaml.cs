@@ -10,7 +10,6 @@ using Microsoft.Maui.ApplicationModel;
 using System.Text.Json;
 using Microsoft.Maui.Graphics;
 #if ANDROID
-using Android.Media;
 #endif
 namespace ObdeVio.Views;
 

@@ -4,9 +4,7 @@
  * item's ItemTitle, ItemLink and CarouselLoading fields, so the template only works on items that
  * expose them.
  */
-using ObdeVio.Managers;
 using ObdeVio.Models;
-using ObdeVio.Models.ComputerVision;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using FFImageLoading.Maui;

@@ -5,7 +5,6 @@ using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.EshopViews;
-using ObdeVio.Helpers;
 using ObdeVio.Models;
 using ObdeVio.LorvitixViews;
 using ObdeVio.Services;

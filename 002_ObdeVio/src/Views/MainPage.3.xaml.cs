@@ -4,7 +4,6 @@ using DevExpress.Maui.Core;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
-using ObdeVio.Enums;
 using ObdeVio.Interfaces;
 using ObdeVio.Models;
 using ObdeVio.LorvitixViews;
@@ -22,10 +21,8 @@ using System.Collections.ObjectModel;
 using Mopups.Pages;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Controls.Shapes;
-using ObdeVio.ResourceDictionaryLibrary;
 using DevExpress.Maui.CollectionView;
 using System.Net.Http;
-using static ObdeVio.Enums.InteractionRequiredEnum;
 #if ANDROID
 using Java.Interop;
 using ObdeVio.Platforms.Android;

@@ -1,15 +1,12 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Views;
-using ContextMenu.Views;
 using DevExpress.Maui.CollectionView;
 using DevExpress.Maui.Controls;
 using DevExpress.Utils.Extensions;
-using ObdeVio.Behaviors;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
-using ObdeVio.Managers;
 using ObdeVio.Models;
 using ObdeVio.Services;
 using ObdeVio.SheetsAndPopUps;

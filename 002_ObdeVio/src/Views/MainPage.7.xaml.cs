@@ -1,5 +1,4 @@
 using DevExpress.Maui.CollectionView;
-using Google.Android.Material.Badge;
 using Microsoft.Maui.Animations;
 using ObdeVio.CustomControls;
 using ObdeVio.Interfaces;
@@ -18,18 +17,12 @@ using ObdeVio.Data;
 using System.Collections.ObjectModel;
 using AlohaKit.Animations;
 using CommunityToolkit.Maui.Core.Extensions;
-using DSoft.Maui.ContextMenu.CustomControls;
-using DSoft.Maui.ContextMenu.Interfaces;
-using epj.Expander.Maui.Utilities;
-using EasyCaptureControl;
 using Mopups.Events;
 using Mopups.Interfaces;
 using Mopups.Services;
 using Network = Microsoft.Maui.Networking;
 #if ANDROID
-using ObdeVio.Platforms.Android.CustomRenderers;
 #elif IOS
-using UIKit;
 #endif
 
 namespace ObdeVio.Views;
