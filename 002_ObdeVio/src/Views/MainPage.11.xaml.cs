@@ -1,18 +1,12 @@
 using AlohaKit.Animations;
 using DevExpress.Maui.Controls;
 using DevExpress.Maui.Core;
-using epj.Expander.Controls;
 using FFImageLoading;
-using FFImageLoading.Transformations;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
-using ObdeVio.DataContracts.CacheResponses;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.Services;
-using ObdeVio.UC;
-using ObdeVio.UC.Items;
 using ObdeVio.ViewModels;
-using Maui.Tabs;
 using Microsoft.Maui.Controls.Shapes;
 using Newtonsoft.Json;
 using Plugin.Maui.BottomSheet;
@@ -38,7 +32,6 @@ using Plugin.BottomSheet;
 using Mopups.Pages;
 using Mopups.Services;
 using Mopups.Events;
-using Xamarin.Google.Crypto.Tink.Signature;
 using ZXing.Net.Maui;
 using ZXing.Net.Maui.Controls;
 using SkiaSharp;
@@ -52,8 +45,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using CommunityToolkit.Maui.Converters;
 using System.Diagnostics.Contracts;
-using ObdeVio.PopUps;
-using Xamarin.Google.Android.DataTransport.Cct.Internal;
 using System.Dynamic;
 using System;
 using System.Threading.Tasks;
@@ -67,9 +58,6 @@ using Microsoft.Maui.Devices;
 using CommunityToolkit.Maui.Extensions;
 
 using ZXingBarcodeFormat = ZXing.BarcodeFormat;
-using DSoft.Maui.ContextMenu;
-using ObdeVio.Core;
-using ObdeVio.DataContracts.Links;
 using Android.Content.Res;
 using Microsoft.Maui.Controls.Xaml;
 
@@ -385,8 +373,6 @@ public partial class MainPage : ContentPage
             return false;
         }
     }
-
-    bool _bririlor = false;
 
     public async void LoginFromCreation()
     {
