@@ -94,6 +94,44 @@ public static partial class ServerApp
             return Ok();
         };
 
+        h["Eshop/GetCustomersCapacity"] = (b, _) =>
+        {
+            if (Session(st, b) == null) return Fail(NotLogged);
+            var day = DateTime.Today.AddDays(DateTime.Now.Hour < 15 ? 0 : 1);
+            return Enumerable.Range(0, 2).SelectMany(d => new[] { 10, 14, 18 }.Select(h => new
+            {
+                DeliveryDate = $"{day.AddDays(d):dd/MM/yyyy} {h:00}:00 - {h + 2:00}:00", Storeid = 1, IfOkFromService = true, ServiceResponse = "",
+            })).ToList();
+        };
+        h["Eshop/InsertCustomerDelivery"] = (b, _) =>
+        {
+            var c = Session(st, b);
+            if (c == null) return Fail(NotLogged);
+            if (string.IsNullOrWhiteSpace(S(b, "DeliveryDate"))) return Fail("Επιλέξτε διάστημα παράδοσης");
+            c.Timeslot = new Timeslot { DeliveryDate = S(b, "DeliveryDate"), SAddress = S(b, "SAddress") ?? "0", Storeid = 1, Minutes = 60, Expires = DateTime.Now.AddMinutes(60) };
+            return Ok();
+        };
+        h["Eshop/GetEshopOrders"] = (b, _) =>
+        {
+            var c = Session(st, b);
+            if (c == null) return Fail(NotLogged);
+            return st.Orders.Where(o => o.CustomerID == c.CustomerID && !o.PreOrder).OrderByDescending(o => o.Id).Select(o => (object)new
+            {
+                o.Id, o.SaleDate, Amount = o.Amount.ToString("0.00", CultureInfo.InvariantCulture), o.Status, o.DeliveryDate, o.SAddress, IfOkFromService = true,
+            }).ToList();
+        };
+        h["Eshop/GetEshopOrderDetail"] = (b, _) =>
+        {
+            var c = Session(st, b);
+            var o = st.Orders.FirstOrDefault(o => o.CustomerID == c?.CustomerID && o.Id.ToString() == S(b, "Id"));
+            if (o == null) return Fail("Δεν βρέθηκε η παραγγελία");
+            return o.Lines.Select(l => (object)new
+            {
+                DravolioOrderID = o.Id.ToString(), l.Itemcode, ItemDescr = st.Find(l.Itemcode).Descr, Qty = l.Qty, l.SelectedChop,
+                PosPrice = st.Find(l.Itemcode).Price * l.Qty,
+            }).ToList();
+        };
+
         // ---- basket ----
         h["Eshop/GetAllEshopItemsBasket"] = (b, _) =>
         {

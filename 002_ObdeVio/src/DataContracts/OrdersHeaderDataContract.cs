@@ -6,5 +6,12 @@ namespace ObdeVio.DataContracts
         public string PassKey { get; set; }
         public string Token { get; set; }
         public string Status { get; set; }
+        public int Id { get; set; }
+        public string SaleDate { get; set; }
+        public string Amount { get; set; }
+        public string DeliveryDate { get; set; }
+        public string SAddress { get; set; }
+        public bool IfOkFromService { get; set; }
+        public string ServiceResponse { get; set; }
     }
 }

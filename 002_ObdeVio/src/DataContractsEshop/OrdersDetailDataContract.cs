@@ -5,5 +5,11 @@ namespace ObdeVio.DataContractsEshop
     {
         public string DravolioOrderID { get; set; }
         public string Discount { get; set; }
+        public string CouponID { get; set; }
+        public string Itemcode { get; set; }
+        public string ItemDescr { get; set; }
+        public decimal Qty { get; set; }
+        public decimal PosPrice { get; set; }
+        public string SelectedChop { get; set; }
     }
 }
