@@ -97,4 +97,7 @@ public static class AppConstants
         var bytes = SHA256.HashData(Encoding.UTF8.GetBytes(text ?? ""));
         return Convert.ToHexString(bytes).ToLowerInvariant();
     }
+
+    // The card payment under way: its order code and transaction, read from the payment page's address.
+    public static DataContractsEshop.VivaTransactionDataContract VivaTransaction = new DataContractsEshop.VivaTransactionDataContract();
 }

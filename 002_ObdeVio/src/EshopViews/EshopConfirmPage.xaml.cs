@@ -387,4 +387,90 @@ public partial class EshopConfirmPage : ContentPage
 
         Content = rootGrid;
     }
+
+    CheckoutViewModel bin => (CheckoutViewModel)BindingContext;
+    bool navigated;
+
+    private sealed partial class ahc
+    {
+        internal object[] parentValues;
+    }
+
+    object LoadItemTemplate() => new ahc { parentValues = new object[] { this } }.LoadDataTemplate();
+
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        navigated = false;
+        Dispatcher.Dispatch(async () => await OnInit());
+    }
+
+    /// <summary>The basket as it stands and the reserved delivery (E:ShowCustomerDeliveryEntry) that the order goes with.</summary>
+    async Task OnInit()
+    {
+        bin.IsBusy = true;
+        try
+        {
+            bin.Items = new System.Collections.ObjectModel.ObservableCollection<ViewModels.ItemViewModel>(Data.AppConstants.UserBasket.Where(x => x.UserQty > 0));
+            bin.SumAmount = bin.Items.Sum(x => x.Price);
+            bin.HasAlcohol = bin.Items.Any(x => x.IfAlcohol);
+            var token = new DataContracts.UserForAuthenticationDataContract { PassKey = Data.AppConstants.PassKey, Token = Data.AppConstants.token256 };
+            var entry = Services.Singleton<Services.JSonHandler>.Instance.Deserialize<DataContractsEshop.CustomersCapacityDataContract>(
+                await Data.LorvitixWebClient.Client.ExecPostCallJson(Data.AppConstants.EshopCtrl + "ShowCustomerDeliveryEntry", Services.Singleton<Services.JSonHandler>.Instance.Serialize(token)));
+            bin.IfAddressReserved = entry?.IfOkFromService == true;
+            if (bin.IfAddressReserved)
+            {
+                bin.ActiveTimeSlot = new TimeSlot { DeliverySlot = entry.DeliveryDate, Address = entry.SAddressDescr, IfBulkTrans = entry.IfBulkTrans, HomeDelivery = !entry.IfTakeFromStore };
+                bin.ActiveAddress = new Address { SAddress = entry.SAddressDescr, SID = int.TryParse(entry.SAddress, out var sid) ? sid : 0, IfActive = true };
+                bin.IfTakeFromStore = entry.IfTakeFromStore;
+                bin.CheckIfBulkTransaction = entry.IfBulkTrans;
+                bin.ValidAmount = "Παράδοση: " + entry.DeliveryDate;
+            }
+            UpdateCanSubmit();
+        }
+        catch (Exception ex)
+        {
+            Data.AppConstants._firebaseCrashlyticsService.Log(ex);
+            customDisplayAlert.Show("", "Πρόβλημα επικοινωνίας, παρακαλώ δοκιμάστε αργότερα", "", "OK", DismissAlert);
+        }
+        finally
+        {
+            bin.IsBusy = false;
+        }
+    }
+
+    /// <summary>An order needs items, a reserved delivery and, with alcohol in it, the customer's word that they are of age.</summary>
+    void UpdateCanSubmit()
+    {
+        bin.CanSubmit = bin.Items.Count > 0 && bin.IfAddressReserved && (!bin.HasAlcohol || bin.IsAdult);
+        bin.BasketMessage = bin.Items.Count == 0 ? "Το καλάθι είναι άδειο"
+            : !bin.IfAddressReserved ? "Δεν υπάρχει δέσμευση ώρας παράδοσης"
+            : bin.CanSubmit ? "Συνέχεια στην πληρωμή" : "Δηλώστε ότι είστε άνω των 18";
+    }
+
+    private async void OnSubmit(object sender, EventArgs e)
+    {
+        if (navigated || !bin.CanSubmit)
+            return;
+        navigated = true;
+        await Navigation.PushAsync(new EshopCheckoutPage(bin));
+    }
+
+    private void IsAdultPressed(object sender, EventArgs e)
+    {
+        bin.IsAdult = !bin.IsAdult;
+        UpdateCanSubmit();
+    }
+
+    private void ToggleSwitchAlcohol(object sender, TappedEventArgs e) => IsAdultPressed(sender, e);
+
+    private void TermsAcceptedChecked(object sender, EventArgs e) => UpdateCanSubmit();
+
+    private async void OnTermsTapped(object sender, TappedEventArgs e) => await Browser.Default.OpenAsync("https://shopapp.example/Info/Home/terms");
+
+    private async void OnPrivacyTapped(object sender, TappedEventArgs e) => await Browser.Default.OpenAsync("https://shopapp.example/Info/Home/privacy");
+
+    private async void OnBackPressed(object sender, TappedEventArgs e) => await Navigation.PopAsync();
+
+    private void DismissAlert(object sender, EventArgs e) => customDisplayAlert.Hide();
 }

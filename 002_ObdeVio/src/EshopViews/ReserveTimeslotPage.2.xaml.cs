@@ -10,7 +10,6 @@
 using AlohaKit.Animations;
 using ObdeVio.Models;
 using ObdeVio.ViewModelsEshop;
-using ObdeVio.EshopAppShell;
 using Microsoft.Maui.Controls;
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Views;
