@@ -8,11 +8,9 @@
  * sheet opener and the alert dismissal, so a new sheet can open only after the previous sheet or
  * error alert has closed.
  */
-using ObdeVio.BrowserPages;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.DataContractsEshop;
-using ObdeVio.ListModelsEshop;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.Services;
 using ObdeVio.ViewModelsEshop;
@@ -22,7 +20,6 @@ using System.Globalization;
 using Plugin.Maui.BottomSheet;
 using ObdeVio.CustomControls;
 using Microsoft.Maui.Graphics.Platform;
-using ObdeVio.EshopViews.Recipes;
 using Microsoft.Maui.Devices.Sensors;
 using DevExpress.Maui.Core;
 using System.Windows.Input;
@@ -31,7 +28,6 @@ using CommunityToolkit.Maui.Views;
 using ZXing.QrCode.Internal;
 using ZXing.Net.Maui;
 using ZXing.Net.Maui.Controls;
-using Nalu;
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 using System;
@@ -345,5 +341,15 @@ public partial class EshopCheckoutPage : ContentPage
             _isUpdating = false;
             AppConstants._firebaseCrashlyticsService.Log(ex, "C:\\Users\\devuser\\Documents\\Projects\\LorvitixApp9\\EshopViews\\EshopCheckoutPage.xaml.cs", 1625, "IrisPayment");
         }
+    }
+
+    /// <summary>A LifeCard code goes with the order only once the customer has agreed to the LifeCard's terms.</summary>
+    private Task<bool> CheckLifeCard(string lifeCard)
+    {
+        if (bin.IfAgreeLifeCard && lifeCard.Trim().Length > 0)
+            return Task.FromResult(true);
+        CustomActivityIndicator.IsOpen = false;
+        customDisplayAlert.Show("", "Παρακαλώ αποδεχθείτε τους όρους της LifeCard", "", "OK", DismissCustomDisplayAlert);
+        return Task.FromResult(false);
     }
 }

@@ -12,7 +12,6 @@ using ObdeVio.DataContracts;
 using ObdeVio.DataContractsEshop;
 using ObdeVio.ViewModels;
 using ObdeVio.Models;
-using ObdeVio.TemporaryImplementation;
 using ObdeVio.ViewModelsEshop;
 using Microsoft.Extensions.Primitives;
 using Plugin.Maui.ZoomView;
@@ -25,13 +24,11 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using DevExpress.Utils.Extensions;
 using Plugin.Maui.BottomSheet;
-using System.CodeDom;
 using SkiaSharp.Extended.UI.Controls;
 using System.Globalization;
 using System;
 using ObdeVio.SheetsAndPopUps;
 using System.Linq;
-using Maui.DevExpress.Indicators;
 
 namespace ObdeVio.EshopViews;
 public partial class EshopCheckoutPage : ContentPage

@@ -8,15 +8,11 @@ using Microsoft.Maui.Graphics.Text;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Maps;
 using System.Net.Http.Json;
-using ObdeVio.ModelLibrary;
 using ZXing.Net.Maui;
 using System.Net.Mail;
-using ObdeVio.EshopViewModels;
 using ObdeVio.Services;
-using ObdeVio.EshopViews.EshopViewsControllers;
 using DevExpress.Maui.Mvvm;
 using DevExpress.Maui.CollectionView;
-using ObdeVio.Controllers;
 
 namespace ObdeVio.EshopViews
 {

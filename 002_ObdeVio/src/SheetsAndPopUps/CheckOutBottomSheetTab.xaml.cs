@@ -3,7 +3,6 @@ using CommunityToolkit.Maui.Core.Views;
 using ObdeVio.Data;
 using ObdeVio.DataContractsEshop;
 using ObdeVio.Models;
-using ObdeVio.PopUps;
 using Mopups.Animations;
 using Mopups.Services;
 using System.Text.RegularExpressions;

@@ -4,8 +4,6 @@ using DevExpress.Maui.Editors;
 using ObdeVio.Converters;
 using ObdeVio.CustomControls;
 using ObdeVio.DataContracts;
-using ObdeVio.DbClasses;
-using ObdeVio.Resources.Theme;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Layouts;
 using Newtonsoft.Json;
