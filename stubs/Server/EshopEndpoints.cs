@@ -120,6 +120,14 @@ public static partial class ServerApp
                 o.Id, o.SaleDate, Amount = o.Amount.ToString("0.00", CultureInfo.InvariantCulture), o.Status, o.DeliveryDate, o.SAddress, IfOkFromService = true,
             }).ToList();
         };
+        h["Eshop/DeleteEshopOrder"] = (b, _) =>
+        {
+            var c = Session(st, b);
+            var o = st.Orders.FirstOrDefault(o => o.CustomerID == c?.CustomerID && o.Id.ToString() == S(b, "Id") && !o.PreOrder);
+            if (o == null || o.Status != "Καταχωρήθηκε") return Fail("Η παραγγελία δεν μπορεί να ακυρωθεί");
+            st.Orders.Remove(o);
+            return Ok();
+        };
         h["Eshop/GetEshopOrderDetail"] = (b, _) =>
         {
             var c = Session(st, b);

@@ -120,6 +120,7 @@ public partial class EshopDetailOrderPage : ContentPage
         };
         Grid.SetRow(OrderList, 1);
         OrderList.SetBinding(BindableLayout.ItemsSourceProperty, "OrderDetail");
+        BindableLayout.SetItemTemplate(OrderList, new DataTemplate(new OrderItemTemplate().LoadDataTemplate));
         contentGrid.Children.Add(OrderList);
 
         var buttonsStack = new StackLayout
@@ -335,6 +336,17 @@ public partial class EshopDetailOrderPage : ContentPage
    
     async void InsertItemsToBasket(object sender, EventArgs e)
     {
+        // The order's lines go back in the basket (kept on the device and on the server) before the basket opens.
+        foreach (var line in ((EshopOrderDetailViewModel)BindingContext).OrderDetail)
+        {
+            var inBasket = Data.AppConstants.UserBasket.FirstOrDefault(x => x.Itemcode == line.Itemcode);
+            if (inBasket == null)
+                Data.AppConstants.UserBasket.Add(new ViewModels.ItemViewModel { Itemcode = line.Itemcode, ItemDescr = line.ItemDescr, UserQty = line.Qty, SelectedChop = line.SelectedChop, SaleDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+            else
+                inBasket.UserQty += line.Qty;
+        }
+        Preferences.Set("userlocal_basket", Services.JSonHandler.Instance.Serialize(Data.AppConstants.UserBasket));
+        await InsertBasketFromCategories();
         await Shell.Current.GoToAsync("//EshopCarts", true);
     }
     #endregion
