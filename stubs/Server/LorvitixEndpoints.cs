@@ -110,13 +110,28 @@ public static partial class ServerApp
     {
         var c = Holder(st, b);
         var id = I(b["Header"] ?? new JObject(), "Id");
-        var list = c == null ? null : st.Lists.FirstOrDefault(l => l.Id == id && l.CustomerID == c.CustomerID);
+        var name = S(b["Header"] ?? new JObject(), "Listname")?.Trim();
+        ShopList list = null;
+        if (c != null && id == 0 && (change == null || !string.IsNullOrEmpty(name)))
+        {
+            // Header.Id 0: the customer's lists (ShoppingListPage); with a Listname on an update, a new list.
+            if (change != null) lock (st.Lists) st.Lists.Add(new ShopList { Id = st.Lists.Select(l => l.Id).DefaultIfEmpty(0).Max() + 1, CustomerID = c.CustomerID, Listname = name });
+            return Lists(st, c);
+        }
+        list = c == null ? null : st.Lists.FirstOrDefault(l => l.Id == id && l.CustomerID == c.CustomerID);
+        if (list != null && change != null && B(b["Header"], "IfDeleted")) { st.Lists.Remove(list); return Lists(st, c); }
+        if (list != null && change != null && !string.IsNullOrEmpty(name)) list.Listname = name;
         if (list == null || (change != null && !change(list)))
             return new { Token = (string)null, IfServiceOk = false, ServiceResponse = c == null ? NotLogged : "Δεν βρέθηκε η λίστα", Header = (object)null };
         return new
         {
             Token = (string)null, IfServiceOk = true, ServiceResponse = "",
             Header = new { list.Id, list.Listname, Details = list.Details.Select(d => new { Id = list.Id, d.DetId, d.ItemDescr, d.IfPicked, d.IfDeleted }).ToList() },
+            HeaderList = HeaderList(st, c),
         };
     }
+
+    static object Lists(DataStore st, Customer c) => new { Token = (string)null, IfServiceOk = true, ServiceResponse = "", Header = (object)null, HeaderList = HeaderList(st, c) };
+
+    static List<object> HeaderList(DataStore st, Customer c) => st.Lists.Where(l => l.CustomerID == c.CustomerID).Select(l => (object)new { l.Id, l.Listname }).ToList();
 }

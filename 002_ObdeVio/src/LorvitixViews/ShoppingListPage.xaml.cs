@@ -22,11 +22,11 @@ public partial class ShoppingListPage : ContentPage
     Border NewListBorder;
     Entry NewList;
 
-    public ShoppingListPage(ShoppingListModel model)
+    public ShoppingListPage(string model)
     {
         InitializeComponent();
     }
-    public void SaveHeaderForSkip(HeaderModel model)
+    public void SaveHeaderForSkip(ShoppingListHeader model)
     {
         App.Current.Resources["tempHeader"] =  model;
     }

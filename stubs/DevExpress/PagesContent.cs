@@ -1,0 +1,10 @@
+// Stands in for the controls suite's Mvvm helpers that the shopping list pages call (ForEach over a sequence).
+namespace DevExpress.Maui.Mvvm;
+
+public static class EnumerableExtensions
+{
+    public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+    {
+        foreach (var item in source) action(item);
+    }
+}
