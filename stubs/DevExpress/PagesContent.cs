@@ -1,4 +1,7 @@
 // Stands in for the controls suite's Mvvm helpers that the shopping list pages call (ForEach over a sequence).
+using System;
+using System.Collections.Generic;
+
 namespace DevExpress.Maui.Mvvm;
 
 public static class EnumerableExtensions
