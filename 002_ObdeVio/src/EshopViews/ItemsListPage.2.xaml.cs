@@ -2,7 +2,6 @@ using Mopups.Events;
 using Mopups.Services;
 
 using static ObdeVio.Data.AppConstants;
-using static ObdeVio.Data.EnumsNConstants;
 
 using CommunityToolkit.Maui.Views;
 

@@ -6,7 +6,6 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using CommunityToolkit.Maui.Core.Extensions;
 
-using ObdeVio.Db;
 using ObdeVio.Services;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
@@ -14,12 +13,8 @@ using ObdeVio.DataContractsEshop;
 using ObdeVio.ViewModels;
 using DevExpress.Maui.Core;
 using ObdeVio.Views;
-using ObdeVio.MyMenu;
 using DevExpress.Maui.Controls;
-using ObdeVio.LanguagesResources;
 
-using ObdeVio.ExtensionMethods;
-using ObdeVio.Effects;
 
 namespace ObdeVio.EshopViews
 {

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
 
-using ObdeVio.AppResources;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.ViewModels;
@@ -14,14 +13,11 @@ using ObdeVio.Services;
 using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
-using ObdeVio.Messages;
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Views;
 using System.Net.Http;
 using Microsoft.Maui.Storage;
-using ObdeVio.Database;
 
-using AndroidX.Core.Text;
 using Android.Views;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls.Internals;
@@ -32,9 +28,7 @@ using Android.Widget;
 using Mopups.Pages;
 
 #if ANDROID
-using brLogin.AppCenter.Services;
 #elif IOS
-using brLogin.AppCenter.Services;
 #endif
 
 
