@@ -102,4 +102,5 @@ public static class AppConstants
         var bytes = SHA256.HashData(Encoding.UTF8.GetBytes(text ?? ""));
         return Convert.ToHexString(bytes).ToLowerInvariant();
     }
+    public static Plugin.Maui.BottomSheet.Navigation.IBottomSheetNavigationService _bottomSheetNavigationService = new Plugin.Maui.BottomSheet.Navigation.BottomSheetNavigationService();
 }

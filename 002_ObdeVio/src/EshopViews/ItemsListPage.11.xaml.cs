@@ -159,7 +159,7 @@ public partial class ItemsListPage : ContentPage
             return false;
         }
     }
-    private async void PopUpPopped(object? sender, PopCompletedEventArgs e)
+    private async void PopUpPopped(object? sender, Mopups.Events.PopupNavigationEventArgs e)
     {
         try
         {

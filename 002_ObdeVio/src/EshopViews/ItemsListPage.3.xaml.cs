@@ -12,7 +12,6 @@ using ObdeVio.DataContracts;
 using ObdeVio.DataContractsEshop;
 using ObdeVio.ViewModels;
 using DevExpress.Maui.Core;
-using ObdeVio.Views;
 using DevExpress.Maui.Controls;
 
 

@@ -13,7 +13,7 @@ using Entry = Microsoft.Maui.Controls.Entry;
 
 namespace ObdeVio.SheetsAndPopUps;
 
-public partial class ItemViewBottomSheet : BottomSheet
+public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
 {
     #region UserQty Manipulation
 

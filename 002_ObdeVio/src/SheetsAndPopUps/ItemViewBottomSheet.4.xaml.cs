@@ -3,7 +3,6 @@ using DevExpress.Maui.Editors;
 using Microsoft.Maui.Controls.Shapes;
 using Plugin.Maui.BottomSheet;
 
-using ObdeVio.Views.PageComponents;
 using ObdeVio.ViewModels;
 using ObdeVio.Services;
 
@@ -19,7 +18,6 @@ namespace ObdeVio.SheetsAndPopUps
         #region Event Handlers
 
         #region Chop Selection
-        bool _userTouched = false;
         async void SelectChopMethod(object sender, EventArgs e)
         {
             try

@@ -17,7 +17,6 @@ using CommunityToolkit.Maui.Behaviors;
 
 using FFImageLoading;
 using FFImageLoading.Cache;
-using FFImageLoading.Maui;
 using FFImageLoading.Config;
 using Microsoft.Maui.Storage;
 
