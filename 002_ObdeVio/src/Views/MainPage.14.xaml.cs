@@ -10,21 +10,11 @@ using Microsoft.Maui.ApplicationModel;
 using System.Text.Json;
 using Microsoft.Maui.Graphics;
 #if ANDROID
-using Android.Media;
 #endif
 namespace ObdeVio.Views;
 
 public partial class MainPage : ContentPage
 {
-	public MainPage() : base()
-	{
-		InitializeComponent();
-	#if ANDROID
-		if (Platform.CurrentActivity?.Window != null)
-			Platform.CurrentActivity.Window.AddFlags(Android.Views.WindowManagerFlags.Fullscreen);
-	#endif
-	}
-
 	private DataTemplate CreateMoreMenuItemTemplate()
 	{
 		return new DataTemplate(() =>
