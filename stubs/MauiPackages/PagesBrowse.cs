@@ -4,6 +4,8 @@
 // drops this file at merge when stubs/MauiPackages brings the same members.
 using System.Collections.ObjectModel;
 
+[assembly: XmlnsDefinition("http://pluginmauibottomsheet.com", "Plugin.Maui.BottomSheet")]
+
 namespace AlohaKit.Animations { }
 namespace AlohaKit.Animations.Models { }
 namespace CommunityToolkit.Maui { }
@@ -124,5 +126,14 @@ namespace Plugin.Maui.BottomSheet.Navigation
 			sheet.Close();
 			return Task.CompletedTask;
 		}
+	}
+}
+
+namespace Plugin.Maui.ZoomView
+{
+	/// <summary>A view whose content the user can pinch and pan; Reset returns it to its first scale.</summary>
+	public class ZoomView : ContentView
+	{
+		public void Reset() { if (Content != null) { Content.Scale = 1; Content.TranslationX = 0; Content.TranslationY = 0; } }
 	}
 }

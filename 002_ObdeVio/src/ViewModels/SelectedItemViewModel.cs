@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using ObdeVio.Models;
 
 namespace ObdeVio.ViewModels;
 
@@ -25,8 +24,8 @@ public class RecipeViewModel : BaseViewModel
 	public string RecipeTitle { get; set; }
 	public string Dificulty { get; set; }
 	public string Image { get; set; }
-	public string Duration { get; set; }
-	public string Portions { get; set; }
+	public int Duration { get; set; }
+	public int Portions { get; set; }
 	public string PortionType { get; set; }
 	public string DurationType { get; set; }
 	public string Tip { get; set; }
@@ -34,4 +33,13 @@ public class RecipeViewModel : BaseViewModel
 	public bool Easy { get; set; }
 	public bool Medium { get; set; }
 	public bool Hard { get; set; }
+}
+
+/// <summary>One photo of an item on its sheet; the thumbnail shown is marked by its colour.</summary>
+public class ImageModel : BaseViewModel
+{
+	Color _selectedColor = Colors.Transparent;
+	public string PhotoData { get; set; }
+	public int Position { get; set; }
+	public Color SelectedColor { get => _selectedColor; set { _selectedColor = value; OnPropertyChanged(); } }
 }
