@@ -12,6 +12,7 @@ using ObdeVio.DataContracts;
 using ObdeVio.DataContractsEshop;
 using ObdeVio.ViewModels;
 using DevExpress.Maui.Core;
+using ObdeVio.Views;
 using DevExpress.Maui.Controls;
 
 

@@ -13,6 +13,7 @@ using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Core;
 using ObdeVio.DataContracts;
 using ObdeVio.Data;
+using ObdeVio.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -8,6 +8,7 @@ using ObdeVio.Interfaces;
 using ObdeVio.Models;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
+using ObdeVio.Views;
 
 namespace ObdeVio.SheetsAndPopUps;
 
