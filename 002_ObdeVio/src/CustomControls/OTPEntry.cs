@@ -1,6 +1,0 @@
-namespace ObdeVio.CustomControls;
-
-/// <summary>One digit box of a one-time code.</summary>
-public class OTPEntry : BorderlessEntry
-{
-}
