@@ -4,9 +4,7 @@
  * item's ItemTitle, ItemLink and CarouselLoading fields, so the template only works on items that
  * expose them.
  */
-using ObdeVio.Managers;
 using ObdeVio.Models;
-using ObdeVio.Models.ComputerVision;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using FFImageLoading.Maui;
@@ -21,11 +19,6 @@ namespace ObdeVio.Views;
 
 public partial class MainPage : ContentPage
 {
-	public MainPage()
-	{
-		InitializeComponent();
-	}
-
 	private DataTemplate CreateCarouselItemTemplate()
 	{
 		// The factory runs for each card the carousel creates, so every card gets its own views
