@@ -318,57 +318,6 @@ public partial class LoginBottomSheetAndroid : BottomSheet
 
         return false;
     }
-    async Task<bool> GetPromoHomePageItemsFirstPart(ItemsDataContract model = null)
-    {
-        try
-        {
-            bin.IsBusy = true;
-
-            var resp = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetPromoHomePageItems", Singleton<JSonHandler>.Instance.Serialize(model));
-            var res = Singleton<JSonHandler>.Instance.Deserialize<ItemsDataContractListOutAnswer>(resp);
-            if (res.IfOkFromService)
-            {
-                bin.IsBusy = false;
-                bin.Promotions1 = res.itemsOut;
-                MainPage.mainPageResponse.promoHomePageItems.liqItems1 = res.itemsOut;
-                return true;
-            }
-        }
-        catch (Exception e)
-        {
-            bin.IsBusy = false;
-            navigated = false;
-            AppConstants._firebaseCrashlyticsService.Log(e);
-        }
-
-        return false;
-    }
-
-    async Task<bool> GetPromoHomePageItemsSecondPart(ItemsDataContract model = null)
-    {
-        try
-        {
-            bin.IsBusy = true;
-            var resp = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetPromoHomePageItems", Singleton<JSonHandler>.Instance.Serialize(model));
-            var res = Singleton<JSonHandler>.Instance.Deserialize<ItemsDataContractListOutAnswer>(resp);
-            if (res.IfOkFromService)
-            {
-                bin.IsBusy = false;
-                bin.Promotions1 = res.itemsOut;
-                MainPage.mainPageResponse.promoHomePageItems.liqItems1 = res.itemsOut;
-                return true;
-            }
-        }
-        catch (Exception e)
-        {
-            bin.IsBusy = false;
-            navigated = false;
-            AppConstants._firebaseCrashlyticsService.Log(e);
-        }
-
-        return false;
-    }
-    
     private async void CheckMobile(object sender, EventArgs e)
     {
         try
