@@ -1,6 +1,7 @@
 // Stands in for the app's back-end e-shop controller (api/Eshop, api/Public, api/CouponsFav): session, basket,
 // catalogue, search, checkout and orders over the in-memory store. The card payment provider answers unpaid.
 using System.Globalization;
+using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
 
@@ -19,6 +20,7 @@ public static partial class ServerApp
             if (c.Pin != S(b, "Password"))
             {
                 c.Locked = ++c.FailedLogins >= 3;
+                if (c.Locked) st.Otps[c.Mobile] = RandomNumberGenerator.GetInt32(100000, 1000000).ToString(); // the unlock code, sent to the card's mobile
                 return new { IsAuthSuccessful = false, ErrorMessage = "Λάθος στοιχεία σύνδεσης", Token = (string)null };
             }
             c.FailedLogins = 0;

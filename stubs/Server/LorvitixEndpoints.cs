@@ -26,6 +26,27 @@ public static partial class ServerApp
             st.ValidatedMobiles.Add(mobile);
             return new { IfOkFromService = true, ReturnAnswerFromService = "", ReturnAnswerFromServiceEn = "", MobileValidate = mobile, OTP = int.Parse(otp) };
         };
+        // Registration after a checked OTP: the mobile's card gets a new PIN, or a new card is made; the PIN goes back to the app (as by SMS).
+        h["Lorvitix/CreateNewBririLor"] = (b, _) =>
+        {
+            var mobile = S(b, "MobilePhone")?.Trim() ?? "";
+            if (!st.ValidatedMobiles.Contains(mobile) || !st.Otps.TryGetValue(mobile, out var otp) || otp != S(b, "OTPCode")) return Fail("Ο κωδικός μιας χρήσης δεν επαληθεύτηκε");
+            var c = st.ByMobile(mobile);
+            if (c == null)
+            {
+                if (string.IsNullOrWhiteSpace(S(b, "FirstName")) || string.IsNullOrWhiteSpace(S(b, "LastName"))) return Fail("Συμπληρώστε όνομα και επώνυμο");
+                var zip = S(b, "Zip")?.Trim();
+                if (!string.IsNullOrEmpty(zip) && !st.Zips.Contains(zip)) return Fail($"Δεν εξυπηρετείται ο Τ.Κ. {zip}");
+                var next = st.Customers.Select(x => long.TryParse(x.CustomerID, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1;
+                c = new Customer { CustomerID = next.ToString("00000000000"), Mobile = mobile, FirstName = S(b, "FirstName").Trim(), LastName = S(b, "LastName").Trim(), Email = S(b, "EMail"), Zip = zip, Prefs = "0000" };
+                st.Customers.Add(c);
+            }
+            c.Pin = RandomNumberGenerator.GetInt32(1000, 10000).ToString();
+            c.Locked = false; c.FailedLogins = 0;
+            st.Otps.Remove(mobile);
+            st.ValidatedMobiles.Remove(mobile);
+            return new { c.CustomerID, c.Pin, c.FirstName, c.LastName, MobilePhone = c.Mobile, IfOkFromService = true, ServiceResponse = "" };
+        };
         h["Lorvitix/FindCustomerCardWithMobile"] = (b, _) =>
         {
             var mobile = S(b, "Customerid")?.Trim();
