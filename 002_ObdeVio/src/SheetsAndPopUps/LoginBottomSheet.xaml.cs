@@ -7,7 +7,6 @@ using Mopups.Pages;
 using Mopups.Services;
 using static ObdeVio.Data.AppConstants;
 using static ObdeVio.Services.Singleton<ObdeVio.Services.JSonHandler>;
-using static ObdeVio.Services.Singleton<ObdeVio.Services.UserHandler>;
 
 namespace ObdeVio.SheetsAndPopUps
 {

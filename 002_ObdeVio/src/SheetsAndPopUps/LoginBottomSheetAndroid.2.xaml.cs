@@ -1,8 +1,5 @@
 using CommunityToolkit.Maui.Core.Extensions;
-using ObdeVio.Controls;
 using ObdeVio.Data;
-using ObdeVio.StatisticsBasket;
-using ObdeVio.StyleControls;
 using ObdeVio.ViewModels;
 using Microsoft.Maui.Dispatching;
 using ObdeVio.DataContracts;
@@ -24,7 +21,6 @@ using Microsoft.Maui.Graphics.Text;
 using Plugin.Maui.BottomSheet;
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
 using Microsoft.Maui.Controls.Shapes;
-using ObdeVio.StatisticsBasket.MemoryCachService;
 using DevExpress.Maui.Controls.Internal;
 using static Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific.Application;
 using static System.Net.WebRequestMethods;

@@ -3,7 +3,6 @@ using System.Timers;
 using System.Collections.ObjectModel;
 using ObdeVio.DataContracts;
 using ObdeVio.Data;
-using ObdeVio.Pages;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using Plugin.Maui.BottomSheet;

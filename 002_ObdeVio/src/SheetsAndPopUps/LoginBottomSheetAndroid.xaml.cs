@@ -4,7 +4,6 @@ using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.DataContractsLorvitix;
 using ObdeVio.EshopViews;
-using ObdeVio.Helpers;
 using ObdeVio.Interfaces;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;

@@ -9,23 +9,17 @@ using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Storage;
-using ObdeVio.API.EshopLorvitixAPI.Models.OrdersListAsGuest;
 using ObdeVio.Data;
 using ObdeVio.Models;
-using ObdeVio.Popups;
 using ObdeVio.Services;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.ViewModels;
-using ObdeVio.Views.AddressFolder;
-using ObdeVio.Views.Authentication;
-using ObdeVio.Views.LoyalityFolder;
-using ObdeVio.Views.OrdersFolder;
 using Mopups.Events;
 using Mopups.Extensions;
 using Mopups.Hosting;
 using Mopups.Pages;
 using Mopups.Services;
-using Plugin.BottomSheet;
+using Plugin.Maui.BottomSheet;
 using Plugin.Maui.BottomSheet.Extensions;
 using Colors = Microsoft.Maui.Graphics.Colors;
 using LoginBottomSheetAndroid = ObdeVio.SheetsAndPopUps.LoginBottomSheetAndroid;
@@ -36,22 +30,6 @@ namespace ObdeVio.Views;
 public partial class MorePage : ContentPage
 {
 
-    private LoginBottomSheetAndroid? _loginsheetandr;
-    private LoginBottomSheet loginsheet;
-    bool navigated = false;
-    bool masopen = false;
-
-
-
-    public static MorePage instance = null;
-    
-    MorePageViewModel bin;
-    string selected_theme_dravolio = "";
-
-
-
-    string selected_theme = "";
-    
 
     private void LoginCreate(object sender, EventArgs e)
     {

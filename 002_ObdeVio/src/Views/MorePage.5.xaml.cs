@@ -152,4 +152,7 @@ public partial class MorePage : ContentPage
             navigated = false;
         }
     }
+
+    // The log-in popup closed: the page shows the session as it now is.
+    void LogginPopped(object sender, Mopups.Events.PopupNavigationEventArgs e) => OnAppearingAsync(sender, e);
 }

@@ -14,11 +14,6 @@ namespace ObdeVio.Views;
 
 public partial class MorePage : Microsoft.Maui.Controls.ContentPage
 {
-    public MorePage()
-	{
-		InitializeComponent();
-	}
-
     /// <summary>
     /// Each read of this property makes a new DataTemplate, and CreateThemeItem runs once per
     /// rendered item.

@@ -35,6 +35,8 @@ public partial class MorePage : ContentPage
     public MorePage()
     {
         InitializeComponent();
+        MenuList.ItemTemplate = CreateMoreMenuItemTemplate();
+        ThemeList.ItemTemplate = ThemeItemTemplate;
         ChangeThemePopUp.Closing += (sender, obj) =>
         {
             selected_theme = "";

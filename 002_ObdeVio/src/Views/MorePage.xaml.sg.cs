@@ -23,7 +23,6 @@ using Microsoft.Maui.Controls.Maps;
 #nullable disable
 namespace ObdeVio.Views;
 
-[global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Views\\MorePage.xaml")]
 public partial class MorePage : global::Microsoft.Maui.Controls.ContentPage
 {
     private global::Microsoft.Maui.Controls.DataTemplate CreateMoreMenuItemTemplate()
