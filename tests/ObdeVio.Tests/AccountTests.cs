@@ -38,7 +38,7 @@ public class AccountTests
         var otpPage = app.WaitForPage<OTPVerificationPage>();
         var otp = ServerApp.LastOtp(Mobile);
 
-        TypeOtp(app, otp == "111111" ? "222222" : "111111");
+        TypeOtp(app, "00000" + (char)('0' + (otp[5] - '0' + 1) % 10));   // the last box differs, so typing the right code checks again
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Λάθος κωδικός μιας χρήσης")));
         Assert.Same(otpPage, app.System.CurrentPage);
 
