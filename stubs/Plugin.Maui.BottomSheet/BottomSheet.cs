@@ -23,7 +23,9 @@ public interface IBottomSheet
 }
 
 /// <summary>The part of a sheet that holds its view (a sheet may also take a view directly).</summary>
-public class BottomSheetContent : ContentView { }
+public class BottomSheetContent : BottomSheetContentView { }
+
+public class BottomSheetContentView : ContentView { }
 
 public class BottomSheet : ContentView, IBottomSheet
 {

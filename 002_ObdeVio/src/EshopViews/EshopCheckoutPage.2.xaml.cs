@@ -10,7 +10,7 @@ using ObdeVio.ViewModelsEshop;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Platform;
 using Plugin.Maui.BottomSheet;
-using Plugin.BottomSheet;
+using BottomSheetState = Plugin.BottomSheet.BottomSheetState;
 using Mopups;
 using Mopups.Events;
 using Mopups.Services;

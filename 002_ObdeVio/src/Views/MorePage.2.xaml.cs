@@ -6,6 +6,7 @@ using Mopups.Services;
 using AppMessage = Mopups.Events.PopupNavigationEventArgs;
 using ObdeVio.ApplicationViews;
 using Plugin.Maui.BottomSheet;
+using BottomSheetState = Plugin.BottomSheet.BottomSheetState;
 using ObdeVio.CustomControls;
 using DevExpress.Maui.Editors.Internal;
 using ObdeVio.Data;

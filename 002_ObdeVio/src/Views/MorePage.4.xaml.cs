@@ -20,6 +20,7 @@ using Mopups.Hosting;
 using Mopups.Pages;
 using Mopups.Services;
 using Plugin.Maui.BottomSheet;
+using BottomSheetState = Plugin.BottomSheet.BottomSheetState;
 using Plugin.Maui.BottomSheet.Extensions;
 using Colors = Microsoft.Maui.Graphics.Colors;
 using LoginBottomSheetAndroid = ObdeVio.SheetsAndPopUps.LoginBottomSheetAndroid;
