@@ -6,22 +6,8 @@ using System.Collections.ObjectModel;
 
 namespace AlohaKit.Animations { }
 namespace AlohaKit.Animations.Models { }
-namespace CommunityToolkit.Maui { }
-namespace CommunityToolkit.Maui.Alerts { }
-namespace CommunityToolkit.Maui.Core { }
-namespace CommunityToolkit.Maui.Extensions { }
-namespace CommunityToolkit.Maui.Layouts { }
-namespace CommunityToolkit.Maui.Views { }
 namespace FFImageLoading.Transformations { }
 namespace epj.RadialDial.Maui { }
-
-namespace CommunityToolkit.Maui.Core.Extensions
-{
-	public static class ObservableExtensions
-	{
-		public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source) => new(source);
-	}
-}
 
 namespace Plugin.Maui.ZoomView
 {
