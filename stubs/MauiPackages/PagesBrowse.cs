@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 
 namespace AlohaKit.Animations { }
 namespace AlohaKit.Animations.Models { }
-namespace FFImageLoading.Transformations { }
 namespace epj.RadialDial.Maui { }
 
 namespace Plugin.Maui.ZoomView
