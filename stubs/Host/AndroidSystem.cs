@@ -20,7 +20,10 @@ public sealed class AndroidSystem
     public TextRenderer Renderer { get; } = new TextRenderer();
 
     /// <summary>The popups and sheets shown over the page, bottom first (the packages' stacks).</summary>
-    public static Func<IEnumerable<Element>> Overlays = () => DevExpress.Maui.Controls.DXPopup.OpenPopups;
+    public static Func<IEnumerable<Element>> Overlays = () =>
+        (Plugin.Maui.BottomSheet.Navigation.BottomSheetNavigationService.Current?.NavigationStack.Cast<Element>() ?? Enumerable.Empty<Element>())
+        .Concat(Mopups.Services.MopupService.Instance.PopupStack)
+        .Concat(DevExpress.Maui.Controls.DXPopup.OpenPopups);
 
     public Microsoft.Maui.Controls.Application App => (Microsoft.Maui.Controls.Application)Application.Application;
     public Window Window => (Window)Activity.MauiWindow;
@@ -100,7 +103,8 @@ public sealed class AndroidSystem
         var overlay = Overlays().LastOrDefault();
         var handled = overlay switch
         {
-            Page popup => popup.SendBackButtonPressed() || ClosePopup(popup),
+            Mopups.Pages.PopupPage => BackToPopups(),
+            Plugin.Maui.BottomSheet.BottomSheet sheet => CloseSheet(sheet),
             DevExpress.Maui.Controls.DXPopup dxPopup => ClosePopup(dxPopup),
             _ => Activity.SendBackPressed(),
         };
@@ -108,7 +112,17 @@ public sealed class AndroidSystem
         return handled;
     }
 
-    static bool ClosePopup(Page popup) => popup.Navigation?.PopModalAsync() != null;
+    static bool BackToPopups()
+    {
+        _ = Mopups.Services.MopupService.Instance.SendBackButtonPressed();
+        return true;
+    }
+
+    static bool CloseSheet(Plugin.Maui.BottomSheet.BottomSheet sheet)
+    {
+        sheet.Cancel(Plugin.Maui.BottomSheet.CloseActionType.HardwareBackButton);
+        return true;
+    }
 
     static bool ClosePopup(DevExpress.Maui.Controls.DXPopup popup)
     {
