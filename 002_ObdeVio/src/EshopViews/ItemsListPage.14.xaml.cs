@@ -4,7 +4,6 @@
  * is the search string itself. That string feeds the label, the accessibility hint and the tap's
  * command parameter. Taps go to the page's ShowPersonalSearchItem handler.
  */
-using AlohaKit.Animations;
 using ObdeVio.Models;
 using ObdeVio.ViewModels;
 using CommunityToolkit.Maui.Behaviors;

@@ -9,9 +9,7 @@ using System.Text;              //  Για Encoding
 using System.Threading.Tasks;   // Για async/await
 using System.Text.Json.Serialization; // Για [JsonPropertyName(...)]
 using System.Reflection; // Για Assembly
-using ExpanderMaui.Shared.Public;
 using CommunityToolkit.Maui.Views;
-using ExpanderMaui;
 using static ObdeVio.MruPage;
 using static ObdeVio.Setup;
 using DevExpress.Maui.CollectionView;     // CollectionView events

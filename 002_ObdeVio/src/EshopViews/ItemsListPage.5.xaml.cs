@@ -1,4 +1,3 @@
-using AlohaKit.Animations;
 using CommunityToolkit.Maui.Extensions;
 using DevExpress.Maui;
 using DevExpress.Maui.Core;

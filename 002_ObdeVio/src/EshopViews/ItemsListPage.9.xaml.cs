@@ -1,5 +1,3 @@
-using AlohaKit.Animations;
-using AlohaKit.Animations.Models;
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Core;
 using DevExpress.Maui.CollectionView;
@@ -7,8 +5,6 @@ using ObdeVio;
 using ObdeVio.Services;
 using System.Diagnostics;
 using Trace = System.Diagnostics.Trace;
-using AlohaKit.Animations;
-using AlohaKit.Animations.Models;
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Core;
 using ObdeVio.DataContracts;

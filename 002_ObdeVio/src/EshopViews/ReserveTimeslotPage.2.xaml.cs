@@ -7,7 +7,6 @@
  * IconId as a font glyph and SAddress as truncated text. Converters are looked up by key through
  * FindConverter, first in parentValues and then in the application's resources.
  */
-using AlohaKit.Animations;
 using ObdeVio.Models;
 using ObdeVio.ViewModelsEshop;
 using Microsoft.Maui.Controls;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using System.Timers;
-using AlohaKit.Animations;
 using CommunityToolkit.Maui.Views;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Editors;

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using Mopups.Pages;
-using AlohaKit.Animations;
 using CommunityToolkit.Maui.Extensions;
 using ObdeVio;
 using ObdeVio.Interfaces;

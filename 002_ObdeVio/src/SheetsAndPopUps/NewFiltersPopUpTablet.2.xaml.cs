@@ -1,4 +1,3 @@
-using AlohaKit.Animations;
 
 using CommunityToolkit.Maui.Core.Extensions;
 

@@ -11,8 +11,6 @@ using ObdeVio.ViewModels;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics.Platform;
 using Mopups.Pages;
-using Plugin.Maui.Badge;
-using SkiaSharp.Views.Maui;
 using Sqlite_NetCore.DataContracts;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;

@@ -1,4 +1,3 @@
-using AlohaKit.Animations;
 using DevExpress.Maui.Controls;
 using DevExpress.Maui.Core;
 using FFImageLoading;

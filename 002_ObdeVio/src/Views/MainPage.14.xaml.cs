@@ -3,7 +3,6 @@ using ObdeVio.Views;
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Maui.Behaviors;
 using FFImageLoading.Maui;
-using AlohaKit.Animations;
 using Mopups.Services;
 using ObdeVio.Models;
 using Microsoft.Maui.ApplicationModel;

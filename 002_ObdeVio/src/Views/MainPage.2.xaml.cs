@@ -1,5 +1,3 @@
-using AlohaKit.Animations;
-using AlohaKit.Animations.Models;
 using CommunityToolkit.Maui.Core;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;

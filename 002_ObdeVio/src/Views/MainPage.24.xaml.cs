@@ -9,7 +9,6 @@ using ObdeVio.Views;
 using Mopups.Services;
 using Mopups.Interfaces;
 using PanCardView;
-using PanCardView.Enums;
 using ZXing.Net.Maui;
 
 namespace ObdeVio.Views;

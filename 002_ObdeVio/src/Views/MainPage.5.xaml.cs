@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using AlohaKit.Animations;
 using DevExpress.Maui.Core;
 using FFImageLoading.Maui;
 using ObdeVio.CustomControls;

@@ -15,7 +15,6 @@ using Microsoft.Maui.Platform;
 using Microsoft.Maui.Storage;
 using ObdeVio.Data;
 using System.Collections.ObjectModel;
-using AlohaKit.Animations;
 using CommunityToolkit.Maui.Core.Extensions;
 using Mopups.Events;
 using Mopups.Interfaces;

@@ -1,0 +1,65 @@
+// Stands in for AlohaKit's CheckBox (AlohaKit.Controls): a box that a tap checks and unchecks,
+// raising CheckedChanged; its brushes and stroke are kept for a renderer that draws nothing.
+namespace AlohaKit.Controls;
+
+public class CheckBox : ContentView
+{
+	public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(
+		nameof(IsChecked), typeof(bool), typeof(CheckBox), false, BindingMode.TwoWay,
+		propertyChanged: (b, o, n) => ((CheckBox)b).CheckedChanged?.Invoke(b, EventArgs.Empty));
+	public static readonly BindableProperty CheckedBrushProperty = BindableProperty.Create(
+		nameof(CheckedBrush), typeof(Brush), typeof(CheckBox));
+	public static readonly BindableProperty UncheckedBrushProperty = BindableProperty.Create(
+		nameof(UncheckedBrush), typeof(Brush), typeof(CheckBox));
+	public static readonly BindableProperty StrokeProperty = BindableProperty.Create(
+		nameof(Stroke), typeof(Brush), typeof(CheckBox));
+	public static readonly BindableProperty StrokeThicknessProperty = BindableProperty.Create(
+		nameof(StrokeThickness), typeof(double), typeof(CheckBox), 1d);
+	public static readonly BindableProperty CheckedCommandParameterProperty = BindableProperty.Create(
+		nameof(CheckedCommandParameter), typeof(object), typeof(CheckBox));
+
+	public CheckBox()
+	{
+		var tap = new TapGestureRecognizer();
+		tap.Tapped += (s, e) => IsChecked = !IsChecked;
+		GestureRecognizers.Add(tap);
+	}
+
+	public bool IsChecked
+	{
+		get => (bool)GetValue(IsCheckedProperty);
+		set => SetValue(IsCheckedProperty, value);
+	}
+
+	public Brush CheckedBrush
+	{
+		get => (Brush)GetValue(CheckedBrushProperty);
+		set => SetValue(CheckedBrushProperty, value);
+	}
+
+	public Brush UncheckedBrush
+	{
+		get => (Brush)GetValue(UncheckedBrushProperty);
+		set => SetValue(UncheckedBrushProperty, value);
+	}
+
+	public Brush Stroke
+	{
+		get => (Brush)GetValue(StrokeProperty);
+		set => SetValue(StrokeProperty, value);
+	}
+
+	public double StrokeThickness
+	{
+		get => (double)GetValue(StrokeThicknessProperty);
+		set => SetValue(StrokeThicknessProperty, value);
+	}
+
+	public object CheckedCommandParameter
+	{
+		get => GetValue(CheckedCommandParameterProperty);
+		set => SetValue(CheckedCommandParameterProperty, value);
+	}
+
+	public event EventHandler CheckedChanged;
+}
