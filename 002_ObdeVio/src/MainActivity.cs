@@ -11,7 +11,7 @@ using Firebase;
 using Microsoft.Extensions.DependencyInjection;
 using ObdeVio.Data;
 using ObdeVio.Interfaces;
-using ObdeVio.Models.ForPushNotification;
+using static ObdeVio.Models.ForPushNotification;
 using ObdeVio.Platforms.Android;
 using ObdeVio.Views;
 using AndroidApp = Android.App.Application;
@@ -19,7 +19,6 @@ using Microsoft.Maui.ApplicationModel;
 using Google.Ads.Identifier;
 using Firebase.Messaging;
 using Android.Appwidget;
-using Google.Android.Material.Snackbar;
 using CommunityToolkit.Maui.Alerts;
 
 namespace ObdeVio;

@@ -15,8 +15,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using static Java.Util.Jar.Attributes;
-using static ObdeVio.Data.PageData;
 namespace ObdeVio.ApplicationViews;
 
 public partial class SplashPage : ContentPage
