@@ -1,4 +1,7 @@
+using CommunityToolkit.Maui;
+using DevExpress.Maui;
 using Microsoft.Extensions.DependencyInjection;
+using Mopups.Hosting;
 using ObdeVio.Data;
 using ObdeVio.Interfaces;
 using ObdeVio.Platforms.Android;
@@ -12,6 +15,9 @@ public static class MauiProgram
         var builder = MauiApp.CreateBuilder();
         builder
             .UseMauiApp<App>()
+            .UseDevExpress()
+            .UseMauiCommunityToolkit()
+            .ConfigureMopups()
             .ConfigureFonts(fonts =>
             {
                 fonts.AddFont("fa-solid-900.ttf", "Fasolid900");
@@ -28,6 +34,7 @@ public static class MauiProgram
         AppConstants.StatusBarService = new StatusBarService();
         AppConstants.ScreenSecurity = new ScreenSecurity();
         AppConstants.InAppUpdateService = new InAppUpdateService();
+        AppConstants.CalendarService = new CalendarService();
 
         return builder.Build();
     }
