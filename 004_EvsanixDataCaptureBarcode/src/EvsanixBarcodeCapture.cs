@@ -24,6 +24,14 @@ using Evsanix.DataCapture.Core.UI.Platform.Android;
 using Evsanix.DataCapture.Core.UI.Style;
 using Evsanix.DataCapture.Core.UI.Style.Internals;
 using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+using Evsanix.DataCapture.Core.Area;
+using Evsanix.DataCapture.Core.Area.Internals;
+using Evsanix.DataCapture.Core.Common.Geometry;
+using Evsanix.DataCapture.Core.UI.Control.Internals;
+using Evsanix.DataCapture.Core.UI.Gestures.Internals;
+using Evsanix.DataCapture.Core.UI.Icon.Internals;
+using Evsanix.DataCapture.Core.UI.Viewfinder;
+using Evsanix.DataCapture.Core.UI.Viewfinder.Internals;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using OverlayProxies = Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android;
 
@@ -78,6 +86,33 @@ public static class EvsanixBarcodeCapture
         var brushStatic = new BrushStatic();
         brushStatic.RegisterTransparentBrushProvider(() => new Brush(Color.Transparent, Color.Transparent, 0f));
         Container.Register<IBrushStatic>(() => brushStatic);
+
+        // Controls, gestures, viewfinders, icons, scan areas and the image source. Macro mode is a
+        // feature this device's camera lacks (CameraStatic above answers no).
+        Container.Register<ITorchSwitchControl>(() => new TorchSwitchControlProxy());
+        Container.Register<IZoomSwitchControl>(() => new ZoomSwitchControlProxy());
+        Container.Register<IPlatformSpecificFeature<IMacroModeControl>>(() => new PlatformFeature<IMacroModeControl>(new MacroModeControlProxy(), false));
+        Container.Register<IMacroModeControlStatic>(() => new MacroModeControlStatic());
+        Container.Register<ISwipeToZoom>(() => new SwipeToZoomProxy());
+        Container.Register<ITapToFocus>(() => new TapToFocusProxy());
+        Container.Register<IAimerViewfinder>(() => new AimerViewfinderProxy());
+        Container.Register<IRectangularViewfinder>(RectangularViewfinder.WithStyleRegistrar, (ParameterDictionary p) =>
+            new RectangularViewfinderProxy(p.GetRequiredParameter<RectangularViewfinderStyle>("style"), RectangularViewfinderLineStyle.Light));
+        Container.Register<IRectangularViewfinder>(RectangularViewfinder.WithStyleAndLineStyleRegistrar, (ParameterDictionary p) =>
+            new RectangularViewfinderProxy(p.GetRequiredParameter<RectangularViewfinderStyle>("style"), p.GetRequiredParameter<RectangularViewfinderLineStyle>("lineStyle")));
+        Container.Register<IRectangularViewfinderAnimation>((ParameterDictionary p) => new RectangularViewfinderAnimationProxy(p.GetRequiredParameter<bool>("looping")));
+        Container.Register<IEvsanixIconBuilder>("EvsanixIconBuilder", () => new EvsanixIconBuilderProxy());
+        Container.Register<IRadiusLocationSelection>((ParameterDictionary p) => new RadiusLocationSelectionProxy(p.GetRequiredParameter<FloatWithUnit>("radius")));
+        Container.Register<IRectangularLocationSelection>(RectangularLocationSelection.WithSizeRegistrar, (ParameterDictionary p) =>
+            new RectangularLocationSelectionProxy(new(SizingMode.WidthAndHeight, p.GetRequiredParameter<SizeWithUnit>("size"), default, default, default)));
+        Container.Register<IRectangularLocationSelection>(RectangularLocationSelection.WithUnitRegistrar, (ParameterDictionary p) =>
+        {
+            var side = new SizeWithAspect(p.GetRequiredParameter<FloatWithUnit>("withUnit"), p.GetRequiredParameter<float>("aspectRatio"));
+            return new RectangularLocationSelectionProxy(p.GetRequiredParameter<bool>("createWithWidth")
+                ? new(SizingMode.WidthAndAspectRatio, default, side, default, default)
+                : new(SizingMode.HeightAndAspectRatio, default, default, side, default));
+        });
+        Container.Register<IImageFrameSource>("IImageFrameSource", (ParameterDictionary p) => new ImageFrameSourceProxy(p.GetRequiredParameter<Bitmap>("image")));
 
         // Batch mode and its overlays.
         var batchStatic = new BarcodeBatchStatic();

@@ -1,5 +1,5 @@
 /*
- * Platform sides of Camera and CameraSettings, resolved through Container.
+ * Platform sides of Camera, CameraSettings and ImageFrameSource, resolved through Container.
  */
 using System;
 using System.Threading.Tasks;
@@ -64,5 +64,9 @@ namespace Evsanix.DataCapture.Core.Source.Internals
         bool MacroModeAvailable { get; }
 
         void RegisterMacroModeAvailabilityProvider(Func<bool> provider);
+    }
+
+    internal interface IImageFrameSource : IOwnedBy<ImageFrameSource>, IFrameSource
+    {
     }
 }

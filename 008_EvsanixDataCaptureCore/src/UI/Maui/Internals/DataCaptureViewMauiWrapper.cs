@@ -57,11 +57,11 @@ namespace Evsanix.DataCapture.Core.UI.Maui.Internals
             // local coordinates starting at zero.
             if (changed && Owner != null)
             {
-                Owner.Layout(0, 0, right - left, bottom - top);
+                ((View)Owner).Layout(0, 0, right - left, bottom - top);
             }
         }
 
-        public DataCaptureView Owner => ownershipHandler.Owner;
+        public DataCaptureView Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
         public void SetOwner(DataCaptureView owner) => ownershipHandler.SetOwner(owner);
 

@@ -5,7 +5,7 @@ using System;
 
 namespace Evsanix.DataCapture.Core.Area.Internals
 {
-    public interface IRadiusLocationSelection : IOwnedBy<RadiusLocationSelection>, IDisposable
+    public interface IRadiusLocationSelection : IOwnedBy<RadiusLocationSelection>, ILocationSelection, IDisposable
     {
         global::Evsanix.DataCapture.Core.Common.Geometry.FloatWithUnit Radius
         {

@@ -5,7 +5,7 @@ using System;
 
 namespace Evsanix.DataCapture.Core.Area.Internals
 {
-    public interface IRectangularLocationSelection : IOwnedBy<RectangularLocationSelection>, IDisposable
+    public interface IRectangularLocationSelection : IOwnedBy<RectangularLocationSelection>, ILocationSelection, IDisposable
     {
         global::Evsanix.DataCapture.Core.Common.Geometry.SizeWithUnitAndAspect SizeWithUnitAndAspect
         {

@@ -1,0 +1,160 @@
+// Stand-in for the engine's view parts behind the core API layer: the controls (torch, zoom, macro
+// mode), gestures, viewfinders, icons, scan-area selections and the image frame source. Plain: each
+// keeps what is set on it; the image source changes state on request but, as the licence check
+// refuses every key, no frame of it is ever processed.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Android.Graphics;
+using Evsanix.DataCapture.Common.Internals;
+using Evsanix.DataCapture.Core.Area;
+using Evsanix.DataCapture.Core.Area.Internals;
+using Evsanix.DataCapture.Core.Common.Geometry;
+using Evsanix.DataCapture.Core.Source;
+using Evsanix.DataCapture.Core.Source.Internals;
+using Evsanix.DataCapture.Core.UI.Control;
+using Evsanix.DataCapture.Core.UI.Control.Internals;
+using Evsanix.DataCapture.Core.UI.Gestures;
+using Evsanix.DataCapture.Core.UI.Gestures.Internals;
+using Evsanix.DataCapture.Core.UI.Icon;
+using Evsanix.DataCapture.Core.UI.Icon.Internals;
+using Evsanix.DataCapture.Core.UI.Viewfinder;
+using Evsanix.DataCapture.Core.UI.Viewfinder.Internals;
+
+namespace Evsanix.DataCapture.Core.Internal.Engine
+{
+    /// <summary>Base of the plain engine objects: an owner and nothing to release.</summary>
+    internal abstract class EngineObject<T> : IOwnedBy<T> where T : class
+    {
+        public T Owner { get; set; }
+        public virtual void Dispose() { }
+    }
+
+    internal sealed class PlatformFeature<T>(T feature, bool supported) : IPlatformSpecificFeature<T> where T : class
+    {
+        public bool IsPlatformFeatureSupported => supported;
+        public T Feature => feature;
+    }
+
+    internal sealed class TorchSwitchControlProxy : EngineObject<TorchSwitchControl>, ITorchSwitchControl
+    {
+        public Bitmap TorchOffImage { get; set; }
+        public Bitmap TorchOffPressedImage { get; set; }
+        public Bitmap TorchOnImage { get; set; }
+        public Bitmap TorchOnPressedImage { get; set; }
+    }
+
+    internal sealed class ZoomSwitchControlProxy : EngineObject<ZoomSwitchControl>, IZoomSwitchControl
+    {
+        public Bitmap ZoomedOutImage { get; set; }
+        public Bitmap ZoomedOutPressedImage { get; set; }
+        public Bitmap ZoomedInImage { get; set; }
+        public Bitmap ZoomedInPressedImage { get; set; }
+    }
+
+    internal sealed class MacroModeControlProxy : EngineObject<MacroModeControl>, IMacroModeControl
+    {
+        public Bitmap AutoImage { get; set; }
+        public Bitmap OffImage { get; set; }
+        public Bitmap OnImage { get; set; }
+        public string AccessibilityLabelWhenAuto { get; set; }
+        public string AccessibilityHintWhenAuto { get; set; }
+        public string AccessibilityLabelWhenOff { get; set; }
+        public string AccessibilityHintWhenOff { get; set; }
+        public string AccessibilityLabelWhenOn { get; set; }
+        public string AccessibilityHintWhenOn { get; set; }
+    }
+
+    internal sealed class SwipeToZoomProxy : EngineObject<SwipeToZoom>, ISwipeToZoom { }
+
+    internal sealed class TapToFocusProxy : EngineObject<TapToFocus>, ITapToFocus { }
+
+    internal sealed class AimerViewfinderProxy : EngineObject<AimerViewfinder>, IAimerViewfinder
+    {
+        public Color FrameColor { get; set; } = Color.FromArgb(unchecked((int)0xFFFFFFFF));
+        public Color DotColor { get; set; } = Color.FromArgb(unchecked((int)0xCCFFFFFF));
+        public PlatformSafeWrapper<IViewfinder> GetPlatformSafeWrapper() => new(this);
+    }
+
+    internal sealed class RectangularViewfinderProxy(RectangularViewfinderStyle style, RectangularViewfinderLineStyle lineStyle)
+        : EngineObject<RectangularViewfinder>, IRectangularViewfinder
+    {
+        public RectangularViewfinderStyle Style => style;
+        public RectangularViewfinderLineStyle LineStyle => lineStyle;
+        public Color Color { get; set; } = Color.FromArgb(unchecked((int)0xFFFFFFFF));
+        public Color DisabledColor { get; set; } = Color.Transparent;
+        public float Dimming { get; set; }
+        public float DisabledDimming { get; set; }
+        public RectangularViewfinderAnimation Animation { get; set; }
+        public SizeWithUnitAndAspect SizeWithUnitAndAspect { get; private set; }
+        public PlatformSafeWrapper<IViewfinder> GetPlatformSafeWrapper() => new(this);
+        public void SetSize(SizeWithUnit size) => SizeWithUnitAndAspect = new(SizingMode.WidthAndHeight, size, default, default, default);
+        public void SetWidthAndAspectRatio(FloatWithUnit width, float aspect) => SizeWithUnitAndAspect = new(SizingMode.WidthAndAspectRatio, default, new(width, aspect), default, default);
+        public void SetHeightAndAspectRatio(FloatWithUnit height, float aspect) => SizeWithUnitAndAspect = new(SizingMode.HeightAndAspectRatio, default, default, new(height, aspect), default);
+        public void SetShorterDimensionAndAspectRatio(float fraction, float aspect) =>
+            SizeWithUnitAndAspect = new(SizingMode.ShorterDimensionAndAspectRatio, default, default, default, new(new(fraction, MeasureUnit.Fraction), aspect));
+    }
+
+    internal sealed class RectangularViewfinderAnimationProxy(bool looping) : EngineObject<RectangularViewfinderAnimation>, IRectangularViewfinderAnimation
+    {
+        public bool Looping => looping;
+    }
+
+    internal sealed class EvsanixIconProxy : EngineObject<EvsanixIcon>, IEvsanixIcon
+    {
+        public EvsanixIconType? Icon { get; set; }
+        public Color? IconColor { get; set; }
+        public Color? BackgroundColor { get; set; }
+        public Color? BackgroundStrokeColor { get; set; }
+        public float BackgroundStrokeWidth { get; set; }
+        public EvsanixIconShape? BackgroundShape { get; set; }
+    }
+
+    internal sealed class EvsanixIconBuilderProxy : EngineObject<EvsanixIconBuilder>, IEvsanixIconBuilder
+    {
+        readonly EvsanixIconProxy icon = new();
+        public void WithIcon(EvsanixIconType? iconType) => icon.Icon = iconType;
+        public void WithIconColor(Color? iconColor) => icon.IconColor = iconColor;
+        public void WithBackgroundColor(Color? backgroundColor) => icon.BackgroundColor = backgroundColor;
+        public void WithBackgroundStrokeColor(Color? color) => icon.BackgroundStrokeColor = color;
+        public void WithBackgroundStrokeWidth(float width) => icon.BackgroundStrokeWidth = width;
+        public void WithBackgroundShape(EvsanixIconShape? shape) => icon.BackgroundShape = shape;
+        public EvsanixIcon Build() => new(new EvsanixIconProxy
+        {
+            Icon = icon.Icon, IconColor = icon.IconColor, BackgroundColor = icon.BackgroundColor,
+            BackgroundStrokeColor = icon.BackgroundStrokeColor, BackgroundStrokeWidth = icon.BackgroundStrokeWidth, BackgroundShape = icon.BackgroundShape,
+        });
+    }
+
+    internal sealed class RadiusLocationSelectionProxy(FloatWithUnit radius) : EngineObject<RadiusLocationSelection>, IRadiusLocationSelection
+    {
+        public FloatWithUnit Radius => radius;
+        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
+    }
+
+    internal sealed class RectangularLocationSelectionProxy(SizeWithUnitAndAspect size) : EngineObject<RectangularLocationSelection>, IRectangularLocationSelection
+    {
+        public SizeWithUnitAndAspect SizeWithUnitAndAspect => size;
+        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
+    }
+
+    /// <summary>A still image as a frame source: it switches state on request and holds its bitmap.</summary>
+    internal sealed class ImageFrameSourceProxy(Bitmap image) : EngineObject<ImageFrameSource>, IImageFrameSource
+    {
+        readonly List<IFrameSourceListener> listeners = new();
+        public Bitmap Image => image;
+        public FrameSourceState DesiredState { get; private set; } = FrameSourceState.Off;
+        public FrameSourceState CurrentState { get; private set; } = FrameSourceState.Off;
+        public void AddListener(IFrameSourceListener listener) { if (!listeners.Contains(listener)) listeners.Add(listener); }
+        public void RemoveListener(IFrameSourceListener listener) => listeners.Remove(listener);
+
+        public Task<bool> SwitchToDesiredStateAsync(FrameSourceState state)
+        {
+            DesiredState = state;
+            if (CurrentState == state) return Task.FromResult(true);
+            CurrentState = state;
+            foreach (var l in listeners.ToArray()) l.OnStateChanged(Owner, state);
+            return Task.FromResult(true);
+        }
+    }
+}
