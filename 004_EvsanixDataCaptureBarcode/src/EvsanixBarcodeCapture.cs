@@ -32,6 +32,13 @@ using Evsanix.DataCapture.Core.UI.Gestures.Internals;
 using Evsanix.DataCapture.Core.UI.Icon.Internals;
 using Evsanix.DataCapture.Core.UI.Viewfinder;
 using Evsanix.DataCapture.Core.UI.Viewfinder.Internals;
+using Evsanix.DataCapture.Barcode.Capture;
+using Evsanix.DataCapture.Barcode.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Data;
+using Evsanix.DataCapture.Barcode.Data.Internals;
+using Evsanix.DataCapture.Barcode.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.UI.Overlay.Internals;
+using CaptureProxies = Evsanix.DataCapture.Barcode.Capture.Platform.Android;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using OverlayProxies = Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android;
 
@@ -113,6 +120,26 @@ public static class EvsanixBarcodeCapture
                 : new(SizingMode.HeightAndAspectRatio, default, default, side, default));
         });
         Container.Register<IImageFrameSource>("IImageFrameSource", (ParameterDictionary p) => new ImageFrameSourceProxy(p.GetRequiredParameter<Bitmap>("image")));
+
+        // Single-barcode capture, its feedback and overlay, symbology descriptions and ArUco dictionaries.
+        var captureStatic = new BarcodeCaptureStatic();
+        captureStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeCaptureStatic>(() => captureStatic);
+        Container.Register<IBarcodeCaptureSettings>(() => new CaptureProxies.BarcodeCaptureSettingsProxy());
+        Container.Register<IBarcodeCapture>((ParameterDictionary p) => new CaptureProxies.BarcodeCaptureProxy(
+            p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeCaptureSettings>("settings")));
+        Container.Register<IBarcodeCaptureFeedback>(() => new CaptureProxies.BarcodeCaptureFeedbackProxy());
+        Container.Register<IBarcodeCaptureFeedbackStatic>(() => new CaptureProxies.BarcodeCaptureFeedbackProxy());
+        var overlayStatic = new BarcodeCaptureOverlayStatic();
+        overlayStatic.RegisterDefaultBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f));
+        Container.Register<IBarcodeCaptureOverlayStatic>(() => overlayStatic);
+        Container.Register<IBarcodeCaptureOverlay>("IBarcodeCaptureOverlay", (ParameterDictionary p) => new CaptureProxies.BarcodeCaptureOverlayProxy(p.GetParameter<DataCaptureView>("view")));
+        Container.Register<ISymbologyDescriptionStatic>(() => new CaptureProxies.SymbologyDescriptionProxy(default));
+        Container.Register<ISymbologyDescription>(SymbologyDescription.WithSymbologyRegistrar, (ParameterDictionary p) => new CaptureProxies.SymbologyDescriptionProxy(p.GetRequiredParameter<Symbology>("symbology")));
+        Container.Register<ISymbologyDescription>(SymbologyDescription.WithIdentifierRegistrar, (ParameterDictionary p) => CaptureProxies.SymbologyDescriptionProxy.FromIdentifier(p.GetRequiredParameter<string>("identifier")));
+        Container.Register<IArucoDictionary>(ArucoDictionary.WithPresetRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy());
+        Container.Register<IArucoDictionary>(ArucoDictionary.WithMarkersRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy());
+        Container.Register<IArucoMarker>("ArucoMarker", (ParameterDictionary p) => new CaptureProxies.ArucoMarkerProxy(p.GetRequiredParameter<int>("markerSize"), p.GetRequiredParameter<byte[]>("markerData")));
 
         // Batch mode and its overlays.
         var batchStatic = new BarcodeBatchStatic();

@@ -17,7 +17,7 @@ public class BarcodeCaptureSession : global::System.IDisposable
         this.native.Implementation.SetOwner(this);
     }
 
-    public Barcode? NewlyRecognizedBarcode => this.Implementation.NewlyRecognizedBarcode;
+    public Data.Barcode? NewlyRecognizedBarcode => this.Implementation.NewlyRecognizedBarcode;
     public IList<LocalizedOnlyBarcode> NewlyLocalizedBarcodes => this.Implementation.NewlyLocalizedBarcodes;
 
     public void Reset() => this.Implementation.Reset();

@@ -1,5 +1,5 @@
 /*
- * Barcode symbologies, checksums and composite flags of decoded barcodes.
+ * Barcode symbologies, checksums, composite flags and types, and ArUco dictionary presets.
  */
 namespace Evsanix.DataCapture.Barcode.Data
 {
@@ -16,4 +16,9 @@ namespace Evsanix.DataCapture.Barcode.Data
 
     [System.Flags]
     public enum CompositeFlag { None = 0, Unknown = 1, Linked = 2, Gs1TypeA = 4, Gs1TypeB = 8, Gs1TypeC = 16 }
+
+    [System.Flags]
+    public enum CompositeType { Invalid = 0, A = 1, B = 2, C = 4 }
+
+    public enum ArucoDictionaryPreset { ArucoDictionaryPreset4X4, ArucoDictionaryPreset5X5, ArucoDictionaryPreset6X6 }
 }

@@ -7,7 +7,6 @@ using Evsanix.DataCapture.Core.UI;
 using Evsanix.DataCapture.Core.UI.Overlay;
 using Evsanix.DataCapture.Core.UI.Style;
 using Evsanix.DataCapture.Core.UI.Viewfinder;
-using Evsanix.DataCapture.Core.Utility;
 
 namespace Evsanix.DataCapture.Barcode.UI.Overlay
 {

@@ -14,7 +14,7 @@ using Evsanix.DataCapture.Core.Source;
 
 namespace Evsanix.DataCapture.Barcode.Capture.Internals
 {
-    internal interface IBarcodeCapture : IOwnedBy<BarcodeCapture>, IDisposable
+    internal interface IBarcodeCapture : IOwnedBy<BarcodeCapture>, IDataCaptureMode, IDisposable
     {
         DataCaptureContext Context { get; }
 

@@ -1,5 +1,5 @@
 /*
- * Frame source contracts: states, camera position and torch, and the listeners of a source.
+ * Frame source contracts: states, camera position and torch, battery saving, scan intention, and the listeners of a source.
  */
 using System;
 using System.Threading.Tasks;
@@ -14,6 +14,10 @@ namespace Evsanix.DataCapture.Core.Source
     public enum TorchState { Off, On, Auto }
 
     public enum VideoResolution { Auto, Hd, FullHd, Uhd4k }
+
+    public enum BatterySavingMode { Auto, On, Off }
+
+    public enum ScanIntention { Manual, Smart }
 
     public enum FocusGestureStrategy { None, Manual, ManualUntilCapture, AutoOnLocation }
 
