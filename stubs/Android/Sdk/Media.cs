@@ -1,21 +1,10 @@
-// Stand-in for Android.Net.Uri, BitmapFactory, Canvas, BitmapDrawable and MAUI's Android image
+// Stand-in for BitmapFactory, Canvas, BitmapDrawable and MAUI's Android image
 // loading as the SDK's image frame source uses them: a plain device with no image decoder, so a
 // decode yields no bitmap (as BitmapFactory does for data it cannot read) and a canvas only keeps
 // its bitmap's size.
 using System;
 using System.IO;
 using System.Threading.Tasks;
-
-namespace Android.Net
-{
-    public partial class Uri : Java.Lang.Object
-    {
-        readonly string text;
-        Uri(string text) { this.text = text; }
-        public static Uri Parse(string uriString) => uriString == null ? null : new Uri(uriString);
-        public override string ToString() => text;
-    }
-}
 
 namespace Android.Content
 {
