@@ -52,10 +52,12 @@ public class CardsView : ContentView
 	void RestartSlideShow()
 	{
 		slideShow?.Stop();
-		if (SlideShowDuration <= 0 || Dispatcher == null) return;
+		if (SlideShowDuration <= 0) return;
 		if (slideShow == null)
 		{
-			slideShow = Dispatcher.CreateTimer();
+			// No main-thread dispatcher (a test without one): the cards stay where they are.
+			if (Microsoft.Maui.Dispatching.Dispatcher.GetForCurrentThread() is not { } dispatcher) return;
+			slideShow = dispatcher.CreateTimer();
 			slideShow.Tick += (s, e) =>
 			{
 				var count = Items.Count;

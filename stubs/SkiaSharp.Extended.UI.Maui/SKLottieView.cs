@@ -68,7 +68,8 @@ public class SKLottieView : SKAnimatedSurfaceView
 		if (!enabled || RepeatCount < 0 || AnimationCompleted == null) return;
 		// Nothing is drawn here: the animation has played through once it has started.
 		void Complete() { if (IsAnimationEnabled) AnimationCompleted?.Invoke(this, EventArgs.Empty); }
-		if (Dispatcher is { } dispatcher) dispatcher.Dispatch(Complete); else Complete();
+		if (Microsoft.Maui.Dispatching.Dispatcher.GetForCurrentThread() is { } dispatcher) dispatcher.Dispatch(Complete);
+		else Complete();
 	}
 }
 
