@@ -11,9 +11,9 @@ public class ExpandedEventArgs : EventArgs
 public class Expander : ContentView
 {
 	public static readonly BindableProperty HeaderContentProperty = BindableProperty.Create(
-		nameof(HeaderContent), typeof(View), typeof(Expander), propertyChanged: (b, o, n) => ((Expander)b).Arrange(o as View));
+		nameof(HeaderContent), typeof(View), typeof(Expander), propertyChanged: (b, o, n) => ((Expander)b).Arrange());
 	public static readonly BindableProperty BodyContentProperty = BindableProperty.Create(
-		nameof(BodyContent), typeof(View), typeof(Expander), propertyChanged: (b, o, n) => ((Expander)b).Arrange(null));
+		nameof(BodyContent), typeof(View), typeof(Expander), propertyChanged: (b, o, n) => ((Expander)b).Arrange());
 	public static readonly BindableProperty IsExpandedProperty = BindableProperty.Create(
 		nameof(IsExpanded), typeof(bool), typeof(Expander), false, BindingMode.TwoWay,
 		propertyChanged: (b, o, n) => { if (((Expander)b).BodyContent is { } body) body.IsVisible = (bool)n; });
@@ -24,10 +24,13 @@ public class Expander : ContentView
 	public static readonly BindableProperty CollapseEasingProperty = BindableProperty.Create(nameof(CollapseEasing), typeof(Easing), typeof(Expander), Easing.Linear);
 
 	readonly VerticalStackLayout stack = new() { Spacing = 0 };
-	readonly TapGestureRecognizer headerTap = new();
+	// The header sits in a frame of its own that takes the taps no view inside the header handles.
+	readonly ContentView headerFrame = new();
 
 	public Expander()
 	{
+		var headerTap = new TapGestureRecognizer();
+		headerFrame.GestureRecognizers.Add(headerTap);
 		headerTap.Tapped += async (s, e) =>
 		{
 			await ExpandOrCollapseAsync();
@@ -67,15 +70,11 @@ public class Expander : ContentView
 		return header.GetVisualTreeDescendants().OfType<VisualElement>().ToList();
 	}
 
-	void Arrange(View oldHeader)
+	void Arrange()
 	{
-		if (oldHeader != null) oldHeader.GestureRecognizers.Remove(headerTap);
 		stack.Children.Clear();
-		if (HeaderContent is { } header)
-		{
-			if (!header.GestureRecognizers.Contains(headerTap)) header.GestureRecognizers.Add(headerTap);
-			stack.Children.Add(header);
-		}
+		headerFrame.Content = HeaderContent;
+		stack.Children.Add(headerFrame);
 		if (BodyContent is { } body)
 		{
 			body.IsVisible = IsExpanded;
