@@ -10,7 +10,6 @@ using ObdeVio.Repository;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.Templates;
 using ObdeVio.ViewModels;
-using Maui.Tabs;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
