@@ -1,12 +1,9 @@
-// Stands in for AlohaKit's CheckBox (AlohaKit.Controls): a box that a tap checks and unchecks,
-// raising CheckedChanged; its brushes and stroke are kept for a renderer that draws nothing.
+// Stands in for AlohaKit's CheckBox (AlohaKit.Controls): MAUI's own check box (a tap checks and unchecks
+// it, raising CheckedChanged) with AlohaKit's brushes and stroke, kept for a renderer that draws nothing.
 namespace AlohaKit.Controls;
 
-public class CheckBox : ContentView
+public class CheckBox : Microsoft.Maui.Controls.CheckBox
 {
-	public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create(
-		nameof(IsChecked), typeof(bool), typeof(CheckBox), false, BindingMode.TwoWay,
-		propertyChanged: (b, o, n) => ((CheckBox)b).CheckedChanged?.Invoke(b, EventArgs.Empty));
 	public static readonly BindableProperty CheckedBrushProperty = BindableProperty.Create(
 		nameof(CheckedBrush), typeof(Brush), typeof(CheckBox));
 	public static readonly BindableProperty UncheckedBrushProperty = BindableProperty.Create(
@@ -17,19 +14,6 @@ public class CheckBox : ContentView
 		nameof(StrokeThickness), typeof(double), typeof(CheckBox), 1d);
 	public static readonly BindableProperty CheckedCommandParameterProperty = BindableProperty.Create(
 		nameof(CheckedCommandParameter), typeof(object), typeof(CheckBox));
-
-	public CheckBox()
-	{
-		var tap = new TapGestureRecognizer();
-		tap.Tapped += (s, e) => IsChecked = !IsChecked;
-		GestureRecognizers.Add(tap);
-	}
-
-	public bool IsChecked
-	{
-		get => (bool)GetValue(IsCheckedProperty);
-		set => SetValue(IsCheckedProperty, value);
-	}
 
 	public Brush CheckedBrush
 	{
@@ -60,6 +44,4 @@ public class CheckBox : ContentView
 		get => GetValue(CheckedCommandParameterProperty);
 		set => SetValue(CheckedCommandParameterProperty, value);
 	}
-
-	public event EventHandler CheckedChanged;
 }
