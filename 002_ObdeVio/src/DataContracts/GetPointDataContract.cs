@@ -6,5 +6,6 @@ namespace ObdeVio.DataContracts
         public string Token { get; set; }
         public string CustomerID { get; set; }
         public string Pin { get; set; }
+        public string TransactionID { get; set; }
     }
 }

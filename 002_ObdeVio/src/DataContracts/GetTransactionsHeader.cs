@@ -7,5 +7,11 @@ namespace ObdeVio.DataContracts
         public string SaleYear { get; set; }
         public int AscendingNumberInt { get; set; }
         public string AscendingNumber { get; set; }
+        public string TransactionID { get; set; }
+        public string CustomerID { get; set; }
+        public decimal Amount { get; set; }
+        public int Points { get; set; }
+        public int Storeid { get; set; }
+        public string StoreDescr { get; set; }
     }
 }
