@@ -76,6 +76,13 @@ public static partial class ServerApp
                 StoreDescr = st.Stores.FirstOrDefault(s => s.Storeid == t.Storeid)?.Descr ?? "", IfOkFromService = true,
             }).ToList();
         };
+        h["Lorvitix/GetCustomersTransactionsDetails"] = (b, _) =>
+        {
+            var c = Holder(st, b);
+            var t = st.Transactions.FirstOrDefault(t => c != null && t.CustomerID == c.CustomerID && t.TransactionID == S(b, "TransactionID"));
+            if (t == null) return new List<object>();
+            return t.Lines.Select(l => (object)new { t.TransactionID, l.Itemcode, ItemDescr = st.Find(l.Itemcode)?.Descr ?? l.Itemcode, l.Qty, l.Amount }).ToList();
+        };
         h["Lorvitix/GetListDetails"] = (b, _) => ListAnswer(st, b, null);
         h["Lorvitix/UpdateListItem"] = (b, _) => ListAnswer(st, b, list =>
         {

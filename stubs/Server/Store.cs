@@ -50,7 +50,8 @@ public class Recipe
     public List<string> Stages = new();
 }
 
-public class Transaction { public string CustomerID, TransactionID, Saledate; public decimal Amount; public int Points, Storeid; }
+public class Transaction { public string CustomerID, TransactionID, Saledate; public decimal Amount; public int Points, Storeid; public List<SaleLine> Lines = new(); }
+public class SaleLine { public string Itemcode; public decimal Qty, Amount; }
 public class Store { public int Storeid; public string Descr, Address, City, Zip; }
 public class Carousel { public int Id, Part; public string ItemTitle, ItemLink, ItemLinkS, ItemOpenLink; }
 public class Coupon { public string CouponID, Descr, Discount, Condition, ToDate, Team; }
