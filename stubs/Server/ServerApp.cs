@@ -33,6 +33,7 @@ public static partial class ServerApp
         var handlers = new Dictionary<string, Handler>(StringComparer.OrdinalIgnoreCase);
         MapEshop(store, handlers);
         MapLorvitix(store, handlers);
+        MapCoupons(store, handlers);
 
         app.MapPost("/api/{ctrl}/{action}/{**rest}", (HttpContext http, string ctrl, string action) => Run(store, handlers, http, ctrl + "/" + action));
         app.MapGet("/api/{ctrl}/{action}/{**rest}", (HttpContext http, string ctrl, string action) => Run(store, handlers, http, "GET " + ctrl + "/" + action));

@@ -33,6 +33,7 @@ public class Customer
     public List<string> Favorites = new(), QuickBasket = new();
     public List<JObject> Cubits = new(), Deals = new();
     public Timeslot Timeslot;
+    public Dictionary<string, int> CouponList = new();   // the e-coupons the holder put in their list, with quantities
     [JsonIgnore] public List<BasketLine> Basket = new();
     [JsonIgnore] public bool BasketActive = true;
 }
