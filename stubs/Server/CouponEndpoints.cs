@@ -39,6 +39,7 @@ public static partial class ServerApp
                 .Select(x => (object)new
                 {
                     ListID = "CL" + c.CustomerID.TrimStart('0'), Couponid = x.coupon.CouponID, CouponDescr = x.coupon.Descr, Qty = x.qty.ToString(),
+                    IfOkFromStore = string.CompareOrdinal(x.coupon.ToDate, DateTime.Now.ToString("yyyy-MM-dd")) >= 0 ? "1" : "0",
                     Ifok = string.CompareOrdinal(x.coupon.ToDate, DateTime.Now.ToString("yyyy-MM-dd")) >= 0 ? "Ενεργό" : "Έληξε",
                     PhotoString = st.Items.FirstOrDefault(i => i.Coupon == x.coupon.CouponID) is { } it ? $"img/{it.Code}.jpg" : "", Team = x.coupon.Team,
                 }).ToList();
