@@ -7,7 +7,7 @@ namespace ObdeVio.LorvitixViews
 {
 	public partial class LorvitixCouponsPage : ContentPage
 	{
-		private sealed partial class rl
+		private sealed partial class CouponItemTemplateLoader
 		{
 			internal object LoadDataTemplate()
 			{

@@ -21,12 +21,6 @@ namespace ObdeVio.SheetsAndPopUps;
 public partial class LorvitixCouponsUserListPageTablet : PopupPage
 {
 
-	public LorvitixCouponsUserListPageTablet()
-	{
-		InitializeComponent();
-
-	}
-
 	private IValueConverter GetNotConverter()
 	{
 		if (Resources.TryGetValue("esNOT", out var value))

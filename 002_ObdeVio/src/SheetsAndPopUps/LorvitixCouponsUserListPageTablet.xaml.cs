@@ -15,6 +15,8 @@ namespace ObdeVio.SheetsAndPopUps
             InitializeComponent();
             CloseWhenBackgroundIsClicked = true;
             this.SizeChanged += PopupPage_SizeChanged;
+            CouponsList.ItemTemplate = CreateCouponItemTemplate();
+            _ = ((ViewModels.CouponsPageViewModel)BindingContext).LoadUserCoupons();
         }
 
         private void PopupPage_SizeChanged(object? sender, EventArgs e)
@@ -34,7 +36,7 @@ namespace ObdeVio.SheetsAndPopUps
         private async void ShowQr(object sender, TappedEventArgs e)
         {
             BackgroundColor = new Color(0, 0, 0, 0.4f);
-            BorderRoot.IsVisible = false;
+            LorvitixCouponsUserListPage.ShowListQr((ViewModels.CouponsPageViewModel)BindingContext, QRCodeImage);
         }
     }
 }
