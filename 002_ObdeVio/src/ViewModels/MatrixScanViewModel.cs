@@ -9,7 +9,6 @@ using Mopups.Pages;
 using ObdeVio.Models;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
-using ObdeVio.ErrorHandling;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.Platforms.Pages;
 using Evsanix.DataCapture.Core.Source;
@@ -261,7 +260,7 @@ namespace ObdeVio.ViewModels
 
 
                         // Step 5: Convert MAUI View to Platform View
-                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services, Android.App.Application.Context));
+                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services));
                     }
                     else
                         return null;
@@ -286,7 +285,7 @@ namespace ObdeVio.ViewModels
                         overlayView.IsVisible = isVisible;
 
                         // Step 5: Convert MAUI View to Platform View
-                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services, Android.App.Application.Context));
+                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services));
                     }
                     else
                         return null;
