@@ -68,8 +68,9 @@ public static class AppConstants
     public static ScanningPage FromWhereScan = ScanningPage.Eshop;
     public static bool IfOrderVivaPayed;
     public static string VivaEventId = "";
-    public static VivaTransactionDataContract VivaTransaction = new VivaTransactionDataContract();
     public static AddressService addressService = new AddressService();
+    // The card payment under way: its order code and transaction, read from the payment page's address.
+    public static DataContractsEshop.VivaTransactionDataContract VivaTransaction = new DataContractsEshop.VivaTransactionDataContract();
     public static bool IsRunningOnWindows => DeviceInfo.Platform == DevicePlatform.WinUI;
     public static string VersionCount => AppInfo.BuildString;
 

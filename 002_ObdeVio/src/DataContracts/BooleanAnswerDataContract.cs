@@ -20,5 +20,6 @@ namespace ObdeVio.DataContracts
         public string Ch2Sex { get; set; }
         public string Ch3Sex { get; set; }
         public string Ch4Sex { get; set; }
+        public string ReturnAnswerFromService { get; set; }
     }
 }
