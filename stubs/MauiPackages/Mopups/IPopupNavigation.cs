@@ -1,0 +1,15 @@
+// Stands in for the Mopups package (IPopupNavigation): what MopupService.Instance offers.
+using Mopups.Events;
+using Mopups.Pages;
+
+namespace Mopups.Interfaces;
+
+public interface IPopupNavigation
+{
+    IReadOnlyList<PopupPage> PopupStack { get; }
+    event EventHandler<PopupNavigationEventArgs> Pushed;
+    event EventHandler<PopupNavigationEventArgs> Popped;
+    Task PushAsync(PopupPage page, bool animate = true);
+    Task PopAsync(bool animate = true);
+    Task RemovePageAsync(PopupPage page, bool animate = true);
+}
