@@ -1,0 +1,9 @@
+// Stands in for the CommunityToolkit.Maui package (ToObservableCollection).
+using System.Collections.ObjectModel;
+
+namespace CommunityToolkit.Maui.Core.Extensions;
+
+public static class CollectionExtensions
+{
+    public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source) => new(source);
+}
