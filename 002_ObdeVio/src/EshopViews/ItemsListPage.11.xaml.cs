@@ -4,9 +4,6 @@ using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.Services;
 using ObdeVio.SheetsAndPopUps;
-using ObdeVio.SheetsAndPopUps.Adjust;
-using ObdeVio.SheetsAndPopUps.CheckYourBasket;
-using ObdeVio.SheetsAndPopUps.PlanYourPurchase.ItemTemplates;
 using TappedEventArgs = Microsoft.Maui.Controls.TappedEventArgs;
 using epj.RadialDial.Maui;
 using Microsoft.Maui.Controls.PlatformConfiguration;
@@ -162,7 +159,7 @@ public partial class ItemsListPage : ContentPage
             return false;
         }
     }
-    private async void PopUpPopped(object? sender, PopCompletedEventArgs e)
+    private async void PopUpPopped(object? sender, Mopups.Events.PopupNavigationEventArgs e)
     {
         try
         {
