@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
+using ObdeVio.DataContractsEshop;
 using ObdeVio.Services;
 
 namespace ObdeVio.LorvitixViews;

@@ -1,8 +1,6 @@
-using AlohaKit.Animations;
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui.Core.Extensions;
-using CommunityToolkit.Maui.Core.Platform;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.LifecycleEvents;
 using Mopups.Pages;
