@@ -3,12 +3,11 @@
 // and applies the resting look (scale, opacity, background) once attached.
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Graphics;
 
 namespace CommunityToolkit.Maui.Behaviors;
 
-public class TouchBehavior : Behavior<VisualElement>, IDynamicResourceHandler
+public class TouchBehavior : Behavior<VisualElement>
 {
     public static readonly BindableProperty DefaultScaleProperty = Create(nameof(DefaultScale), typeof(double), 1.0);
     public static readonly BindableProperty PressedScaleProperty = Create(nameof(PressedScale), typeof(double), 1.0);
@@ -35,33 +34,12 @@ public class TouchBehavior : Behavior<VisualElement>, IDynamicResourceHandler
     public Easing DefaultAnimationEasing { get => (Easing)GetValue(DefaultAnimationEasingProperty); set => SetValue(DefaultAnimationEasingProperty, value); }
     public Easing PressedAnimationEasing { get => (Easing)GetValue(PressedAnimationEasingProperty); set => SetValue(PressedAnimationEasingProperty, value); }
 
-    readonly Dictionary<BindableProperty, string> resourceKeys = new();
-
     protected override void OnAttachedTo(VisualElement bindable)
     {
         base.OnAttachedTo(bindable);
-        foreach (var (property, key) in resourceKeys)
-            if (ResourceLookup.TryFind(bindable, key, out var value))
-                SetValue(property, value);
         bindable.Scale = DefaultScale;
         bindable.Opacity = DefaultOpacity;
         if (DefaultBackgroundColor is not null)
             bindable.BackgroundColor = DefaultBackgroundColor;
-    }
-
-    // XAML sets {DynamicResource} values through this; they are looked up from the view once attached.
-    void IDynamicResourceHandler.SetDynamicResource(BindableProperty property, string key) => resourceKeys[property] = key;
-}
-
-static class ResourceLookup
-{
-    // A resource by key from the element, its parents, then the application.
-    public static bool TryFind(Element element, string key, out object value)
-    {
-        for (var e = element; e is not null; e = e.Parent)
-            if (e is VisualElement { Resources: { } r } && r.TryGetValue(key, out value))
-                return true;
-        value = null;
-        return Application.Current?.Resources.TryGetValue(key, out value) == true;
     }
 }

@@ -23,7 +23,8 @@ public sealed class MopupService : IPopupNavigation
     {
         if (stack.Contains(page))
             throw new InvalidOperationException("The page is already in the popup stack.");
-        page.Parent ??= Application.Current;
+        // Under the window, so that the page appears and finds the app's resources.
+        page.Parent ??= (Element)Application.Current?.Windows.FirstOrDefault() ?? Application.Current;
         stack.Add(page);
         page.SendAppearing();
         page.RunAppearingAnimation();

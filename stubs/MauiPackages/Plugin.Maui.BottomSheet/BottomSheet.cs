@@ -95,7 +95,7 @@ public class BottomSheet : ContentView, IBottomSheet
     {
         if (open)
         {
-            Parent ??= (Element)PageParent ?? Application.Current;
+            Parent ??= (Element)PageParent ?? Application.Current?.Windows.FirstOrDefault();
             return;
         }
         Closing?.Invoke(this, EventArgs.Empty);
