@@ -57,4 +57,7 @@ public class GlobalCustomDisplayAlert : ContentView
     }
 
     public void Hide() => IsVisible = false;
+
+    /// <summary>The alert's frame, which a popup sizes to its own.</summary>
+    public Border BorderGrid => (Border)Content;
 }

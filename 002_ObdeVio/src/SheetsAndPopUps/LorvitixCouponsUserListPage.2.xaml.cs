@@ -338,11 +338,11 @@ public partial class LorvitixCouponsUserListPage : global::Plugin.Maui.BottomShe
 			{
 				foreach (var parent in parentValues)
 				{
-					if (parent is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
+					if (parent is VisualElement provider && provider.Resources.TryGetValue(key, out var value))
 						return value;
 				}
 			}
-			if ((object)root is IResourcesProvider rootProvider && rootProvider.IsResourcesCreated && rootProvider.Resources.TryGetValue(key, out var rootValue))
+			if (root.Resources.TryGetValue(key, out var rootValue))
 				return rootValue;
 			if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var appValue))
 				return appValue;
