@@ -502,4 +502,23 @@ public partial class BririLorPage : ContentPage
         ZoomImageViewRoot.IsOpen = false;
         ZoomImageView.Reset();
     }
+
+    // The log-in sheet closed: with a card or e-shop session the card loads, else back to the home tab.
+    private void Sheet_Dismissed(object sender, PopupNavigationEventArgs e)
+    {
+        Mopups.Services.MopupService.Instance.Popped -= Sheet_Dismissed;
+        LoginClosed();
+    }
+
+    private void SheetAndr_Dismissed(object sender, EventArgs e) => LoginClosed();
+
+    void LoginClosed()
+    {
+        isLogin = false;
+        navigated = false;
+        if (ObdeVio.Data.AppConstants.LoggedIn || ObdeVio.Data.AppConstants.BririLorLoggedIn)
+            OnAppearing();
+        else
+            ((AppShell)Application.Current.MainPage).SwitchtoTab(0);
+    }
 }
