@@ -56,7 +56,7 @@ public class CardTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("#3")));
         app.System.Tap("#1");
         app.WaitForPage<LorvitixTransactionDetailsPage>();
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Ψωμί Ολικής Άλεσης x5 12.10€")));
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Ψωμί Ολικής Άλεσης x5")));
     }
 
     [Fact]

@@ -82,7 +82,7 @@ public partial class LorvitixCouponsPage
         if (navigated) return;
         navigated = true;
         var sheet = new BarcodeCaptureBottomSheet(AppConstants.ScanningPage.StandardCoupons);
-        MainThread.BeginInvokeOnMainThread(() => AppConstants._bottomSheetNavigationService.NavigateToAsync(sheet, null, null, null));
+        MainThread.BeginInvokeOnMainThread(() => AppConstants._bottomSheetNavigationService.NavigateToAsync(sheet, null, null, s => s.Closed += (o, a) => navigated = false));
     }
 
     private void ShowCustomerList(object sender, TappedEventArgs e)
