@@ -2,10 +2,13 @@
 // A tap on the check editor (PerformClick) moves its value on and tells the listener, as the Android view does.
 using System.Collections.Generic;
 using Android.Content;
-using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
+using Android.Graphics;
+using Android.Text;
 using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
 
 namespace DevExpress.Android.Editors
 {
@@ -17,6 +20,244 @@ namespace DevExpress.Android.Editors
         public static IReadOnlyList<int> IndeterminateState { get; } = new[] { 0x1010a0, 0x101a1 };
         public static IReadOnlyList<int> CheckedState { get; } = new[] { 0x10100a0 };
         public static IReadOnlyList<int> DefaultState { get; } = new int[0];
+    }
+
+    public enum DXBorderMode { Outlined = 0, Filled = 1 }
+    public enum DXCornerMode { Round = 0, Cut = 1 }
+    public enum DXIconVisibility { Auto = 0, Always = 1, Never = 2 }
+    public enum DXCharacterCasing { Normal = 0, Upper = 1, Lower = 2 }
+    public enum DXKeyboardType { Default, Chat, Email, Numeric, Phone, Text, Uri }
+
+    public interface IOnEditActionListener { bool OnEditorAction(ImeAction actionId); }
+    public interface IEditorGestureListener { bool OnDoubleTap(); bool OnLongPress(); bool OnSingleTapUp(); }
+    public interface IOnTextChangedListener { void OnTextChanged(TextEditBase edit, Java.Lang.ICharSequence text); }
+    public interface IDisplayTextFormatter { Java.Lang.ICharSequence FormatFormatted(Java.Lang.ICharSequence format, Java.Lang.ICharSequence text); }
+
+    /// <summary>A click on an icon: true when handled.</summary>
+    public abstract class OnClickHandledListener : Java.Lang.Object
+    {
+        public abstract bool OnHandledClick(View v);
+    }
+
+    public class SelectionChangedEventArgs : System.EventArgs
+    {
+        public SelectionChangedEventArgs(int selStart, int selEnd) { SelStart = selStart; SelEnd = selEnd; }
+        public int SelStart { get; }
+        public int SelEnd { get; }
+    }
+
+    /// <summary>The frames of an editor's parts (laid out by the renderer; empty here).</summary>
+    public class EditorContentLayout
+    {
+        public Size FullBounds { get; set; } = new(0, 0);
+        public Size LabelTextSize { get; set; } = new(0, 0);
+        public Dropdown.Utils.Rectangle BoxFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle ContentFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle LabelFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle PlaceholderFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle InternalEditorFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle BottomTextAreaFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle CharCounterAreaFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle LeadingIconFrame { get; set; } = new();
+        public Dropdown.Utils.Rectangle TrailingIconFrame { get; set; } = new();
+    }
+
+    /// <summary>The editors' box: label, placeholder, help/error text, icons and colours as set; a tap, an editor action and
+    /// the icons' clicks reach their listeners.</summary>
+    public class EditBase : ViewGroup
+    {
+        readonly Dictionary<string, float> dimensions = new();
+        OnClickHandledListener startIconListener, endIconListener, errorIconListener, clearIconListener;
+        public EditBase(Context context) : base(context) { InternalEditor = new EditText(context); }
+
+        public EditText InternalEditor { get; }
+        public EditorContentLayout ContentLayout { get; } = new();
+        public IOnEditActionListener OnEditActionListener { get; set; }
+        public View.IOnFocusChangeListener ContainsFocusChangeListener { get; set; }
+        public IEditorGestureListener EditorGestureListener { get; set; }
+        public Layout.OnBoxMarginChangedListener BoxMarginChangedListener { get; private set; }
+        public int RenderSuspended { get; private set; }
+        public virtual string DisplayText => null;
+        public GravityFlags TextGravity { get; set; }
+        public TextUtils.TruncateAt Ellipsize { get; set; } = TextUtils.TruncateAt.End;
+        public int ErrorIconColor { get; set; }
+        public int ClearIconColor { get; set; }
+        public int StartIconColor { get; set; }
+        public int EndIconColor { get; set; }
+        public int DisabledErrorIconColor { get; set; }
+        public int DisabledClearIconColor { get; set; }
+        public int DisabledStartIconColor { get; set; }
+        public int DisabledEndIconColor { get; set; }
+        public bool LabelFloating { get; set; }
+        public Typeface LabelTypeface { get; set; } = Typeface.Default;
+        public float LabelTextSize { get; private set; } = 16f;
+        public Typeface BottomTextTypeface { get; set; } = Typeface.Default;
+        public float BottomTextSize { get; private set; } = 12f;
+        public Typeface TextTypeface { get; set; } = Typeface.Default;
+        public float TextSize { get; private set; } = 16f;
+        public DXCharacterCasing CharacterCasing { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool StartIconVisible { get; set; }
+        public bool EndIconVisible { get; set; }
+        public bool ErrorIconVisible { get; set; }
+        public bool ReserveBottomTextLine { get; set; }
+        public bool AllowAnimations { get; set; }
+        public string LabelText { get; set; }
+        public string Placeholder { get; set; }
+        public string HelpText { get; set; }
+        public string ErrorText { get; set; }
+        public DXIconVisibility ClearIconVisibility { get; set; }
+        public bool HasError { get; set; }
+        public DXBorderMode BorderMode { get; set; }
+        public DXCornerMode CornerMode { get; set; }
+        public int BoxBackgroundColor { get; set; }
+        public int TextColor { get; set; }
+        public int LabelColor { get; set; }
+        public int PlaceholderColor { get; set; }
+        public int HelpTextColor { get; set; }
+        public int ErrorColor { get; set; }
+        public int BorderColor { get; set; }
+        public int FocusedLabelColor { get; set; }
+        public int FocusedBorderColor { get; set; }
+        public int DisabledBoxBackgroundColor { get; set; }
+        public int DisabledTextColor { get; set; }
+        public int DisabledLabelColor { get; set; }
+        public int DisabledHelpTextColor { get; set; }
+        public int DisabledBorderColor { get; set; }
+        public int CursorColor { get; set; }
+        public Drawable ErrorIcon { get; set; }
+        public Drawable ClearIcon { get; set; }
+        public Drawable StartIcon { get; set; }
+        public Drawable EndIcon { get; set; }
+        public GravityFlags StartIconVerticalGravity { get; set; }
+        public GravityFlags EndIconVerticalGravity { get; set; }
+        public ImeAction ImeActionOptions { get; set; }
+        public InputTypes InputType { get; set; }
+        public Rect BoxPadding { get; private set; }
+
+        /// <summary>A dimension as set (in pixels), by the setter's name.</summary>
+        public float GetDimension(string name) => dimensions.TryGetValue(name, out var v) ? v : 0f;
+        protected void SetDimension(string name, float value, ComplexUnitType unit) => dimensions[name] = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SuspendRender() => RenderSuspended++;
+        public void ResumeRender() => RenderSuspended--;
+        public void SetOnBoxMarginChangedListener(Layout.OnBoxMarginChangedListener listener) => BoxMarginChangedListener = listener;
+        public void SetLabelTextSize(ComplexUnitType unit, float value) => LabelTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetBottomTextSize(ComplexUnitType unit, float value) => BottomTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetTextSize(ComplexUnitType unit, float value) => TextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetBoxHeight(float value, ComplexUnitType unit) => SetDimension("BoxHeight", value, unit);
+        public void SetMinBoxHeight(float value, ComplexUnitType unit) => SetDimension("MinBoxHeight", value, unit);
+        public void SetMinBoxWidth(float value, ComplexUnitType unit) => SetDimension("MinBoxWidth", value, unit);
+        public void SetTopLeftCornerRadius(float value, ComplexUnitType unit) => SetDimension("TopLeftCornerRadius", value, unit);
+        public void SetTopRightCornerRadius(float value, ComplexUnitType unit) => SetDimension("TopRightCornerRadius", value, unit);
+        public void SetBottomLeftCornerRadius(float value, ComplexUnitType unit) => SetDimension("BottomLeftCornerRadius", value, unit);
+        public void SetBottomRightCornerRadius(float value, ComplexUnitType unit) => SetDimension("BottomRightCornerRadius", value, unit);
+        public void SetBorderThickness(float value, ComplexUnitType unit) => SetDimension("BorderThickness", value, unit);
+        public void SetFocusedBorderThickness(float value, ComplexUnitType unit) => SetDimension("FocusedBorderThickness", value, unit);
+        public void SetDisabledBorderThickness(float value, ComplexUnitType unit) => SetDimension("DisabledBorderThickness", value, unit);
+        public void SetBottomTextTopIndent(float value, ComplexUnitType unit) => SetDimension("BottomTextTopIndent", value, unit);
+        public void SetIconIndent(float value, ComplexUnitType unit) => SetDimension("IconIndent", value, unit);
+        public void SetIconSpacing(float value, ComplexUnitType unit) => SetDimension("IconSpacing", value, unit);
+        public void ResetBoxPadding() => BoxPadding = null;
+        public void SetBoxPadding(ComplexUnitType unit, float left, float top, float right, float bottom)
+        {
+            var m = Context.Resources.DisplayMetrics;
+            BoxPadding = new Rect((int)TypedValue.ApplyDimension(unit, left, m), (int)TypedValue.ApplyDimension(unit, top, m), (int)TypedValue.ApplyDimension(unit, right, m), (int)TypedValue.ApplyDimension(unit, bottom, m));
+        }
+        public void SetStartIconClickedListener(OnClickHandledListener listener) => startIconListener = listener;
+        public void SetEndIconClickedListener(OnClickHandledListener listener) => endIconListener = listener;
+        public void SetErrorIconClickedListener(OnClickHandledListener listener) => errorIconListener = listener;
+        public void SetClearIconClickedListener(OnClickHandledListener listener) => clearIconListener = listener;
+
+        public override bool RequestFocus()
+        {
+            if (!base.RequestFocus()) return false;
+            ContainsFocusChangeListener?.OnFocusChange(this, true);
+            return true;
+        }
+        public override void ClearFocus()
+        {
+            if (!IsFocused) return;
+            SetFocused(false);
+            ContainsFocusChangeListener?.OnFocusChange(this, false);
+        }
+        /// <summary>A user's tap on the box: the gesture listener sees it, then the editor takes the focus.</summary>
+        public bool PerformClick()
+        {
+            if (!Enabled) return false;
+            if (EditorGestureListener?.OnSingleTapUp() != true) RequestFocus();
+            return true;
+        }
+        /// <summary>The keyboard's action key (ImeActionOptions).</summary>
+        public bool PerformEditorAction() => OnEditActionListener?.OnEditorAction(ImeActionOptions) ?? false;
+        /// <summary>A tap on the clear icon: its listener, or the view clears itself.</summary>
+        public void PerformClearIconClick() { if (clearIconListener?.OnHandledClick(this) != true) OnClear(); }
+        public bool PerformStartIconClick() => startIconListener?.OnHandledClick(this) ?? false;
+        public bool PerformEndIconClick() => endIconListener?.OnHandledClick(this) ?? false;
+        public bool PerformErrorIconClick() => errorIconListener?.OnHandledClick(this) ?? false;
+        protected virtual void OnClear() { }
+    }
+
+    /// <summary>An editor with text: setting Text (as typing does) tells the text listener and moves the cursor to its end.</summary>
+    public class TextEditBase : EditBase
+    {
+        string text = string.Empty;
+        public TextEditBase(Context context) : base(context) { }
+        public IOnTextChangedListener OnTextChangedListener { get; set; }
+        public event System.EventHandler<SelectionChangedEventArgs> SelectionChanged;
+        public int CharactersCount { get; set; }
+        public bool CharactersCounterVisible { get; set; }
+        public bool LimitTextByCharactersCount { get; set; }
+        public bool SpellCheckEnabled { get; set; }
+        public int SelectionStart { get; private set; }
+        public int SelectionEnd { get; private set; }
+        public float CharacterCounterStartIndent { get; private set; }
+        public override string DisplayText => Text;
+        public string Text
+        {
+            get => text;
+            set
+            {
+                value ??= string.Empty;
+                if (LimitTextByCharactersCount && CharactersCount > 0 && value.Length > CharactersCount) value = value.Substring(0, CharactersCount);
+                if (ReadOnly && IsFocused || value == text) return;
+                text = value;
+                OnTextChangedListener?.OnTextChanged(this, new Java.Lang.String(value));
+                SetSelection(value.Length, value.Length);
+            }
+        }
+        public void SetSelection(int start, int end)
+        {
+            if (end < 0) end = Text.Length;
+            start = System.Math.Clamp(start, 0, Text.Length);
+            end = System.Math.Clamp(end, start, Text.Length);
+            if (SelectionStart == start && SelectionEnd == end) return;
+            SelectionStart = start;
+            SelectionEnd = end;
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(start, end));
+        }
+        public void SetCharacterCounterStartIndent(float value, ComplexUnitType unit) => CharacterCounterStartIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        protected override void OnClear() => Text = string.Empty;
+    }
+
+    /// <summary>A text editor with prefix, suffix, mask and display format (shown through DisplayTextFormatter when not focused).</summary>
+    public class TextEdit : TextEditBase
+    {
+        public TextEdit(Context context) : base(context) { }
+        public IDisplayTextFormatter DisplayTextFormatter { get; set; }
+        public string Format { get; set; }
+        public string Mask { get; set; }
+        public char MaskPlaceholderChar { get; set; }
+        public string Prefix { get; set; }
+        public string Suffix { get; set; }
+        public Typeface AffixTypeface { get; set; } = Typeface.Default;
+        public float AffixTextSize { get; private set; } = 16f;
+        public float AffixIndent { get; private set; }
+        public int AffixColor { get; set; }
+        public int DisabledAffixColor { get; set; }
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public override string DisplayText => IsFocused || string.IsNullOrEmpty(Format) || DisplayTextFormatter == null
+            ? Text : DisplayTextFormatter.FormatFormatted(new Java.Lang.String(Format), new Java.Lang.String(Text))?.ToString();
     }
 
     public class CheckEdit : ViewGroup
@@ -74,4 +315,25 @@ namespace DevExpress.Android.Editors
     }
 }
 
-namespace DevExpress.Android { internal static class NamespaceMarker { } }
+namespace DevExpress.Android.Editors.Layout
+{
+    /// <summary>Told the box's margin when the editor lays its box out.</summary>
+    public abstract class OnBoxMarginChangedListener : Java.Lang.Object
+    {
+        public abstract void OnChange(global::Android.Graphics.Rect margin);
+    }
+}
+
+namespace DevExpress.Android.Editors.Dropdown.Utils
+{
+    public class Rectangle
+    {
+        public float Left { get; set; }
+        public float Top { get; set; }
+        public float Width { get; set; }
+        public float Height { get; set; }
+    }
+}
+
+namespace DevExpress.Android.Core { internal static class NamespaceMarker { } }
+namespace DevExpress.Android.Editors.Internal { internal static class NamespaceMarker { } }

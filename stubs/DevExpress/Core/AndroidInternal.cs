@@ -18,9 +18,9 @@ namespace DevExpress.Maui.Core.Android.Internal
 
     public static class CustomViewExtensions
     {
-        public static Typeface ConvertToTypeface(Font font, IView view)
+        public static Typeface ConvertToTypeface(this Font font, IView view)
             => Typeface.Create(font.Family, (font.Weight >= FontWeight.Bold ? TypefaceStyle.Bold : TypefaceStyle.Normal) | (font.Slant == FontSlant.Italic ? TypefaceStyle.Italic : TypefaceStyle.Normal));
-        public static (ComplexUnitType Unit, float Value) GetFontSize(Font font, IView view)
+        public static (ComplexUnitType Unit, float Value) GetFontSize(this Font font, IView view)
             => (font.AutoScalingEnabled ? ComplexUnitType.Sp : ComplexUnitType.Dip, (float)font.Size);
     }
 
@@ -33,6 +33,7 @@ namespace DevExpress.Maui.Core.Android.Internal
             color.ToRgba(out byte r, out byte g, out byte b, out byte a);
             return (a << 24) | (r << 16) | (g << 8) | b;
         }
+        public static int ToAndroidColor(this Microsoft.Maui.Graphics.Color color) => color.ToAndroidIconColorDX();
     }
 
     public static class ImageSourceExtensions

@@ -22,6 +22,12 @@ namespace DevExpress.Maui.Core.Internal
         protected virtual void Setup(TPlatformView platformView) { }
         protected virtual void UpdateAll() { }
         protected bool IsPlatformViewDisposed() => ((IElementHandler)this).PlatformView == null;
+        protected TVirtualView Element => VirtualView;
+        protected TPlatformView Control => ((IElementHandler)this).PlatformView as TPlatformView;
+        protected bool IsUpdateOnThemeChanged { get; set; }
+        protected bool TryGetPlatformView(out TPlatformView platformView) => (platformView = Control) != null;
+        protected virtual void BeforeInvalidateView() { }
+        protected virtual void AfterInvalidateView() { }
 
         protected override TPlatformView CreatePlatformView()
         {
@@ -51,6 +57,10 @@ namespace DevExpress.Maui.Core.Internal
         public static class Element
         {
             public static void SetValueFromRenderer(Microsoft.Maui.Controls.BindableObject element, Microsoft.Maui.Controls.BindableProperty property, object value) => element.SetValue(property, value);
+        }
+        public static class IElementController
+        {
+            public static void SetValueFromRenderer(object element, Microsoft.Maui.Controls.BindableProperty property, object value) => ((Microsoft.Maui.Controls.BindableObject)element).SetValue(property, value);
         }
     }
 }

@@ -612,8 +612,8 @@ namespace DevExpress.Maui.Editors.Internal {
             if (IsPlatformViewDisposed())
                 return;
             switch (property) {
-                case nameof(VisualElement.VerticalOptions):
-                case nameof(VisualElement.HorizontalOptions):
+                case nameof(Microsoft.Maui.Controls.View.VerticalOptions):
+                case nameof(Microsoft.Maui.Controls.View.HorizontalOptions):
                 case nameof(VisualElement.WidthRequest):
                 case nameof(VisualElement.HeightRequest):
                     UpdateLayoutParams();

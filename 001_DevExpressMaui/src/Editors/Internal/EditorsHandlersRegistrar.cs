@@ -8,6 +8,7 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<TextEdit, TextEditHandler>();
 		}
 
 		public static void Init() { }

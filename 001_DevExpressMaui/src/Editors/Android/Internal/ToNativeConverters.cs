@@ -8,5 +8,6 @@ namespace DevExpress.Maui.Editors.Android.Internal {
             CharacterCasing.Lower => DevExpress.Android.Editors.DXCharacterCasing.Lower,
             _ => throw new InvalidEnumArgumentException($"Cannot convert the specified 'characterCasing value'.")
         };
+        public static DevExpress.Android.Editors.DXCornerMode ToAndroid(this CornerMode cornerMode) => cornerMode == CornerMode.Cut ? DevExpress.Android.Editors.DXCornerMode.Cut : DevExpress.Android.Editors.DXCornerMode.Round;
     }
 }
