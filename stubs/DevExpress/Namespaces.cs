@@ -1,6 +1,5 @@
-// Stand-in for the suite's namespaces that the app imports but uses nothing from (Mvvm, Data, DataGrid, Scheduler, Utils…):
+// Stand-in for the suite's namespaces that the app imports but uses nothing from (Data, DataGrid, Scheduler, Utils…):
 // one internal marker type each so that the namespace exists.
-namespace DevExpress.Maui.Mvvm { internal static class NamespaceMarker { } }
 namespace DevExpress.Maui.Data { internal static class NamespaceMarker { } }
 namespace DevExpress.Maui.DataGrid { internal static class NamespaceMarker { } }
 namespace DevExpress.Maui.Scheduler { internal static class NamespaceMarker { } }

@@ -19,10 +19,13 @@ public enum SwipeItemInvokeMode { DelayUntilTouchEnd, Immediate }
 
 public class DXCollectionViewScrolledEventArgs : EventArgs
 {
-    public DXCollectionViewScrolledEventArgs(int first, int last, double offset) { FirstVisibleItemIndex = first; LastVisibleItemIndex = last; ScrollOffset = offset; }
+    public DXCollectionViewScrolledEventArgs(int first, int last, double offset, double delta) { FirstVisibleItemIndex = first; LastVisibleItemIndex = last; Offset = offset; Delta = delta; }
     public int FirstVisibleItemIndex { get; }
     public int LastVisibleItemIndex { get; }
-    public double ScrollOffset { get; }
+    /// <summary>How far the list is scrolled.</summary>
+    public double Offset { get; }
+    /// <summary>How far it moved since the last Scrolled (positive: towards the end).</summary>
+    public double Delta { get; }
 }
 
 public class CollectionViewSelectionChangedEventArgs : EventArgs
@@ -110,6 +113,7 @@ public class DXCollectionView : ContentView
         syncing = false;
     }
 
+    double lastOffset;
     void OnScrolled(ScrolledEventArgs e)
     {
         bool vertical = Orientation == LayoutOrientation.Vertical;
@@ -117,7 +121,9 @@ public class DXCollectionView : ContentView
         var views = itemsLayout.Children.OfType<VisualElement>().ToList();
         int first = views.FindIndex(v => (vertical ? v.Y + v.Height : v.X + v.Width) >= offset);
         int last = extent > 0 ? views.FindLastIndex(v => (vertical ? v.Y : v.X) <= offset + extent) : views.Count - 1;
-        Scrolled?.Invoke(this, new DXCollectionViewScrolledEventArgs(first, last, offset));
+        double delta = offset - lastOffset;
+        lastOffset = offset;
+        Scrolled?.Invoke(this, new DXCollectionViewScrolledEventArgs(first, last, offset, delta));
     }
 
     void UpdateLayout()

@@ -1,4 +1,4 @@
-// Stands in for the controls suite's Mvvm helpers that the shopping list pages call (ForEach over a sequence).
+// Stands in for the controls suite's Mvvm helpers that the app calls (ForEach over a sequence).
 using System;
 using System.Collections.Generic;
 
