@@ -1,6 +1,9 @@
 using DevExpress.Maui;
 using DevExpress.Maui.Editors;
+using System;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
+using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Hosting;
 using Microsoft.Maui.Platform;
 
@@ -24,5 +27,48 @@ public class ControlsSuiteTests
 
         check.IsChecked = false;
         Assert.Equal(DevExpress.Android.Editors.DXCheckEditValue.Unchecked, native.Value);
+    }
+
+    [Fact]
+    public void TextEditTextFollowsTypingAndCode()
+    {
+        var edit = new TextEdit { Text = "Οδός" };
+        var native = Assert.IsType<DevExpress.Android.Editors.TextEdit>(edit.ToHandler(AppContext()).PlatformView);
+        Assert.Equal("Οδός", native.Text);
+
+        native.Text = "Οδός 12";
+        Assert.Equal("Οδός 12", edit.Text);
+        edit.Text = null;
+        Assert.Equal("", native.Text);
+    }
+
+    [Fact]
+    public void NumericEditKeepsTypedValueWithinMaxAndStepsWithIcons()
+    {
+        var edit = new NumericEdit { MinValue = 1, MaxValue = 10, Value = 2 };
+        var native = Assert.IsType<DevExpress.Android.Editors.NumericEdit>(edit.ToHandler(AppContext()).PlatformView);
+        Assert.Equal("2", native.Text);
+
+        native.Text = "25";
+        Assert.Equal(10m, edit.Value);
+        Assert.Equal("10", native.Text);
+        native.PerformDownClick();
+        Assert.Equal(9m, edit.Value);
+    }
+
+    // The app's MAUI context as UseDevExpress makes it, with a dispatcher that runs work at once (the editors load their icons through it).
+    static MauiContext AppContext()
+    {
+        var builder = MauiApp.CreateBuilder().UseDevExpress();
+        builder.Services.AddSingleton<IDispatcher>(new InlineDispatcher());
+        return new MauiContext(builder.Build().Services);
+    }
+
+    sealed class InlineDispatcher : IDispatcher
+    {
+        public bool IsDispatchRequired => false;
+        public bool Dispatch(Action action) { action(); return true; }
+        public bool DispatchDelayed(TimeSpan delay, Action action) => Dispatch(action);
+        public IDispatcherTimer CreateTimer() => throw new NotSupportedException();
     }
 }

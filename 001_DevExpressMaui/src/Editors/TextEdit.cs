@@ -3,6 +3,7 @@ using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors.Internal;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using DevExpress.Maui.Core;
 using Microsoft.Maui.Graphics;
 
 namespace DevExpress.Maui.Editors {
@@ -92,4 +93,47 @@ namespace DevExpress.Maui.Editors {
         public event EventHandler DeletePressed;
         internal void RaiseDeletePressed() => DeletePressed?.Invoke(this, EventArgs.Empty);
     }
+
+    public class PasswordEditActualAppearance : TextEditBaseActualAppearance {
+        internal PasswordEditActualAppearance(PasswordEdit owner) : base(owner) { }
+        public Color PasswordIconColor => ((PasswordEdit)owner).PasswordIconColor ?? IconColor;
+    }
+
+    public class PasswordEdit : TextEditBase {
+        static readonly BPRegistrar<PasswordEdit> register = new BPRegistrar<PasswordEdit>();
+        public static readonly BindableProperty ShowPasswordIconProperty = register.Create<ImageSource>(nameof(ShowPasswordIcon), null, (x, _, _) => x.RaiseIconPropertyChanged(IconType.ShowPasswordValue, nameof(ShowPasswordIcon)));
+        public static readonly BindableProperty HidePasswordIconProperty = register.Create<ImageSource>(nameof(HidePasswordIcon), null, (x, _, _) => x.RaiseIconPropertyChanged(IconType.HidePasswordValue, nameof(HidePasswordIcon)));
+        public static readonly BindableProperty PasswordIconVisibilityProperty = register.Create(nameof(PasswordIconVisibility), IconVisibility.Auto);
+        public static readonly BindableProperty PasswordIconColorProperty = register.Create<Color>(nameof(PasswordIconColor), null);
+        public static readonly BindableProperty AutofillContentTypeProperty = register.Create(nameof(AutofillContentType), PasswordAutofillContentType.None);
+
+
+        public ImageSource ShowPasswordIcon { get => (ImageSource)GetValue(ShowPasswordIconProperty); set => SetValue(ShowPasswordIconProperty, value); }
+        public ImageSource HidePasswordIcon { get => (ImageSource)GetValue(HidePasswordIconProperty); set => SetValue(HidePasswordIconProperty, value); }
+        public IconVisibility PasswordIconVisibility { get => (IconVisibility)GetValue(PasswordIconVisibilityProperty); set => SetValue(PasswordIconVisibilityProperty, value); }
+        public Color PasswordIconColor { get => (Color)GetValue(PasswordIconColorProperty); set => SetValue(PasswordIconColorProperty, value); }
+        public PasswordAutofillContentType AutofillContentType { get => (PasswordAutofillContentType)GetValue(AutofillContentTypeProperty); set => SetValue(AutofillContentTypeProperty, value); }
+
+        public new PasswordEditActualAppearance ActualAppearance => (PasswordEditActualAppearance)base.ActualAppearance;
+        protected override EditBaseActualAppearance CreateActualAppearance() => new PasswordEditActualAppearance(this);
+        internal ImageSource GetShowPasswordIcon() => ShowPasswordIcon;
+    }
+
+    public class MultilineEdit : TextEditBase {
+        static readonly BPRegistrar<MultilineEdit> register = new BPRegistrar<MultilineEdit>();
+        public static readonly BindableProperty MinLineCountProperty = register.Create(nameof(MinLineCount), 1);
+        public static readonly BindableProperty MaxLineCountProperty = register.Create(nameof(MaxLineCount), int.MaxValue);
+        public static readonly BindableProperty AutofillContentTypeProperty = register.Create(nameof(AutofillContentType), AutofillContentType.None);
+
+
+        public int MinLineCount { get => (int)GetValue(MinLineCountProperty); set => SetValue(MinLineCountProperty, value); }
+        public int MaxLineCount { get => (int)GetValue(MaxLineCountProperty); set => SetValue(MaxLineCountProperty, value); }
+        public AutofillContentType AutofillContentType { get => (AutofillContentType)GetValue(AutofillContentTypeProperty); set => SetValue(AutofillContentTypeProperty, value); }
+
+    }
+}
+
+namespace DevExpress.Maui.Editors.Internal.ComponentModel {
+    // The namespace of the editors' component-model helpers (nothing of it is in this part).
+    static class NamespaceMarker { }
 }

@@ -260,6 +260,84 @@ namespace DevExpress.Android.Editors
             ? Text : DisplayTextFormatter.FormatFormatted(new Java.Lang.String(Format), new Java.Lang.String(Text))?.ToString();
     }
 
+    public enum DXNumericEditIconPosition { DownStartUpStart, DownEndUpEnd, DownStartUpEnd }
+
+    public class TextChangedEventArgs : System.EventArgs
+    {
+        public TextChangedEventArgs(Java.Lang.ICharSequence text) { Text = text; }
+        public Java.Lang.ICharSequence Text { get; }
+    }
+
+    /// <summary>A password editor: the visibility icon as set.</summary>
+    public class PasswordEdit : TextEditBase
+    {
+        public PasswordEdit(Context context) : base(context) { }
+        public DXIconVisibility PasswordIconVisibility { get; set; }
+        public Drawable PasswordVisibilityIcon { get; set; }
+        public int PasswordIconColor { get; set; }
+        public int DisabledPasswordIconColor { get; set; }
+    }
+
+    public class MultilineEdit : TextEditBase
+    {
+        public MultilineEdit(Context context) : base(context) { }
+        public int MinLineCount { get; set; }
+        public int MaxLineCount { get; set; }
+    }
+
+    /// <summary>A number editor: typing (setting Text) raises TextChanged; the up, down and clear icons raise their events when tapped.</summary>
+    public class NumericEdit : EditBase
+    {
+        string text = string.Empty;
+        public NumericEdit(Context context) : base(context) { }
+        public event System.EventHandler<TextChangedEventArgs> TextChanged;
+        public event System.EventHandler UpClicked, DownClicked, ClearClicked;
+        public IDisplayTextFormatter DisplayTextFormatter { get; set; }
+        public string Format { get; set; }
+        public char DecimalSeparator { get; set; }
+        public int MaxDecimalDigitCount { get; set; }
+        public bool SelectAllOnFocus { get; private set; }
+        public int Selection { get; private set; }
+        public bool UpImageEnabled { get; set; }
+        public bool DownImageEnabled { get; set; }
+        public Drawable UpIcon { get; set; }
+        public Drawable DownIcon { get; set; }
+        public bool UpIconVisible { get; set; }
+        public bool DownIconVisible { get; set; }
+        public DXNumericEditIconPosition UpDownIconPosition { get; set; }
+        public int UpIconColor { get; set; }
+        public int DownIconColor { get; set; }
+        public int DisabledUpIconColor { get; set; }
+        public int DisabledDownIconColor { get; set; }
+        public string Prefix { get; set; }
+        public string Suffix { get; set; }
+        public Typeface AffixTypeface { get; set; } = Typeface.Default;
+        public float AffixTextSize { get; private set; } = 16f;
+        public float AffixIndent { get; private set; }
+        public int AffixColor { get; set; }
+        public int DisabledAffixColor { get; set; }
+        public string Text
+        {
+            get => text;
+            set
+            {
+                value ??= string.Empty;
+                if (value == text) return;
+                text = value;
+                TextChanged?.Invoke(this, new TextChangedEventArgs(new Java.Lang.String(value)));
+            }
+        }
+        public override string DisplayText => IsFocused || string.IsNullOrEmpty(Format) || DisplayTextFormatter == null
+            ? Text : DisplayTextFormatter.FormatFormatted(new Java.Lang.String(Format), new Java.Lang.String(Text))?.ToString();
+        public void SetSelection(int position) => Selection = position;
+        public void SetSelectAllOnFocus(bool value) => SelectAllOnFocus = value;
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void PerformUpClick() { if (UpImageEnabled) UpClicked?.Invoke(this, System.EventArgs.Empty); }
+        public void PerformDownClick() { if (DownImageEnabled) DownClicked?.Invoke(this, System.EventArgs.Empty); }
+        protected override void OnClear() { Text = string.Empty; ClearClicked?.Invoke(this, System.EventArgs.Empty); }
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }

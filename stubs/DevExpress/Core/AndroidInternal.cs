@@ -24,7 +24,7 @@ namespace DevExpress.Maui.Core.Android.Internal
             => (font.AutoScalingEnabled ? ComplexUnitType.Sp : ComplexUnitType.Dip, (float)font.Size);
     }
 
-    public static class AndroidColorExtensions
+    public static class DXColorExtensions
     {
         /// <summary>The colour as an Android ARGB int (transparent for none).</summary>
         public static int ToAndroidIconColorDX(this Microsoft.Maui.Graphics.Color color)

@@ -91,7 +91,7 @@ namespace DevExpress.Maui.Controls.Android.Internal
 {
     public static class ToNativeConvertersShared
     {
-        public static DevExpress.Android.Editors.DXIconVisibility ToAndroid(DevExpress.Maui.Core.IconVisibility visibility) => visibility switch
+        public static DevExpress.Android.Editors.DXIconVisibility ToAndroid(this DevExpress.Maui.Core.IconVisibility visibility) => visibility switch
         {
             DevExpress.Maui.Core.IconVisibility.Always => DevExpress.Android.Editors.DXIconVisibility.Always,
             DevExpress.Maui.Core.IconVisibility.Never => DevExpress.Android.Editors.DXIconVisibility.Never,

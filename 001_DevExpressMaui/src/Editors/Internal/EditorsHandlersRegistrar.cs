@@ -8,6 +8,9 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
+			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
+			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
 			DevExpressHandlers.TryAddHandler<TextEdit, TextEditHandler>();
 		}
 

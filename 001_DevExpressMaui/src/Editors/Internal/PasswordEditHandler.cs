@@ -12,6 +12,7 @@ using Microsoft.Maui.Graphics.Platform;
 using Microsoft.Maui.Platform;
 using Size = Microsoft.Maui.Graphics.Size;
 using Point = Microsoft.Maui.Graphics.Point;
+using Constants = DevExpress.Maui.Editors.Android.Internal.Constants;
 namespace DevExpress.Maui.Editors.Internal {
 	public class PasswordEditHandler : TextEditBaseHandler<PasswordEdit, DevExpress.Android.Editors.PasswordEdit> {
 		protected override DevExpress.Android.Editors.PasswordEdit CreateNativeView() => new DevExpress.Android.Editors.PasswordEdit(Context);

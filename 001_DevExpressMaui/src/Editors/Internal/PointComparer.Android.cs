@@ -1,3 +1,4 @@
+using Microsoft.Maui.Graphics;
 namespace DevExpress.Maui.Editors.Internal {
 	class PointComparer : IComparer<Point> {
 		public int Compare(Point p1, Point p2) {
