@@ -56,6 +56,22 @@ public class ControlsSuiteTests
         Assert.Equal(9m, edit.Value);
     }
 
+    [Fact]
+    public void ComboBoxEditTapOpensItsListAndAPickedItemIsSelectedAndShown()
+    {
+        var combo = new ComboBoxEdit { ItemsSource = new[] { "Σπίτι", "Γραφείο", "Άλλο" } };
+        var native = Assert.IsType<DevExpress.Android.Editors.ComboBoxEdit>(combo.ToHandler(AppContext()).PlatformView);
+
+        native.PerformClick();
+        Assert.True(combo.IsDropDownOpen);
+
+        var list = (DevExpress.Maui.CollectionView.DXCollectionView)((MauiViewHost)native.CollectionViewOwner.CollectionView).VirtualView;
+        list.SelectedItem = "Γραφείο";
+        Assert.Equal(1, combo.SelectedIndex);
+        Assert.Equal("Γραφείο", native.DisplayText);
+        Assert.False(combo.IsDropDownOpen);
+    }
+
     // The app's MAUI context as UseDevExpress makes it, with a dispatcher that runs work at once (the editors load their icons through it).
     static MauiContext AppContext()
     {

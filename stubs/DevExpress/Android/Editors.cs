@@ -338,6 +338,81 @@ namespace DevExpress.Android.Editors
         protected override void OnClear() { Text = string.Empty; ClearClicked?.Invoke(this, System.EventArgs.Empty); }
     }
 
+    public class DropDownStateChangedEventArgs : System.EventArgs
+    {
+        public DropDownStateChangedEventArgs(bool isDropDownOpened) { IsDropDownOpened = isDropDownOpened; }
+        public bool IsDropDownOpened { get; }
+    }
+
+    /// <summary>What shows an editor's items in a page, popup or bottom sheet instead of its drop-down.</summary>
+    public interface IContentContainerControllerListener
+    {
+        bool IsOpened { get; }
+        void Show();
+        bool Close(bool onLostFocus);
+        void Update();
+    }
+
+    /// <summary>An editor over a list of items (its owner gives the list view and the selected item's text); the clear image clears the value.</summary>
+    public class ItemsEditBase : TextEditBase
+    {
+        public ItemsEditBase(Context context) : base(context) { ClearImage = new ImageView(context); }
+        public Popupmanagers.ICollectionViewOwner CollectionViewOwner { get; set; }
+        public ImageView ClearImage { get; }
+        public bool KeepFocusOnItemSelection { get; set; }
+        public override string DisplayText => CollectionViewOwner?.SelectedItemTextFormatted?.ToString() ?? string.Empty;
+        protected override void OnClear() => CollectionViewOwner?.ClearValue();
+    }
+
+    /// <summary>A combo box: a tap opens its drop-down (or the content container), which a selection closes unless focus is kept.</summary>
+    public class ComboBoxEdit : ItemsEditBase
+    {
+        public interface IFormatter { string Format(Java.Lang.Object item); }
+        public class FilterTextChangedEventArgs : System.EventArgs
+        {
+            public FilterTextChangedEventArgs(Java.Lang.ICharSequence filterText) { FilterText = filterText; }
+            public Java.Lang.ICharSequence FilterText { get; }
+        }
+
+        public ComboBoxEdit(Context context) : base(context) { OnTextChangedListener = null; }
+        public IFormatter Formatter { get; set; }
+        public event System.EventHandler<DropDownStateChangedEventArgs> DropDownStateChange;
+        public event System.EventHandler<FilterTextChangedEventArgs> FilterTextChanged;
+        public bool DropDownIconVisible { get; set; }
+        public Drawable DropDownIcon { get; set; }
+        public int DropDownIconColor { get; set; }
+        public int DisabledDropDownIconColor { get; set; }
+        public int DropDownBackgroundColor { get; set; }
+        public bool FilterEnabled { get; set; }
+        public bool HasExternContainer { get; set; }
+        public IContentContainerControllerListener ContentContainerController { get; set; }
+        public View CustomInternalEditor { get; set; }
+        public bool IsDropDownShown { get; private set; }
+        public string ShownDisplayText { get; private set; }
+
+        public void ShowDropDown()
+        {
+            if (IsDropDownShown || !Enabled || ReadOnly) return;
+            IsDropDownShown = true;
+            ContentContainerController?.Show();
+            DropDownStateChange?.Invoke(this, new DropDownStateChangedEventArgs(true));
+        }
+        public void DismissDropDown(bool onLostFocus)
+        {
+            if (!IsDropDownShown) return;
+            if (ContentContainerController != null && !ContentContainerController.Close(onLostFocus)) return;
+            IsDropDownShown = false;
+            DropDownStateChange?.Invoke(this, new DropDownStateChangedEventArgs(false));
+        }
+        /// <summary>Typing in the filter box.</summary>
+        public void TypeFilter(string text) { if (FilterEnabled) FilterTextChanged?.Invoke(this, new FilterTextChangedEventArgs(new Java.Lang.String(text))); }
+        public void HandleSelectionChanged() { RefreshDisplayText(); if (!KeepFocusOnItemSelection) DismissDropDown(false); }
+        public void SelectedItemUpdated() => RefreshDisplayText();
+        public void RefreshDisplayText() => ShownDisplayText = DisplayText;
+        public void ReleaseResources() { ContentContainerController = null; CollectionViewOwner = null; }
+        public override bool RequestFocus() { var r = base.RequestFocus(); if (r) ShowDropDown(); return r; }
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }
@@ -390,6 +465,20 @@ namespace DevExpress.Android.Editors
         public static Drawable GetDefaultCheckedCheckboxDrawable(Context context) => new Drawable();
         public static Drawable GetDefaultUncheckedCheckboxDrawable(Context context) => new Drawable();
         public static Drawable GetDefaultIndeterminateCheckboxDrawable(Context context) => new Drawable();
+    }
+}
+
+namespace DevExpress.Android.Editors.Popupmanagers
+{
+    /// <summary>The owner of an items editor's list: the list's view, whether a value is chosen, its text.</summary>
+    public interface ICollectionViewOwner
+    {
+        bool HasValue { get; }
+        void ClearValue();
+        bool IsDataSourceEmpty { get; }
+        global::Android.Views.View CollectionView { get; }
+        Java.Lang.ICharSequence SelectedItemTextFormatted { get; }
+        void EnsureSelectionVisible();
     }
 }
 

@@ -35,8 +35,20 @@ public class CollectionViewSelectionChangedEventArgs : EventArgs
     public IList<object> RemovedItems { get; }
 }
 
+/// <summary>The look of the list's items (kept as set).</summary>
+public class CollectionViewItemAppearance
+{
+    public Thickness ContentPadding { get; set; }
+    public Color BackgroundColor { get; set; }
+    public Color TextColor { get; set; }
+    public double FontSize { get; set; }
+}
+
 public class DXCollectionView : ContentView
 {
+    public double ItemSeparatorThickness { get; set; }
+    public CollectionViewItemAppearance ItemAppearance { get; } = new();
+    public CollectionViewItemAppearance SelectedItemAppearance { get; } = new();
     static readonly BPRegistrar<DXCollectionView> reg = new();
     public static readonly BindableProperty ItemsSourceProperty = reg.Create<IEnumerable>("ItemsSource", null, (x, _, n) => BindableLayout.SetItemsSource(x.itemsLayout, n));
     public static readonly BindableProperty ItemTemplateProperty = reg.Create<DataTemplate>("ItemTemplate", null, (x, _, n) => BindableLayout.SetItemTemplate(x.itemsLayout, n));

@@ -86,7 +86,7 @@ where TVirtualView : ComboBoxEditBase {
         UpdateDropDownBackgroundColor();
         UpdateDropDownIcon();
     }
-    internal override void OnIconPropertyChanged(object sender, Utils.IconPropertyChangedArgs e) {
+    internal override void OnIconPropertyChanged(object sender, IconPropertyChangedArgs e) {
         if(e.IconType == IconType.DropDown) {
             UpdateDropDownIcon();
         } else {

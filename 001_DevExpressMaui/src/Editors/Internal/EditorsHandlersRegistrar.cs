@@ -8,6 +8,7 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
 			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
