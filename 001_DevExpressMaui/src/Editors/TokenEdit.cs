@@ -26,6 +26,7 @@ namespace DevExpress.Maui.Editors {
         }
         public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
         public InputChipGroup Chips { get; } = new InputChipGroup();
+        internal Locker PropertyLocker { get; } = new Locker();
         public event EventHandler SelectedItemsChanged;
         internal void OnSelectedItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => SelectedItemsChanged?.Invoke(this, EventArgs.Empty);
     }

@@ -384,6 +384,7 @@ namespace DevExpress.Android.Editors
         public int DisabledDropDownIconColor { get; set; }
         public int DropDownBackgroundColor { get; set; }
         public bool FilterEnabled { get; set; }
+        public bool AllowMultiselection { get; set; }
         public bool HasExternContainer { get; set; }
         public IContentContainerControllerListener ContentContainerController { get; set; }
         public View CustomInternalEditor { get; set; }
