@@ -15,7 +15,7 @@ namespace DevExpress.Maui.Editors {
     public enum BoxMode { Outlined, Filled }
     public enum CornerMode { Round, Cut }
     public enum CharacterCasing { Normal, Upper, Lower }
-    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue }
+    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue, Time, Date }
 
     public class IconClickedEventArgs : EventArgs {
         public IconClickedEventArgs(IconType iconType) { IconType = iconType; }

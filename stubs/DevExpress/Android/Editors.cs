@@ -414,6 +414,62 @@ namespace DevExpress.Android.Editors
         public override bool RequestFocus() { var r = base.RequestFocus(); if (r) ShowDropDown(); return r; }
     }
 
+    public enum DXTimeFormatMode { Auto, H12, H24 }
+    public interface ITimeFormatter { Java.Lang.ICharSequence FormatFormatted(int hour, int minute, bool is24Hour); }
+
+    public class DialogStateChangedEventArgs : System.EventArgs
+    {
+        public DialogStateChangedEventArgs(bool isDialogShown) { IsDialogShown = isDialogShown; }
+        public bool IsDialogShown { get; }
+    }
+
+    /// <summary>A time editor: its dialog shows and hides as asked (telling DialogStateChange); a time picked in it (PickTime) raises TimeChanged.</summary>
+    public class TimeEdit : EditBase
+    {
+        public class TimeChangedEventArgs : System.EventArgs
+        {
+            public TimeChangedEventArgs(int hour, int minute) { Hour = hour; Minute = minute; }
+            public int Hour { get; }
+            public int Minute { get; }
+        }
+
+        OnClickHandledListener timeIconListener;
+        public TimeEdit(Context context) : base(context) { }
+        public AndroidX.Fragment.App.FragmentManager FragmentManager { get; set; }
+        public event System.EventHandler<TimeChangedEventArgs> TimeChanged;
+        public event System.EventHandler<DialogStateChangedEventArgs> DialogStateChange;
+        public int Hour { get; private set; } = -1;
+        public int Minute { get; private set; } = -1;
+        public DXTimeFormatMode TimeFormatMode { get; set; }
+        public Drawable TimeIcon { get; set; }
+        public bool TimeIconVisible { get; set; }
+        public int TimeIconColor { get; set; }
+        public int DisabledTimeIconColor { get; set; }
+        public ITimeFormatter Formatter { get; set; }
+        public bool IsDialogShown { get; private set; }
+        public override string DisplayText => Formatter?.FormatFormatted(Hour, Minute, TimeFormatMode != DXTimeFormatMode.H12)?.ToString() ?? string.Empty;
+        public void SetTime(int hour, int minute) { Hour = hour; Minute = minute; }
+        public void ClearTime() => SetTime(-1, -1);
+        public void SetTimeIconClickedListener(OnClickHandledListener listener) => timeIconListener = listener;
+        public void ShowTimeDialog() => SetDialogShown(true);
+        public void HideTimeDialog() => SetDialogShown(false);
+        void SetDialogShown(bool shown)
+        {
+            if (IsDialogShown == shown) return;
+            IsDialogShown = shown;
+            DialogStateChange?.Invoke(this, new DialogStateChangedEventArgs(shown));
+        }
+        /// <summary>The user picks a time in the dialog, which closes.</summary>
+        public void PickTime(int hour, int minute)
+        {
+            SetTime(hour, minute);
+            TimeChanged?.Invoke(this, new TimeChangedEventArgs(hour, minute));
+            HideTimeDialog();
+        }
+        /// <summary>A tap on the time icon: its listener, else the dialog opens.</summary>
+        public void PerformTimeIconClick() { if (timeIconListener?.OnHandledClick(this) != true) ShowTimeDialog(); }
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }

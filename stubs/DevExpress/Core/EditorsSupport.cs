@@ -82,7 +82,7 @@ namespace DevExpress.Maui.Core.Android.Internal
 
     public static class ContextUtils
     {
-        public static global::Android.Content.Context GetActivity(global::Android.Content.Context context)
+        public static global::Android.Content.Context GetActivity(this global::Android.Content.Context context)
             => context;
     }
 }

@@ -13,6 +13,7 @@ namespace DevExpress.Maui.Editors.Internal
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
 			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
 			DevExpressHandlers.TryAddHandler<TextEdit, TextEditHandler>();
+			DevExpressHandlers.TryAddHandler<TimeEdit, TimeEditHandler>();
 			DevExpressHandlers.TryAddHandler<TokenEdit, TokenEditHandler>();
 		}
 
