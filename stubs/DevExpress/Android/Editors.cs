@@ -470,6 +470,74 @@ namespace DevExpress.Android.Editors
         public void PerformTimeIconClick() { if (timeIconListener?.OnHandledClick(this) != true) ShowTimeDialog(); }
     }
 
+    public interface IDateFormatter { Java.Lang.ICharSequence FormatFormatted(int year, int monthZeroBased, int dayOfMonth); }
+    public interface IDateEditPickerListener { void Show(); void Dismiss(); }
+
+    /// <summary>A date editor (months from 0, as Android counts them): its dialog (or the picker listener's) shows and hides as asked;
+    /// a date picked in it (PickDate) raises DateChanged.</summary>
+    public class DateEdit : EditBase
+    {
+        public class DateChangedEventArgs : System.EventArgs
+        {
+            public DateChangedEventArgs(int year, int month, int dayOfMonth) { Year = year; Month = month; DayOfMonth = dayOfMonth; }
+            public int Year { get; }
+            public int Month { get; }
+            public int DayOfMonth { get; }
+        }
+        public class MinDateChangedEventArgs : DateChangedEventArgs { public MinDateChangedEventArgs(int y, int m, int d) : base(y, m, d) { } }
+        public class MaxDateChangedEventArgs : DateChangedEventArgs { public MaxDateChangedEventArgs(int y, int m, int d) : base(y, m, d) { } }
+
+        OnClickHandledListener dateIconListener;
+        public DateEdit(Context context) : base(context) { }
+        public AndroidX.Fragment.App.FragmentManager FragmentManager { get; set; }
+        public event System.EventHandler<DateChangedEventArgs> DateChanged;
+        public event System.EventHandler<MinDateChangedEventArgs> MinDateChanged;
+        public event System.EventHandler<MaxDateChangedEventArgs> MaxDateChanged;
+        public event System.EventHandler<DialogStateChangedEventArgs> DialogStateChange;
+        public IDateEditPickerListener DatePickerListener { get; set; }
+        public (int Year, int Month, int Day) CurrentDate { get; private set; } = (-1, -1, -1);
+        public (int Year, int Month, int Day) MinDate { get; private set; }
+        public (int Year, int Month, int Day) MaxDate { get; private set; }
+        public Drawable DateIcon { get; set; }
+        public bool DateIconVisible { get; set; }
+        public int DateIconColor { get; set; }
+        public int DisabledDateIconColor { get; set; }
+        public IDateFormatter Formatter { get; set; }
+        public bool IsDialogShown { get; private set; }
+        public string ShownDate { get; private set; }
+        public override string DisplayText => Formatter?.FormatFormatted(CurrentDate.Year, CurrentDate.Month, CurrentDate.Day)?.ToString()
+            ?? (CurrentDate.Year < 0 ? string.Empty : new System.DateTime(CurrentDate.Year, CurrentDate.Month + 1, CurrentDate.Day).ToShortDateString());
+        public void SetCurrentDate(int year, int month, int day) { CurrentDate = (year, month, day); RefreshDisplayDate(); }
+        public void ClearCurrentDate() => SetCurrentDate(-1, -1, -1);
+        public void SetMinDate(int year, int month, int day) => MinDate = (year, month, day);
+        public void SetMaxDate(int year, int month, int day) => MaxDate = (year, month, day);
+        public void SetDateIconClickedListener(OnClickHandledListener listener) => dateIconListener = listener;
+        public void RefreshDisplayDate() => ShownDate = DisplayText;
+        public void ShowDateDialog()
+        {
+            if (IsDialogShown) return;
+            IsDialogShown = true;
+            DatePickerListener?.Show();
+            DialogStateChange?.Invoke(this, new DialogStateChangedEventArgs(true));
+        }
+        public void HideDateDialog()
+        {
+            if (!IsDialogShown) return;
+            IsDialogShown = false;
+            DatePickerListener?.Dismiss();
+            DialogStateChange?.Invoke(this, new DialogStateChangedEventArgs(false));
+        }
+        /// <summary>The user picks a date in the (native) dialog, which closes.</summary>
+        public void PickDate(int year, int month, int day)
+        {
+            SetCurrentDate(year, month, day);
+            DateChanged?.Invoke(this, new DateChangedEventArgs(year, month, day));
+            HideDateDialog();
+        }
+        /// <summary>A tap on the date icon: its listener, else the dialog opens.</summary>
+        public void PerformDateIconClick() { if (dateIconListener?.OnHandledClick(this) != true) ShowDateDialog(); }
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }

@@ -21,7 +21,7 @@ public class DXPopup : DXBorder
     public static IReadOnlyList<DXPopup> OpenPopups => openPopups;
     static readonly List<DXPopup> openPopups = new();
     static readonly BPRegistrar<DXPopup> reg = new();
-    public static readonly BindableProperty IsOpenProperty = reg.Create("IsOpen", false, (x, _, n) => x.OnIsOpenChanged(n), defaultBindingMode: BindingMode.TwoWay);
+    public static readonly BindableProperty IsOpenProperty = reg.Create("IsOpen", false, (x, _, n) => x.OnIsOpenChanged(n), (x, n) => x.CoerceIsOpen(n), defaultBindingMode: BindingMode.TwoWay);
     public static readonly BindableProperty AllowScrimProperty = reg.Create("AllowScrim", true);
     public static readonly BindableProperty CloseOnScrimTapProperty = reg.Create("CloseOnScrimTap", true);
     public static readonly BindableProperty ScrimColorProperty = reg.Create<Color>("ScrimColor", null);
@@ -36,10 +36,21 @@ public class DXPopup : DXBorder
     public double ShadowRadius { get => (double)GetValue(ShadowRadiusProperty); set => SetValue(ShadowRadiusProperty, value); }
     public PopupHorizontalAlignment HorizontalAlignment { get => (PopupHorizontalAlignment)GetValue(HorizontalAlignmentProperty); set => SetValue(HorizontalAlignmentProperty, value); }
     public PopupVerticalAlignment VerticalAlignment { get => (PopupVerticalAlignment)GetValue(VerticalAlignmentProperty); set => SetValue(VerticalAlignmentProperty, value); }
+    public TimeSpan AnimationDuration { get; set; }
+    public event System.ComponentModel.CancelEventHandler Opening;
+    public event System.ComponentModel.CancelEventHandler Closing;
     public event EventHandler Opened;
     public event EventHandler Closed;
     /// <summary>A tap on the scrim (outside the popup) closes it where CloseOnScrimTap allows.</summary>
     public void TapScrim() { if (CloseOnScrimTap) IsOpen = false; }
+    /// <summary>Opening/Closing may cancel the change.</summary>
+    bool CoerceIsOpen(bool open)
+    {
+        if (open == IsOpen) return open;
+        var args = new System.ComponentModel.CancelEventArgs();
+        (open ? Opening : Closing)?.Invoke(this, args);
+        return args.Cancel ? !open : open;
+    }
     void OnIsOpenChanged(bool open)
     {
         IsVisible = open;

@@ -82,8 +82,9 @@ namespace DevExpress.Maui.Core.Android.Internal
 
     public static class ContextUtils
     {
+        /// <summary>The activity the context belongs to (none for the application's context).</summary>
         public static global::Android.Content.Context GetActivity(this global::Android.Content.Context context)
-            => context;
+            => context as global::Android.App.Activity;
     }
 }
 

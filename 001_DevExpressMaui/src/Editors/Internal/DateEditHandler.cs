@@ -94,7 +94,7 @@ public class DateEditHandler : EditBaseHandler<DateEdit, CE.DateEdit> {
     void OnNativeDateChanged(object? sender, CE.DateEdit.DateChangedEventArgs e) {
         SetDateFromNative(e.Year, e.Month, e.DayOfMonth);
     }
-    internal override void OnIconPropertyChanged(object sender, Utils.IconPropertyChangedArgs e) {
+    internal override void OnIconPropertyChanged(object sender, IconPropertyChangedArgs e) {
         if(e.IconType == IconType.Date) {
             UpdateDateIcon();
         } else {

@@ -9,6 +9,7 @@ namespace DevExpress.Maui.Editors.Internal
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
+			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
 			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
