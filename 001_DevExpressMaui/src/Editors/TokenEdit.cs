@@ -6,6 +6,8 @@ using DevExpress.Maui.Core.Internal;
 using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.Editors {
+    public enum AutoCompleteEditTextChangeReason { UserInput, ItemSelected, ProgrammaticChange }
+
     // An editor that completes typed text from its items.
     public class AutoCompleteEdit : ItemsEditBase {
         static readonly BPRegistrar<AutoCompleteEdit> register = new BPRegistrar<AutoCompleteEdit>();
