@@ -538,6 +538,80 @@ namespace DevExpress.Android.Editors
         public void PerformDateIconClick() { if (dateIconListener?.OnHandledClick(this) != true) ShowDateDialog(); }
     }
 
+    public interface IChipAction
+    {
+        bool OnCloseIconTap();
+        bool OnSingleTapConfirmed();
+        bool OnDoubleTap();
+        bool OnLongPress();
+        bool OnSingleTapUp();
+        void OnLayoutChanged();
+    }
+
+    /// <summary>A chip: its text, icons, colours and content as set; a tap, double tap, long press or a tap on its close icon
+    /// reaches its ChipAction.</summary>
+    public class Chip : ViewGroup
+    {
+        public Chip(Context context) : base(context) { }
+        public IChipAction ChipAction { get; set; }
+        public string Text { get; set; }
+        public Typeface Typeface { get; set; } = Typeface.Default;
+        public float TextSize { get; set; } = 14f;
+        public bool Checked { get; set; }
+        public Drawable ChipIcon { get; set; }
+        public Drawable CheckedIcon { get; set; }
+        public Drawable CloseIcon { get; set; }
+        public bool ChipIconVisible { get; set; }
+        public bool CheckedIconVisible { get; set; }
+        public bool CloseIconVisible { get; set; }
+        public bool RoundedIcon { get; set; }
+        public bool UseRippleEffect { get; set; }
+        public float IconIndent { get; set; }
+        public float CloseIconIndent { get; set; }
+        public float BorderThickness { get; set; }
+        public int HorizontalContentAlignment { get; set; }
+        public int VerticalContentAlignment { get; set; }
+        public View ContentView { get; set; }
+        public (int Width, int Height) IconSize { get; private set; }
+        public float[] CornerRadii { get; private set; }
+        public (int Left, int Top, int Right, int Bottom) Padding { get; private set; }
+        public int PressedBackgroundColor { get; set; }
+        public int DisabledBackgroundColor { get; set; }
+        public int SelectedBackgroundColor { get; set; }
+        public int SelectedDisabledBackgroundColor { get; set; }
+        public int EnabledBackgroundColor { get; set; }
+        public int EnabledTextColor { get; set; }
+        public int PressedTextColor { get; set; }
+        public int DisabledTextColor { get; set; }
+        public int SelectedTextColor { get; set; }
+        public int SelectedDisabledTextColor { get; set; }
+        public int EnabledBorderColor { get; set; }
+        public int PressedBorderColor { get; set; }
+        public int DisabledBorderColor { get; set; }
+        public int SelectedBorderColor { get; set; }
+        public int SelectedDisabledBorderColor { get; set; }
+        public int EnabledIconColor { get; set; }
+        public int PressedIconColor { get; set; }
+        public int DisabledIconColor { get; set; }
+        public int SelectedIconColor { get; set; }
+        public int SelectedDisabledIconColor { get; set; }
+        public int EnabledCheckIconColor { get; set; }
+        public int PressedCheckIconColor { get; set; }
+        public int DisabledCheckIconColor { get; set; }
+        public int EnabledCloseIconColor { get; set; }
+        public int PressedCloseIconColor { get; set; }
+        public int DisabledCloseIconColor { get; set; }
+        public int SelectedCloseIconColor { get; set; }
+        public int SelectedDisabledCloseIconColor { get; set; }
+        public void SetTextSize(ComplexUnitType unit, float value) => TextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void UpdateIconSize(int width, int height) => IconSize = (width, height);
+        public void SetCornerRadii(float topLeft, float topRight, float bottomLeft, float bottomRight) => CornerRadii = new[] { topLeft, topRight, bottomLeft, bottomRight };
+        public void SetPadding(int left, int top, int right, int bottom) => Padding = (left, top, right, bottom);
+        public void RequestLayout() { }
+        /// <summary>A user's tap on the chip (on its close icon when closeIcon and it is shown).</summary>
+        public bool PerformClick(bool closeIcon = false) => Enabled && (closeIcon && CloseIconVisible ? ChipAction?.OnCloseIconTap() : ChipAction?.OnSingleTapUp()) == true;
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }

@@ -20,8 +20,8 @@ namespace DevExpress.Maui.Core.Android.Internal
     {
         public static Typeface ConvertToTypeface(this Font font, IView view)
             => Typeface.Create(font.Family, (font.Weight >= FontWeight.Bold ? TypefaceStyle.Bold : TypefaceStyle.Normal) | (font.Slant == FontSlant.Italic ? TypefaceStyle.Italic : TypefaceStyle.Normal));
-        public static (ComplexUnitType Unit, float Value) GetFontSize(this Font font, IView view)
-            => (font.AutoScalingEnabled ? ComplexUnitType.Sp : ComplexUnitType.Dip, (float)font.Size);
+        public static Microsoft.Maui.FontSize GetFontSize(this Font font, IView view)
+            => new((float)font.Size, font.AutoScalingEnabled ? ComplexUnitType.Sp : ComplexUnitType.Dip);
     }
 
     public static class DXColorExtensions

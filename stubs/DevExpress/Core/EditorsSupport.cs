@@ -82,6 +82,8 @@ namespace DevExpress.Maui.Core.Android.Internal
 
     public static class ContextUtils
     {
+        /// <summary>Device-independent units as pixels.</summary>
+        public static float DXToPixels(this global::Android.Content.Context context, double value) => (float)(value * context.Resources.DisplayMetrics.Density);
         /// <summary>The activity the context belongs to (none for the application's context).</summary>
         public static global::Android.Content.Context GetActivity(this global::Android.Content.Context context)
             => context as global::Android.App.Activity;

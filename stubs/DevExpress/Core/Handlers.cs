@@ -45,6 +45,13 @@ namespace DevExpress.Maui.Core.Internal
         public void DoLockedAction(Action action) { count++; try { action(); } finally { count--; } }
         public void DoIfNotLocked(Action action) { if (!IsLocked) action(); }
         public void DoLockedActionIfNotLocked(Action action) { if (!IsLocked) DoLockedAction(action); }
+        /// <summary>Runs the action once on the dispatcher; further requests before it runs are dropped.</summary>
+        public void DispatchLockedActionIfNotLocked(Microsoft.Maui.Dispatching.IDispatcher dispatcher, Action action)
+        {
+            if (IsLocked) return;
+            count++;
+            dispatcher.Dispatch(() => { count--; action(); });
+        }
     }
 
     public static class MauiReflection

@@ -8,6 +8,7 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<Chip, ChipHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
