@@ -16,11 +16,6 @@ namespace DevExpress.Maui.Editors {
         internal Locker PropertyLocker { get; } = new Locker();
     }
 
-    // The chips of a token editor, with the box where a new token is typed.
-    public class InputChipGroup : View {
-        public TextEdit InnerEditor { get; } = new TextEdit();
-    }
-
     // An editor whose value is several of its items, shown as chips.
     public class TokenEdit : ComboBoxEditBase {
         public TokenEdit() {

@@ -612,6 +612,46 @@ namespace DevExpress.Android.Editors
         public bool PerformClick(bool closeIcon = false) => Enabled && (closeIcon && CloseIconVisible ? ChipAction?.OnCloseIconTap() : ChipAction?.OnSingleTapUp()) == true;
     }
 
+    public enum ChipItemsProviderViewType { Chip, InputView }
+    public interface IChipGroupAction { void OnLayoutChanged(); }
+    public interface IChipItemViewProvider
+    {
+        int ItemCount { get; }
+        View GetViewByIndex(int index);
+        void UpdateView(View view, int index);
+        ChipItemsProviderViewType GetViewTypeByIndex(int index);
+        void RecycleView(View view, int index, int viewType);
+    }
+
+    /// <summary>A group of chips: the provider's views as its items, laid out anew (told to ChipGroupAction) when they change.</summary>
+    public class ChipGroup : ViewGroup
+    {
+        public ChipGroup(Context context) : base(context) { }
+        public IChipItemViewProvider Provider { get; set; }
+        public IChipGroupAction ChipGroupAction { get; set; }
+        public int BackgroundColor { get; private set; }
+        public int VerticalItemSpacing { get; set; }
+        public int HorizontalItemSpacing { get; set; }
+        public bool Multiline { get; set; }
+        public bool ScrollBarVisible { get; set; }
+        public (int Left, int Top, int Right, int Bottom) Padding { get; private set; }
+        public List<View> Items { get; } = new();
+        public void SetBackgroundColor(int color) => BackgroundColor = color;
+        public void SetPadding(int left, int top, int right, int bottom) => Padding = (left, top, right, bottom);
+        /// <summary>Takes the provider's views anew.</summary>
+        public void SetItemsNeedUpdate()
+        {
+            Items.Clear();
+            for (int i = 0; i < (Provider?.ItemCount ?? 0); i++)
+            {
+                var view = Provider.GetViewByIndex(i);
+                Provider.UpdateView(view, i);
+                Items.Add(view);
+            }
+            ChipGroupAction?.OnLayoutChanged();
+        }
+    }
+
     public class CheckEdit : ViewGroup
     {
         public interface IListener { void OnValueChanged(DXCheckEditValue newValue); }

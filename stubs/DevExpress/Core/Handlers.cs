@@ -6,7 +6,7 @@ using Microsoft.Maui.Handlers;
 
 namespace DevExpress.Maui.Core.Internal
 {
-    public abstract class DXViewHandler<TVirtualView, TPlatformView> : ViewHandler<TVirtualView, TPlatformView>
+    public abstract class DXViewHandler<TVirtualView, TPlatformView> : ViewHandler<TVirtualView, TPlatformView>, IPlatformViewHandler
         where TVirtualView : class, IView
         where TPlatformView : global::Android.Views.View
     {
@@ -23,6 +23,7 @@ namespace DevExpress.Maui.Core.Internal
         protected virtual void UpdateAll() { }
         protected bool IsPlatformViewDisposed() => ((IElementHandler)this).PlatformView == null;
         protected TVirtualView Element => VirtualView;
+        global::Android.Views.View IPlatformViewHandler.PlatformView => Control;
         protected TPlatformView Control => ((IElementHandler)this).PlatformView as TPlatformView;
         protected bool IsUpdateOnThemeChanged { get; set; }
         protected bool TryGetPlatformView(out TPlatformView platformView) => (platformView = Control) != null;

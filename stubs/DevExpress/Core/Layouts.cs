@@ -37,6 +37,18 @@ namespace DevExpress.Maui.Core
 
 namespace DevExpress.Maui.Core.Internal
 {
+    public static class VisualElementHandlerExtensions
+    {
+        /// <summary>The element's handler with its Android view: the suite's own handler (made in the running app's context), else a host.</summary>
+        public static IPlatformViewHandler ToHandler(this VisualElement element)
+        {
+            if (element.Handler is IPlatformViewHandler handler) return handler;
+            var context = Application.Current?.Handler?.MauiContext;
+            return context != null && DevExpressHandlers.Handlers.ContainsKey(element.GetType())
+                ? (IPlatformViewHandler)Microsoft.Maui.Platform.ElementExtensions.ToHandler(element, context) : ViewHelper.ToHandler(element);
+        }
+    }
+
     public static class ViewHelper
     {
         /// <summary>Gives the element a handler with an Android host view (the renderer shows the element itself).</summary>
@@ -51,6 +63,7 @@ namespace DevExpress.Maui.Core.Internal
         {
             public HostViewHandler() : base(ViewMapper) { }
             protected override Microsoft.Maui.Platform.MauiViewHost CreatePlatformView() => new(global::Android.App.Application.Context, (VisualElement)VirtualView);
+            global::Android.Views.View IPlatformViewHandler.PlatformView => PlatformView;
         }
     }
 }

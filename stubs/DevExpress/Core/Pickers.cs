@@ -100,5 +100,7 @@ namespace DevExpress.Maui.Core.Internal
         public DXViewContainer(global::Android.Content.Context context, VisualElement element, DataTemplate template, bool ownsElement) : base(context) { Element = element; Template = template; }
         public VisualElement Element { get; }
         public DataTemplate Template { get; }
+        /// <summary>The hosted view's own native view (its handler's), else this container.</summary>
+        public global::Android.Views.View PlatformView => Element?.Handler?.PlatformView as global::Android.Views.View ?? this;
     }
 }

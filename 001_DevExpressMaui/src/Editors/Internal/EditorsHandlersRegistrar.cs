@@ -9,6 +9,8 @@ namespace DevExpress.Maui.Editors.Internal
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<Chip, ChipHandler>();
+			DevExpressHandlers.TryAddHandler<ChipGroup, ChipGroupHandler<ChipGroup>>();
+			DevExpressHandlers.TryAddHandler<InputChipGroup, InputChipGroupHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
