@@ -167,6 +167,37 @@ namespace DevExpress.Maui.Editors.Internal {
     // An item's text as the editor shows it.
     class ItemFormatter {
         public string Format(object item) => item?.ToString();
+        public event EventHandler MemberNameChanged;
+    }
+
+    // The look of an editor's drop-down items, as its item views bind it.
+    public class DropDownItemAppearance {
+        readonly ItemsEditBase owner;
+        internal DropDownItemAppearance(ItemsEditBase owner) { this.owner = owner; }
+        public Color DropDownBackgroundColor => owner.ActualAppearance.DropDownBackgroundColor;
+        public Color DropDownItemTextColor => owner.ActualAppearance.PickerItemTextColor;
+        public double DropDownItemFontSize => owner.ActualAppearance.PickerItemFontSize;
+        public FontAttributes DropDownItemFontAttributes => FontAttributes.None;
+        public string DropDownItemFontFamily => owner.TextFontFamily;
+        public Thickness DropDownItemPadding => owner.ActualAppearance.PickerItemPadding;
+    }
+
+    // A drop-down item's view: its editor's look (Appearance) and item formatter.
+    public class DropDownItemViewBase : ContentView {
+        public static readonly BindableProperty AppearanceProperty = BindableProperty.Create(nameof(Appearance), typeof(DropDownItemAppearance), typeof(DropDownItemViewBase));
+        public static readonly BindableProperty ItemFormatterProperty = BindableProperty.Create(nameof(ItemFormatter), typeof(object), typeof(DropDownItemViewBase),
+            propertyChanged: (b, _, n) => ((DropDownItemViewBase)b).OnItemFormatterChanged(n));
+        public DropDownItemAppearance Appearance { get => (DropDownItemAppearance)GetValue(AppearanceProperty); set => SetValue(AppearanceProperty, value); }
+        public object ItemFormatter { get => GetValue(ItemFormatterProperty); set => SetValue(ItemFormatterProperty, value); }
+        protected virtual void OnItemFormatterChanged(object newValue) { }
+    }
+
+    // An item's text through its item view's formatter.
+    public class DisplayNameConverter : IValueConverter {
+        public DropDownItemViewBase FormatterOwner { get; set; }
+        public static string Convert(object item, DropDownItemViewBase owner) => (owner?.ItemFormatter as ItemFormatter)?.Format(item) ?? item?.ToString();
+        object IValueConverter.Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => Convert(value, FormatterOwner);
+        object IValueConverter.ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => value;
     }
 
     // The items of an items editor as its list shows them.

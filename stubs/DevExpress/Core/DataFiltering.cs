@@ -17,3 +17,28 @@ namespace DevExpress.Maui.Core.Internal
         public IList<Element> VisualChildren { get; } = new List<Element>();
     }
 }
+
+namespace DevExpress.Data.Utils
+{
+    /// <summary>An event handler that holds its owner weakly: once the owner is gone, the next event detaches it.</summary>
+    public class WeakEventHandler<TOwner, TArgs, THandler> where TOwner : class
+    {
+        readonly System.WeakReference<TOwner> owner;
+        readonly System.Action<TOwner, object, TArgs> onEvent;
+        readonly System.Action<WeakEventHandler<TOwner, TArgs, THandler>, object> onDetach;
+        public WeakEventHandler(TOwner owner, System.Action<TOwner, object, TArgs> onEvent,
+            System.Action<WeakEventHandler<TOwner, TArgs, THandler>, object> onDetach, System.Func<WeakEventHandler<TOwner, TArgs, THandler>, THandler> createHandler)
+        {
+            this.owner = new System.WeakReference<TOwner>(owner);
+            this.onEvent = onEvent;
+            this.onDetach = onDetach;
+            Handler = createHandler(this);
+        }
+        public THandler Handler { get; }
+        public void OnEvent(object sender, TArgs e)
+        {
+            if (owner.TryGetTarget(out var target)) onEvent(target, sender, e);
+            else onDetach(this, sender);
+        }
+    }
+}
