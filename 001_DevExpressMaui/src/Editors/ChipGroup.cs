@@ -31,7 +31,7 @@ namespace DevExpress.Maui.Editors {
         }
         public ChipGroup() {
             ActualAppearance = CreateActualAppearance();
-            Chips.CollectionChanged += (_, _) => ChipsCollectionChanged?.Invoke(this, EventArgs.Empty);
+            Chips.CollectionChanged += OnChipsChanged;
         }
         public bool IsMultiline { get => (bool)GetValue(IsMultilineProperty); set => SetValue(IsMultilineProperty, value); }
         public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
@@ -42,6 +42,28 @@ namespace DevExpress.Maui.Editors {
         public ChipGroupActualAppearance ActualAppearance { get; }
         internal event EventHandler ChipsCollectionChanged;
         internal virtual ChipGroupActualAppearance CreateActualAppearance() => new ChipGroupActualAppearance(this);
+        void OnChipsChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) {
+            foreach(Chip chip in e.OldItems ?? Array.Empty<Chip>())
+                chip.Tap -= OnChipTap;
+            foreach(Chip chip in e.NewItems ?? Array.Empty<Chip>())
+                chip.Tap += OnChipTap;
+            ChipsCollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+        void OnChipTap(object sender, EventArgs e) => OnChipTapped((Chip)sender);
+        protected virtual void OnChipTapped(Chip chip) { }
+    }
+
+    // A group where one chip at a time is selected: a tap selects that chip.
+    public class ChoiceChipGroup : ChipGroup {
+        protected override void OnChipTapped(Chip chip) {
+            foreach(var c in Chips)
+                c.IsSelected = c == chip;
+        }
+    }
+
+    // A group where any of the chips may be selected: a tap selects or deselects the chip.
+    public class FilterChipGroup : ChipGroup {
+        protected override void OnChipTapped(Chip chip) => chip.IsSelected = !chip.IsSelected;
     }
 
     public class InputChipGroupActualAppearance : ChipGroupActualAppearance {

@@ -10,6 +10,8 @@ namespace DevExpress.Maui.Editors.Internal
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<Chip, ChipHandler>();
 			DevExpressHandlers.TryAddHandler<ChipGroup, ChipGroupHandler<ChipGroup>>();
+			DevExpressHandlers.TryAddHandler<ChoiceChipGroup, ChipGroupHandler<ChoiceChipGroup>>();
+			DevExpressHandlers.TryAddHandler<FilterChipGroup, ChipGroupHandler<FilterChipGroup>>();
 			DevExpressHandlers.TryAddHandler<InputChipGroup, InputChipGroupHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
