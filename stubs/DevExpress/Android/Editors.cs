@@ -374,7 +374,7 @@ namespace DevExpress.Android.Editors
             public Java.Lang.ICharSequence FilterText { get; }
         }
 
-        public ComboBoxEdit(Context context) : base(context) { OnTextChangedListener = null; }
+        public ComboBoxEdit(Context context) : base(context) { }
         public IFormatter Formatter { get; set; }
         public event System.EventHandler<DropDownStateChangedEventArgs> DropDownStateChange;
         public event System.EventHandler<FilterTextChangedEventArgs> FilterTextChanged;
