@@ -26,3 +26,17 @@ namespace FFImageLoading.Maui
 		public bool FadeAnimationForCachedImages { get => (bool)GetValue(FadeAnimationForCachedImagesProperty); set => SetValue(FadeAnimationForCachedImagesProperty, value); }
 	}
 }
+
+namespace FFImageLoading.Maui
+{
+	/// <summary>Reads a file name or address into an image source, as XAML does for Source.</summary>
+	public class ImageSourceConverter : System.ComponentModel.TypeConverter
+	{
+		readonly Microsoft.Maui.Controls.ImageSourceConverter inner = new();
+
+		public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string);
+
+		public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) =>
+			inner.ConvertFrom(context, culture, value);
+	}
+}

@@ -11,7 +11,7 @@ namespace Plugin.Maui.BottomSheet.Navigation
 	public interface IBottomSheetNavigationService
 	{
 		IReadOnlyList<IBottomSheet> NavigationStack { get; }
-		Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> configure = null);
+		Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null);
 		Task GoBackAsync(IBottomSheetNavigationParameters parameters = null);
 		Task ClearBottomSheetStack();
 	}
@@ -26,12 +26,12 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 		public BottomSheetNavigationService() => Current = this;
 
-		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> configure = null)
+		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null)
 		{
 			var view = (BottomSheet)sheet;
 			if (viewModel != null) view.BindingContext = viewModel;
 			view.Parent ??= Application.Current;
-			configure?.Invoke(sheet);
+			onActivated?.Invoke(sheet);
 			stack.Push(view);
 			view.SetOpen();
 			return Task.CompletedTask;

@@ -1,6 +1,7 @@
 using AlohaKit.Animations;
 using AlohaKit.Animations.Models;
 using CommunityToolkit.Maui.Core;
+using CommunityToolkit.Maui.Core.Extensions;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
