@@ -39,7 +39,7 @@ public class BottomSheet : ContentView, IBottomSheet
 	public BottomSheetState CurrentState { get => (BottomSheetState)GetValue(CurrentStateProperty); set => SetValue(CurrentStateProperty, value); }
 	public bool IsOpen { get => (bool)GetValue(IsOpenProperty); private set => SetValue(IsOpenProperty, value); }
 
-	public new CornerRadius CornerRadius { get; set; }
+	public CornerRadius CornerRadius { get; set; }
 	public bool IsDraggable { get; set; } = true;
 	public bool HasHandle { get; set; } = true;
 	public bool ShowHandle { get => HasHandle; set => HasHandle = value; }
@@ -68,16 +68,18 @@ public class BottomSheet : ContentView, IBottomSheet
 	void Dismiss(CloseActionType action)
 	{
 		if (!IsOpen) return;
-		if (BottomSheetNavigationService.Current?.NavigationStack.Contains(this) == true)
-			BottomSheetNavigationService.Current.Remove(this);
-		else
-			SetClosed();
+		if (Owner != null) Owner.Remove(this);
+		else SetClosed();
 		Close(this, action);
 	}
 
+	/// <summary>The navigation service whose stack holds the sheet while it is open.</summary>
+	internal BottomSheetNavigationService Owner;
+
 	internal void SetOpen()
 	{
-		PageParent = Application.Current?.Windows.FirstOrDefault()?.Page is { } root ? root.Navigation.NavigationStack.LastOrDefault() ?? root : null;
+		PageParent = Application.Current?.Windows.FirstOrDefault()?.Page is { } root
+			? root.Navigation.ModalStack.LastOrDefault() ?? root.Navigation.NavigationStack.LastOrDefault() ?? root : null;
 		Opening?.Invoke(this, EventArgs.Empty);
 		IsOpen = true;
 		Opened?.Invoke(this, EventArgs.Empty);

@@ -18,13 +18,8 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 	public class BottomSheetNavigationService : IBottomSheetNavigationService
 	{
-		/// <summary>The last service made (the app keeps one): the host reads its stack.</summary>
-		public static BottomSheetNavigationService Current { get; private set; }
-
 		readonly BottomSheetStack stack = new();
 		public IReadOnlyList<IBottomSheet> NavigationStack => stack.Sheets;
-
-		public BottomSheetNavigationService() => Current = this;
 
 		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null)
 		{
@@ -33,6 +28,7 @@ namespace Plugin.Maui.BottomSheet.Navigation
 			view.Parent ??= Application.Current;
 			onActivated?.Invoke(sheet);
 			stack.Push(view);
+			view.Owner = this;
 			view.SetOpen();
 			return Task.CompletedTask;
 		}
@@ -51,7 +47,9 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 		internal void Remove(BottomSheet sheet)
 		{
-			if (stack.Remove(sheet)) sheet.SetClosed();
+			if (!stack.Remove(sheet)) return;
+			sheet.Owner = null;
+			sheet.SetClosed();
 		}
 	}
 }
