@@ -19,7 +19,7 @@ public class MopupService : IPopupNavigation
 	public Task PushAsync(PopupPage page, bool animate = true)
 	{
 		if (stack.Contains(page)) return Task.CompletedTask;
-		page.Parent ??= Application.Current;
+		page.Parent ??= (Element)Application.Current?.Windows.FirstOrDefault() ?? Application.Current;
 		stack.Add(page);
 		page.Show();
 		Pushed?.Invoke(this, new(page, animate));

@@ -32,17 +32,27 @@ public class PopupPage : ContentPage
 			await Services.MopupService.Instance.RemovePageAsync(this);
 	}
 
+	bool appeared, appearedDirectly;
+
 	internal void Show()
 	{
 		OnAppearingAnimationBegin();
+		appeared = false;
+		Appearing += MarkAppeared;
 		SendAppearing();
+		Appearing -= MarkAppeared;
+		// MAUI raises Appearing only for a page inside a window: without one, the popup's own handler still runs.
+		if (appearedDirectly = !appeared) OnAppearing();
 		OnAppearingAnimationEnd();
 	}
+
+	void MarkAppeared(object sender, EventArgs e) => appeared = true;
 
 	internal void Hide()
 	{
 		OnDisappearingAnimationBegin();
-		SendDisappearing();
+		if (appearedDirectly) OnDisappearing();
+		else SendDisappearing();
 		OnDisappearingAnimationEnd();
 	}
 }
