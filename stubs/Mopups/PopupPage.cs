@@ -23,6 +23,9 @@ public class PopupPage : ContentPage
 	protected virtual void OnDisappearingAnimationBegin() { }
 	protected virtual void OnDisappearingAnimationEnd() { }
 
+	/// <summary>Back while the popup is on top: false lets MopupService pop it.</summary>
+	protected override bool OnBackButtonPressed() => false;
+
 	/// <summary>A tap on the dimmed background: closes the popup when CloseWhenBackgroundIsClicked.</summary>
 	protected virtual bool OnBackgroundClicked() => CloseWhenBackgroundIsClicked;
 
