@@ -46,7 +46,6 @@ public class BottomSheet : ContentView, IBottomSheet
 	public bool IsModal { get; set; }
 	/// <summary>When false, Back and a tap outside leave the sheet open.</summary>
 	public bool IsCancelable { get; set; } = true;
-	public double PeekHeight { get; set; }
 
 	/// <summary>The page the sheet was opened over.</summary>
 	public Page PageParent { get; private set; }
