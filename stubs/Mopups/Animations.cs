@@ -17,23 +17,16 @@ namespace Mopups.Animations
 		Easing EasingOut { get; set; }
 	}
 
-	public class FadeAnimation : IPopupAnimation
+	public class MoveAnimation : IPopupAnimation
 	{
 		public uint DurationIn { get; set; } = 200;
 		public uint DurationOut { get; set; } = 200;
 		public Easing EasingIn { get; set; } = Easing.Linear;
 		public Easing EasingOut { get; set; } = Easing.Linear;
-	}
-
-	public class MoveAnimation : FadeAnimation
-	{
 		public MoveAnimationOptions PositionIn { get; set; } = MoveAnimationOptions.Bottom;
 		public MoveAnimationOptions PositionOut { get; set; } = MoveAnimationOptions.Bottom;
 	}
 
-	public class ScaleAnimation : MoveAnimation
-	{
-		public double ScaleIn { get; set; } = 0.8;
-		public double ScaleOut { get; set; } = 0.8;
-	}
+	/// <summary>Moves the popup in while scaling it.</summary>
+	public class ScaleAnimation : MoveAnimation { }
 }
