@@ -12,7 +12,6 @@ namespace CommunityToolkit.Maui.Core
 		ToastDuration Duration { get; }
 		double TextSize { get; }
 		Task Show(CancellationToken token = default);
-		Task Dismiss(CancellationToken token = default);
 	}
 }
 
@@ -35,12 +34,6 @@ namespace CommunityToolkit.Maui.Alerts
 		public Task Show(CancellationToken token = default)
 		{
 			lock (shown) shown.Add(this);
-			return Task.CompletedTask;
-		}
-
-		public Task Dismiss(CancellationToken token = default)
-		{
-			lock (shown) shown.Remove(this);
 			return Task.CompletedTask;
 		}
 	}
