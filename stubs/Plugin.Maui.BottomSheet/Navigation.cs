@@ -18,8 +18,13 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 	public class BottomSheetNavigationService : IBottomSheetNavigationService
 	{
+		/// <summary>The last service made (the app keeps one): the host reads its stack.</summary>
+		public static BottomSheetNavigationService Current { get; private set; }
+
 		readonly BottomSheetStack stack = new();
 		public IReadOnlyList<IBottomSheet> NavigationStack => stack.Sheets;
+
+		public BottomSheetNavigationService() => Current = this;
 
 		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null)
 		{
