@@ -16,6 +16,7 @@ using Grid = Microsoft.Maui.Controls.Grid;
 using CommunityToolkit.Maui.Behaviors;
 
 using FFImageLoading;
+using FFImageLoading.Maui;
 using FFImageLoading.Cache;
 using FFImageLoading.Config;
 using Microsoft.Maui.Storage;
