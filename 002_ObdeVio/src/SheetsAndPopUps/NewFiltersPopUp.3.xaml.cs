@@ -7,6 +7,7 @@ using ObdeVio.Resources;
 using ObdeVio.ViewModels;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Plugin.Maui.BottomSheet;
+using Plugin.BottomSheet;
 using System.Collections.ObjectModel;
 
 namespace ObdeVio.SheetsAndPopUps;
