@@ -6,6 +6,7 @@ using ObdeVio.Repository;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using Mopups.Services;
+using Plugin.Maui.BottomSheet;
 using System.Text.Json;
 using ZXing.Net.Maui;
 
