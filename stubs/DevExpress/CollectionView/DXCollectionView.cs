@@ -19,10 +19,13 @@ public enum SwipeItemInvokeMode { DelayUntilTouchEnd, Immediate }
 
 public class DXCollectionViewScrolledEventArgs : EventArgs
 {
-    public DXCollectionViewScrolledEventArgs(int first, int last, double offset) { FirstVisibleItemIndex = first; LastVisibleItemIndex = last; ScrollOffset = offset; }
+    public DXCollectionViewScrolledEventArgs(int first, int last, double offset, double delta) { FirstVisibleItemIndex = first; LastVisibleItemIndex = last; Offset = offset; Delta = delta; }
     public int FirstVisibleItemIndex { get; }
     public int LastVisibleItemIndex { get; }
-    public double ScrollOffset { get; }
+    /// <summary>How far the list is scrolled.</summary>
+    public double Offset { get; }
+    /// <summary>How far it moved since the last Scrolled (positive: towards the end).</summary>
+    public double Delta { get; }
 }
 
 public class CollectionViewSelectionChangedEventArgs : EventArgs
@@ -32,8 +35,20 @@ public class CollectionViewSelectionChangedEventArgs : EventArgs
     public IList<object> RemovedItems { get; }
 }
 
+/// <summary>The look of the list's items (kept as set).</summary>
+public class CollectionViewItemAppearance
+{
+    public Thickness ContentPadding { get; set; }
+    public Color BackgroundColor { get; set; }
+    public Color TextColor { get; set; }
+    public double FontSize { get; set; }
+}
+
 public class DXCollectionView : ContentView
 {
+    public double ItemSeparatorThickness { get; set; }
+    public CollectionViewItemAppearance ItemAppearance { get; } = new();
+    public CollectionViewItemAppearance SelectedItemAppearance { get; } = new();
     static readonly BPRegistrar<DXCollectionView> reg = new();
     public static readonly BindableProperty ItemsSourceProperty = reg.Create<IEnumerable>("ItemsSource", null, (x, _, n) => BindableLayout.SetItemsSource(x.itemsLayout, n));
     public static readonly BindableProperty ItemTemplateProperty = reg.Create<DataTemplate>("ItemTemplate", null, (x, _, n) => BindableLayout.SetItemTemplate(x.itemsLayout, n));
@@ -110,6 +125,7 @@ public class DXCollectionView : ContentView
         syncing = false;
     }
 
+    double lastOffset;
     void OnScrolled(ScrolledEventArgs e)
     {
         bool vertical = Orientation == LayoutOrientation.Vertical;
@@ -117,7 +133,9 @@ public class DXCollectionView : ContentView
         var views = itemsLayout.Children.OfType<VisualElement>().ToList();
         int first = views.FindIndex(v => (vertical ? v.Y + v.Height : v.X + v.Width) >= offset);
         int last = extent > 0 ? views.FindLastIndex(v => (vertical ? v.Y : v.X) <= offset + extent) : views.Count - 1;
-        Scrolled?.Invoke(this, new DXCollectionViewScrolledEventArgs(first, last, offset));
+        double delta = offset - lastOffset;
+        lastOffset = offset;
+        Scrolled?.Invoke(this, new DXCollectionViewScrolledEventArgs(first, last, offset, delta));
     }
 
     void UpdateLayout()
