@@ -64,7 +64,7 @@ public partial class App : Application
                         await Task.Delay(500);
                         await Microsoft.Maui.Controls.Shell.Current.Navigation.PushAsync(new ObdeVio.LorvitixViews.LorvitixTransactionsListPage());
                     }
-                    else if (host.Contains("transaction/"))
+                    else if (uri.AbsolutePath.Contains("transaction/"))
                     {
                         var segments = uri.Segments;
                         var id = segments[2].TrimEnd('/');
