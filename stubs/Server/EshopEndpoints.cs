@@ -276,6 +276,10 @@ public static partial class ServerApp
         };
         h["Eshop/ShowAllRecipesFromItemcode"] = (b, _) => st.Recipes
             .Where(r => r.Items.Any(x => (string)x["Itemcode"] == S(b, "Itemcode"))).Select(r => RecipeShape(st, r)).ToList();
+        // The recipes pages: one recipe (Itemcode = recipe id), a group's (TeamId = category id), or all.
+        h["Eshop/ShowAllRecipes"] = (b, _) => st.Recipes
+            .Where(r => (string.IsNullOrEmpty(S(b, "Itemcode")) || r.RecipeID.ToString() == S(b, "Itemcode")) && (string.IsNullOrEmpty(S(b, "TeamId")) || r.CategoryID == S(b, "TeamId")))
+            .Select(r => RecipeShape(st, r)).ToList();
         h["Eshop/InsertFavoriteProduct"] = (b, _) =>
         {
             var c = Session(st, b);

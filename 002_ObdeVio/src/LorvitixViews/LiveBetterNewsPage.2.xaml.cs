@@ -44,7 +44,7 @@ public partial class LiveBetterNewsPage : ContentPage
             touchBehavior.SetValue(TouchBehavior.PressedAnimationDurationProperty, 30);
             card.Behaviors.Add(touchBehavior);
 
-            contentLayout.SetValue(Layout.PaddingProperty, new Thickness(left: 20, top: 10, right: 20, bottom: 20));
+            contentLayout.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(left: 20, top: 10, right: 20, bottom: 20));
             contentLayout.SetValue(StackBase.SpacingProperty, 15.0);
 
             categoryLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
@@ -58,9 +58,9 @@ public partial class LiveBetterNewsPage : ContentPage
             categoryLayout.Children.Add(categoryLabel);
             contentLayout.Children.Add(categoryLayout);
 
-            photoLayout.SetValue(Layout.PaddingProperty, new Thickness(0));
+            photoLayout.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(0));
             photoLayout.SetValue(VisualElement.BackgroundColorProperty, new Color(red: 0.92156863f, green: 0.90588236f, blue: 0.8980392f, alpha: 1f));
-            photoLayout.SetValue(Layout.IsClippedToBoundsProperty, true);
+            photoLayout.SetValue(Microsoft.Maui.Controls.Layout.IsClippedToBoundsProperty, true);
 
             photo.SetBinding(CachedImage.SourceProperty, "Photoname");
             photo.SetValue(VisualElement.WidthRequestProperty, 500.0);

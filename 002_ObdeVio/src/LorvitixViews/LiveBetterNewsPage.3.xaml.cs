@@ -11,7 +11,7 @@ namespace ObdeVio.LorvitixViews
 {
     public partial class LiveBetterNewsPage : ContentPage
     {
-        private static DataTemplate CreateNewsItemTemplate()
+        private static DataTemplate CreateArticleItemTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -203,4 +203,34 @@ public partial class LiveBetterNewsPage : ContentPage
 		Shell.Current.GoToAsync("..", true);
 	}
 
+	string articleId;
+
+	public LiveBetterNewsPage(string id) : this() => articleId = id;
+
+	protected override async void OnAppearing()
+	{
+		base.OnAppearing();
+		if (string.IsNullOrEmpty(articleId)) return;
+		var id = articleId;
+		articleId = null;
+		await Shell.Current.Navigation.PushAsync(new LorvitixNewsArticlePage(id));
+	}
+
+	object CreateHealthNewsItemView() => CreateNewsItemTemplate().CreateContent();
+
+	object CreateNewsItemView() => new ow { root = this }.LoadDataTemplate();
+
+	void NewTapped(object sender, TappedEventArgs e) => OpenArticle(e.Parameter);
+
+	void HealthNewTapped(object sender, TappedEventArgs e) => OpenArticle(e.Parameter);
+
+	async void OpenArticle(object item) => await Shell.Current.Navigation.PushAsync(new LorvitixNewsArticlePage(((NewsItem)item).Id));
+
+	private sealed partial class ow { internal LiveBetterNewsPage root; }
+
+	private sealed class ox
+	{
+		internal LiveBetterNewsPage root;
+		internal object LoadDataTemplate() => CreateArticleItemTemplate().CreateContent();
+	}
 }

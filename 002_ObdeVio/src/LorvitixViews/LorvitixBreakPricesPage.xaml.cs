@@ -4,9 +4,10 @@ using DevExpress.Maui.CollectionView;
 using epj.Expander.Maui;
 using ObdeVio.Converters;
 using ObdeVio.CustomControls;
-using ObdeVio.Functions.Helpers;
 using ObdeVio.Helpers;
 using ObdeVio.ViewModels;
+using ScrollView = Microsoft.Maui.Controls.ScrollView;
+using VisualElement = Microsoft.Maui.Controls.VisualElement;
 
 namespace ObdeVio.LorvitixViews;
 
@@ -239,5 +240,14 @@ public partial class LorvitixBreakPricesPage : ContentPage {
     
     private void OnBackPressed(object? sender, TappedEventArgs e) {
         Common.NavService.NavigateBackAsync();
+    }
+
+    /// <summary>A campaign product: its name and its price.</summary>
+    private object LoadPromoItemTemplate() {
+        var name = new Label { TextColor = Colors.Black, FontSize = 16 };
+        name.SetBinding(Label.TextProperty, "ItemDescr");
+        var price = new Label { TextColor = Colors.Black, FontAttributes = FontAttributes.Bold };
+        price.SetBinding(Label.TextProperty, new Binding("PosPrice", stringFormat: "{0:0.00}€"));
+        return new Border { Padding = 10, BackgroundColor = Colors.White, Content = new VerticalStackLayout { Children = { name, price } } };
     }
 }

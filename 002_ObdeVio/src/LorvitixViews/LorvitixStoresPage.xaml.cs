@@ -1,13 +1,9 @@
 using ObdeVio.Models;
 using ObdeVio.ViewModels;
 using Mopups.Services;
-using ObdeVio.ZoomMap;
 using Mopups.Pages;
-using ObdeVio.Methods;
 using Microsoft.Maui;
 using System.Collections.Concurrent;
-using ObdeVio.Models.CheckBoxListDataSource;
-using ObdeVio.Models.Ads;
 using Microsoft.Maui.Maps;
 using static Microsoft.Maui.ApplicationModel.Permissions;
 using System.Runtime.Intrinsics.X86;

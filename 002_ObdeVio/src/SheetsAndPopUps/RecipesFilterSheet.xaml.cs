@@ -1,3 +1,4 @@
+using ObdeVio.Data;
 using Plugin.Maui.BottomSheet;
 using ObdeVio.ViewModels;
 
@@ -149,5 +150,23 @@ public partial class RecipesFilterSheet : BottomSheet
         var bottomSheetContent = new BottomSheetContent();
         bottomSheetContent.SetValue(BottomSheetContentView.ContentProperty, scrollContent);
         this.Content = bottomSheetContent;
+    }
+
+    public RecipesFilterSheet() => InitializeComponent();
+
+    /// <summary>A recipe group: tapped, the sheet closes and the group's recipes open.</summary>
+    object LoadDataTemplate()
+    {
+        var label = new Label { Padding = 10, FontSize = 18, TextColor = Colors.Black };
+        label.SetBinding(Label.TextProperty, "GroupName");
+        var tap = new TapGestureRecognizer();
+        tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+        tap.Tapped += async (s, e) =>
+        {
+            await AppConstants._bottomSheetNavigationService.GoBackAsync(null);
+            await Shell.Current.Navigation.PushAsync(new EshopViews.EshopRecipiesPage(((RecipeFilter)e.Parameter).Id));
+        };
+        label.GestureRecognizers.Add(tap);
+        return label;
     }
 }

@@ -2,15 +2,12 @@ using Microsoft.Maui.Controls.Shapes;
 using Mopups.Animations;
 using Mopups.Enums;
 using Mopups.Pages;
-using ObdeVio.ModelsDir;
-using ObdeVio.Settings;
 using ObdeVio.ViewModels;
 
 namespace ObdeVio.SheetsAndPopUps;
 
 public partial class RecipesFilterSheetTab : PopupPage
 {
-    private readonly AssistantViewModel assistantViewModel;
     private readonly IDeviceDisplay divice;
 
     private Border BorderStack;
@@ -18,8 +15,7 @@ public partial class RecipesFilterSheetTab : PopupPage
     public RecipesFilterSheetTab()
     {
         InitializeComponent();
-        this.Size.Measure(DeviceDisplay.MainDisplayInfo.Width,
-            DeviceDisplay.MainDisplayInfo.Height * 0.4);
+        BorderStack.HeightRequest = DeviceDisplay.MainDisplayInfo.Height * 0.4 / DeviceDisplay.MainDisplayInfo.Density;
     }
 
     #region InitializeComponent
@@ -91,12 +87,24 @@ public partial class RecipesFilterSheetTab : PopupPage
 
     private void PopupPage_SizeChanged(object sender, EventArgs e)
     {
-        this.Size.Measure(DeviceDisplay.MainDisplayInfo.Width,
-            DeviceDisplay.MainDisplayInfo.Height * 0.4);
+        BorderStack.HeightRequest = DeviceDisplay.MainDisplayInfo.Height * 0.4 / DeviceDisplay.MainDisplayInfo.Density;
     }
 
     #endregion
-    
+
+    object LoadFirstFilterItem() => CreateFilterGroupTemplate().CreateContent();
+    object LoadSecondFilterItem() => CreateFilterGroupTemplate().CreateContent();
+    object LoadThirdFilterItem() => CreateFilterGroupTemplate().CreateContent();
+    object LoadFourthFilterItem() => CreateFilterGroupTemplate().CreateContent();
+    object LoadFifthFilterItem() => CreateFilterGroupTemplate().CreateContent();
+    object LoadSixthFilterItem() => CreateFilterGroupTemplate().CreateContent();
+
+    /// <summary>A group tapped: the popup closes and the group's recipes open.</summary>
+    async void FilterTapped(object sender, TappedEventArgs e)
+    {
+        await Mopups.Services.MopupService.Instance.PopAsync();
+        await Shell.Current.Navigation.PushAsync(new EshopViews.EshopRecipiesPage(((RecipeFilter)e.Parameter).Id));
+    }
 }
 
 public class SearchRowSelectorItem

@@ -1,11 +1,8 @@
 using CommunityToolkit.Maui.Behaviors;
-using LorvitixMauiApp.Services;
-using ObdeVio.Controls;
 using ObdeVio.Converters;
 using ObdeVio.Models;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
-using EvsanixFrameworksCore;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using Font = Microsoft.Maui.Font;
@@ -14,7 +11,6 @@ using Font = Microsoft.Maui.Font;
 
 #if ANDROID
 using ObdeVio.Platforms.Android;
-using ObdeVio.Platforms.Android.Services;
 using AndroidX.AppCompat.App;
 using Android.Widget;
 
@@ -84,6 +80,34 @@ public partial class RecipePreviewPage : ContentPage
     private async void AddAllToBasket(object? sender, EventArgs e)
     {
             await ((RecipesViewModel)BindingContext).AddRecipeToBasket();
+    }
+
+    readonly string recipeId;
+
+    public RecipePreviewPage(string id) : this()
+    {
+        recipeId = id;
+        BindableLayout.SetItemTemplate(ExecutionSource, CreateRecipeStepTemplate());
+    }
+
+    protected override async void OnAppearing()
+    {
+        base.OnAppearing();
+        var bin = (RecipesViewModel)BindingContext;
+        if (bin.Recipe == null && !string.IsNullOrEmpty(recipeId))
+            await bin.LoadRecipe(recipeId);
+    }
+
+    private void IngredientChecked(object sender, TappedEventArgs e)
+    {
+        if (e.Parameter is Ingredient ingredient && !ingredient.ExistsInBasket)
+            ingredient.Checked = !ingredient.Checked;
+    }
+
+    private void ExecutionTapped(object sender, TappedEventArgs e)
+    {
+        if (e.Parameter is RecipeStep step)
+            step.IsDone = !step.IsDone;
     }
 
 }
