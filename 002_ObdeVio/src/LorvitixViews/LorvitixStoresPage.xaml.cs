@@ -93,6 +93,7 @@ public partial class LorvitixStoresPage : ContentPage
 
     private void SegControl_ValueChanged(object sender, Plugin.Maui.SegmentedControl.ValueChangedEventArgs e)
     {
+        ViewModel.ListSegment = e.NewValue == 1;
         if(ViewModel.ListSegment is false)
         {
             MyMap.Pins.Clear();

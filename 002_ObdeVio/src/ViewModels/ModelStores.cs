@@ -351,6 +351,20 @@ namespace ObdeVio.ViewModels
             }
         }
 
+
+        // What the stores page asks of its view model: where the user is, the store shown, its commands.
+        public Location MyCurrentLocation { get; set; } = new Location(37.9838, 23.7275);
+        public StoreMapPosition CurrentLocation { get; set; }
+        public bool IsFilterOpen { get; set; }
+        public bool IsMapZoomClose { get; set; }
+        public string StoreDisplayType { get; set; }
+        public object customDisplayAlert { get; set; }
+        public StorePlace PlaceToShowMeTheWay { get; set; }
+        public Command ShowLocationCommand => new Command(async () => await Launcher.OpenAsync($"geo:{PlaceToShowMeTheWay.Item.Draw[0].Lat.ToString(System.Globalization.CultureInfo.InvariantCulture)},{PlaceToShowMeTheWay.Item.Draw[0].Lon.ToString(System.Globalization.CultureInfo.InvariantCulture)}"));
+        public Command CallStoreCommand => new Command(() => PhoneDialer.Default.Open(PlaceToShowMeTheWay.Item.MobilePhone));
+
+        /// <summary>The zoom level the map returns to after coming too close.</summary>
+        public void MoveToRegionAfter(int zoomLevel) => CurrentLocation = new StoreMapPosition { ZoomLevel = zoomLevel };
     }
 
 
@@ -407,6 +421,23 @@ namespace ObdeVio.ViewModels
         public bool? IfChargingPoint { get; set; }
 
 
+
+        // The same store under the names the stores page reads.
+        public string CompanyName => StoreDescr;
+        public string StoreAddress => City;
+        public string StoreTk => Zip;
+        public string MobilePhone => Phone;
+        public List<StoreDraw> Draw => new List<StoreDraw> { new StoreDraw { Lat = Coordinate(Langitude), Lon = Coordinate(Longitude), Address = City } };
+        static double Coordinate(string value) => double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var d) ? d : 0;
     }
 
+
+    /// <summary>A store's point on the map.</summary>
+    public class StoreDraw { public double Lat { get; set; } public double Lon { get; set; } public string Address { get; set; } }
+
+    /// <summary>How close the map is drawn.</summary>
+    public class StoreMapPosition { public int? ZoomLevel { get; set; } }
+
+    /// <summary>The store the user asked the way to or wants to call.</summary>
+    public class StorePlace { public StoreItem Item { get; set; } }
 }

@@ -1,0 +1,36 @@
+using Microsoft.Maui.Maps;
+using ObdeVio.CustomControls;
+using ObdeVio.Models;
+using ObdeVio.ViewModels;
+
+namespace ObdeVio.LorvitixViews;
+
+// What the stores page names and its pieces do not hold: its view model, going back, the list's row template, a store chosen
+// from the list, and the alert it shows.
+public partial class LorvitixStoresPage
+{
+    StoresPageViewModel ViewModel => (StoresPageViewModel)BindingContext;
+
+    async void OnBackPressed(object sender, TappedEventArgs e) => await Shell.Current.Navigation.PopAsync();
+
+    object LoadStoreItemTemplate() => new tt { root = this }.LoadDataTemplate();
+
+    /// <summary>A store chosen in the list: the map shows it.</summary>
+    void SelectedLocationFromList(object sender, EventArgs e)
+    {
+        if ((sender as BindableObject)?.BindingContext is not StoreItem store) return;
+        ViewModel.ListSegment = false;
+        SegControl.SelectedSegment = 0;
+        MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Location(store.Draw[0].Lat, store.Draw[0].Lon), Distance.FromMiles(1)));
+    }
+
+    /// <summary>A message with the first slot's text on its button; the slot's command runs when it is tapped.</summary>
+    Task DisplayAlert1(string message, Command<object> command, PositionDecimal position, params CardSlot[] slots)
+    {
+        var slot = slots.FirstOrDefault();
+        customDisplayAlert.Show(message, "", null, slot?.Text ?? "OK", (s, e) => (slot?.Param as Command<object>?? command)?.Execute(null));
+        return Task.CompletedTask;
+    }
+
+    private sealed partial class tt { internal LorvitixStoresPage root; }
+}
