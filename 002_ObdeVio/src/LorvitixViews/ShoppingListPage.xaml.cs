@@ -28,7 +28,7 @@ public partial class ShoppingListPage : ContentPage
     }
     public void SaveHeaderForSkip(ShoppingListHeader model)
     {
-        App.Current.Resources["tempHeader"] =  model;
+        Application.Current.Resources["tempHeader"] =  model;
     }
 
     private void InitializeComponent()
