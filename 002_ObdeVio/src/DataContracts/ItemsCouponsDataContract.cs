@@ -12,5 +12,8 @@ namespace ObdeVio.DataContracts
         public string TeamId { get; set; }
         public string BrandName { get; set; }
         public string ExtraFilter { get; set; }
+        public bool? IfOkFromService { get; set; }
+        public int? IsNew { get; set; }
+        public string ServiceResponse { get; set; }
     }
 }

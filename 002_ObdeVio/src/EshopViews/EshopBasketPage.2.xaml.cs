@@ -9,7 +9,6 @@ using Microsoft.Maui.Graphics;
 
 namespace ObdeVio.EshopViews;
 
-[XamlFilePath("EshopViews\\EshopBasketPage.xaml")]
 public partial class EshopBasketPage : ContentPage
 {
     private sealed class AddressTemplate

@@ -1,9 +1,8 @@
 using ObdeVio;
-using ObdeVio.EshopViewModels;
+using ObdeVio.ViewModels;
 using System.Net.Http.Json;
 using Microsoft.Maui.Controls.Shapes;
 using ObdeVio.Models;
-using ObdeVio.Controllers;
 using ObdeVio.CustomControls;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Editors;
@@ -15,14 +14,13 @@ using Microsoft.Maui.Controls.PlatformConfiguration;
 
 namespace ObdeVio.EshopViews;
 
-[XamlFilePath("EshopViews\\EshopBasketPage.xaml")]
 public partial class EshopBasketPage : ContentPage
 {
 	public EshopBasketPage()
 	{
 		InitializeComponent();
 
-        BindingContext = new EshopBasketPageViewModel();
+        BindingContext = new EshopBasketViewModel();
     }
 
     private View CreateBasketItemView()

@@ -237,7 +237,7 @@ public partial class ItemsListPage : ContentPage
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await Task.Delay(1000);
-                    await Shell.Current.Navigation.PushAsync(new itemViewPage(itemView));
+                    await AppConstants._bottomSheetNavigationService.NavigateToAsync(itemView);
                 });
             }
         }

@@ -43,6 +43,7 @@ public partial class ItemsListPage : ContentPage
 
 
 
+#if false // another version's GetItemsFromService (E:GetEshopItemsByItemCodes into an order footer this page has not): nothing calls it
     private async Task<bool> GetItemsFromService(ItemsCouponsDataContract model)
     {
         try
@@ -158,7 +159,7 @@ public partial class ItemsListPage : ContentPage
         }
     }
 
-  
+#endif
     public async Task<bool> GetBasket(bool IfCallBasket)
     {
         try

@@ -1,17 +1,13 @@
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Extensions;
-using DataContracts;
 using DevExpress.Maui.CollectionView;
-using eshopoffice.DataContracts;
 using ObdeVio.Data;
 using ObdeVio.DataContractsEshop;
-using ObdeVio.Handlers;
 using ObdeVio.ViewModels;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics.Platform;
 using Mopups.Pages;
-using Sqlite_NetCore.DataContracts;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
@@ -22,10 +18,8 @@ using CollectionView = Microsoft.Maui.Controls.CollectionView;
 using Grid = Microsoft.Maui.Controls.Grid;
 using Image = Microsoft.Maui.Controls.Image;
 using ObdeVio.Services;
-using Polly;
 using Microsoft.Extensions.Logging;
 using static ObdeVio.SheetsAndPopUps.NewFiltersPopUpTablet;
-using ObdeVio.Data.WebClient;
 
 
 namespace ObdeVio.SheetsAndPopUps;

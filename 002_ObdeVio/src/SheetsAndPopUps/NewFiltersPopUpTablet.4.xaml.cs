@@ -1,18 +1,11 @@
 using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Views;
 using epj.Expander.Maui;
-using ObdeVio.Controls.Collections;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
-using ObdeVio.Extensions;
-using ObdeVio.HelperClasses;
-using ObdeVio.HelperMethods;
-using ObdeVio.Localization;
-using ObdeVio.PresentationsModels;
 using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using Mopups.Services;
-using ObdeVio.Controls.CustomView;
 
 namespace ObdeVio.SheetsAndPopUps;
 

@@ -1,6 +1,4 @@
 using System;
-using ObdeVio.DataAccess;
-using ObdeVio.InterfaceServiceClasses;
 using ObdeVio.ViewModels;
 using Mopups.Pages;
 using Microsoft.Maui.Controls;
