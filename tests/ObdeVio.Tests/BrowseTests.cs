@@ -1,0 +1,157 @@
+// Jobs 5 (browse and filter), 6 (product sheet) and 7 (basket) through the e-shop tab, ItemsListPage, the filter popup,
+// ItemViewBottomSheet and EshopBasketPage, against the server stand-in.
+using ObdeVio.Data;
+using ObdeVio.EshopViews;
+using ObdeVio.Server;
+using ObdeVio.SheetsAndPopUps;
+using ObdeVio.ViewModels;
+using ObdeVio.Views;
+
+namespace ObdeVio.Tests;
+
+public class BrowseTests
+{
+    const string Maria = "00012345678";
+
+    static void LogIn(string card)
+    {
+        var token = "test-session-" + card;
+        ServerApp.Data.Sessions[token] = card;
+        AppConstants.token256 = token;
+        AppConstants.LoggedIn = true;
+        AppConstants.BririLorLoggedIn = false;
+        AppConstants.ZipCode = "54622";
+    }
+
+    /// <summary>The e-shop tab → a category → a sub-category: the items of that sub-category in ItemsListPage.</summary>
+    static (ItemsListPage Page, ItemsListPageViewModel List) OpenSubCategory(AppSession app, string category, string sub)
+    {
+        app.WaitForPage<MainPage>();
+        Shell.Current.Dispatcher.Dispatch(async () => await Shell.Current.GoToAsync("//EshopCategoryListPage"));
+        app.WaitForPage<EshopCategoryListPage>();
+        Assert.True(app.System.WaitFor(() => AppConstants.FirstEshopCategories.Count == 5));
+        app.System.Tap(category);
+        app.WaitForPage<EshopMenuLevel>();
+        app.System.Tap(sub);
+        var page = app.WaitForPage<ItemsListPage>();
+        var list = (ItemsListPageViewModel)page.BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count > 0));
+        return (page, list);
+    }
+
+    /// <summary>A tap on a row's part that shows no text (a filter's tap layer, a basket line's delete icon).</summary>
+    static void TapRow(Page page, string handler, object row) =>
+        page.Dispatcher.Dispatch(() => page.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(page, new object[] { page, new TappedEventArgs(row) }));
+
+    [Fact]
+    public void ACategoryListsItsItemsAndTheBrandFilterNarrowsThem()
+    {
+        using var app = new AppSession();
+        var (page, list) = OpenSubCategory(app, "Φρούτα & Λαχανικά", "Φρούτα");
+        Assert.Equal(new[] { "1000101", "1000102" }, list.Items.Select(i => i.Itemcode).OrderBy(c => c));
+        Assert.True(app.System.WaitFor(() => list.NewFilters.BrandsFilters.Count == 2));
+
+        app.System.Tap("FilterBtn");
+        Assert.True(app.System.WaitFor(() => app.System.Top is NewFiltersPopUpTablet));
+        var popup = (NewFiltersPopUpTablet)app.System.Top;
+        TapRow(popup, "CheckEdit_CheckedChanged", list.NewFilters.BrandsFilters.First(f => f.NameDescr == "Chiquita"));
+        Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 1 && !list.IsBusy));
+        app.System.Tap("Εφαρμογή");
+
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 1));
+        Assert.Equal("1000102", list.Items[0].Itemcode);
+        Assert.Equal("Chiquita", list.NewFilters.BrandSelected);
+    }
+
+    [Fact]
+    public void TheItemSheetShowsDetailSuggestionsRecipesAndKeepsAFavourite()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        var (page, _) = OpenSubCategory(app, "Γαλακτοκομικά & Τυριά", "Τυριά");
+
+        app.System.Tap("Φέτα ΠΟΠ");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemViewBottomSheet));
+        var sheet = (ItemViewBottomSheet)app.System.Top;
+        var item = (SelectedItemViewModel)sheet.BindingContext;
+        Assert.True(app.System.WaitFor(() => item.CurrentItem?.Itemcode == "2000201" && item.SuggestedItems.Count > 0));
+        Assert.Contains(item.SuggestedItems, s => s.Itemcode == "2000202");
+        Assert.True(app.System.WaitFor(() => item.ItemRecipes.Count > 0));
+
+        app.System.Tap("Favorite");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.ById(Maria).Favorites.Contains("2000201")));
+    }
+
+    [Fact]
+    public void PlusAndMinusOnTheListKeepTheBasketOnTheDeviceAndTheServer()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        var (_, list) = OpenSubCategory(app, "Κάβα & Νερά", "Νερά");
+        var water = list.Items.Single();
+
+        app.System.Tap("+");
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "4000101" && l.Qty == 2)));
+        Assert.Equal(2, AppConstants.UserBasket.Single(i => i.Itemcode == "4000101").UserQty);
+        Assert.Contains("4000101", Preferences.Get("userlocal_basket", ""));
+
+        app.System.Tap("−");
+        app.System.Tap("−");
+        Assert.True(app.System.WaitFor(() => water.UserQty == 0 && !ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "4000101")));
+        Assert.DoesNotContain(AppConstants.UserBasket, i => i.Itemcode == "4000101");
+    }
+
+    [Fact]
+    public void ACutItemIsNotAddedUntilItsChopIsChosen()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        var (_, list) = OpenSubCategory(app, "Γαλακτοκομικά & Τυριά", "Τυριά");
+        Assert.All(list.Items, i => Assert.True(i.IfWeightChop));
+
+        app.System.Tap("+");
+        app.System.WaitFor(() => false, TimeSpan.FromMilliseconds(300));
+        Assert.All(list.Items, i => Assert.Equal(0, i.UserQty));
+        Assert.Empty(ServerApp.Data.ById(Maria).Basket.Where(l => l.Itemcode.StartsWith("20002")));
+    }
+
+    [Fact]
+    public void AGuestWithoutPostcodeIsAskedForOneAndAWrongOneIsRefused()
+    {
+        using var app = new AppSession();
+        AppConstants.LoggedIn = false;
+        AppConstants.ZipCode = "";
+        OpenSubCategory(app, "Κρέας", "Πουλερικά");
+
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ZipCodeEntryPopUp));
+        app.System.Type("ZipEntry", "99999");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("δεν εξυπηρετείται")));
+        Assert.True(app.System.Top is ZipCodeEntryPopUp);
+        Assert.Equal("", AppConstants.ZipCode);
+
+        app.System.Type("ZipEntry", "54622");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage));
+        Assert.Equal("54622", AppConstants.ZipCode);
+    }
+
+    [Fact]
+    public void TheBasketPageDeletesALineFromTheServerBasket()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        OpenSubCategory(app, "Κρέας", "Πουλερικά");
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "3000101")));
+
+        app.System.Tap("badgeBsk");
+        var basket = app.WaitForPage<EshopBasketPage>();
+        TapRow(basket, "RemoveItemFromBasket", AppConstants.UserBasket.Single(i => i.Itemcode == "3000101"));
+
+        Assert.True(app.System.WaitFor(() => !ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "3000101")));
+        Assert.DoesNotContain(AppConstants.UserBasket, i => i.Itemcode == "3000101");
+        Assert.True(((EshopBasketViewModel)basket.BindingContext).IsBskEmpty);
+    }
+}
