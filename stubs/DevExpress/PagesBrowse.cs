@@ -1,17 +1,17 @@
-// Stands in for a member of the controls suite's buttons that the basket page sets (EshopBasketPage): the vertical
-// alignment of a button's content. Kept beside the suite's stand-in until its DXContentPresenterBase has it.
+// Stands in for a member of the controls suite's toggle buttons that the basket page sets (EshopBasketPage's chop
+// buttons): the vertical alignment of the button's content (the buttons' own is in PagesCard.cs on branch cardscan).
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.Core;
 
-public static class PagesBrowseExtensions
+public static class DXToggleButtonContentAlignment
 {
-    public static readonly BindableProperty VerticalContentAlignmentProperty = BindableProperty.CreateAttached("VerticalContentAlignment", typeof(LayoutAlignment), typeof(DXContentPresenterBase), LayoutAlignment.Center,
-        propertyChanged: (b, _, n) => { if (b is DXContentPresenterBase { Content: View content }) content.VerticalOptions = new LayoutOptions((LayoutAlignment)n, false); });
+    public static readonly BindableProperty VerticalContentAlignmentProperty = BindableProperty.CreateAttached("VerticalContentAlignment", typeof(LayoutAlignment), typeof(DXToggleButtonContentAlignment), LayoutAlignment.Center,
+        propertyChanged: (b, _, n) => { if (b is DXToggleButton { Content: View content }) content.VerticalOptions = new LayoutOptions((LayoutAlignment)n, false); });
 
-    extension(DXContentPresenterBase view)
+    extension(DXToggleButton button)
     {
-        public LayoutAlignment VerticalContentAlignment { get => (LayoutAlignment)view.GetValue(VerticalContentAlignmentProperty); set => view.SetValue(VerticalContentAlignmentProperty, value); }
+        public LayoutAlignment VerticalContentAlignment { get => (LayoutAlignment)button.GetValue(VerticalContentAlignmentProperty); set => button.SetValue(VerticalContentAlignmentProperty, value); }
     }
 }
