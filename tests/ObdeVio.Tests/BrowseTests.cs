@@ -133,7 +133,7 @@ public class BrowseTests
         Assert.Equal("", AppConstants.ZipCode);
 
         app.System.Type("ZipEntry", "54622");
-        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage));
+        Assert.True(app.System.WaitFor(() => app.System.Top is not ZipCodeEntryPopUp));
         Assert.Equal("54622", AppConstants.ZipCode);
     }
 

@@ -10,7 +10,7 @@ namespace ObdeVio.SheetsAndPopUps;
 /// and AppConstants.IfZipChanged, which the page underneath reads when the popup is popped.</summary>
 public class ZipCodeEntryPopUp : PopupPage
 {
-    readonly Entry ZipEntry = new() { Placeholder = "Ταχυδρομικός κώδικας", Keyboard = Keyboard.Numeric, AutomationId = "ZipEntry" };
+    readonly Entry ZipEntry = new() { Placeholder = "Ταχυδρομικός κώδικας", Keyboard = Keyboard.Numeric };
     readonly Label ErrorMessage = new() { TextColor = Colors.Red };
 
     public ZipCodeEntryPopUp()
