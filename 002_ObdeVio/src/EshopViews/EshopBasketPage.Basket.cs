@@ -31,8 +31,8 @@ public partial class EshopBasketPage
     void UpdateTotals()
     {
         Basket.UserTotalAmount = AppConstants.UserBasket.Sum(x => x.Price);
-        Basket.CountOfItems = AppConstants.UserBasket.Count;
-        Basket.IsBskEmpty = AppConstants.UserBasket.Count == 0;
+        Basket.CountOfItems = AppConstants.UserBasket.Count(x => !x.IfDeleted);
+        Basket.IsBskEmpty = Basket.CountOfItems == 0;
         Basket.BasketMessage = Basket.IsBskEmpty ? "Το καλάθι σας είναι άδειο" : "";
         Preferences.Set("userlocal_basket", Singleton<JSonHandler>.Instance.Serialize(AppConstants.UserBasket));
     }
@@ -47,12 +47,22 @@ public partial class EshopBasketPage
         await QuantityChanged(item);
     }
 
+    /// <summary>Down to nothing, the line stays greyed (IfDeleted) until the basket is synced, as the home and list pages do.</summary>
     private async void MinusClicked(object sender, EventArgs e)
     {
         var item = Line(sender);
-        if (item == null || item.UserQty <= item.OrderQty) return;   // the last one goes through the delete button
-        item.UserQty -= item.OrderQty;
-        await QuantityChanged(item);
+        if (item == null || item.UserQty <= 0) return;
+        item.UserQty = Math.Max(0, item.UserQty - item.OrderQty);
+        if (item.UserQty > 0)
+        {
+            await QuantityChanged(item);
+            return;
+        }
+        item.IfDeleted = true;
+        item.Price = 0;
+        if (Online)
+            await Post("DeleteEshopItemToBasket", new OrdersDataContract { Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PromoId = item.Id, Token = AppConstants.token256 });
+        UpdateTotals();
     }
 
     async Task QuantityChanged(ItemViewModel item)
