@@ -12,7 +12,6 @@ public class EshopMenuLevel : ContentPage
 
     public EshopMenuLevel()
     {
-        Title = AppConstants.categ?.CategoryTitle ?? "Eshop";
         levels.ItemTemplate = new DataTemplate(() =>
         {
             var title = new Label { FontSize = 18, Padding = new Thickness(15, 10) };
