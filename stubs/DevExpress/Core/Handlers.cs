@@ -6,7 +6,7 @@ using Microsoft.Maui.Handlers;
 
 namespace DevExpress.Maui.Core.Internal
 {
-    public abstract class DXViewHandler<TVirtualView, TPlatformView> : ViewHandler<TVirtualView, TPlatformView>
+    public abstract class DXViewHandler<TVirtualView, TPlatformView> : ViewHandler<TVirtualView, TPlatformView>, IPlatformViewHandler
         where TVirtualView : class, IView
         where TPlatformView : global::Android.Views.View
     {
@@ -22,6 +22,13 @@ namespace DevExpress.Maui.Core.Internal
         protected virtual void Setup(TPlatformView platformView) { }
         protected virtual void UpdateAll() { }
         protected bool IsPlatformViewDisposed() => ((IElementHandler)this).PlatformView == null;
+        protected TVirtualView Element => VirtualView;
+        global::Android.Views.View IPlatformViewHandler.PlatformView => Control;
+        protected TPlatformView Control => ((IElementHandler)this).PlatformView as TPlatformView;
+        protected bool IsUpdateOnThemeChanged { get; set; }
+        protected bool TryGetPlatformView(out TPlatformView platformView) => (platformView = Control) != null;
+        protected virtual void BeforeInvalidateView() { }
+        protected virtual void AfterInvalidateView() { }
 
         protected override TPlatformView CreatePlatformView()
         {
@@ -39,6 +46,13 @@ namespace DevExpress.Maui.Core.Internal
         public void DoLockedAction(Action action) { count++; try { action(); } finally { count--; } }
         public void DoIfNotLocked(Action action) { if (!IsLocked) action(); }
         public void DoLockedActionIfNotLocked(Action action) { if (!IsLocked) DoLockedAction(action); }
+        /// <summary>Runs the action once on the dispatcher; further requests before it runs are dropped.</summary>
+        public void DispatchLockedActionIfNotLocked(Microsoft.Maui.Dispatching.IDispatcher dispatcher, Action action)
+        {
+            if (IsLocked) return;
+            count++;
+            dispatcher.Dispatch(() => { count--; action(); });
+        }
     }
 
     public static class MauiReflection
@@ -51,6 +65,10 @@ namespace DevExpress.Maui.Core.Internal
         public static class Element
         {
             public static void SetValueFromRenderer(Microsoft.Maui.Controls.BindableObject element, Microsoft.Maui.Controls.BindableProperty property, object value) => element.SetValue(property, value);
+        }
+        public static class IElementController
+        {
+            public static void SetValueFromRenderer(object element, Microsoft.Maui.Controls.BindableProperty property, object value) => ((Microsoft.Maui.Controls.BindableObject)element).SetValue(property, value);
         }
     }
 }
