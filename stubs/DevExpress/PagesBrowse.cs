@@ -1,0 +1,17 @@
+// Stands in for a member of the controls suite's toggle buttons that the basket page sets (EshopBasketPage's chop
+// buttons): the vertical alignment of the button's content (the buttons' own is in PagesCard.cs on branch cardscan).
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+
+namespace DevExpress.Maui.Core;
+
+public static class DXToggleButtonContentAlignment
+{
+    public static readonly BindableProperty VerticalContentAlignmentProperty = BindableProperty.CreateAttached("VerticalContentAlignment", typeof(LayoutAlignment), typeof(DXToggleButtonContentAlignment), LayoutAlignment.Center,
+        propertyChanged: (b, _, n) => { if (b is DXToggleButton { Content: View content }) content.VerticalOptions = new LayoutOptions((LayoutAlignment)n, false); });
+
+    extension(DXToggleButton button)
+    {
+        public LayoutAlignment VerticalContentAlignment { get => (LayoutAlignment)button.GetValue(VerticalContentAlignmentProperty); set => button.SetValue(VerticalContentAlignmentProperty, value); }
+    }
+}
