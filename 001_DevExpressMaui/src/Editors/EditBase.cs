@@ -15,7 +15,7 @@ namespace DevExpress.Maui.Editors {
     public enum BoxMode { Outlined, Filled }
     public enum CornerMode { Round, Cut }
     public enum CharacterCasing { Normal, Upper, Lower }
-    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue }
+    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue, Time, Date }
 
     public class IconClickedEventArgs : EventArgs {
         public IconClickedEventArgs(IconType iconType) { IconType = iconType; }
@@ -300,54 +300,5 @@ namespace DevExpress.Maui.Editors {
         internal ImageSource GetEndIcon() => EndIcon;
         internal ImageSource GetErrorIcon() => ErrorIcon;
         internal ImageSource GetClearIcon() => ClearIcon;
-    }
-
-    // An editor over a list of items: SelectedItem and SelectedIndex follow each other; SelectionChanged tells each change.
-    public abstract class ItemsEditBase : EditBase {
-        static readonly BPRegistrar<ItemsEditBase> register = new BPRegistrar<ItemsEditBase>();
-        public static readonly BindableProperty ItemsSourceProperty = register.Create<IEnumerable>(nameof(ItemsSource), null, (x, _, _) => x.SyncIndexFromItem());
-        public static readonly BindableProperty ItemTemplateProperty = register.Create<DataTemplate>(nameof(ItemTemplate), null);
-        public static readonly BindableProperty SelectedItemProperty = register.Create<object>(nameof(SelectedItem), null, (x, _, _) => x.OnSelectedItemChanged(), defaultBindingMode: BindingMode.TwoWay);
-        public static readonly BindableProperty SelectedIndexProperty = register.Create(nameof(SelectedIndex), -1, (x, _, nv) => x.OnSelectedIndexChanged(nv), defaultBindingMode: BindingMode.TwoWay);
-        public static readonly BindableProperty DropDownBackgroundColorProperty = register.Create<Color>(nameof(DropDownBackgroundColor), null);
-        public static readonly BindableProperty DropDownSelectedItemBackgroundColorProperty = register.Create<Color>(nameof(DropDownSelectedItemBackgroundColor), null);
-        public static readonly BindableProperty DropDownSelectedItemTextColorProperty = register.Create<Color>(nameof(DropDownSelectedItemTextColor), null);
-        bool syncing;
-
-        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
-        public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
-        public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
-        public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
-        public Color DropDownBackgroundColor { get => (Color)GetValue(DropDownBackgroundColorProperty); set => SetValue(DropDownBackgroundColorProperty, value); }
-        public Color DropDownSelectedItemBackgroundColor { get => (Color)GetValue(DropDownSelectedItemBackgroundColorProperty); set => SetValue(DropDownSelectedItemBackgroundColorProperty, value); }
-        public Color DropDownSelectedItemTextColor { get => (Color)GetValue(DropDownSelectedItemTextColorProperty); set => SetValue(DropDownSelectedItemTextColorProperty, value); }
-
-        public event EventHandler SelectionChanged;
-
-        void OnSelectedItemChanged() {
-            SyncIndexFromItem();
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-        void SyncIndexFromItem() {
-            if(syncing) return;
-            syncing = true;
-            var items = ItemsSource?.Cast<object>().ToList();
-            SelectedIndex = items == null || SelectedItem == null ? -1 : items.IndexOf(SelectedItem);
-            syncing = false;
-        }
-        void OnSelectedIndexChanged(int index) {
-            if(syncing) return;
-            var items = ItemsSource?.Cast<object>().ToList();
-            SelectedItem = items != null && index >= 0 && index < items.Count ? items[index] : null;
-        }
-    }
-
-    public abstract class ComboBoxEditBase : ItemsEditBase {
-    }
-
-    public class ComboBoxEdit : ComboBoxEditBase {
-        static readonly BPRegistrar<ComboBoxEdit> register = new BPRegistrar<ComboBoxEdit>();
-        public static readonly BindableProperty HasEmptyItemProperty = register.Create(nameof(HasEmptyItem), false);
-        public bool HasEmptyItem { get => (bool)GetValue(HasEmptyItemProperty); set => SetValue(HasEmptyItemProperty, value); }
     }
 }

@@ -8,10 +8,13 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
 			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
 			DevExpressHandlers.TryAddHandler<TextEdit, TextEditHandler>();
+			DevExpressHandlers.TryAddHandler<TimeEdit, TimeEditHandler>();
+			DevExpressHandlers.TryAddHandler<TokenEdit, TokenEditHandler>();
 		}
 
 		public static void Init() { }
