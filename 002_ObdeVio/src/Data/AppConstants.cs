@@ -104,4 +104,5 @@ public static class AppConstants
         return Convert.ToHexString(bytes).ToLowerInvariant();
     }
     public static Plugin.Maui.BottomSheet.Navigation.IBottomSheetNavigationService _bottomSheetNavigationService = new Plugin.Maui.BottomSheet.Navigation.BottomSheetNavigationService();
+    public static Plugin.Maui.AppRating.IAppRating _appRating = Plugin.Maui.AppRating.AppRating.Default;
 }

@@ -1,4 +1,5 @@
 using CommunityToolkit.Maui.Core;
+using CommunityToolkit.Maui.Core.Extensions;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
