@@ -1,4 +1,5 @@
 // Jobs 3 (home feed) and 4 (search with history and proposals) through MainPage, against the server stand-in.
+using Microsoft.Maui.Controls;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
