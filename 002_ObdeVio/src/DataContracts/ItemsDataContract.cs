@@ -13,5 +13,6 @@ namespace ObdeVio.DataContracts
         public string CustomerID { get; set; }
         public string Pin { get; set; }
         public string Email { get; set; }
+        public bool IfOkFromService { get; set; }
     }
 }
