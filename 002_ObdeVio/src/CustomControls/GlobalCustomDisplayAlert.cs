@@ -60,4 +60,17 @@ public class GlobalCustomDisplayAlert : ContentView
 
     /// <summary>The alert's frame, which a popup sizes to its own.</summary>
     public Border BorderGrid => (Border)Content;
+
+    /// <summary>Where the frame sits on the page (as a popup's placement).</summary>
+    public DevExpress.Maui.Controls.PopupVerticalAlignment VerticalAlignment
+    {
+        get => BorderGrid.VerticalOptions == LayoutOptions.End ? DevExpress.Maui.Controls.PopupVerticalAlignment.Bottom : BorderGrid.VerticalOptions == LayoutOptions.Start ? DevExpress.Maui.Controls.PopupVerticalAlignment.Top : DevExpress.Maui.Controls.PopupVerticalAlignment.Center;
+        set => BorderGrid.VerticalOptions = value == DevExpress.Maui.Controls.PopupVerticalAlignment.Bottom ? LayoutOptions.End : value == DevExpress.Maui.Controls.PopupVerticalAlignment.Top ? LayoutOptions.Start : LayoutOptions.Center;
+    }
+
+    /// <summary>Whether the page behind is dimmed.</summary>
+    public bool AllowScrim { get => BackgroundColor != Colors.Transparent; set => BackgroundColor = value ? Color.FromRgba(0, 0, 0, 0.5) : Colors.Transparent; }
+
+    /// <summary>Whether a tap outside the frame may close the alert; this alert closes only through its buttons.</summary>
+    public bool CloseOnScrimTap { get; set; }
 }

@@ -28,8 +28,6 @@ using CommunityToolkit.Maui.Views;
 using ZXing.QrCode.Internal;
 using ZXing.Net.Maui;
 using ZXing.Net.Maui.Controls;
-using CommunityToolkit.Mvvm.Messaging;
-using CommunityToolkit.Mvvm.Messaging.Messages;
 using System;
 using Plugin.Maui.AppRating;
 using CommunityToolkit.Maui.Animations;

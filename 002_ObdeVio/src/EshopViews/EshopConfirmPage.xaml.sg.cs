@@ -227,8 +227,7 @@ namespace ObdeVio.EshopViews
                 {
                     foreach (var parent in parentValues)
                     {
-                        if (parent is IResourcesProvider provider
-                            && provider.IsResourcesCreated
+                        if (parent is VisualElement provider
                             && provider.Resources.TryGetValue(key, out var value))
                         {
                             return value;

@@ -4,7 +4,6 @@
  */
 using ObdeVio.DataContracts;
 using Plugin.Maui.BottomSheet;
-using System.Diagnostics.NetworkInformation;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;

@@ -2,20 +2,14 @@ using Plugin.Maui.BottomSheet;
 using DevExpress.Maui.Core;
 using ObdeVio.DataContracts;
 using ObdeVio.Services;
-using ObdeVio.Services.Interfaces;
 
-using Address = ObdeVio.DataContracts.Address;
+using Address = ObdeVio.ViewModelsEshop.Address;
 using Location = Microsoft.Maui.Devices.Sensors.Location;
 
 namespace ObdeVio.SheetsAndPopUps;
 
 public partial class NewAddressBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
 {
-    public NewAddressBottomSheet()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Template of one selectable address icon.
     /// </summary>

@@ -27,18 +27,7 @@ public partial class NewAddressBottomSheet : BottomSheet
 
     object LoadDescriptionItemTemplate() => CreateItemTemplate().CreateContent();
     object LoadColorItemTemplate() => new jq { root = this }.LoadDataTemplate();
-    object LoadIconItemTemplate()
-    {
-        var icon = new DevExpress.Maui.Core.DXButton { WidthRequest = 50, HeightRequest = 50, Padding = new Thickness(10) };
-        icon.SetBinding(DevExpress.Maui.Core.DXButtonBase.CommandParameterProperty, ".");
-        icon.SetBinding(VisualElement.BackgroundColorProperty, "IconBackgroundColor");
-        var glyph = new FontImageSource { FontFamily = "Fasolid900", Size = 30 };
-        glyph.SetBinding(FontImageSource.GlyphProperty, "Icon");
-        glyph.SetBinding(FontImageSource.ColorProperty, "IconSelectedColor");
-        icon.Icon = glyph;
-        icon.Clicked += SelectIcon;
-        return icon;
-    }
+    object LoadIconItemTemplate() => CreateIconTemplate().CreateContent();
 
     private async void OnSubmitClicked(object sender, TappedEventArgs e)
     {

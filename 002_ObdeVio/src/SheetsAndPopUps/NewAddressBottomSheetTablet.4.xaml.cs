@@ -8,15 +8,22 @@ using CommunityToolkit.Maui.Extensions;
 using ObdeVio;
 using ObdeVio.Interfaces;
 using ObdeVio.Models;
-using ObdeVio.Popups;
-using SheetsAndPopUps;
 using SkiaSharp;
 using Microsoft.Maui.Platform;
-using ObdeVio.Services.API;
 using CommunityToolkit.Maui.Views;
-using ObdeVio.Constants;
 
 [XamlFilePath("SheetsAndPopUps\\NewAddressBottomSheetTablet.xaml")]
 public partial class NewAddressBottomSheetTablet : PopupPage
 {
+    private Border ScaledSheetTablet;
+    private Label StatusLabel, DescriptionLabel, AddressLabel, NumberLabel, ZipCodeLabel, AreaLabel, CityLabel;
+    private StackLayout DescriptionStackCombo, DescriptionStack;
+    private DevExpress.Maui.Editors.ComboBoxEdit DescriptionCombo;
+    private Entry DescriptionEntry, AddressEntry, NumberEntry, ZipCodeEntry, AreaEntry, CityEntry;
+    private ObdeVio.CustomControls.GlobalCustomDisplayAlert customDisplayAlert;
+
+    private sealed partial class jx
+    {
+        internal NewAddressBottomSheetTablet root;
+    }
 }

@@ -173,7 +173,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			DescriptionEntry = new Entry { Placeholder = "Περιγραφή", TextColor = Colors.Black };
-			DescriptionEntry.SetBinding(Entry.TextProperty, new Binding("Descr", BindingMode.OneWay));
+			DescriptionEntry.SetBinding(Entry.TextProperty, new Binding("Descr", BindingMode.TwoWay));
 			DescriptionEntry.FontSize = 18;
 			DescriptionEntry.Margin = new Thickness(6, 0, 0, 0);
 			DescriptionEntry.BackgroundColor = Colors.White;
@@ -190,7 +190,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			AddressEntry = new Entry { Placeholder = "Διεύθυνση", TextColor = Colors.Black };
-			AddressEntry.SetBinding(Entry.TextProperty, new Binding("Address", BindingMode.OneWay));
+			AddressEntry.SetBinding(Entry.TextProperty, new Binding("Address", BindingMode.TwoWay));
 			AddressEntry.FontSize = 18;
 			AddressEntry.Margin = new Thickness(6, 0, 0, 0);
 			AddressEntry.BackgroundColor = Colors.White;
@@ -209,7 +209,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			NumberEntry = new Entry { Placeholder = "Αριθμός", TextColor = Colors.Black };
-			NumberEntry.SetBinding(Entry.TextProperty, new Binding("AddNo", BindingMode.OneWay));
+			NumberEntry.SetBinding(Entry.TextProperty, new Binding("AddNo", BindingMode.TwoWay));
 			NumberEntry.FontSize = 18;
 			NumberEntry.Margin = new Thickness(6, 0, 0, 0);
 			NumberEntry.BackgroundColor = Colors.White;
@@ -231,7 +231,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			ZipCodeEntry = new Entry { Placeholder = "ΤΚ", Keyboard = Keyboard.Numeric, TextColor = Colors.Black };
-			ZipCodeEntry.SetBinding(Entry.TextProperty, new Binding("ZipCode", BindingMode.OneWay));
+			ZipCodeEntry.SetBinding(Entry.TextProperty, new Binding("ZipCode", BindingMode.TwoWay));
 			ZipCodeEntry.MaxLength = 5;
 			ZipCodeEntry.FontSize = 18;
 			ZipCodeEntry.Margin = new Thickness(6, 0, 0, 0);
@@ -250,7 +250,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			AreaEntry = new Entry { Placeholder = "Περιοχή", TextColor = Colors.Black };
-			AreaEntry.SetBinding(Entry.TextProperty, new Binding("Area", BindingMode.OneWay));
+			AreaEntry.SetBinding(Entry.TextProperty, new Binding("Area", BindingMode.TwoWay));
 			AreaEntry.FontSize = 18;
 			AreaEntry.Margin = new Thickness(6, 0, 0, 0);
 			AreaEntry.BackgroundColor = Colors.White;
@@ -266,7 +266,7 @@ namespace ObdeVio.SheetsAndPopUps
 				StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) },
 			};
 			CityEntry = new Entry { Placeholder = "Πόλη", TextColor = Colors.Black };
-			CityEntry.SetBinding(Entry.TextProperty, new Binding("City", BindingMode.OneWay));
+			CityEntry.SetBinding(Entry.TextProperty, new Binding("City", BindingMode.TwoWay));
 			CityEntry.FontSize = 18;
 			CityEntry.Margin = new Thickness(6, 0, 0, 0);
 			CityEntry.BackgroundColor = Colors.White;
@@ -292,7 +292,7 @@ namespace ObdeVio.SheetsAndPopUps
 			colorsView.HeightRequest = 70;
 			colorsView.BackgroundColor = Colors.Transparent;
 			colorsView.ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal) { ItemSpacing = 20 };
-			colorsView.ItemTemplate = new DataTemplate(() => new StackLayout());
+			colorsView.ItemTemplate = new DataTemplate(new jx { root = this }.LoadDataTemplate);
 			colorsStack.Children.Add(colorsView);
 			formStack.Children.Add(colorsStack);
 
@@ -306,7 +306,7 @@ namespace ObdeVio.SheetsAndPopUps
 			iconsView.HeightRequest = 70;
 			iconsView.BackgroundColor = Colors.Transparent;
 			iconsView.ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal) { ItemSpacing = 20 };
-			iconsView.ItemTemplate = new DataTemplate(() => new StackLayout());
+			iconsView.ItemTemplate = LoadDataTemplate();
 			iconsStack.Children.Add(iconsView);
 			formStack.Children.Add(iconsStack);
 

@@ -60,7 +60,7 @@ public class DXContentPresenterBase : DXBorder
     public static readonly BindableProperty FontAutoScalingEnabledProperty = reg.Create("FontAutoScalingEnabled", true);
     public static readonly BindableProperty TextLineBreakModeProperty = reg.Create("TextLineBreakMode", LineBreakMode.TailTruncation, (x, _, n) => x.ContentLabel.LineBreakMode = n);
     public static readonly BindableProperty TextHorizontalAlignmentProperty = reg.Create("TextHorizontalAlignment", TextAlignment.Center, (x, _, n) => x.ContentLabel.HorizontalTextAlignment = n);
-    public static readonly BindableProperty HorizontalContentAlignmentProperty = reg.Create("HorizontalContentAlignment", LayoutOptions.Center);
+    public static readonly BindableProperty HorizontalContentAlignmentProperty = reg.Create("HorizontalContentAlignment", LayoutAlignment.Center, (x, _, n) => x.ContentLabel.HorizontalOptions = new LayoutOptions(n, false));
     public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
     public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
     [System.ComponentModel.TypeConverter(typeof(FontSizeConverter))]
@@ -70,7 +70,7 @@ public class DXContentPresenterBase : DXBorder
     public bool FontAutoScalingEnabled { get => (bool)GetValue(FontAutoScalingEnabledProperty); set => SetValue(FontAutoScalingEnabledProperty, value); }
     public LineBreakMode TextLineBreakMode { get => (LineBreakMode)GetValue(TextLineBreakModeProperty); set => SetValue(TextLineBreakModeProperty, value); }
     public TextAlignment TextHorizontalAlignment { get => (TextAlignment)GetValue(TextHorizontalAlignmentProperty); set => SetValue(TextHorizontalAlignmentProperty, value); }
-    public LayoutOptions HorizontalContentAlignment { get => (LayoutOptions)GetValue(HorizontalContentAlignmentProperty); set => SetValue(HorizontalContentAlignmentProperty, value); }
+    public LayoutAlignment HorizontalContentAlignment { get => (LayoutAlignment)GetValue(HorizontalContentAlignmentProperty); set => SetValue(HorizontalContentAlignmentProperty, value); }
     protected override string PresentedText => Content?.ToString() ?? Text;
 }
 
