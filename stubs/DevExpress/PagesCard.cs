@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.Core;
 
-public enum Dock { Left, Top, Right, Bottom }
 
 public static class DXButtonIconPlacement
 {

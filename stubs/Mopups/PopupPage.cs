@@ -23,6 +23,9 @@ public class PopupPage : ContentPage
 	protected virtual void OnDisappearingAnimationBegin() { }
 	protected virtual void OnDisappearingAnimationEnd() { }
 
+	/// <summary>Back while the popup is on top: false lets MopupService pop it.</summary>
+	protected override bool OnBackButtonPressed() => false;
+
 	/// <summary>A tap on the dimmed background: closes the popup when CloseWhenBackgroundIsClicked.</summary>
 	protected virtual bool OnBackgroundClicked() => CloseWhenBackgroundIsClicked;
 
@@ -32,17 +35,27 @@ public class PopupPage : ContentPage
 			await Services.MopupService.Instance.RemovePageAsync(this);
 	}
 
+	bool appeared, appearedDirectly;
+
 	internal void Show()
 	{
 		OnAppearingAnimationBegin();
+		appeared = false;
+		Appearing += MarkAppeared;
 		SendAppearing();
+		Appearing -= MarkAppeared;
+		// MAUI raises Appearing only for a page inside a window: without one, the popup's own handler still runs.
+		if (appearedDirectly = !appeared) OnAppearing();
 		OnAppearingAnimationEnd();
 	}
+
+	void MarkAppeared(object sender, EventArgs e) => appeared = true;
 
 	internal void Hide()
 	{
 		OnDisappearingAnimationBegin();
-		SendDisappearing();
+		if (appearedDirectly) OnDisappearing();
+		else SendDisappearing();
 		OnDisappearingAnimationEnd();
 	}
 }
