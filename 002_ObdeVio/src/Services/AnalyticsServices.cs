@@ -7,7 +7,8 @@ namespace ObdeVio.Services;
 public class FirebaseCrashlyticsService
 {
     public void Log(Exception ex) => Console.Error.WriteLine($"[error] {ex?.GetType().Name}: {ex?.Message}");
-    public void Log(Exception ex, string file, int line, string member) => Log(ex);
+    public void Log(Exception ex, string filePath, int lineNumber, string methodName) => Log(ex);
+    public void Log(Exception ex, string methodName) => Log(ex);
 }
 
 /// <summary>Analytics events: an ad/analytics service, kept only as a trace.</summary>
