@@ -40,7 +40,24 @@ public sealed class AndroidSystem
         Settle();
     }
 
-    public void Settle() => MainLooper.RunUntilIdle(Quiet, Limit);
+    Page shown;
+
+    /// <summary>Runs the main thread until it is quiet; shows the page that is now current as Android would
+    /// (the shell's tab page is made when its tab is first shown; a page appears when it comes on screen).</summary>
+    public void Settle()
+    {
+        for (var round = 0; round < 20; round++)
+        {
+            MainLooper.RunUntilIdle(Quiet, Limit);
+            if (Window.Page is Shell shell && shell.CurrentItem?.CurrentItem?.CurrentItem is ShellContent content)
+                ((IShellContentController)content).GetOrCreateContent();
+            var visible = CurrentPage;
+            if (visible == shown) return;
+            shown?.SendDisappearing();
+            shown = visible;
+            visible?.SendAppearing();
+        }
+    }
 
     public bool WaitFor(Func<bool> condition, TimeSpan? timeout = null) => MainLooper.RunUntil(condition, timeout ?? Limit);
 
@@ -59,10 +76,22 @@ public sealed class AndroidSystem
     /// <summary>What is on top: the last popup or sheet, else the current page.</summary>
     public Element Top => Overlays().LastOrDefault() ?? CurrentPage;
 
-    public string Show() => Renderer.Render(Top);
+    public string Show()
+    {
+        var text = Renderer.Render(Top);
+        return Window.Page is Shell shell && Top == CurrentPage
+            ? text + "-- tabs: " + string.Join(" | ", shell.Items.SelectMany(i => i.Items).Select(t => t == shell.CurrentItem?.CurrentItem ? $"[{t.Title}]" : t.Title)) + Environment.NewLine
+            : text;
+    }
 
     public void Tap(string nameOrText)
     {
+        if (Top == CurrentPage && Window.Page is Shell shell && shell.Items.SelectMany(i => i.Items).FirstOrDefault(t => t.Title == nameOrText) is ShellSection tab)
+        {
+            shell.CurrentItem = tab;
+            Settle();
+            return;
+        }
         Renderer.Render(Top);
         var (element, item, itemsView) = Renderer.Find(nameOrText);
         if (element == null) throw new InvalidOperationException($"nothing named or showing '{nameOrText}'");

@@ -33,7 +33,7 @@ public sealed class TextRenderer
     {
         for (var type = element.GetType(); type != null && type.Assembly != typeof(Element).Assembly; type = type.BaseType)
             foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
-                if (typeof(Element).IsAssignableFrom(field.FieldType) && field.GetValue(element) is Element named && !names.ContainsKey(named))
+                if (typeof(Element).IsAssignableFrom(field.FieldType) && !field.Name.Contains('<') && field.GetValue(element) is Element named && !names.ContainsKey(named))
                     names[named] = field.Name;
     }
 

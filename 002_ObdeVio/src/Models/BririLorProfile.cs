@@ -5,7 +5,9 @@ namespace ObdeVio.Models;
 /// <summary>The loyalty card holder of the session: the card's customer, PIN, points and e-voucher; kept in Preferences as JSON and bound by BririLorPage.</summary>
 public class BririLorProfile : BaseViewModel
 {
-    string firstName, lastName, customerID, email, pin, eVoucher, neededPoints, maxPoints, stepPoints, customerPoint, counterPrize, custPrize, dravolioUpdated;
+    // The start pads the card number before anyone has logged in, so it and the PIN start empty.
+    string customerID = "", pin = "";
+    string firstName, lastName, email, eVoucher, neededPoints, maxPoints, stepPoints, customerPoint, counterPrize, custPrize, dravolioUpdated;
     bool isCustomerEnable, hasVoucher;
     int currentPoints;
 

@@ -50,7 +50,7 @@ namespace Android.OS
         static void Run(Action action)
         {
             try { action(); }
-            catch (Exception ex) { Console.Error.WriteLine($"[main thread] {ex.GetType().Name}: {ex.Message}"); }
+            catch (Exception ex) { Console.Error.WriteLine($"[main thread] {ex}"); }
         }
     }
 

@@ -59,8 +59,17 @@ namespace Microsoft.Maui
         /// <summary>The app's services, plus what the platform provides to its views (the animation ticker).</summary>
         sealed class PlatformServiceProvider(IServiceProvider services) : IServiceProvider
         {
-            readonly IAnimationManager animationManager = new AnimationManager(new Ticker());
+            readonly IAnimationManager animationManager = new AnimationManager(new LooperTicker());
             public object GetService(Type serviceType) => serviceType == typeof(IAnimationManager) ? animationManager : services.GetService(serviceType);
+        }
+
+        /// <summary>The frame clock of the UI thread: while animations run, each frame is a message on the main looper.</summary>
+        sealed class LooperTicker : Ticker
+        {
+            System.Threading.Timer timer;
+            public override bool IsRunning => timer != null;
+            public override void Start() => timer ??= new System.Threading.Timer(_ => Android.OS.MainLooper.Post(() => { if (timer != null) Fire?.Invoke(); }), null, 0, 1000 / MaxFps);
+            public override void Stop() { timer?.Dispose(); timer = null; }
         }
 
         sealed class WindowHostHandler : Microsoft.Maui.Handlers.ElementHandler<IWindow, object>
