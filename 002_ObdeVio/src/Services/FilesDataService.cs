@@ -1,6 +1,6 @@
 namespace ObdeVio.Services;
 
-/// <summary>Where the stores' map was left (RecipePreviewPage resets it on leaving).</summary>
+/// <summary>A map position kept between pages; RecipePreviewPage resets it when it is left.</summary>
 public static class FilesDataService
 {
     public static double MapPositionX { get; set; }
