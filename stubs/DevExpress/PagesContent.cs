@@ -1,21 +1,6 @@
-// Stands in for the controls suite's Mvvm helpers that the shopping list pages call (ForEach over a sequence),
-// the collection view's ShowFooter and ReduceSizeToContent that the news and break-prices pages set, and the popup's
-// CloseAsync/OpenMode and the button's AnimationDuration that the stores page uses.
-using System;
-using System.Collections.Generic;
-
-namespace DevExpress.Maui.Mvvm
-{
-
-public static class EnumerableExtensions
-{
-    public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
-    {
-        foreach (var item in source) action(item);
-    }
-}
-}
-
+// Stands in for the controls suite's members that the content pages set and the suite's stand-in does not hold yet:
+// the collection view's ShowFooter and ReduceSizeToContent (news, break-prices), the popup's CloseAsync/OpenMode
+// and the button's AnimationDuration (stores).
 namespace DevExpress.Maui.CollectionView
 {
     public static class DXCollectionViewContentExtensions
@@ -65,12 +50,12 @@ namespace DevExpress.Maui.Core
     public static class DXButtonContentExtensions
     {
         static readonly Microsoft.Maui.Controls.BindableProperty AnimationDurationProperty =
-            Microsoft.Maui.Controls.BindableProperty.CreateAttached("AnimationDuration", typeof(TimeSpan), typeof(DXButton), TimeSpan.Zero);
+            Microsoft.Maui.Controls.BindableProperty.CreateAttached("AnimationDuration", typeof(System.TimeSpan), typeof(DXButton), System.TimeSpan.Zero);
 
         extension(DXButton button)
         {
             /// <summary>How long the pressed animation runs.</summary>
-            public TimeSpan AnimationDuration { get => (TimeSpan)button.GetValue(AnimationDurationProperty); set => button.SetValue(AnimationDurationProperty, value); }
+            public System.TimeSpan AnimationDuration { get => (System.TimeSpan)button.GetValue(AnimationDurationProperty); set => button.SetValue(AnimationDurationProperty, value); }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Plugin.Maui.BottomSheet.Navigation
 	public interface IBottomSheetNavigationService
 	{
 		IReadOnlyList<IBottomSheet> NavigationStack { get; }
-		Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> configure = null);
+		Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null);
 		Task GoBackAsync(IBottomSheetNavigationParameters parameters = null);
 		Task ClearBottomSheetStack();
 	}
@@ -26,13 +26,14 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 		public BottomSheetNavigationService() => Current = this;
 
-		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> configure = null)
+		public Task NavigateToAsync(IBottomSheet sheet, object viewModel = null, IBottomSheetNavigationParameters parameters = null, Action<IBottomSheet> onActivated = null)
 		{
 			var view = (BottomSheet)sheet;
 			if (viewModel != null) view.BindingContext = viewModel;
 			view.Parent ??= Application.Current;
-			configure?.Invoke(sheet);
+			onActivated?.Invoke(sheet);
 			stack.Push(view);
+			view.Owner = this;
 			view.SetOpen();
 			return Task.CompletedTask;
 		}
@@ -51,7 +52,9 @@ namespace Plugin.Maui.BottomSheet.Navigation
 
 		internal void Remove(BottomSheet sheet)
 		{
-			if (stack.Remove(sheet)) sheet.SetClosed();
+			if (!stack.Remove(sheet)) return;
+			sheet.Owner = null;
+			sheet.SetClosed();
 		}
 	}
 }

@@ -31,11 +31,6 @@ namespace Android.Graphics
         public static Bitmap DecodeStream(Stream stream, Rect outPadding, Options opts) => null;
     }
 
-    public partial class Rect : Java.Lang.Object
-    {
-        public int Left, Top, Right, Bottom;
-    }
-
     public partial class Canvas : Java.Lang.Object
     {
         public Canvas(Bitmap bitmap) { Width = bitmap.Width; Height = bitmap.Height; }
