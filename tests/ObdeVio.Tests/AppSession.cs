@@ -27,6 +27,7 @@ public sealed class AppSession : IDisposable
         Environment.SetEnvironmentVariable("OBDEVIO_PREFERENCES", preferences);
         Data.LorvitixWebClient.Reset(ServerAddress);
         if (kept != null) kept(new Android.App.FilePreferences(preferences));
+        FreshProcess();
         if (start) System.Start();
     }
 
@@ -39,8 +40,29 @@ public sealed class AppSession : IDisposable
 
     public void Dispose()
     {
-        server.StopAsync().GetAwaiter().GetResult();
+        // Let the app finish what it started (as a process would before it is killed), then close what it left open.
+        if (System.Application != null) Android.OS.MainLooper.RunUntilIdle(TimeSpan.FromMilliseconds(1500), TimeSpan.FromSeconds(10));
+        CloseOverlays();
+        // The test thread is the app's main thread now: stop the server off it.
+        Task.Run(() => server.StopAsync()).GetAwaiter().GetResult();
         File.Delete(preferences);
+    }
+
+    /// <summary>Each session is a new start of the app: its static state as a new process has it, no popup left open.</summary>
+    static void FreshProcess()
+    {
+        foreach (var type in typeof(Data.AppConstants).Assembly.GetTypes())
+            if (type.TypeInitializer != null && !type.ContainsGenericParameters
+                && !type.GetFields(global::System.Reflection.BindingFlags.Static | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic).Any(f => f.FieldType == typeof(Microsoft.Maui.Controls.BindableProperty)))
+                type.TypeInitializer.Invoke(null, null);
+        CloseOverlays();
+    }
+
+    static void CloseOverlays()
+    {
+        foreach (var popup in DevExpress.Maui.Controls.DXPopup.OpenPopups.ToList()) popup.IsOpen = false;
+        while (Mopups.Services.MopupService.Instance.PopupStack.Count > 0) Mopups.Services.MopupService.Instance.PopAsync(false);
+        Data.AppConstants._bottomSheetNavigationService?.ClearBottomSheetStack();
     }
 
     static int FreePort()

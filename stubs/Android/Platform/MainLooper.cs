@@ -11,19 +11,25 @@ namespace Android.OS
     public static class MainLooper
     {
         static readonly BlockingCollection<Action> queue = new();
+        static int generation;
         public static int ThreadId { get; private set; } = -1;
 
-        /// <summary>The calling thread becomes the main thread; MAUI's dispatcher posts to it.</summary>
+        /// <summary>The calling thread becomes the main thread of a new process: MAUI's dispatcher posts to it,
+        /// and work that an earlier process left queued or pending never runs.</summary>
         public static void Prepare()
         {
             ThreadId = Environment.CurrentManagedThreadId;
-            DispatcherProvider.SetCurrent(new LooperDispatcherProvider());
-            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext());
+            var current = Interlocked.Increment(ref generation);
+            while (queue.TryTake(out _)) { }
+            DispatcherProvider.SetCurrent(new LooperDispatcherProvider(current));
+            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(current));
         }
 
         public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
 
         public static void Post(Action action) => queue.Add(action);
+
+        internal static void Post(int from, Action action) => queue.Add(() => { if (from == generation) action(); });
 
         /// <summary>Runs queued work until the condition holds or the time is up; true if it holds.</summary>
         public static bool RunUntil(Func<bool> condition, TimeSpan timeout)
@@ -54,36 +60,36 @@ namespace Android.OS
         }
     }
 
-    sealed class LooperSynchronizationContext : SynchronizationContext
+    sealed class LooperSynchronizationContext(int generation) : SynchronizationContext
     {
-        public override void Post(SendOrPostCallback d, object state) => MainLooper.Post(() => d(state));
+        public override void Post(SendOrPostCallback d, object state) => MainLooper.Post(generation, () => d(state));
         public override void Send(SendOrPostCallback d, object state)
         {
             if (MainLooper.IsMainThread) d(state);
-            else { using var done = new ManualResetEventSlim(); MainLooper.Post(() => { try { d(state); } finally { done.Set(); } }); done.Wait(); }
+            else { using var done = new ManualResetEventSlim(); MainLooper.Post(generation, () => { try { d(state); } finally { done.Set(); } }); done.Wait(); }
         }
         public override SynchronizationContext CreateCopy() => this;
     }
 
-    sealed class LooperDispatcherProvider : IDispatcherProvider
+    sealed class LooperDispatcherProvider(int generation) : IDispatcherProvider
     {
-        static readonly LooperDispatcher dispatcher = new();
+        readonly LooperDispatcher dispatcher = new(generation);
         public IDispatcher GetForCurrentThread() => dispatcher;
     }
 
-    sealed class LooperDispatcher : IDispatcher
+    sealed class LooperDispatcher(int generation) : IDispatcher
     {
         public bool IsDispatchRequired => !MainLooper.IsMainThread;
-        public bool Dispatch(Action action) { MainLooper.Post(action); return true; }
+        public bool Dispatch(Action action) { MainLooper.Post(generation, action); return true; }
         public bool DispatchDelayed(TimeSpan delay, Action action)
         {
-            System.Threading.Tasks.Task.Delay(delay).ContinueWith(_ => MainLooper.Post(action));
+            System.Threading.Tasks.Task.Delay(delay).ContinueWith(_ => MainLooper.Post(generation, action));
             return true;
         }
-        public IDispatcherTimer CreateTimer() => new LooperTimer();
+        public IDispatcherTimer CreateTimer() => new LooperTimer(generation);
     }
 
-    sealed class LooperTimer : IDispatcherTimer
+    sealed class LooperTimer(int generation) : IDispatcherTimer
     {
         Timer timer;
         public TimeSpan Interval { get; set; }
@@ -93,7 +99,7 @@ namespace Android.OS
         public void Start()
         {
             Stop();
-            timer = new Timer(_ => MainLooper.Post(() =>
+            timer = new Timer(_ => MainLooper.Post(generation, () =>
             {
                 if (timer == null) return;
                 if (!IsRepeating) Stop();
