@@ -5,6 +5,8 @@ using ObdeVio.EshopViews;
 using ObdeVio.LorvitixViews;
 using ObdeVio.Server;
 using ObdeVio.Views;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Storage;
 
 namespace ObdeVio.Tests;
 
