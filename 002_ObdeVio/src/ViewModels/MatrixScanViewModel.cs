@@ -1,14 +1,12 @@
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui.Core.Extensions;
-using CommunityToolkit.Maui.Core.Platform;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.LifecycleEvents;
 using Mopups.Pages;
 using ObdeVio.Models;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
-using ObdeVio.ErrorHandling;
 using ObdeVio.SheetsAndPopUps;
 using ObdeVio.Platforms.Pages;
 using Evsanix.DataCapture.Core.Source;
@@ -260,7 +258,7 @@ namespace ObdeVio.ViewModels
 
 
                         // Step 5: Convert MAUI View to Platform View
-                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services, Android.App.Application.Context));
+                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services));
                     }
                     else
                         return null;
@@ -285,7 +283,7 @@ namespace ObdeVio.ViewModels
                         overlayView.IsVisible = isVisible;
 
                         // Step 5: Convert MAUI View to Platform View
-                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services, Android.App.Application.Context));
+                        return overlayView.ToPlatform(new MauiContext(IPlatformApplication.Current.Services));
                     }
                     else
                         return null;

@@ -8,6 +8,19 @@ namespace DevExpress.Maui.Editors.Internal
 		static EditorsHandlersRegistrar()
 		{
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
+			DevExpressHandlers.TryAddHandler<Chip, ChipHandler>();
+			DevExpressHandlers.TryAddHandler<ChipGroup, ChipGroupHandler<ChipGroup>>();
+			DevExpressHandlers.TryAddHandler<ChoiceChipGroup, ChipGroupHandler<ChoiceChipGroup>>();
+			DevExpressHandlers.TryAddHandler<FilterChipGroup, ChipGroupHandler<FilterChipGroup>>();
+			DevExpressHandlers.TryAddHandler<InputChipGroup, InputChipGroupHandler>();
+			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
+			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
+			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
+			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
+			DevExpressHandlers.TryAddHandler<PasswordEdit, PasswordEditHandler>();
+			DevExpressHandlers.TryAddHandler<TextEdit, TextEditHandler>();
+			DevExpressHandlers.TryAddHandler<TimeEdit, TimeEditHandler>();
+			DevExpressHandlers.TryAddHandler<TokenEdit, TokenEditHandler>();
 		}
 
 		public static void Init() { }
