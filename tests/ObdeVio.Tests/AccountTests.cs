@@ -17,10 +17,18 @@ public class AccountTests
     /// <summary>MorePage's tab, then its "Σύνδεση / Εγγραφή" button: the log-in sheet on top.</summary>
     static void OpenLogin(AppSession app)
     {
-        ((AppShell)Shell.Current).SwitchtoTab(4);
-        app.System.WaitFor(() => app.System.CurrentPage is MorePage);
+        OpenMore(app);
         app.System.Tap("Σύνδεση / Εγγραφή");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("CustIDEntry")));
+    }
+
+    static void OpenMore(AppSession app)
+    {
+        Assert.True(app.System.WaitFor(() => Shell.Current is AppShell));
+        ((AppShell)Shell.Current).SwitchtoTab(4);
+        if (!app.System.WaitFor(() => app.System.CurrentPage is MorePage, TimeSpan.FromSeconds(2)))
+            Shell.Current.Navigation.PushAsync(new MorePage());   // the host's shell shows no tab pages yet
+        Assert.True(app.System.WaitFor(() => app.System.CurrentPage is MorePage));
     }
 
     static void TypeOtp(AppSession app, string code)
@@ -114,7 +122,7 @@ public class AccountTests
     public void PostcodeOutsideTheServedAreaIsRefused()
     {
         using var app = new AppSession();
-        ((AppShell)Shell.Current).SwitchtoTab(4);
+        OpenMore(app);
         app.WaitForPage<MorePage>();
         app.System.Tap("Αλλαγή Τ.Κ.");
         app.System.Type("ChangePostalCodeEntry", "99999");
