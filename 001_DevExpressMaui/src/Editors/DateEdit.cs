@@ -75,18 +75,6 @@ namespace DevExpress.Maui.Editors {
         public ICommand ClearCommand { get; }
         public DateEdit Owner { get; }
     }
-
-    // A calendar where a date is picked (its Android view is not in this build: the picker dialog shows it as it is).
-    public class DXCalendar : View {
-        static readonly BPRegistrar<DXCalendar> register = new BPRegistrar<DXCalendar>();
-        public static readonly BindableProperty SelectedDateProperty = register.Create<DateTime?>(nameof(SelectedDate), null, defaultBindingMode: BindingMode.TwoWay);
-        public static readonly BindableProperty MinDateProperty = register.Create(nameof(MinDate), DateTime.MinValue);
-        public static readonly BindableProperty MaxDateProperty = register.Create(nameof(MaxDate), DateTime.MaxValue);
-
-        public DateTime? SelectedDate { get => (DateTime?)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
-        public DateTime MinDate { get => (DateTime)GetValue(MinDateProperty); set => SetValue(MinDateProperty, value); }
-        public DateTime MaxDate { get => (DateTime)GetValue(MaxDateProperty); set => SetValue(MaxDateProperty, value); }
-    }
 }
 
 namespace DevExpress.Maui.Editors.Internal {

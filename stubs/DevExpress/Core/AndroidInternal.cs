@@ -7,7 +7,7 @@ using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.Core.Android { internal static class NamespaceMarker { } }
 
-namespace DevExpress.Maui.Core.Android.Internal
+namespace DevExpress.Maui.Core.Internal
 {
     public static class FontBuilder
     {
@@ -16,6 +16,21 @@ namespace DevExpress.Maui.Core.Android.Internal
                 (attributes & FontAttributes.Italic) != 0 ? FontSlant.Italic : FontSlant.Default, autoScalingEnabled);
     }
 
+    public static class DXColor
+    {
+        public static Microsoft.Maui.Graphics.Color Transparent => Microsoft.Maui.Graphics.Colors.Transparent;
+    }
+
+    public static class DataTemplateExtensions
+    {
+        /// <summary>The template for an item: a selector's choice, else the template itself.</summary>
+        public static DataTemplate SelectTemplate(this DataTemplate template, object item, BindableObject container)
+            => template is DataTemplateSelector selector ? selector.SelectTemplate(item, container) : template;
+    }
+}
+
+namespace DevExpress.Maui.Core.Android.Internal
+{
     public static class CustomViewExtensions
     {
         public static Typeface ConvertToTypeface(this Font font, IView view)
@@ -47,5 +62,14 @@ namespace DevExpress.Maui.Core.Android.Internal
     {
         public ImageSourceDrawable(ImageSource source) { Source = source; }
         public ImageSource Source { get; }
+    }
+}
+
+namespace DevExpress.Maui.Core.Android.Internal
+{
+    public static class JavaObjectExtensions
+    {
+        /// <summary>Whether the native peer is gone (a stand-in view lives as long as it is held).</summary>
+        public static bool IsDisposed(this Java.Lang.Object obj) => obj == null;
     }
 }

@@ -50,35 +50,35 @@ namespace DevExpress.Maui.Editors.Internal {
             if(IsPlatformViewDisposed())
                 return;
             switch(property) {
-                case AutoCompleteEditBase.TextProperty.PropertyName:
+                case string when property == AutoCompleteEditBase.TextProperty.PropertyName:
                     UpdateText();
                     UpdateIsDropDownOpen();
                     break;
-                case AutoCompleteEditBase.NoResultsFoundTextProperty.PropertyName:
+                case string when property == AutoCompleteEditBase.NoResultsFoundTextProperty.PropertyName:
                     UpdateNoResultsFoundText();
                     break;
-                case AutoCompleteEditBase.IsLoadingInProgressProperty.PropertyName:
+                case string when property == AutoCompleteEditBase.IsLoadingInProgressProperty.PropertyName:
                     UpdateIsLoadingInProcess();
                     break;
-                case AppearanceBase.WaitIndicatorColorProperty.PropertyName:
+                case string when property == AppearanceBase.WaitIndicatorColorProperty.PropertyName:
                     UpdateWaitIndicatorColor();
                     break;
-                case ItemsEditBase.IsDropDownOpenProperty.PropertyName:
+                case string when property == ItemsEditBase.IsDropDownOpenProperty.PropertyName:
                     UpdateIsDropDownOpen();
                     break;
-                case AutoCompleteEditBase.LoadingProgressModeProperty.PropertyName:
+                case string when property == AutoCompleteEditBase.LoadingProgressModeProperty.PropertyName:
                     UpdateLoadingProgressMode();
                     break;
-                case ItemsEditBase.DropDownItemFontSizeProperty.PropertyName:
-                case ItemsEditBase.DropDownItemFontAttributesProperty.PropertyName:
-                case ItemsEditBase.DropDownItemFontFamilyProperty.PropertyName:
-                case EditBase.FontAutoScalingEnabledProperty.PropertyName:
+                case string when property == ItemsEditBase.DropDownItemFontSizeProperty.PropertyName:
+                case string when property == ItemsEditBase.DropDownItemFontAttributesProperty.PropertyName:
+                case string when property == ItemsEditBase.DropDownItemFontFamilyProperty.PropertyName:
+                case string when property == EditBase.FontAutoScalingEnabledProperty.PropertyName:
                     UpdateDropDownItemFont();
                     break;
-                case ItemsEditBase.DropDownItemPaddingProperty.PropertyName:
+                case string when property == ItemsEditBase.DropDownItemPaddingProperty.PropertyName:
                     UpdateDropDownItemPadding();
                     break;
-                case AppearanceBase.DropDownBackgroundColorProperty.PropertyName:
+                case string when property == AppearanceBase.DropDownBackgroundColorProperty.PropertyName:
                     UpdateDropDownBackgroundColor();
                     break;
                 default:
@@ -256,44 +256,44 @@ namespace DevExpress.Maui.Editors.Internal {
             if(IsPlatformViewDisposed())
                 return;
             switch(property) {
-                case AutoCompleteEdit.DropDownItemTextColorProperty.PropertyName:
-                case AutoCompleteEdit.DropDownSelectedItemTextColorProperty.PropertyName:
+                case string when property == AutoCompleteEdit.DropDownItemTextColorProperty.PropertyName:
+                case string when property == AutoCompleteEdit.DropDownSelectedItemTextColorProperty.PropertyName:
                     UpdateItemTextTint();
                     break;
-                case AutoCompleteEdit.SubmitIconProperty.PropertyName:
+                case string when property == AutoCompleteEdit.SubmitIconProperty.PropertyName:
                     UpdateSubmitIcon();
                     break;
-                case AutoCompleteEdit.SubmitIconVisibilityProperty.PropertyName:
+                case string when property == AutoCompleteEdit.SubmitIconVisibilityProperty.PropertyName:
                     UpdateSubmitIconVisibility();
                     break;
-                case AppearanceBase.SubmitIconColorProperty.PropertyName:
+                case string when property == AppearanceBase.SubmitIconColorProperty.PropertyName:
                     UpdateSubmitIconColor();
                     break;
-                case AutoCompleteEdit.CursorPositionProperty.PropertyName:
+                case string when property == AutoCompleteEdit.CursorPositionProperty.PropertyName:
                     UpdateCursorPosition();
                     break;
-                case AutoCompleteEdit.SelectionLengthProperty.PropertyName:
-                case AutoCompleteEdit.SelectionStartProperty.PropertyName:
+                case string when property == AutoCompleteEdit.SelectionLengthProperty.PropertyName:
+                case string when property == AutoCompleteEdit.SelectionStartProperty.PropertyName:
                     UpdateSelection();
                     break;
-                case EditBase.PrefixProperty.PropertyName:
+                case string when property == EditBase.PrefixProperty.PropertyName:
                     UpdatePrefix();
                     break;
-                case EditBase.SuffixProperty.PropertyName:
+                case string when property == EditBase.SuffixProperty.PropertyName:
                     UpdateSuffix();
                     break;
-                case AppearanceBase.AffixIndentProperty.PropertyName:
+                case string when property == AppearanceBase.AffixIndentProperty.PropertyName:
                     UpdateAffixIndent();
                     break;
-                case AppearanceBase.AffixColorProperty.PropertyName:
+                case string when property == AppearanceBase.AffixColorProperty.PropertyName:
                     UpdateAffixColor();
                     break;
-                case AppearanceBase.DisabledAffixColorProperty.PropertyName:
+                case string when property == AppearanceBase.DisabledAffixColorProperty.PropertyName:
                     UpdateDisabledAffixColor();
                     break;
-                case EditBase.AffixFontFamilyProperty.PropertyName:
-                case EditBase.AffixFontAttributesProperty.PropertyName:
-                case EditBase.AffixFontSizeProperty.PropertyName:
+                case string when property == EditBase.AffixFontFamilyProperty.PropertyName:
+                case string when property == EditBase.AffixFontAttributesProperty.PropertyName:
+                case string when property == EditBase.AffixFontSizeProperty.PropertyName:
                     UpdateAffixFont();
                     break;
                 default:

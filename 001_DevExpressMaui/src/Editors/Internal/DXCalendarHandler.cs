@@ -127,9 +127,9 @@ namespace DevExpress.Maui.Editors.Internal {
                 case nameof(DXCalendar.BackgroundColor):
                     UpdateBackgroundColor();
                     break;
-                case nameof(DXCalendar.BackwardIconColorProperty):
-                case nameof(DXCalendar.ForwardIconColorProperty):
-                case nameof(DXCalendar.PressedItemColorProperty):
+                case nameof(DXCalendar.BackwardIconColor):
+                case nameof(DXCalendar.ForwardIconColor):
+                case nameof(DXCalendar.PressedItemColor):
                     Update();
                     break;
                 case nameof(DXCalendar.CellMinSize):

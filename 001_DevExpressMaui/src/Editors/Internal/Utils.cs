@@ -12,11 +12,15 @@ namespace DevExpress.Maui.Editors.Internal
 	{
 		static EditorsHandlersRegistrar()
 		{
+#if AUTOCOMPLETE
 			DevExpressHandlers.TryAddHandler<AutoCompleteEdit, AutoCompleteEditHandler>();
 			DevExpressHandlers.TryAddHandler<AutoCompleteTokenEdit, AutoCompleteTokenEditHandler>();
+#endif
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
+#if DATAFORM
 			DevExpressHandlers.TryAddHandler<DevExpress.Maui.DataForm.DataFormView, DevExpress.Maui.DataForm.Internal.DataFormViewHandler>();
+#endif
 			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
@@ -29,7 +33,7 @@ namespace DevExpress.Maui.Editors.Internal
 			DevExpressHandlers.TryAddHandler<ChoiceChipGroup, ChipGroupHandler<ChoiceChipGroup>>();
 			DevExpressHandlers.TryAddHandler<InputChipGroup, InputChipGroupHandler>();
 			DevExpressHandlers.TryAddHandler<FilterChipGroup, ChipGroupHandler<FilterChipGroup>>();
-			DevExpressHandlers.TryAddHandler<DXCalendar, Handlers.DXCalendarHandler>();
+			DevExpressHandlers.TryAddHandler<DXCalendar, DXCalendarHandler>();
 		}
 
 		public static void Init() { }
@@ -245,9 +249,9 @@ namespace DevExpress.Maui.Editors.Internal
 					Calendar.ChildrenConnector.VisualChildren.Add(headerContainer);
 					Calendar.HeaderContainer = headerContainer;
 				}
-				return ((Microsoft.Maui.IElement)Calendar.HeaderContainer).ToPlatform(Calendar.Handler.MauiContext);
+				return ((VisualElement)Calendar.HeaderContainer).ToPlatform(Calendar.Handler.MauiContext);
 			}
-			return Recycler?.GetView(template, bindingContext, createWrapper: x => new Maui.Core.DXBorder() { Content = x });
+			return Recycler?.GetView(template, bindingContext, prepareNewElement: x => new Maui.Core.DXBorder() { Content = (Microsoft.Maui.Controls.View)x });
 		}
 		public void Update(global::Android.Views.View view, int decade, int year, int month, DevExpress.Android.Editors.Pickers.CalendarViewStates states) {
 			var headerContainer = (((view as DevExpress.Maui.Core.Internal.DXViewContainer)?.Element) as Maui.Core.DXBorder ?? Calendar.HeaderContainer)!;
