@@ -72,6 +72,18 @@ public class ControlsSuiteTests
         Assert.False(combo.IsDropDownOpen);
     }
 
+    [Fact]
+    public void CalendarTapSelectsAnEnabledDayOnly()
+    {
+        var calendar = new DXCalendar { FirstDayOfWeek = DayOfWeek.Monday, DisplayDate = new DateTime(2026, 12, 1), MaxDate = new DateTime(2026, 12, 20) };
+        var native = Assert.IsType<DevExpress.Android.Editors.Pickers.DateEditPicker>(calendar.ToHandler(AppContext()).PlatformView);
+
+        native.TapCell(15); // weeks from Monday: 1 Dec 2026 (a Tuesday) is cell 1
+        Assert.Equal(new DateTime(2026, 12, 15), calendar.SelectedDate);
+        native.TapCell(25); // past MaxDate
+        Assert.Equal(new DateTime(2026, 12, 15), calendar.SelectedDate);
+    }
+
     // The app's MAUI context as UseDevExpress makes it, with a dispatcher that runs work at once (the editors load their icons through it).
     static MauiContext AppContext()
     {
