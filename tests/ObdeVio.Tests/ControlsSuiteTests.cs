@@ -84,6 +84,21 @@ public class ControlsSuiteTests
         Assert.Equal(new DateTime(2026, 12, 15), calendar.SelectedDate);
     }
 
+    [Fact]
+    public void AutoCompleteTypingSetsTextAndAPickedItemReplacesIt()
+    {
+        var edit = new AutoCompleteEdit();
+        AutoCompleteEditTextChangeReason? reason = null;
+        edit.TextChanged += (_, e) => reason = e.Reason;
+        var native = Assert.IsType<DevExpress.Android.Editors.AutoCompleteEdit>(edit.ToHandler(AppContext()).PlatformView);
+
+        native.Type("γάλ");
+        Assert.Equal(("γάλ", AutoCompleteEditTextChangeReason.UserInput, true), (edit.Text, reason, edit.IsDropDownOpen));
+        edit.ItemsSource = new[] { "γάλα", "γαλοπούλα" };
+        edit.SelectedItem = "γάλα";
+        Assert.Equal(("γάλα", AutoCompleteEditTextChangeReason.ItemSelected, false), (edit.Text, reason, edit.IsDropDownOpen));
+    }
+
     // The app's MAUI context as UseDevExpress makes it, with a dispatcher that runs work at once (the editors load their icons through it).
     static MauiContext AppContext()
     {

@@ -15,7 +15,7 @@ namespace DevExpress.Maui.Editors {
     public enum BoxMode { Outlined, Filled }
     public enum CornerMode { Round, Cut }
     public enum CharacterCasing { Normal, Upper, Lower }
-    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue, Time, Date }
+    public enum IconType { Start, End, Clear, Error, DropDown, ShowPasswordValue, HidePasswordValue, IncValue, DecValue, Time, Date, Submit }
 
     public class IconClickedEventArgs : EventArgs {
         public IconClickedEventArgs(IconType iconType) { IconType = iconType; }
@@ -137,6 +137,14 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty IsEndIconVisibleProperty = register.Create(nameof(IsEndIconVisible), true);
         public static readonly BindableProperty IsErrorIconVisibleProperty = register.Create(nameof(IsErrorIconVisible), true);
         public static readonly BindableProperty ReserveBottomTextLineProperty = register.Create(nameof(ReserveBottomTextLine), false);
+        public static readonly BindableProperty PrefixProperty = register.Create<string>(nameof(Prefix), null);
+        public static readonly BindableProperty SuffixProperty = register.Create<string>(nameof(Suffix), null);
+        public static readonly BindableProperty AffixIndentProperty = register.Create(nameof(AffixIndent), -1d);
+        public static readonly BindableProperty AffixFontSizeProperty = register.Create(nameof(AffixFontSize), -1d);
+        public static readonly BindableProperty AffixFontAttributesProperty = register.Create(nameof(AffixFontAttributes), FontAttributes.None);
+        public static readonly BindableProperty AffixFontFamilyProperty = register.Create<string>(nameof(AffixFontFamily), null);
+        public static readonly BindableProperty AffixColorProperty = register.Create<Color>(nameof(AffixColor), null);
+        public static readonly BindableProperty DisabledAffixColorProperty = register.Create<Color>(nameof(DisabledAffixColor), null);
         public static readonly BindableProperty IsReadOnlyProperty = register.Create(nameof(IsReadOnly), false);
         public static readonly BindableProperty HelpTextProperty = register.Create<string>(nameof(HelpText), null);
         public static readonly BindableProperty ErrorTextProperty = register.Create<string>(nameof(ErrorText), null);
@@ -223,6 +231,14 @@ namespace DevExpress.Maui.Editors {
         public bool IsEndIconVisible { get => (bool)GetValue(IsEndIconVisibleProperty); set => SetValue(IsEndIconVisibleProperty, value); }
         public bool IsErrorIconVisible { get => (bool)GetValue(IsErrorIconVisibleProperty); set => SetValue(IsErrorIconVisibleProperty, value); }
         public bool ReserveBottomTextLine { get => (bool)GetValue(ReserveBottomTextLineProperty); set => SetValue(ReserveBottomTextLineProperty, value); }
+        public string Prefix { get => (string)GetValue(PrefixProperty); set => SetValue(PrefixProperty, value); }
+        public string Suffix { get => (string)GetValue(SuffixProperty); set => SetValue(SuffixProperty, value); }
+        public double AffixIndent { get => (double)GetValue(AffixIndentProperty); set => SetValue(AffixIndentProperty, value); }
+        public double AffixFontSize { get => (double)GetValue(AffixFontSizeProperty); set => SetValue(AffixFontSizeProperty, value); }
+        public FontAttributes AffixFontAttributes { get => (FontAttributes)GetValue(AffixFontAttributesProperty); set => SetValue(AffixFontAttributesProperty, value); }
+        public string AffixFontFamily { get => (string)GetValue(AffixFontFamilyProperty); set => SetValue(AffixFontFamilyProperty, value); }
+        public Color AffixColor { get => (Color)GetValue(AffixColorProperty); set => SetValue(AffixColorProperty, value); }
+        public Color DisabledAffixColor { get => (Color)GetValue(DisabledAffixColorProperty); set => SetValue(DisabledAffixColorProperty, value); }
         public bool IsReadOnly { get => (bool)GetValue(IsReadOnlyProperty); set => SetValue(IsReadOnlyProperty, value); }
         public string HelpText { get => (string)GetValue(HelpTextProperty); set => SetValue(HelpTextProperty, value); }
         public string ErrorText { get => (string)GetValue(ErrorTextProperty); set => SetValue(ErrorTextProperty, value); }

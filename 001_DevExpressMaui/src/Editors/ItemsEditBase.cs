@@ -35,6 +35,10 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty DropDownBackgroundColorProperty = register.Create<Color>(nameof(DropDownBackgroundColor), null);
         public static readonly BindableProperty DropDownSelectedItemBackgroundColorProperty = register.Create<Color>(nameof(DropDownSelectedItemBackgroundColor), null);
         public static readonly BindableProperty DropDownSelectedItemTextColorProperty = register.Create<Color>(nameof(DropDownSelectedItemTextColor), null);
+        public static readonly BindableProperty DropDownItemFontSizeProperty = register.Create(nameof(DropDownItemFontSize), -1d);
+        public static readonly BindableProperty DropDownItemFontAttributesProperty = register.Create(nameof(DropDownItemFontAttributes), FontAttributes.None);
+        public static readonly BindableProperty DropDownItemFontFamilyProperty = register.Create<string>(nameof(DropDownItemFontFamily), null);
+        public static readonly BindableProperty DropDownItemPaddingProperty = register.Create(nameof(DropDownItemPadding), new Thickness(16, 12));
         bool syncing;
         CollectionWrapper collectionWrapper;
         public static readonly BindableProperty KeepFocusOnItemSelectionProperty = register.Create(nameof(KeepFocusOnItemSelection), false);
@@ -49,12 +53,17 @@ namespace DevExpress.Maui.Editors {
         public Color DropDownSelectedItemBackgroundColor { get => (Color)GetValue(DropDownSelectedItemBackgroundColorProperty); set => SetValue(DropDownSelectedItemBackgroundColorProperty, value); }
         public Color DropDownSelectedItemTextColor { get => (Color)GetValue(DropDownSelectedItemTextColorProperty); set => SetValue(DropDownSelectedItemTextColorProperty, value); }
 
+        public double DropDownItemFontSize { get => (double)GetValue(DropDownItemFontSizeProperty); set => SetValue(DropDownItemFontSizeProperty, value); }
+        public FontAttributes DropDownItemFontAttributes { get => (FontAttributes)GetValue(DropDownItemFontAttributesProperty); set => SetValue(DropDownItemFontAttributesProperty, value); }
+        public string DropDownItemFontFamily { get => (string)GetValue(DropDownItemFontFamilyProperty); set => SetValue(DropDownItemFontFamilyProperty, value); }
+        public Thickness DropDownItemPadding { get => (Thickness)GetValue(DropDownItemPaddingProperty); set => SetValue(DropDownItemPaddingProperty, value); }
         public bool KeepFocusOnItemSelection { get => (bool)GetValue(KeepFocusOnItemSelectionProperty); set => SetValue(KeepFocusOnItemSelectionProperty, value); }
         public bool IsSpellCheckEnabled { get => (bool)GetValue(IsSpellCheckEnabledProperty); set => SetValue(IsSpellCheckEnabledProperty, value); }
         public bool IsDropDownOpen { get => (bool)GetValue(IsDropDownOpenProperty); set => SetValue(IsDropDownOpenProperty, value); }
         public new ItemsEditBaseActualAppearance ActualAppearance => (ItemsEditBaseActualAppearance)base.ActualAppearance;
         protected override EditBaseActualAppearance CreateActualAppearance() => new ItemsEditBaseActualAppearance(this);
         internal ItemFormatter ItemFormatter { get; } = new ItemFormatter();
+        internal Locker PropertyLocker { get; } = new Locker();
         internal CollectionWrapper CollectionWrapper => collectionWrapper ??= new CollectionWrapper(ItemsSource);
         internal DXCollectionView CollectionView { get; private set; }
 
@@ -82,7 +91,7 @@ namespace DevExpress.Maui.Editors {
         }
 
         void OnItemsSourceChanged() {
-            collectionWrapper = null;
+            collectionWrapper?.SetSource(ItemsSource);
             if(CollectionView != null) CollectionView.ItemsSource = CollectionWrapper.Collection;
             SyncIndexFromItem();
         }
@@ -201,10 +210,19 @@ namespace DevExpress.Maui.Editors.Internal {
     }
 
     // The items of an items editor as its list shows them.
+    // The editor's items as a list; a new items source replaces them and tells CollectionChanged.
     class CollectionWrapper {
-        public CollectionWrapper(IEnumerable source) { Collection = source?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>(); }
-        public System.Collections.Generic.IList<object> Collection { get; }
+        public CollectionWrapper(IEnumerable source) { Collection = ToList(source); }
+        public System.Collections.Generic.IList<object> Collection { get; private set; }
         public int Count => Collection.Count;
+        public object this[int index] => Collection[index];
+        public int IndexOf(object item) => Collection.IndexOf(item);
+        public event System.Collections.Specialized.NotifyCollectionChangedEventHandler CollectionChanged;
+        public void SetSource(IEnumerable source) {
+            Collection = ToList(source);
+            CollectionChanged?.Invoke(this, new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
+        }
+        static System.Collections.Generic.IList<object> ToList(IEnumerable source) => source?.Cast<object>().ToList() ?? new System.Collections.Generic.List<object>();
     }
 
     // Filters a combo box's list by the typed text (items whose text contains it, in any case).

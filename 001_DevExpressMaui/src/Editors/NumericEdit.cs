@@ -43,14 +43,6 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty DownIconProperty = register.Create<ImageSource>(nameof(DownIcon), null, (x, _, _) => x.RaiseIconPropertyChanged(IconType.DecValue, nameof(DownIcon)));
         public static readonly BindableProperty UpIconColorProperty = register.Create<Color>(nameof(UpIconColor), null);
         public static readonly BindableProperty DownIconColorProperty = register.Create<Color>(nameof(DownIconColor), null);
-        public static readonly BindableProperty PrefixProperty = register.Create<string>(nameof(Prefix), null);
-        public static readonly BindableProperty SuffixProperty = register.Create<string>(nameof(Suffix), null);
-        public static readonly BindableProperty AffixIndentProperty = register.Create(nameof(AffixIndent), -1d);
-        public static readonly BindableProperty AffixFontSizeProperty = register.Create(nameof(AffixFontSize), -1d);
-        public static readonly BindableProperty AffixFontAttributesProperty = register.Create(nameof(AffixFontAttributes), FontAttributes.None);
-        public static readonly BindableProperty AffixFontFamilyProperty = register.Create<string>(nameof(AffixFontFamily), null);
-        public static readonly BindableProperty AffixColorProperty = register.Create<Color>(nameof(AffixColor), null);
-        public static readonly BindableProperty DisabledAffixColorProperty = register.Create<Color>(nameof(DisabledAffixColor), null);
 
 
         public NumericEdit() {
@@ -71,14 +63,6 @@ namespace DevExpress.Maui.Editors {
         public ImageSource DownIcon { get => (ImageSource)GetValue(DownIconProperty); set => SetValue(DownIconProperty, value); }
         public Color UpIconColor { get => (Color)GetValue(UpIconColorProperty); set => SetValue(UpIconColorProperty, value); }
         public Color DownIconColor { get => (Color)GetValue(DownIconColorProperty); set => SetValue(DownIconColorProperty, value); }
-        public string Prefix { get => (string)GetValue(PrefixProperty); set => SetValue(PrefixProperty, value); }
-        public string Suffix { get => (string)GetValue(SuffixProperty); set => SetValue(SuffixProperty, value); }
-        public double AffixIndent { get => (double)GetValue(AffixIndentProperty); set => SetValue(AffixIndentProperty, value); }
-        public double AffixFontSize { get => (double)GetValue(AffixFontSizeProperty); set => SetValue(AffixFontSizeProperty, value); }
-        public FontAttributes AffixFontAttributes { get => (FontAttributes)GetValue(AffixFontAttributesProperty); set => SetValue(AffixFontAttributesProperty, value); }
-        public string AffixFontFamily { get => (string)GetValue(AffixFontFamilyProperty); set => SetValue(AffixFontFamilyProperty, value); }
-        public Color AffixColor { get => (Color)GetValue(AffixColorProperty); set => SetValue(AffixColorProperty, value); }
-        public Color DisabledAffixColor { get => (Color)GetValue(DisabledAffixColorProperty); set => SetValue(DisabledAffixColorProperty, value); }
 
         public new NumericEditActualAppearance ActualAppearance => (NumericEditActualAppearance)base.ActualAppearance;
         protected override EditBaseActualAppearance CreateActualAppearance() => new NumericEditActualAppearance(this);

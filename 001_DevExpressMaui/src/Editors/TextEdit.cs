@@ -64,28 +64,12 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty DisplayFormatProperty = register.Create<string>(nameof(DisplayFormat), null);
         public static readonly BindableProperty MaskProperty = register.Create<string>(nameof(Mask), null);
         public static readonly BindableProperty MaskPlaceholderCharProperty = register.Create(nameof(MaskPlaceholderChar), '_');
-        public static readonly BindableProperty PrefixProperty = register.Create<string>(nameof(Prefix), null);
-        public static readonly BindableProperty SuffixProperty = register.Create<string>(nameof(Suffix), null);
-        public static readonly BindableProperty AffixIndentProperty = register.Create(nameof(AffixIndent), -1d);
-        public static readonly BindableProperty AffixFontSizeProperty = register.Create(nameof(AffixFontSize), -1d);
-        public static readonly BindableProperty AffixFontAttributesProperty = register.Create(nameof(AffixFontAttributes), FontAttributes.None);
-        public static readonly BindableProperty AffixFontFamilyProperty = register.Create<string>(nameof(AffixFontFamily), null);
-        public static readonly BindableProperty AffixColorProperty = register.Create<Color>(nameof(AffixColor), null);
-        public static readonly BindableProperty DisabledAffixColorProperty = register.Create<Color>(nameof(DisabledAffixColor), null);
         public static readonly BindableProperty AutofillContentTypeProperty = register.Create(nameof(AutofillContentType), AutofillContentType.None);
 
 
         public string DisplayFormat { get => (string)GetValue(DisplayFormatProperty); set => SetValue(DisplayFormatProperty, value); }
         public string Mask { get => (string)GetValue(MaskProperty); set => SetValue(MaskProperty, value); }
         public char MaskPlaceholderChar { get => (char)GetValue(MaskPlaceholderCharProperty); set => SetValue(MaskPlaceholderCharProperty, value); }
-        public string Prefix { get => (string)GetValue(PrefixProperty); set => SetValue(PrefixProperty, value); }
-        public string Suffix { get => (string)GetValue(SuffixProperty); set => SetValue(SuffixProperty, value); }
-        public double AffixIndent { get => (double)GetValue(AffixIndentProperty); set => SetValue(AffixIndentProperty, value); }
-        public double AffixFontSize { get => (double)GetValue(AffixFontSizeProperty); set => SetValue(AffixFontSizeProperty, value); }
-        public FontAttributes AffixFontAttributes { get => (FontAttributes)GetValue(AffixFontAttributesProperty); set => SetValue(AffixFontAttributesProperty, value); }
-        public string AffixFontFamily { get => (string)GetValue(AffixFontFamilyProperty); set => SetValue(AffixFontFamilyProperty, value); }
-        public Color AffixColor { get => (Color)GetValue(AffixColorProperty); set => SetValue(AffixColorProperty, value); }
-        public Color DisabledAffixColor { get => (Color)GetValue(DisabledAffixColorProperty); set => SetValue(DisabledAffixColorProperty, value); }
         public AutofillContentType AutofillContentType { get => (AutofillContentType)GetValue(AutofillContentTypeProperty); set => SetValue(AutofillContentTypeProperty, value); }
 
         public new TextEditActualAppearance ActualAppearance => (TextEditActualAppearance)base.ActualAppearance;

@@ -59,6 +59,20 @@ namespace Android.Content.Res
     {
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new();
     }
+
+    /// <summary>Colours by view state: the first entry whose states the view has.</summary>
+    public partial class ColorStateList : Java.Lang.Object
+    {
+        readonly int[][] states;
+        readonly int[] colors;
+        public ColorStateList(int[][] states, int[] colors) { this.states = states; this.colors = colors; }
+        public int GetColorForState(int[] stateSet, int defaultColor)
+        {
+            for (int i = 0; i < states.Length; i++)
+                if (System.Array.TrueForAll(states[i], s => System.Array.IndexOf(stateSet ?? System.Array.Empty<int>(), s) >= 0)) return colors[i];
+            return defaultColor;
+        }
+    }
 }
 
 namespace Android.Content

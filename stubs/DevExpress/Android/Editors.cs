@@ -374,6 +374,10 @@ namespace DevExpress.Android.Editors
             public Java.Lang.ICharSequence FilterText { get; }
         }
 
+        /// <summary>The drop-down's list and item views.</summary>
+        public class ComboBoxView : View { public ComboBoxView(Context context) : base(context) { } }
+        public class ComboBoxItemView : View { public ComboBoxItemView(Context context) : base(context) { } }
+
         public ComboBoxEdit(Context context) : base(context) { }
         public IFormatter Formatter { get; set; }
         public event System.EventHandler<DropDownStateChangedEventArgs> DropDownStateChange;
@@ -412,6 +416,99 @@ namespace DevExpress.Android.Editors
         public void RefreshDisplayText() => ShownDisplayText = DisplayText;
         public void ReleaseResources() { ContentContainerController = null; CollectionViewOwner = null; }
         public override bool RequestFocus() { var r = base.RequestFocus(); if (r) ShowDropDown(); return r; }
+    }
+
+    public enum DXAutoCompleteTextChangeReason { UserInput, ItemSelected, ProgrammaticChange }
+
+    /// <summary>An auto-complete editor: typing raises FilterTextChanged (UserInput) and opens the drop-down of suggestions;
+    /// a picked item's text replaces the typed one (ItemSelected); the search key submits the query.</summary>
+    public class AutoCompleteEdit : ItemsEditBase
+    {
+        public new class TextChangedEventArgs : System.EventArgs
+        {
+            public TextChangedEventArgs(DXAutoCompleteTextChangeReason reason) { Reason = reason; }
+            public DXAutoCompleteTextChangeReason Reason { get; }
+        }
+        public class ItemSelectedEventArgs : System.EventArgs { }
+        public class QuerySubmittedEventArgs : System.EventArgs
+        {
+            public QuerySubmittedEventArgs(Java.Lang.ICharSequence queryText) { QueryText = queryText; }
+            public Java.Lang.ICharSequence QueryText { get; }
+        }
+
+        public AutoCompleteEdit(Context context) : base(context) { InternalEditor = new View(context); }
+        public event System.EventHandler<TextChangedEventArgs> FilterTextChanged;
+        public event System.EventHandler<DropDownStateChangedEventArgs> DropDownStateChanged;
+        public event System.EventHandler<ItemSelectedEventArgs> ItemSelected;
+        public event System.EventHandler<QuerySubmittedEventArgs> QuerySubmitted;
+        public View InternalEditor { get; }
+        public ComboBoxEdit.IFormatter Formatter { get; set; }
+        public bool AllowMultiselection { get; set; }
+        public View CustomInternalEditor { get; set; }
+        public bool ManageLoadingAutomatically { get; set; }
+        public bool LoadingInProcess { get; set; }
+        public string NoResultsFoundText { get; set; }
+        public float? NoResultsFoundTextSize { get; set; }
+        public Typeface NoResultsFoundTextTypeface { get; set; }
+        public (float Start, float Top, float End, float Bottom)? NoResultsFoundTextPadding { get; private set; }
+        public global::Android.Content.Res.ColorStateList NoResultsFoundTextTint { get; set; }
+        public int WaitIndicatorColor { get; set; }
+        public int DropDownBackgroundColor { get; set; }
+        public DXIconVisibility SubmitIconVisibility { get; set; }
+        public Drawable SubmitIcon { get; set; }
+        public int SubmitIconColor { get; set; }
+        public int DisabledSubmitIconColor { get; set; }
+        public string Prefix { get; set; }
+        public string Suffix { get; set; }
+        public Typeface AffixTypeface { get; set; } = Typeface.Default;
+        public float AffixTextSize { get; private set; } = 16f;
+        public float AffixIndent { get; private set; }
+        public int AffixColor { get; set; }
+        public int DisabledAffixColor { get; set; }
+        public bool IsDropDownShown { get; private set; }
+        public override string DisplayText => Text;
+
+        public new string Text { get => base.Text; set => SetText(value, DXAutoCompleteTextChangeReason.ProgrammaticChange); }
+        void SetText(string value, DXAutoCompleteTextChangeReason reason)
+        {
+            if ((value ?? string.Empty) == base.Text) return;
+            base.Text = value;
+            FilterTextChanged?.Invoke(this, new TextChangedEventArgs(reason));
+        }
+        /// <summary>The user types: the text changes and the suggestions open.</summary>
+        public void Type(string text) { SetText(text, DXAutoCompleteTextChangeReason.UserInput); ShowDropDown(); }
+        /// <summary>The search key: submits the typed text.</summary>
+        public void SubmitQuery() => QuerySubmitted?.Invoke(this, new QuerySubmittedEventArgs(new Java.Lang.String(Text)));
+        /// <summary>An item was picked: its text replaces the typed one and the drop-down closes.</summary>
+        public void HandleSelectionChanged()
+        {
+            var picked = CollectionViewOwner?.SelectedItemTextFormatted?.ToString();
+            if (!AllowMultiselection && picked != null) SetText(picked, DXAutoCompleteTextChangeReason.ItemSelected);
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs());
+            DismissDropDown(false);
+        }
+        public void ShowDropDown()
+        {
+            if (IsDropDownShown || !Enabled || ReadOnly) return;
+            IsDropDownShown = true;
+            DropDownStateChanged?.Invoke(this, new DropDownStateChangedEventArgs(true));
+        }
+        public void DismissDropDown(bool onLostFocus)
+        {
+            if (!IsDropDownShown) return;
+            IsDropDownShown = false;
+            DropDownStateChanged?.Invoke(this, new DropDownStateChangedEventArgs(false));
+        }
+        public void SetNoResultsFoundTextSize(ComplexUnitType unit, float value) => NoResultsFoundTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetNoResultsFoundTextPaddingRelative(ComplexUnitType unit, float start, float top, float end, float bottom)
+        {
+            var m = Context.Resources.DisplayMetrics;
+            NoResultsFoundTextPadding = (TypedValue.ApplyDimension(unit, start, m), TypedValue.ApplyDimension(unit, top, m), TypedValue.ApplyDimension(unit, end, m), TypedValue.ApplyDimension(unit, bottom, m));
+        }
+        public void ResetNoResultsFoundTextPadding() => NoResultsFoundTextPadding = null;
+        public void SetSelection(int position) => SetSelection(position, position);
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
     }
 
     public enum DXTimeFormatMode { Auto, H12, H24 }
@@ -742,4 +839,5 @@ namespace DevExpress.Android.Editors.Dropdown.Utils
 }
 
 namespace DevExpress.Android.Core { internal static class NamespaceMarker { } }
+namespace DevExpress.Maui.Controls.Android.Handlers { internal static class NamespaceMarker { } }
 namespace DevExpress.Android.Editors.Internal { internal static class NamespaceMarker { } }

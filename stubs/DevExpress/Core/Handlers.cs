@@ -43,6 +43,8 @@ namespace DevExpress.Maui.Core.Internal
     {
         int count;
         public bool IsLocked => count > 0;
+        public void Lock() => count++;
+        public void Unlock() => count--;
         public void DoLockedAction(Action action) { count++; try { action(); } finally { count--; } }
         public void DoIfNotLocked(Action action) { if (!IsLocked) action(); }
         public void DoLockedActionIfNotLocked(Action action) { if (!IsLocked) DoLockedAction(action); }
@@ -53,6 +55,12 @@ namespace DevExpress.Maui.Core.Internal
             count++;
             dispatcher.Dispatch(() => { count--; action(); });
         }
+    }
+
+    public static class ThreadUtils
+    {
+        /// <summary>Runs the action now (the handlers call it on the UI thread).</summary>
+        public static void RunSafe(Action action) => action();
     }
 
     public static class MauiReflection

@@ -19,6 +19,7 @@ using Android.Content.Res;
 using ComboBoxItemView = DevExpress.Android.Editors.ComboBoxEdit.ComboBoxItemView;
 using ComboBoxView = DevExpress.Android.Editors.ComboBoxEdit.ComboBoxView;
 using DevExpress.Maui.Controls.Android.Handlers;
+using Constants = DevExpress.Maui.Editors.Android.Internal.Constants;
 
 namespace DevExpress.Maui.Editors.Internal {
     public abstract partial class AutoCompleteEditBaseHandler<TVirtualView> : ItemsEditBaseHandler<TVirtualView, PlatformNativeView>

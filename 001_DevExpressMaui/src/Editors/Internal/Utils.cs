@@ -12,10 +12,8 @@ namespace DevExpress.Maui.Editors.Internal
 	{
 		static EditorsHandlersRegistrar()
 		{
-#if AUTOCOMPLETE
 			DevExpressHandlers.TryAddHandler<AutoCompleteEdit, AutoCompleteEditHandler>();
 			DevExpressHandlers.TryAddHandler<AutoCompleteTokenEdit, AutoCompleteTokenEditHandler>();
-#endif
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
 #if DATAFORM
