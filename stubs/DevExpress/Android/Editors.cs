@@ -376,7 +376,11 @@ namespace DevExpress.Android.Editors
 
         /// <summary>The drop-down's list and item views.</summary>
         public class ComboBoxView : View { public ComboBoxView(Context context) : base(context) { } }
-        public class ComboBoxItemView : View { public ComboBoxItemView(Context context) : base(context) { } }
+        public class ComboBoxItemView : View
+        {
+            public ComboBoxItemView(Context context) : base(context) { }
+            public string Text { get; set; }
+        }
 
         public ComboBoxEdit(Context context) : base(context) { }
         public IFormatter Formatter { get; set; }
@@ -416,6 +420,26 @@ namespace DevExpress.Android.Editors
         public void RefreshDisplayText() => ShownDisplayText = DisplayText;
         public void ReleaseResources() { ContentContainerController = null; CollectionViewOwner = null; }
         public override bool RequestFocus() { var r = base.RequestFocus(); if (r) ShowDropDown(); return r; }
+    }
+
+    /// <summary>A drop-down's items by position, each shown as its formatted text.</summary>
+    public abstract class SimpleComboBoxAdapter : BaseAdapter
+    {
+        protected SimpleComboBoxAdapter(Context context) { Context = context; }
+        public Context Context { get; }
+        public abstract int GetPosition(Java.Lang.Object item);
+        public abstract int GetSourcePosition(Java.Lang.Object item);
+        public abstract Java.Lang.Object GetSourceItem(int position);
+        public abstract Java.Lang.ICharSequence GetTextFormatted(int position);
+        public override View GetView(int position, View convertView, ViewGroup parent)
+        {
+            var view = convertView as ComboBoxEdit.ComboBoxItemView ?? new ComboBoxEdit.ComboBoxItemView(Context);
+            view.Text = GetTextFormatted(position)?.ToString();
+            view.Background = CreateItemBackground();
+            return view;
+        }
+        /// <summary>An item's background: its pressed and activated states.</summary>
+        protected Drawable CreateItemBackground() => new StateListDrawable();
     }
 
     public enum DXAutoCompleteTextChangeReason { UserInput, ItemSelected, ProgrammaticChange }
