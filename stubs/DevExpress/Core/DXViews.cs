@@ -21,7 +21,7 @@ public class ValueChangedEventArgs<T> : EventArgs
     public T NewValue { get; }
 }
 
-public class DXViewBase : ContentView
+public class DXViewBase : DXViewBaseCore
 {
     static readonly BPRegistrar<DXViewBase> reg = new();
     public static readonly BindableProperty CornerRadiusProperty = reg.Create("CornerRadius", new CornerRadius());

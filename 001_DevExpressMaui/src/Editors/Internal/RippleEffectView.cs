@@ -11,7 +11,7 @@ public class RippleEffectView : DXBorder {
     public static readonly BindableProperty UseRippleEffectProperty = BindingUtils.Instance.CreateBindableProperty<RippleEffectView, bool>(nameof(UseRippleEffect), true, BindingMode.TwoWay, null, (x, o, n) => ((DXViewBaseCore)x).UpdateCoreProperties());
     int tapEventSubscribersCount;
     internal static void Init() { }
-    protected override void UpdateCoreProperties() {
+    protected internal override void UpdateCoreProperties() {
         base.UpdateCoreProperties();
         CoreUseRippleEffect = UseRippleEffect && ActualAllowTap;
         CoreRippleEffectPosition = RippleEffectPosition.Cover;
