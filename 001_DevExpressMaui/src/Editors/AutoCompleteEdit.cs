@@ -10,6 +10,7 @@ using Microsoft.Maui.Graphics;
 
 namespace DevExpress.Maui.Editors {
     public enum LoadingProgressMode { Auto, Manual }
+    public enum AutoCompleteEditTextChangeReason { UserInput, ItemSelected, ProgrammaticChange }
 
     // What the auto-complete handlers call on their editor.
     internal interface IAutoCompleteEditController : IEditController {

@@ -6,8 +6,6 @@ using DevExpress.Maui.Core.Internal;
 using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.Editors {
-    public enum AutoCompleteEditTextChangeReason { UserInput, ItemSelected, ProgrammaticChange }
-
     // An editor whose value is several of its items, shown as chips.
     public class TokenEdit : ComboBoxEditBase {
         public TokenEdit() {

@@ -448,7 +448,7 @@ namespace DevExpress.Android.Editors
     /// a picked item's text replaces the typed one (ItemSelected); the search key submits the query.</summary>
     public class AutoCompleteEdit : ItemsEditBase
     {
-        public new class TextChangedEventArgs : System.EventArgs
+        public class TextChangedEventArgs : System.EventArgs
         {
             public TextChangedEventArgs(DXAutoCompleteTextChangeReason reason) { Reason = reason; }
             public DXAutoCompleteTextChangeReason Reason { get; }
