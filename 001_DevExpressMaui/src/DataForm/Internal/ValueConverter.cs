@@ -14,7 +14,7 @@ namespace DevExpress.Maui.DataForm.Internal {
             }
             if(columnType != null && columnType.IsEnum) {
                 object enumValue;
-                if(Enum.TryParse(columnType, value?.ToString(), out enumValue))
+                if(System.Enum.TryParse(columnType, value?.ToString(), out enumValue))
                     return enumValue;
             }
             var str = value?.ToString();
