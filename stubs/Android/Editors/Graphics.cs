@@ -17,6 +17,14 @@ namespace Android.Graphics
     }
 }
 
+namespace Android.Graphics
+{
+    public partial class Bitmap
+    {
+        protected void SetSize(int width, int height) { Width = width; Height = height; }
+    }
+}
+
 namespace Android.Graphics.Drawables
 {
     public partial class Drawable : Java.Lang.Object { }

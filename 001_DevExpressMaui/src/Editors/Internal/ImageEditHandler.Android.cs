@@ -1,5 +1,9 @@
 namespace DevExpress.Maui.Editors.Internal {
 #if ANDROID
+	using System.IO;
+	using System.Threading;
+	using Microsoft.Maui.Controls;
+	using Microsoft.Maui.Graphics;
 	using DevExpress.Maui.Controls.Android.Internal;
 	using DevExpress.Maui.Core.Android.Internal;
 	using DevExpress.Maui.Core.Internal;

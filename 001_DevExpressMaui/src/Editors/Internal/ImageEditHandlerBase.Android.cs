@@ -1,4 +1,5 @@
 namespace DevExpress.Maui.Editors.Internal {
+	using Microsoft.Maui.Graphics;
 	public static class ImageEditExtensions {
 #if ANDROID
 		public static DevExpress.Android.Editors.FrameType ToDXFrameType(this CropAreaShape frameType) {
