@@ -132,8 +132,8 @@ namespace DevExpress.Android.Editors.Pickers
         public void TapCell(int cellIndex)
         {
             if (viewType == 0) { DayCellTap?.Invoke(this, new DayCellTapEventArgs(year, month, cellIndex)); return; }
-            if (viewType == 1) Go(new DateTime(year, cellIndex + 1, 1));
-            else { year = Decade + cellIndex; Go(new DateTime(year, month + 1, 1)); }
+            if (viewType == 1) month = cellIndex; else year = Decade + cellIndex;
+            Go(new DateTime(year, month + 1, 1));
             SwitchToViewType(viewType - 1);
         }
 
