@@ -49,17 +49,24 @@ public sealed class AndroidSystem
         for (var round = 0; round < 20; round++)
         {
             MainLooper.RunUntilIdle(Quiet, Limit);
-            if (Window.Page is Shell shell && shell.CurrentItem?.CurrentItem?.CurrentItem is ShellContent content)
-                ((IShellContentController)content).GetOrCreateContent();
-            var visible = CurrentPage;
-            if (visible == shown) return;
-            shown?.SendDisappearing();
-            shown = visible;
-            visible?.SendAppearing();
+            if (!ShowCurrentPage()) return;
         }
     }
 
-    public bool WaitFor(Func<bool> condition, TimeSpan? timeout = null) => MainLooper.RunUntil(condition, timeout ?? Limit);
+    /// <summary>Makes the shell's current tab page and lets the page now on screen appear; false if nothing changed.</summary>
+    bool ShowCurrentPage()
+    {
+        if (Window?.Page is Shell shell && shell.CurrentItem?.CurrentItem?.CurrentItem is ShellContent content)
+            ((IShellContentController)content).GetOrCreateContent();
+        var visible = CurrentPage;
+        if (visible == shown) return false;
+        shown?.SendDisappearing();
+        shown = visible;
+        visible?.SendAppearing();
+        return true;
+    }
+
+    public bool WaitFor(Func<bool> condition, TimeSpan? timeout = null) => MainLooper.RunUntil(() => { ShowCurrentPage(); return condition(); }, timeout ?? Limit);
 
     /// <summary>The page the user sees: the shell's current page, or the window's page.</summary>
     public Page CurrentPage

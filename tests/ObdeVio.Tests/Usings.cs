@@ -1,3 +1,6 @@
+global using Microsoft.Maui.Storage;
+global using Microsoft.Maui.ApplicationModel;
+global using Microsoft.Maui.Controls;
 global using System;
 global using System.Collections.Generic;
 global using System.IO;
