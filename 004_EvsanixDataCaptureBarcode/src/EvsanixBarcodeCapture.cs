@@ -41,6 +41,21 @@ using Evsanix.DataCapture.Barcode.UI.Overlay.Internals;
 using CaptureProxies = Evsanix.DataCapture.Barcode.Capture.Platform.Android;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using OverlayProxies = Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android;
+using Evsanix.DataCapture.Barcode.Selection.Capture;
+using Evsanix.DataCapture.Barcode.Selection.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Selection.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Selection.UI.Overlay;
+using Evsanix.DataCapture.Barcode.Selection.UI.Overlay.Internals;
+using Evsanix.DataCapture.Barcode.Spark.Capture;
+using Evsanix.DataCapture.Barcode.Spark.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Spark.Feedback;
+using Evsanix.DataCapture.Barcode.Spark.Feedback.Internal;
+using Evsanix.DataCapture.Barcode.Spark.UI;
+using Evsanix.DataCapture.Barcode.Spark.UI.Internals;
+using SparkProxies = Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android;
+using SparkFeedbackProxies = Evsanix.DataCapture.Barcode.Spark.Feedback.Platform.Android;
+using SparkViewProxies = Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android;
+using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
 
@@ -153,5 +168,67 @@ public static class EvsanixBarcodeCapture
             p.GetParameter<BarcodeBatchBasicOverlayStyle?>("style") ?? BarcodeBatchBasicOverlayStyle.Frame));
         Container.Register<IBarcodeBatchAdvancedOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchAdvancedOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view")));
+
+        // Selection mode, its tap selection, feedback and overlay.
+        var selectionStatic = new BarcodeSelectionStatic();
+        selectionStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeSelectionStatic>(() => selectionStatic);
+        Container.Register<IBarcodeSelectionSettings>(() => new SelectionProxies.BarcodeSelectionSettingsProxy());
+        Container.Register<IBarcodeSelection>((ParameterDictionary p) => new SelectionProxies.BarcodeSelectionProxy(
+            p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeSelectionSettings>("settings")));
+        Container.Register<IBarcodeSelectionTapSelection>(BarcodeSelectionTapSelection.DefaultRegistrar,
+            () => new SelectionProxies.BarcodeSelectionTapSelectionProxy(BarcodeSelectionFreezeBehavior.Manual, BarcodeSelectionTapBehavior.ToggleSelection));
+        Container.Register<IBarcodeSelectionTapSelection>(BarcodeSelectionTapSelection.FreezeTapRegistrar, (ParameterDictionary p) =>
+            new SelectionProxies.BarcodeSelectionTapSelectionProxy(p.GetRequiredParameter<BarcodeSelectionFreezeBehavior>("freezeBehavior"), p.GetRequiredParameter<BarcodeSelectionTapBehavior>("tapBehavior")));
+        Container.Register<IBarcodeSelectionFeedback>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
+        Container.Register<IBarcodeSelectionFeedbackStatic>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
+        var selectionOverlayStatic = new BarcodeSelectionBasicOverlayStatic();
+        Func<BarcodeSelectionBasicOverlayStyle, Brush> selectionBrush = style => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
+        selectionOverlayStatic.RegisterDefaultTrackedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultAimedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultSelectedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultSelectingBrushProvider(selectionBrush);
+        Container.Register<IBarcodeSelectionBasicOverlayStatic>(() => selectionOverlayStatic);
+        Container.Register<IBarcodeSelectionBasicOverlay>((ParameterDictionary p) => new SelectionProxies.BarcodeSelectionBasicOverlayProxy(
+            p.GetRequiredParameter<BarcodeSelection>("barcodeSelection"), p.GetParameter<DataCaptureView>("view"),
+            p.GetParameter<BarcodeSelectionBasicOverlayStyle?>("style") ?? BarcodeSelectionBasicOverlayStyle.Frame));
+
+        // Spark scan, its feedbacks, scanning modes and view.
+        Container.Register<ISparkScanSettings>(SparkScanSettings.DefaultRegistrationName, () => new SparkProxies.SparkScanSettingsProxy());
+        Container.Register<ISparkScanSettings>(SparkScanSettings.CapturePresetsRegistrationName, (ParameterDictionary p) => new SparkProxies.SparkScanSettingsProxy());
+        Container.Register<ISparkScan>(SparkScan.DefaultRegistrationName, () => new SparkProxies.SparkScanProxy(new SparkScanSettings()));
+        Container.Register<ISparkScan>(SparkScan.WithSettingsRegistrationName, (ParameterDictionary p) => new SparkProxies.SparkScanProxy(p.GetRequiredParameter<SparkScanSettings>("settings")));
+        var sparkColor = Color.FromArgb(unchecked((int)0xFF2EC1CE));
+        var sparkErrorColor = Color.FromArgb(unchecked((int)0xFFFA4446));
+        Func<ParameterDictionary, Color, Color> feedbackColor = (p, fallback) => p.GetParameter<Color?>("visualFeedbackColor") ?? fallback;
+        Func<ParameterDictionary, Color, Brush> feedbackBrush = (p, color) => p.GetParameter<Brush>("brush") ?? new Brush(Color.Transparent, color, 2f);
+        Func<ParameterDictionary, Core.Common.Feedback.Feedback> feedbackSound = p => p.GetParameter<Core.Common.Feedback.Feedback>("feedback") ?? Core.Common.Feedback.Feedback.DefaultFeedback;
+        Func<ParameterDictionary, ISparkScanBarcodeSuccessFeedback> success = p => new SparkFeedbackProxies.SparkScanBarcodeSuccessFeedbackProxy(
+            feedbackColor(p, sparkColor), feedbackBrush(p, feedbackColor(p, sparkColor)), feedbackSound(p));
+        Func<ParameterDictionary, ISparkScanBarcodeErrorFeedback> error = p => new SparkFeedbackProxies.SparkScanBarcodeErrorFeedbackProxy(
+            p.GetRequiredParameter<string>("message"), p.GetRequiredParameter<TimeSpan>("resumeCapturingDelay"),
+            feedbackColor(p, sparkErrorColor), feedbackBrush(p, feedbackColor(p, sparkErrorColor)), feedbackSound(p));
+        Container.Register<ISparkScanBarcodeSuccessFeedback>(SparkScanBarcodeSuccessFeedback.DefaultRegistrar, () => success(new ParameterDictionary(new System.Collections.Generic.Dictionary<string, object>())));
+        foreach (var name in new[] { SparkScanBarcodeSuccessFeedback.WithColorRegistrar, SparkScanBarcodeSuccessFeedback.WithBrushRegistrar, SparkScanBarcodeSuccessFeedback.WithFeedbackRegistrar })
+        {
+            Container.Register<ISparkScanBarcodeSuccessFeedback>(name, (ParameterDictionary p) => success(p));
+        }
+        foreach (var name in new[] { SparkScanBarcodeErrorFeedback.DefaultRegistrar, SparkScanBarcodeErrorFeedback.WithColorRegistrar, SparkScanBarcodeErrorFeedback.WithBrushRegistrar, SparkScanBarcodeErrorFeedback.WithFeedbackRegistrar })
+        {
+            Container.Register<ISparkScanBarcodeErrorFeedback>(name, (ParameterDictionary p) => error(p));
+        }
+        Container.Register<ISparkScanScanningModeDefault>(SparkScanScanningModeDefault.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+            p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
+        Container.Register<ISparkScanScanningModeTarget>(SparkScanScanningModeTarget.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+            p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
+        Container.Register<ISparkScanViewSettings>(() => new SparkViewProxies.SparkScanViewSettingsProxy());
+        Container.Register<ISparkScanToastSettings>(() => new SparkViewProxies.SparkScanToastSettingsProxy());
+        var sparkViewStatic = new SparkScanViewStatic();
+        sparkViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        sparkViewStatic.RegisterDefaultBrushProvider(() => new Brush(Color.Transparent, sparkColor, 2f));
+        Container.Register<ISparkScanViewStatic>(() => sparkViewStatic);
+        Container.Register<ISparkScanView>("ISparkScanView", (ParameterDictionary p) => new SparkViewProxies.SparkScanViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<DataCaptureContext>("context"),
+            p.GetRequiredParameter<SparkScan>("sparkScan"), p.GetRequiredParameter<SparkScanViewSettings>("settings")));
     }
 }

@@ -9,6 +9,8 @@ using AndroidColor = Android.Graphics.Color;
 
 namespace Evsanix.DataCapture.Barcode.Spark.Feedback
 {
+    using Feedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
+
     public class SparkScanBarcodeErrorFeedback : SparkScanBarcodeFeedback, IDisposable
     {
         internal const string DefaultRegistrar = "DefaultRegistrar";

@@ -7,6 +7,8 @@ using AndroidColor = Android.Graphics.Color;
 
 namespace Evsanix.DataCapture.Barcode.Spark.Feedback
 {
+    using Feedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
+
     public class SparkScanBarcodeSuccessFeedback : SparkScanBarcodeFeedback, System.IDisposable
     {
         internal const string DefaultRegistrar = "DefaultRegistrar";

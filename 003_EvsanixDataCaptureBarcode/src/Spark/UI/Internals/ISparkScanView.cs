@@ -2,7 +2,6 @@ using System;
 using Android.Graphics;
 using Evsanix.DataCapture.Barcode.Spark.Feedback;
 using Evsanix.DataCapture.Common.Internals;
-using Evsanix.DataCapture.Core.Internals;
 using Evsanix.DataCapture.Core.Source;
 using Evsanix.DataCapture.Core.UI.Style;
 
