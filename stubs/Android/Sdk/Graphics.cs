@@ -1,5 +1,5 @@
 // Stand-in for Android.Graphics Color and Bitmap as the SDK parts use them: a packed ARGB value
-// and a bitmap that keeps its size.
+// and a bitmap that keeps its size; MAUI colours convert to it (ToPlatform).
 using System;
 
 namespace Android.Graphics
@@ -27,5 +27,18 @@ namespace Android.Graphics
         public static Bitmap CreateBitmap(int width, int height, Config config) => new() { Width = width, Height = height };
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new() { Width = dstWidth, Height = dstHeight };
         public void Recycle() { }
+    }
+}
+
+namespace Microsoft.Maui.Platform
+{
+    /// <summary>A MAUI colour as Android takes it (ARGB, 8 bits a channel).</summary>
+    public static partial class AndroidColorExtensions
+    {
+        public static Android.Graphics.Color ToPlatform(this Microsoft.Maui.Graphics.Color color)
+        {
+            color.ToRgba(out byte r, out byte g, out byte b, out byte a);
+            return Android.Graphics.Color.FromArgb(a, r, g, b);
+        }
     }
 }

@@ -44,6 +44,12 @@ namespace Android.Views
             child.Parent = this;
         }
 
+        public void AddView(View child, LayoutParams layoutParams)
+        {
+            child.LayoutParameters = layoutParams;
+            AddView(child);
+        }
+
         public virtual void RemoveView(View child)
         {
             if (children.Remove(child)) child.Parent = null;
@@ -75,5 +81,17 @@ namespace AndroidX.CoordinatorLayout.Widget
     public partial class CoordinatorLayout : Android.Views.ViewGroup
     {
         public CoordinatorLayout(Android.Content.Context context) : base(context) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+    }
+}
+
+namespace Android.Widget
+{
+    public partial class FrameLayout : Android.Views.ViewGroup
+    {
+        public FrameLayout(Android.Content.Context context) : base(context) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
     }
 }

@@ -178,3 +178,11 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android
         public event EventHandler<SparkScanViewStateEventArgs> ViewStateChanged;
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android
+{
+    /// <summary>The engine's layout that hosts the spark scan view inside a MAUI page: a plain coordinator layout here.</summary>
+    public class SparkScanCoordinatorLayout(global::Android.Content.Context context) : AndroidX.CoordinatorLayout.Widget.CoordinatorLayout(context)
+    {
+    }
+}

@@ -21,6 +21,9 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI
         // we can't use ?., otherwise Mono Cecil fails to restore the library during C# generation
         private ISparkScanView Implementation => native.Implementation!;
 
+        /// <summary>The layout parameters of the native view this view stands for.</summary>
+        public ViewGroup.LayoutParams LayoutParameters { get => ((View)this).LayoutParameters; set => ((View)this).LayoutParameters = value; }
+
         public static implicit operator View(SparkScanView view)
         {
             if (view == null)

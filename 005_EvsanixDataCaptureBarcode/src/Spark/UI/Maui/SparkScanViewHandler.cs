@@ -24,6 +24,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
         // changes). This layout handles padding that prevents UI overlaps, which is especially important in
         // .NET MAUI where the scan view's size and position can be controlled directly from MAUI layouts.
         private SparkScanCoordinatorLayout? sparkScanCoordinatorLayout = null;
+        private Context Context => (MauiContext?.Services.GetService(typeof(Context)) as Context) ?? Android.App.Application.Context;
 
         /// <summary>
         /// Each entry pushes one shared property to the native view whenever it changes. Trigger

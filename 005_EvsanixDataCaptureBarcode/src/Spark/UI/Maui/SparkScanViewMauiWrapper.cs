@@ -43,7 +43,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
             this.ownershipHandler = new OwnershipHandler<Barcode.Spark.UI.SparkScanView>();
         }
 
-        public Barcode.Spark.UI.SparkScanView? Owner => ownershipHandler.Owner;
+        public Barcode.Spark.UI.SparkScanView? Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
         public void SetOwner(Barcode.Spark.UI.SparkScanView owner) => ownershipHandler.SetOwner(owner);
 
