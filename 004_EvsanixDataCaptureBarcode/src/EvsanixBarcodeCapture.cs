@@ -55,6 +55,13 @@ using Evsanix.DataCapture.Barcode.Spark.UI.Internals;
 using SparkProxies = Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android;
 using SparkFeedbackProxies = Evsanix.DataCapture.Barcode.Spark.Feedback.Platform.Android;
 using SparkViewProxies = Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Find.Capture;
+using Evsanix.DataCapture.Barcode.Find.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Find.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Find.UI;
+using Evsanix.DataCapture.Barcode.Find.UI.Internals;
+using FindProxies = Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android;
+using FindViewProxies = Evsanix.DataCapture.Barcode.Find.UI.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -230,5 +237,33 @@ public static class EvsanixBarcodeCapture
         Container.Register<ISparkScanView>("ISparkScanView", (ParameterDictionary p) => new SparkViewProxies.SparkScanViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<DataCaptureContext>("context"),
             p.GetRequiredParameter<SparkScan>("sparkScan"), p.GetRequiredParameter<SparkScanViewSettings>("settings")));
+
+        // Find mode, its items, feedback and view.
+        Container.Register<IBarcodeFindStatic>(() => new FindProxies.BarcodeFindProxy(null));
+        Container.Register<IBarcodeFindSettings>(() => new FindProxies.BarcodeFindSettingsProxy());
+        Container.Register<IBarcodeFind>((ParameterDictionary p) => new FindProxies.BarcodeFindProxy(p.GetRequiredParameter<BarcodeFindSettings>("settings")));
+        Container.Register<IBarcodeFindItem>((ParameterDictionary p) => new FindProxies.BarcodeFindItemProxy(
+            p.GetRequiredParameter<BarcodeFindItemSearchOptions>("searchOptions"), p.GetParameter<BarcodeFindItemContent>("content")));
+        Container.Register<IBarcodeFindItemContent>((ParameterDictionary p) => new FindProxies.BarcodeFindItemContentProxy(
+            p.GetParameter<string>("info"), p.GetParameter<string>("additionalInfo"), p.GetParameter<Bitmap>("image")));
+        Container.Register<IBarcodeFindItemSearchOptions>((ParameterDictionary p) => new FindProxies.BarcodeFindItemSearchOptionsProxy(p.GetRequiredParameter<string>("barcodeData")));
+        var findFeedbackStatic = new BarcodeFindFeedbackStatic();
+        findFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Find.Feedback.BarcodeFindFeedback(new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy()));
+        Container.Register<IBarcodeFindFeedbackStatic>(() => findFeedbackStatic);
+        Container.Register<IBarcodeFindFeedback>(() => new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy());
+        var findViewStatic = new BarcodeFindViewStatic();
+        findViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodeFindViewStatic>(() => findViewStatic);
+        Container.Register<IBarcodeFindViewSettings>(BarcodeFindViewSettings.DefaultRegistrationName, () => new FindViewProxies.BarcodeFindViewSettingsProxy(
+            Color.FromArgb(unchecked((int)0xFF2EC1CE)), Color.FromArgb(unchecked((int)0xFFFA4446)), true, true, false, null));
+        foreach (var name in new[] { BarcodeFindViewSettings.CustomizedRegistrationName, BarcodeFindViewSettings.CustomizedWithHardwareKeyRegistrationName })
+        {
+            Container.Register<IBarcodeFindViewSettings>(name, (ParameterDictionary p) => new FindViewProxies.BarcodeFindViewSettingsProxy(
+                p.GetRequiredParameter<Color>("inListItemColor"), p.GetRequiredParameter<Color>("notInListItemColor"), p.GetRequiredParameter<bool>("soundEnabled"),
+                p.GetRequiredParameter<bool>("hapticEnabled"), p.GetParameter<bool?>("hardwareTriggerEnabled") ?? false, p.GetParameter<int?>("hardwareTriggerKeyCode")));
+        }
+        Container.Register<IBarcodeFindView>((ParameterDictionary p) => new FindViewProxies.BarcodeFindViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodeFind>("barcodeFind"), p.GetParameter<BarcodeFindViewSettings>("settings")));
     }
 }
