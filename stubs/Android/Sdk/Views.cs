@@ -1,5 +1,5 @@
 // Stand-in for the Android view tree as the SDK's views use it (ViewGroup children, layout pass,
-// attach/detach, visibility, CoordinatorLayout/FrameLayout): a plain device with no renderer; a
+// attach/detach, visibility, CoordinatorLayout/FrameLayout/RelativeLayout): a plain device with no renderer; a
 // view keeps its children, bounds and visibility.
 using System;
 using System.Collections.Generic;
@@ -82,7 +82,10 @@ namespace AndroidX.CoordinatorLayout.Widget
     {
         public CoordinatorLayout(Android.Content.Context context) : base(context) { }
 
-        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height)
+        {
+            public int Gravity { get; set; }
+        }
     }
 }
 
@@ -91,6 +94,13 @@ namespace Android.Widget
     public partial class FrameLayout : Android.Views.ViewGroup
     {
         public FrameLayout(Android.Content.Context context) : base(context) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+    }
+
+    public partial class RelativeLayout : Android.Views.ViewGroup
+    {
+        public RelativeLayout(Android.Content.Context context) : base(context) { }
 
         public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
     }

@@ -33,6 +33,12 @@ public class BarcodeFindView : IDisposable
         native.SetOwner(this);
     }
 
+    /// <summary>The layout parameters of the native view this view stands for.</summary>
+    public ViewGroup.LayoutParams LayoutParameters { get => ((View)this).LayoutParameters; set => ((View)this).LayoutParameters = value; }
+
+    /// <summary>Places the native view this view stands for.</summary>
+    public void Layout(int l, int t, int r, int b) => ((View)this).Layout(l, t, r, b);
+
     /// <summary>
     /// The underlying View that the BarcodeFindView comprises.
     /// </summary>

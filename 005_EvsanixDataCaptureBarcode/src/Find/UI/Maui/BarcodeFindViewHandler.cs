@@ -2,6 +2,7 @@ using Android.Widget;
 using Evsanix.DataCapture.Barcode.Find.UI;
 using Evsanix.DataCapture.Barcode.UI;
 using Evsanix.DataCapture.Core.UI;
+using Microsoft.Maui;
 using Microsoft.Maui.Handlers;
 using NativeBarcodeFindView = Evsanix.DataCapture.Barcode.Find.UI.BarcodeFindView;
 
@@ -17,6 +18,8 @@ public class BarcodeFindViewHandler : ViewHandler<BarcodeFindView, BarcodeFindVi
 	public BarcodeFindViewHandler(IPropertyMapper mapper, CommandMapper? commandMapper = null) : base(mapper, commandMapper)
 	{
     }
+
+    private global::Android.Content.Context Context => (MauiContext?.Services.GetService(typeof(global::Android.Content.Context)) as global::Android.Content.Context) ?? global::Android.App.Application.Context;
 
     // Constructor used for registering the handler.
     public BarcodeFindViewHandler() : this(PropertyMapper, CommandMapper)

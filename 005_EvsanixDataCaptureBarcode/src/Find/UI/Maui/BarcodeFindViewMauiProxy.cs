@@ -6,6 +6,7 @@ using Evsanix.DataCapture.Barcode.Find.Capture;
 using Evsanix.DataCapture.Barcode.Find.UI;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Common.Geometry;
+using NativeBarcodeFindView = Evsanix.DataCapture.Barcode.Find.UI.BarcodeFindView;
 
 namespace Evsanix.DataCapture.Barcode.Find.UI.Maui;
 
@@ -41,7 +42,7 @@ internal interface IBarcodeFindViewController
 public class BarcodeFindViewMauiProxy : CoordinatorLayout, IBarcodeFindViewController
 {
     #region Properties
-    private BarcodeFindView nativeView;
+    private NativeBarcodeFindView nativeView;
     private readonly Context context;
     private readonly DataCaptureContext dataCaptureContext;
     private readonly BarcodeFind mode;
@@ -202,7 +203,7 @@ public class BarcodeFindViewMauiProxy : CoordinatorLayout, IBarcodeFindViewContr
             Gravity = (int)Android.Views.GravityFlags.Center
         };
 
-        nativeView = BarcodeFindView.Create(container,
+        nativeView = NativeBarcodeFindView.Create(container,
                                                 dataCaptureContext,
                                                 mode,
                                                 settings);

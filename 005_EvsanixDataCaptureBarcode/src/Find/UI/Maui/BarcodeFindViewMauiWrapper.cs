@@ -22,7 +22,7 @@ public class BarcodeFindViewMauiWrapper : CoordinatorLayout, IBarcodeFindView, I
         ownershipHandler = new OwnershipHandler<NativeBarcodeFindView>();
     }
 
-    public NativeBarcodeFindView? Owner => ownershipHandler.Owner;
+    public NativeBarcodeFindView? Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
     public void SetOwner(NativeBarcodeFindView owner)
     {
