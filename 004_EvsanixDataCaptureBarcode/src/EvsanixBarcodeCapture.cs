@@ -62,6 +62,17 @@ using Evsanix.DataCapture.Barcode.Find.UI;
 using Evsanix.DataCapture.Barcode.Find.UI.Internals;
 using FindProxies = Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android;
 using FindViewProxies = Evsanix.DataCapture.Barcode.Find.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Batch.Data;
+using Evsanix.DataCapture.Barcode.Count.Capture;
+using Evsanix.DataCapture.Barcode.Count.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Count.Capture.List;
+using Evsanix.DataCapture.Barcode.Count.Capture.List.Internals;
+using Evsanix.DataCapture.Barcode.Count.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Count.UI;
+using Evsanix.DataCapture.Barcode.Count.UI.Internals;
+using Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Internals;
+using CountProxies = Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android;
+using CountViewProxies = Evsanix.DataCapture.Barcode.Count.UI.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -265,5 +276,42 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeFindView>((ParameterDictionary p) => new FindViewProxies.BarcodeFindViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetRequiredParameter<BarcodeFind>("barcodeFind"), p.GetParameter<BarcodeFindViewSettings>("settings")));
+
+        // Count mode, its capture list, feedback, status results and view.
+        var countStatic = new BarcodeCountStatic();
+        countStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeCountStatic>(() => countStatic);
+        Container.Register<IBarcodeCountSettings>(() => new CountProxies.BarcodeCountSettingsProxy());
+        Container.Register<IBarcodeCount>((ParameterDictionary p) => new CountProxies.BarcodeCountProxy(
+            p.GetParameter<DataCaptureContext>("dataCaptureContext"), p.GetRequiredParameter<BarcodeCountSettings>("settings")));
+        Container.Register<ICoordinate2d>((ParameterDictionary p) => new CountProxies.Coordinate2dProxy(p.GetRequiredParameter<int>("x"), p.GetRequiredParameter<int>("y")));
+        Container.Register<IBarcodeCountCaptureList>((ParameterDictionary p) => new CountProxies.BarcodeCountCaptureListProxy(
+            p.GetParameter<IBarcodeCountCaptureListListener>("listener"), p.GetRequiredParameter<System.Collections.Generic.IList<TargetBarcode>>("targetBarcodes")));
+        Container.Register<ITargetBarcode>((ParameterDictionary p) => new CountProxies.TargetBarcodeProxy(p.GetRequiredParameter<string>("data"), p.GetRequiredParameter<int>("quantity")));
+        var countFeedbackStatic = new BarcodeCountFeedbackStatic();
+        countFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Count.Feedback.BarcodeCountFeedback(new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy()));
+        Container.Register<IBarcodeCountFeedbackStatic>(() => countFeedbackStatic);
+        Container.Register<IBarcodeCountFeedback>(() => new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy());
+        Container.Register<IBarcodeCountStatusItem>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusItemProxy(
+            p.GetRequiredParameter<TrackedBarcode>("barcode"), p.GetRequiredParameter<BarcodeCountStatus>("status")));
+        Func<ParameterDictionary, CountViewProxies.BarcodeCountStatusAnswerProxy> statusResult = p => new CountViewProxies.BarcodeCountStatusAnswerProxy(
+            p.GetParameter<System.Collections.Generic.IList<BarcodeCountStatusItem>>("statusList"), p.GetParameter<string>("errorMessage"),
+            p.GetParameter<string>("statusModeEnabledMessage"), p.GetParameter<string>("statusModeDisabledMessage"));
+        Container.Register<IBarcodeCountStatusResultAbort>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountStatusResultError>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountStatusResultSuccess>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountToolbarSettings>(() => new CountViewProxies.BarcodeCountToolbarSettingsProxy());
+        var countViewStatic = new BarcodeCountViewStatic();
+        countViewStatic.RegisterDefaultRecognizedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f));
+        countViewStatic.RegisterDefaultNotInListBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFFFBC02C)), 2f));
+        countViewStatic.RegisterDefaultAcceptedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF28D380)), 2f));
+        countViewStatic.RegisterDefaultRejectedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFFFA4446)), 2f));
+        countViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodeCountViewStatic>(() => countViewStatic);
+        Container.Register<IBarcodeCountView>((ParameterDictionary p) => new CountViewProxies.BarcodeCountViewProxy(
+            p.GetRequiredParameter<Android.Content.Context>("context"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodeCount>("mode"), p.GetParameter<BarcodeCountViewStyle?>("style") ?? BarcodeCountViewStyle.Dot));
+        Container.Register<IBarcodeFilterHighlightSettingsBrush>((ParameterDictionary p) =>
+            new Filter.UI.Overlay.Platform.Android.BarcodeFilterHighlightSettingsBrushProxy(p.GetRequiredParameter<Brush>("brush")));
     }
 }

@@ -15,6 +15,7 @@ using Evsanix.DataCapture.Core.Source;
 using Evsanix.DataCapture.Common.Internals;
 using Brush = Evsanix.DataCapture.Core.UI.Style.Brush;
 using BarcodeTrackedBarcode = Evsanix.DataCapture.Barcode.Batch.Data.TrackedBarcode;
+using Container = Evsanix.DataCapture.Common.Internals.Container;
 
 namespace Evsanix.DataCapture.Barcode.Count.Capture;
 

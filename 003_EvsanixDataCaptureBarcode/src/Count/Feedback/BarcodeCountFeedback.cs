@@ -2,9 +2,10 @@ using Evsanix.DataCapture.Barcode.Count.Feedback.Internals;
 using Evsanix.DataCapture.Barcode.Count.UI;
 using Evsanix.DataCapture.Common.Internals;
 using Evsanix.DataCapture.Core.Common.Feedback;
-using Feedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 namespace Evsanix.DataCapture.Barcode.Count.Feedback;
+
+using Feedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 /// <summary>
 /// The feedback to emit when a barcode has been scanned.

@@ -4,6 +4,8 @@ using Evsanix.DataCapture.Common.Internals;
 
 namespace Evsanix.DataCapture.Barcode.Count.Capture.Map;
 
+using Barcode = Evsanix.DataCapture.Barcode.Data.Barcode;
+
 /// <summary>
 /// Interface representing the spatial grid element that contains a main barcode and, optionally, a subordinate barcode.
 /// </summary>
