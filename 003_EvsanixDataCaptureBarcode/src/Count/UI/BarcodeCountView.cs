@@ -36,6 +36,12 @@ public class BarcodeCountView : IDisposable
     native = new PlatformSafeWrapper<IBarcodeCountView>(impl);
     native.Implementation.SetOwner(this);
   }
+  /// <summary>The layout parameters of the native view this view stands for.</summary>
+  public ViewGroup.LayoutParams LayoutParameters { get => ((View)this).LayoutParameters; set => ((View)this).LayoutParameters = value; }
+
+  /// <summary>Places the native view this view stands for.</summary>
+  public void Layout(int l, int t, int r, int b) => ((View)this).Layout(l, t, r, b);
+
   public static implicit operator Android.Views.View(BarcodeCountView view)
   {
     ArgumentNullException.ThrowIfNull(view);

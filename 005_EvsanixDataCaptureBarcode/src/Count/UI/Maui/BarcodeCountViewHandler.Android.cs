@@ -17,6 +17,8 @@ public class BarcodeCountViewHandler : ViewHandler<BarcodeCountView, BarcodeCoun
     {
     }
 
+    private global::Android.Content.Context Context => (MauiContext?.Services.GetService(typeof(global::Android.Content.Context)) as global::Android.Content.Context) ?? global::Android.App.Application.Context;
+
     /// <summary>
     /// Uses this class's own static mappers. Static fields are initialised before any instance is
     /// built, so both mappers are ready when this runs.

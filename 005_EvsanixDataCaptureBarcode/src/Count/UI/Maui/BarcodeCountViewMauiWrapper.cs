@@ -9,6 +9,7 @@ using Android.Content;
 using AndroidX.CoordinatorLayout.Widget;
 using Evsanix.DataCapture.Barcode.Count.UI.Internals;
 using Evsanix.DataCapture.Common.Internals;
+using NativeBarcodeCountView = Evsanix.DataCapture.Barcode.Count.UI.BarcodeCountView;
 
 namespace Evsanix.DataCapture.Barcode.Count.UI.Maui;
 
@@ -16,25 +17,25 @@ namespace Evsanix.DataCapture.Barcode.Count.UI.Maui;
 /// Acts as the platform view for the count view; the constructor takes only an Android context, so
 /// the owning view is supplied afterwards through SetOwner.
 /// </summary>
-public class BarcodeCountViewMauiWrapper : CoordinatorLayout, IBarcodeCountView, IOwnedBy<BarcodeCountView>
+public class BarcodeCountViewMauiWrapper : CoordinatorLayout, IBarcodeCountView, IOwnedBy<NativeBarcodeCountView>
 {
     /// <summary>
     /// Holds the owner reference; every forwarding member reads Owner through it on each call, so
     /// nothing is cached in the wrapper.
     /// </summary>
-    private readonly OwnershipHandler<BarcodeCountView> ownershipHandler = new OwnershipHandler<BarcodeCountView>();
+    private readonly OwnershipHandler<NativeBarcodeCountView> ownershipHandler = new OwnershipHandler<NativeBarcodeCountView>();
 
     public BarcodeCountViewMauiWrapper(Context context) : base(context)
     {
     }
 
-    public BarcodeCountView Owner => ownershipHandler.Owner;
+    public NativeBarcodeCountView Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
     /// <summary>
     /// Every forwarding member dereferences Owner directly, so they depend on an owner having been
     /// set here first; only OnLayout checks it for null.
     /// </summary>
-    public void SetOwner(BarcodeCountView owner)
+    public void SetOwner(NativeBarcodeCountView owner)
     {
         ownershipHandler.SetOwner(owner);
     }
