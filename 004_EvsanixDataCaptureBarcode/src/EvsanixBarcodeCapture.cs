@@ -187,7 +187,7 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeBatchAdvancedOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchAdvancedOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view")));
 
-        // Selection mode, its tap selection, feedback and overlay.
+        // Selection mode, its tap and aimer selections, strategies, feedback and overlay.
         var selectionStatic = new BarcodeSelectionStatic();
         selectionStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
         Container.Register<IBarcodeSelectionStatic>(() => selectionStatic);
@@ -198,6 +198,12 @@ public static class EvsanixBarcodeCapture
             () => new SelectionProxies.BarcodeSelectionTapSelectionProxy(BarcodeSelectionFreezeBehavior.Manual, BarcodeSelectionTapBehavior.ToggleSelection));
         Container.Register<IBarcodeSelectionTapSelection>(BarcodeSelectionTapSelection.FreezeTapRegistrar, (ParameterDictionary p) =>
             new SelectionProxies.BarcodeSelectionTapSelectionProxy(p.GetRequiredParameter<BarcodeSelectionFreezeBehavior>("freezeBehavior"), p.GetRequiredParameter<BarcodeSelectionTapBehavior>("tapBehavior")));
+        Container.Register<IBarcodeSelectionAimerSelection>(BarcodeSelectionAimerSelection.DefaultRegistrar,
+            () => new SelectionProxies.BarcodeSelectionAimerSelectionProxy(BarcodeSelectionAimerBehavior.ToggleSelection));
+        Container.Register<IBarcodeSelectionAimerSelection>(BarcodeSelectionAimerSelection.AimerRegistrar, (ParameterDictionary p) =>
+            new SelectionProxies.BarcodeSelectionAimerSelectionProxy(p.GetRequiredParameter<BarcodeSelectionAimerBehavior>("aimerBehavior")));
+        Container.Register<IBarcodeSelectionAutoSelectionStrategy>(() => new SelectionProxies.BarcodeSelectionAutoSelectionStrategyProxy());
+        Container.Register<IBarcodeSelectionManualSelectionStrategy>(() => new SelectionProxies.BarcodeSelectionManualSelectionStrategyProxy());
         Container.Register<IBarcodeSelectionFeedback>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
         Container.Register<IBarcodeSelectionFeedbackStatic>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
         var selectionOverlayStatic = new BarcodeSelectionBasicOverlayStatic();

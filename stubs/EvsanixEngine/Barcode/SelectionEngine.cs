@@ -1,6 +1,6 @@
 // Stand-in for the barcode engine's selection mode: the JNI peers behind BarcodeSelection, its
-// settings, tap selection, feedback and basic overlay. Plain: objects keep what is set on them. The
-// licence check (see the core stand-in) refuses every key, so no frame is decoded and no barcode is
+// settings, tap and aimer selections and their strategies, feedback and basic overlay. Plain:
+// objects keep what is set on them. The licence check (see the core stand-in) refuses every key, so no frame is decoded and no barcode is
 // ever selected or reported to the listeners.
 using System;
 using System.Collections.Generic;
@@ -76,6 +76,22 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
         public BarcodeSelectionTapBehavior TapBehavior { get; set; } = tapBehavior;
         public bool ShouldFreezeOnDoubleTap { get; set; } = true;
         public PlatformSafeWrapper<IBarcodeSelectionType> GetPlatformSafeWrapper() => new(this);
+    }
+
+    internal sealed class BarcodeSelectionAimerSelectionProxy(BarcodeSelectionAimerBehavior aimerBehavior)
+        : EngineObject<BarcodeSelectionAimerSelection>, IBarcodeSelectionAimerSelection
+    {
+        public IBarcodeSelectionStrategy SelectionStrategy { get; set; } = new BarcodeSelectionManualSelectionStrategy();
+        public BarcodeSelectionAimerBehavior AimerBehavior { get; set; } = aimerBehavior;
+        public PlatformSafeWrapper<IBarcodeSelectionType> GetPlatformSafeWrapper() => new(this);
+    }
+
+    internal sealed class BarcodeSelectionAutoSelectionStrategyProxy : EngineObject<BarcodeSelectionAutoSelectionStrategy>, IBarcodeSelectionAutoSelectionStrategy
+    {
+    }
+
+    internal sealed class BarcodeSelectionManualSelectionStrategyProxy : EngineObject<BarcodeSelectionManualSelectionStrategy>, IBarcodeSelectionManualSelectionStrategy
+    {
     }
 
     internal sealed class BarcodeSelectionFeedbackProxy : EngineObject<BarcodeSelectionFeedback>, IBarcodeSelectionFeedback, IBarcodeSelectionFeedbackStatic
