@@ -73,6 +73,14 @@ using Evsanix.DataCapture.Barcode.Count.UI.Internals;
 using Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Internals;
 using CountProxies = Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android;
 using CountViewProxies = Evsanix.DataCapture.Barcode.Count.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Ar.Capture;
+using Evsanix.DataCapture.Barcode.Ar.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Ar.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI;
+using Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI.Internals;
+using ArProxies = Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android;
+using ArViewProxies = Evsanix.DataCapture.Barcode.Ar.UI.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -319,5 +327,23 @@ public static class EvsanixBarcodeCapture
             p.GetRequiredParameter<BarcodeCount>("mode"), p.GetParameter<BarcodeCountViewStyle?>("style") ?? BarcodeCountViewStyle.Dot));
         Container.Register<IBarcodeFilterHighlightSettingsBrush>((ParameterDictionary p) =>
             new Filter.UI.Overlay.Platform.Android.BarcodeFilterHighlightSettingsBrushProxy(p.GetRequiredParameter<Brush>("brush")));
+
+        // AR mode, its feedback, highlights and view (its settings register themselves: BarcodeArSettings).
+        var arStatic = new BarcodeArFactory();
+        arStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeArStatic>(() => arStatic);
+        Container.Register<IBarcodeAr>(nameof(IBarcodeAr), (ParameterDictionary p) => new ArProxies.BarcodeArProxy(
+            p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeArSettings>("settings")));
+        var arFeedbackStatic = new BarcodeArFeedbackStatic();
+        arFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Ar.Feedback.BarcodeArFeedback(new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy()));
+        Container.Register<IBarcodeArFeedbackStatic>(() => arFeedbackStatic);
+        Container.Register<IBarcodeArFeedback>(() => new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy());
+        var arBrush = new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
+        Container.Register<IBarcodeArCircleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 24f));
+        Container.Register<IBarcodeArRectangleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 0f));
+        Container.Register<IBarcodeArViewSettings>(() => new ArViewProxies.BarcodeArViewSettingsProxy());
+        Container.Register<IBarcodeArView>((ParameterDictionary p) => new ArViewProxies.BarcodeArViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<BarcodeAr>("barcodeAr"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetParameter<BarcodeArViewSettings>("settings"), p.GetParameter<CameraSettings>("cameraSettings")));
     }
 }

@@ -39,6 +39,8 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture
         /// </summary>
         public void Reset() => implementation.Reset();
     }
+
+#if SECOND_COPY // BarcodeAr.cs (003) holds BarcodeArEventArgs; this copy stays out of the build.
     public class BarcodeArEventArgs : EventArgs
     {
 
@@ -53,4 +55,5 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture
             FrameData = frameData;
         }
     }
+#endif
 }

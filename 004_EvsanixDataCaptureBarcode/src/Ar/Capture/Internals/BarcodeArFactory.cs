@@ -7,7 +7,7 @@ using Evsanix.DataCapture.Core.Source;
 
 namespace Evsanix.DataCapture.Barcode.Ar.Capture.Internals
 {
-    internal class BarcodeArFactory : IBarcodeArFactory
+    internal class BarcodeArFactory : IBarcodeArStatic
     {
         private Func<CameraSettings>? recommendedCameraSettingsProvider;
         

@@ -1,0 +1,8 @@
+namespace Evsanix.DataCapture.Barcode.Ar.Capture;
+
+/// <summary>
+/// A listener that <see cref="BarcodeAr.AddListener(IBarcodeArListener)"/> registers with the mode.
+/// </summary>
+public interface IBarcodeArListener
+{
+}
