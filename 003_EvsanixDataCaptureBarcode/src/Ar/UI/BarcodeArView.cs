@@ -34,6 +34,12 @@ public class BarcodeArView : IDisposable
         native.Implementation.SetOwner(this);
     }
 
+    /// <summary>The layout parameters of the native view this view stands for.</summary>
+    public ViewGroup.LayoutParams LayoutParameters { get => ((View)this).LayoutParameters; set => ((View)this).LayoutParameters = value; }
+
+    /// <summary>Places the native view this view stands for.</summary>
+    public void Layout(int l, int t, int r, int b) => ((View)this).Layout(l, t, r, b);
+
     public static implicit operator View(BarcodeArView view)
     {
         if (view is null)

@@ -8,6 +8,7 @@
  * signal.
  */
 using System.Collections.Concurrent;
+using Microsoft.Maui.Controls;
 
 namespace Evsanix.DataCapture.Barcode.Ar.UI.Maui;
 

@@ -1,6 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.CoordinatorLayout.Widget;
+using Microsoft.Maui;
 using Microsoft.Maui.Handlers;
 using Evsanix.DataCapture.Barcode.Ar.Capture;
 using Evsanix.DataCapture.Barcode.Ar.UI;
@@ -43,6 +44,8 @@ public class BarcodeArViewHandler : ViewHandler<BarcodeArView, BarcodeArViewMaui
 
     public BarcodeArViewHandler(IPropertyMapper mapper, CommandMapper? commandMapper = null)
         : base(mapper, commandMapper) { }
+
+    private global::Android.Content.Context Context => (MauiContext?.Services.GetService(typeof(global::Android.Content.Context)) as global::Android.Content.Context) ?? global::Android.App.Application.Context;
 
     /// <summary>
     /// The parameterless constructor is the one the framework uses, so it wires in both mappers

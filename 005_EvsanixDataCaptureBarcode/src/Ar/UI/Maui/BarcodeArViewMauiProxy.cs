@@ -9,6 +9,7 @@ using Evsanix.DataCapture.Barcode.Ar.UI.Highlight;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Common.Geometry;
 using Evsanix.DataCapture.Core.Source;
+using NativeBarcodeArView = Evsanix.DataCapture.Barcode.Ar.UI.BarcodeArView;
 
 namespace Evsanix.DataCapture.Barcode.Ar.UI.Maui;
 internal interface IBarcodeArViewController
@@ -34,7 +35,7 @@ internal interface IBarcodeArViewController
 
 public class BarcodeArViewMauiProxy : CoordinatorLayout, IBarcodeArViewController
 {
-    private BarcodeArView nativeView;
+    private NativeBarcodeArView nativeView;
     private FrameLayout frameLayout;
     private readonly Context context;
     private readonly DataCaptureContext dataCaptureContext;
@@ -144,7 +145,7 @@ public class BarcodeArViewMauiProxy : CoordinatorLayout, IBarcodeArViewControlle
     {
         frameLayout = new FrameLayout(context);
         frameLayout.LayoutParameters = new LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
-        nativeView = BarcodeArView.Create(frameLayout,
+        nativeView = NativeBarcodeArView.Create(frameLayout,
                                     mode,
                                     dataCaptureContext,
                                     settings,

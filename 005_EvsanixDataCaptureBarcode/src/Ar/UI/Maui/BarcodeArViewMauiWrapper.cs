@@ -25,7 +25,7 @@ public class BarcodeArViewMauiWrapper : CoordinatorLayout, IBarcodeArView, IOwne
         _ownershipHandler = new OwnershipHandler<NativeBarcodeArView>();
     }
 
-    public NativeBarcodeArView? Owner => _ownershipHandler.Owner;
+    public NativeBarcodeArView? Owner { get => _ownershipHandler.Owner; set => _ownershipHandler.SetOwner(value); }
 
     /// <summary>
     /// Until an owner is set, every forwarding member below fails, because each one dereferences
