@@ -1,5 +1,6 @@
 using CommunityToolkit.Maui;
 using DevExpress.Maui;
+using Evsanix.DataCapture.Barcode;
 using Microsoft.Extensions.DependencyInjection;
 using Mopups.Hosting;
 using ObdeVio.Data;
@@ -18,6 +19,7 @@ public static class MauiProgram
             .UseDevExpress()
             .UseMauiCommunityToolkit()
             .ConfigureMopups()
+            .UseEvsanixBarcode(b => b.AddBarcodeArView().AddBarcodeCountView().AddBarcodeFindView().AddBarcodePickView().AddSparkScanView())
             .ConfigureFonts(fonts =>
             {
                 fonts.AddFont("fa-solid-900.ttf", "Fasolid900");

@@ -34,6 +34,12 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI
         /// Hands back the implementation object itself rather than a new view, so a BarcodePickView
         /// can be used anywhere an Android View is required.
         /// </summary>
+        /// <summary>The layout parameters of the native view this view stands for.</summary>
+        public ViewGroup.LayoutParams LayoutParameters { get => ((View)this).LayoutParameters; set => ((View)this).LayoutParameters = value; }
+
+        /// <summary>Places the native view this view stands for.</summary>
+        public void Layout(int l, int t, int r, int b) => ((View)this).Layout(l, t, r, b);
+
         public static implicit operator View(BarcodePickView view)
         {
             if (view == null)

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Concurrent;
 using Evsanix.DataCapture.Barcode.Pick.Capture;
 using Evsanix.DataCapture.Barcode.Pick.UI;
-using Evsanix.DataCapture.Barcode.Pick.UI.Style;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Source;
 using Microsoft.Maui.Controls;

@@ -13,7 +13,6 @@ using Android.Widget;
 using AndroidX.CoordinatorLayout.Widget;
 using Evsanix.DataCapture.Barcode.Pick.Capture;
 using Evsanix.DataCapture.Barcode.Pick.UI;
-using Evsanix.DataCapture.Barcode.Pick.UI.Style;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.UI.Style;
 using Microsoft.Maui;
@@ -47,6 +46,8 @@ public class BarcodePickViewHandler : ViewHandler<BarcodePickView, BarcodePickVi
     public BarcodePickViewHandler(IPropertyMapper mapper, CommandMapper? commandMapper = null) : base(mapper, commandMapper)
     {
     }
+
+    private Context Context => (MauiContext?.Services.GetService(typeof(Context)) as Context) ?? Android.App.Application.Context;
 
     /// <summary>
     /// Uses the static mappers, so every command name listed above is handled.
@@ -167,7 +168,7 @@ public class BarcodePickViewHandler : ViewHandler<BarcodePickView, BarcodePickVi
             LayoutParameters = new CoordinatorLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent,
                 ViewGroup.LayoutParams.MatchParent)
             {
-                Gravity = GravityFlags.Center
+                Gravity = (int)GravityFlags.Center
             }
         };
 

@@ -14,6 +14,7 @@ using Evsanix.DataCapture.Barcode.Pick.Capture;
 using Evsanix.DataCapture.Barcode.Pick.UI;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Source;
+using NativeBarcodePickView = Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView;
 
 namespace Evsanix.DataCapture.Barcode.Pick.UI.Maui;
 
@@ -43,7 +44,7 @@ public class BarcodePickViewMauiProxy : CoordinatorLayout, IBarcodePickViewContr
     #endregion
 
     #region Properties
-    private BarcodePickView nativeView;
+    private NativeBarcodePickView nativeView;
     private readonly Context context;
     private readonly DataCaptureContext dataCaptureContext;
     private readonly BarcodePick mode;
@@ -96,7 +97,7 @@ public class BarcodePickViewMauiProxy : CoordinatorLayout, IBarcodePickViewContr
 
         if (cameraSettings != null)
         {
-            nativeView = BarcodePickView.Create(container,
+            nativeView = NativeBarcodePickView.Create(container,
                                             dataCaptureContext,
                                             mode,
                                             settings,
@@ -104,7 +105,7 @@ public class BarcodePickViewMauiProxy : CoordinatorLayout, IBarcodePickViewContr
         }
         else
         {
-            nativeView = BarcodePickView.Create(container,
+            nativeView = NativeBarcodePickView.Create(container,
                                             dataCaptureContext,
                                             mode,
                                             settings);

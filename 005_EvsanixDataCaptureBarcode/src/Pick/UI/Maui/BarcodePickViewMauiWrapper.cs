@@ -21,7 +21,7 @@ public class BarcodePickViewMauiWrapper : CoordinatorLayout, IBarcodePickView, I
     private readonly OwnershipHandler<Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView> ownershipHandler;
     private RelativeLayout mainMauiLayout;
 
-    public Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView Owner => ownershipHandler.Owner;
+    public Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView Owner { get => ownershipHandler.Owner; set => ownershipHandler.SetOwner(value); }
 
     public void SetOwner(Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView owner)
     {
