@@ -81,6 +81,15 @@ using Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Internals;
 using Evsanix.DataCapture.Barcode.Ar.UI.Internals;
 using ArProxies = Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android;
 using ArViewProxies = Evsanix.DataCapture.Barcode.Ar.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Pick.Capture;
+using Evsanix.DataCapture.Barcode.Pick.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Pick.Data;
+using Evsanix.DataCapture.Barcode.Pick.Data.Internals;
+using Evsanix.DataCapture.Barcode.Pick.UI;
+using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
+using PickProxies = Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android;
+using PickDataProxies = Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android;
+using PickViewProxies = Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -345,5 +354,22 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeArView>((ParameterDictionary p) => new ArViewProxies.BarcodeArViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<BarcodeAr>("barcodeAr"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetParameter<BarcodeArViewSettings>("settings"), p.GetParameter<CameraSettings>("cameraSettings")));
+
+        // Pick mode, its products and provider, and view.
+        Container.Register<IBarcodePickStatic>(() => new PickProxies.BarcodePickSettingsProxy());
+        Container.Register<IBarcodePickSettings>(() => new PickProxies.BarcodePickSettingsProxy());
+        Container.Register<IBarcodePick>((ParameterDictionary p) => new PickProxies.BarcodePickProxy(p.GetRequiredParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodePickSettings>("settings"), p.GetRequiredParameter<IBarcodePickProductProvider>("productProvider")));
+        Container.Register<IBarcodePickProduct>((ParameterDictionary p) => new PickDataProxies.BarcodePickProductProxy(
+            p.GetRequiredParameter<string>("identifier"), p.GetRequiredParameter<int>("quantityToPick")));
+        Container.Register<IBarcodePickAsyncMapperProductProvider>((ParameterDictionary p) => new PickDataProxies.BarcodePickAsyncMapperProductProviderProxy(
+            p.GetRequiredParameter<System.Collections.Generic.ICollection<BarcodePickProduct>>("productsToPick"), p.GetParameter<IBarcodePickAsyncMapperProductProviderCallback>("callback")));
+        var pickViewStatic = new BarcodePickViewStatic();
+        pickViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodePickViewStatic>(() => pickViewStatic);
+        Container.Register<IBarcodePickViewSettings>(() => new PickViewProxies.BarcodePickViewSettingsProxy());
+        Container.Register<Pick.UI.Internals.IBarcodePickView>("IBarcodePickView", (ParameterDictionary p) => new PickViewProxies.BarcodePickViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodePick>("mode"), p.GetParameter<BarcodePickViewSettings>("settings")));
     }
 }
