@@ -90,6 +90,9 @@ using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
 using PickProxies = Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android;
 using PickDataProxies = Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android;
 using PickViewProxies = Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Popover;
+using AnnotationProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -371,5 +374,17 @@ public static class EvsanixBarcodeCapture
         Container.Register<Pick.UI.Internals.IBarcodePickView>("IBarcodePickView", (ParameterDictionary p) => new PickViewProxies.BarcodePickViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetRequiredParameter<BarcodePick>("mode"), p.GetParameter<BarcodePickViewSettings>("settings")));
+
+        // AR annotations and their parts.
+        Container.Register<IBarcodeArInfoAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArInfoAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodeArInfoAnnotationBodyComponent>(() => new AnnotationProxies.BarcodeArInfoAnnotationBodyComponentProxy());
+        Container.Register<IBarcodeArInfoAnnotationHeader>(() => new AnnotationProxies.BarcodeArInfoAnnotationHeaderProxy());
+        Container.Register<IBarcodeArInfoAnnotationFooter>(() => new AnnotationProxies.BarcodeArInfoAnnotationFooterProxy());
+        Container.Register<IBarcodeArPopoverAnnotationButton>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationButtonProxy
+            { Icon = p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), Text = p.GetParameter<string>("text"), Enabled = true });
+        Container.Register<IBarcodeArPopoverAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationProxy
+            { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode"), Buttons = new System.Collections.Generic.List<BarcodeArPopoverAnnotationButton>(p.GetRequiredParameter<System.Collections.Generic.IList<BarcodeArPopoverAnnotationButton>>("buttons")) });
+        Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArStatusIconAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodeArResponsiveAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArResponsiveAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
     }
 }

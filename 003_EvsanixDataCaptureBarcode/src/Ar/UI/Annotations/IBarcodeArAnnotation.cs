@@ -13,4 +13,29 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations
     public interface IBarcodeArAnnotationProvider
     {
     }
+
+    /// <summary>When an annotation is shown: the engine's triggers.</summary>
+    public enum BarcodeArAnnotationTrigger
+    {
+    }
+
+    /// <summary>Where a <see cref="BarcodeArInfoAnnotation"/> sits against its barcode.</summary>
+    public enum BarcodeArInfoAnnotationAnchor
+    {
+    }
+
+    /// <summary>How wide a <see cref="BarcodeArInfoAnnotation"/> is.</summary>
+    public enum BarcodeArInfoAnnotationWidthPreset
+    {
+    }
+
+    /// <summary>A listener for the taps on a <see cref="BarcodeArInfoAnnotation"/>.</summary>
+    public interface IBarcodeArInfoAnnotationListener
+    {
+    }
+
+    /// <summary>A listener for the taps on a <see cref="BarcodeArPopoverAnnotation"/>.</summary>
+    public interface IBarcodeArPopoverAnnotationListener
+    {
+    }
 }
