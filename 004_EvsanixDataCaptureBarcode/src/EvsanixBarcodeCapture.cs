@@ -358,7 +358,7 @@ public static class EvsanixBarcodeCapture
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<BarcodeAr>("barcodeAr"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetParameter<BarcodeArViewSettings>("settings"), p.GetParameter<CameraSettings>("cameraSettings")));
 
-        // Pick mode, its products and provider, and view.
+        // Pick mode, its products and provider, view and highlight styles.
         Container.Register<IBarcodePickStatic>(() => new PickProxies.BarcodePickSettingsProxy());
         Container.Register<IBarcodePickSettings>(() => new PickProxies.BarcodePickSettingsProxy());
         Container.Register<IBarcodePick>((ParameterDictionary p) => new PickProxies.BarcodePickProxy(p.GetRequiredParameter<DataCaptureContext>("dataCaptureContext"),
@@ -386,5 +386,11 @@ public static class EvsanixBarcodeCapture
             { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode"), Buttons = new System.Collections.Generic.List<BarcodeArPopoverAnnotationButton>(p.GetRequiredParameter<System.Collections.Generic.IList<BarcodeArPopoverAnnotationButton>>("buttons")) });
         Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArStatusIconAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
         Container.Register<IBarcodeArResponsiveAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArResponsiveAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodePickViewHighlightStyleDot>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleDotWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangular>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleCustomView>(() => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewProxy());
+        Container.Register<IBarcodePickStatusIconSettings>(() => new PickViewProxies.BarcodePickStatusIconSettingsProxy());
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the barcode engine's pick mode: the JNI peers behind BarcodePick, its settings, the
-// products and their provider, and the BarcodePickView with its settings. Plain: objects keep what
+// products and their provider, and the BarcodePickView with its settings and highlight styles. Plain: objects keep what
 // is set on them; the mode keeps its products and the items confirmed or cancelled. The licence
 // check (see the core stand-in) refuses every key, so no frame is decoded and no item is ever
 // scanned, picked or reported to the listeners.
@@ -19,6 +19,10 @@ using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Internal.Engine;
 using Evsanix.DataCapture.Core.Source;
+using Evsanix.DataCapture.Core.UI.Icon;
+using Evsanix.DataCapture.Core.UI.Style;
+using Bitmap = Android.Graphics.Bitmap;
+using Evsanix.DataCapture.Common.Internals;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using CountProxies = Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android;
 
@@ -140,5 +144,48 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         public void RemoveListener(IBarcodePickViewListener listener) => listeners.Remove(listener);
         public void Dispose() { }
         public event EventHandler<FinishButtonTappedEventArgs> FinishButtonTapped;
+    }
+
+    /// <summary>The dot and rectangular highlight styles, with or without icons: brushes and icons kept per state.</summary>
+    internal sealed class BarcodePickViewHighlightStyleProxy : IBarcodePickViewHighlightStyleDot, IBarcodePickViewHighlightStyleDotWithIcons,
+        IBarcodePickViewHighlightStyleRectangular, IBarcodePickViewHighlightStyleRectangularWithIcons
+    {
+        readonly Dictionary<BarcodePickState, Brush> brushes = new();
+        readonly Dictionary<BarcodePickState, Brush> selectedBrushes = new();
+        readonly Dictionary<BarcodePickState, object> icons = new();
+        readonly Dictionary<BarcodePickState, object> selectedIcons = new();
+        BarcodePickViewHighlightStyleDot IOwnedBy<BarcodePickViewHighlightStyleDot>.Owner { get; set; }
+        BarcodePickViewHighlightStyleDotWithIcons IOwnedBy<BarcodePickViewHighlightStyleDotWithIcons>.Owner { get; set; }
+        BarcodePickViewHighlightStyleRectangular IOwnedBy<BarcodePickViewHighlightStyleRectangular>.Owner { get; set; }
+        BarcodePickViewHighlightStyleRectangularWithIcons IOwnedBy<BarcodePickViewHighlightStyleRectangularWithIcons>.Owner { get; set; }
+        public IBarcodePickViewHighlightStyleAsyncProvider AsyncStyleProvider { get; set; }
+        public bool StyleResponseCacheEnabled { get; set; }
+        public Brush GetBrushForState(BarcodePickState state) => brushes.GetValueOrDefault(state);
+        public void SetBrushForState(Brush brush, BarcodePickState state) => brushes[state] = brush;
+        public Brush GetSelectedBrushForState(BarcodePickState state) => selectedBrushes.GetValueOrDefault(state);
+        public void SetSelectedBrushForState(Brush brush, BarcodePickState state) => selectedBrushes[state] = brush;
+        public void SetIconForState(EvsanixIcon icon, BarcodePickState state) => icons[state] = icon;
+        public void SetIconForState(Bitmap icon, BarcodePickState state) => icons[state] = icon;
+        public void SetIconForState(int iconResource, BarcodePickState state) => icons[state] = iconResource;
+        public void SetSelectedIconForState(EvsanixIcon icon, BarcodePickState state) => selectedIcons[state] = icon;
+        public void SetSelectedIconForState(Bitmap icon, BarcodePickState state) => selectedIcons[state] = icon;
+        public void SetSelectedIconForState(int iconResource, BarcodePickState state) => selectedIcons[state] = iconResource;
+        public void Dispose() { }
+    }
+
+    internal sealed class BarcodePickViewHighlightStyleCustomViewProxy : EngineObject<BarcodePickViewHighlightStyleCustomView>, IBarcodePickViewHighlightStyleCustomView
+    {
+        public bool FitViewsToBarcode { get; set; }
+        public IBarcodePickViewHighlightStyleCustomViewProvider CustomViewProvider { get; set; }
+        public BarcodePickStatusIconSettings StatusIconSettings { get; set; }
+        public int MinimumHighlightWidth { get; set; }
+        public int MinimumHighlightHeight { get; set; }
+    }
+
+    internal sealed class BarcodePickStatusIconSettingsProxy : EngineObject<BarcodePickStatusIconSettings>, IBarcodePickStatusIconSettings
+    {
+        public float RatioToHighlightSize { get; set; } = 0.5f;
+        public int MinSize { get; set; }
+        public int MaxSize { get; set; }
     }
 }
