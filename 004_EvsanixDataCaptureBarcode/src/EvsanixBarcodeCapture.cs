@@ -392,5 +392,15 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
         Container.Register<IBarcodePickViewHighlightStyleCustomView>(() => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewProxy());
         Container.Register<IBarcodePickStatusIconSettings>(() => new PickViewProxies.BarcodePickStatusIconSettingsProxy());
+        foreach (var name in new[] { BarcodePickViewHighlightStyleResponse.WithIconRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconRegistrar,
+            BarcodePickViewHighlightStyleResponse.WithIconAndSelectedIconRegistrar, BarcodePickViewHighlightStyleResponse.WithIconStyleRegistrar,
+            BarcodePickViewHighlightStyleResponse.WithIconResourceRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconResourceRegistrar })
+        {
+            Container.Register<IBarcodePickViewHighlightStyleResponse>(name, (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
+        }
+        Container.Register<IBarcodePickViewHighlightStyleCustomViewResponse>("IBarcodePickViewHighlightStyleCustomViewResponse",
+            (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
+        Container.Register<IBarcodePickProductProviderCallbackItem>((ParameterDictionary p) => new PickDataProxies.BarcodePickProductProviderCallbackItemProxy(
+            p.GetRequiredParameter<string>("itemData"), p.GetRequiredParameter<string>("productIdentifier")));
     }
 }

@@ -80,6 +80,13 @@ namespace Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android
         public int QuantityToPick => quantityToPick;
     }
 
+    internal sealed class BarcodePickProductProviderCallbackItemProxy(string itemData, string productIdentifier)
+        : EngineObject<BarcodePickProductProviderCallbackItem>, IBarcodePickProductProviderCallbackItem
+    {
+        public string ItemData => itemData;
+        public string ProductIdentifier => productIdentifier;
+    }
+
     internal sealed class BarcodePickAsyncMapperProductProviderProxy(ICollection<BarcodePickProduct> productsToPick, IBarcodePickAsyncMapperProductProviderCallback callback)
         : EngineObject<BarcodePickAsyncMapperProductProvider>, IBarcodePickAsyncMapperProductProvider
     {
@@ -180,6 +187,16 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         public BarcodePickStatusIconSettings StatusIconSettings { get; set; }
         public int MinimumHighlightWidth { get; set; }
         public int MinimumHighlightHeight { get; set; }
+    }
+
+    /// <summary>A highlight-style answer as the engine keeps it: the brushes, icons and status icon style it was made with.</summary>
+    internal sealed class BarcodePickViewHighlightStyleResponseProxy(IDictionary<string, object> values)
+        : IBarcodePickViewHighlightStyleResponse, IBarcodePickViewHighlightStyleCustomViewResponse
+    {
+        public IReadOnlyDictionary<string, object> Values { get; } = new Dictionary<string, object>(values);
+        BarcodePickViewHighlightStyleResponse IOwnedBy<BarcodePickViewHighlightStyleResponse>.Owner { get; set; }
+        BarcodePickViewHighlightStyleCustomViewResponse IOwnedBy<BarcodePickViewHighlightStyleCustomViewResponse>.Owner { get; set; }
+        public void Dispose() { }
     }
 
     internal sealed class BarcodePickStatusIconSettingsProxy : EngineObject<BarcodePickStatusIconSettings>, IBarcodePickStatusIconSettings
