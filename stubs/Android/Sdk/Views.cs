@@ -33,6 +33,8 @@ namespace Android.Views
 
     public partial class ViewGroup
     {
+        public ViewGroup(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
         readonly List<View> children = new();
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
@@ -94,6 +96,7 @@ namespace Android.Widget
     public partial class FrameLayout : Android.Views.ViewGroup
     {
         public FrameLayout(Android.Content.Context context) : base(context) { }
+        public FrameLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
     }
@@ -101,7 +104,13 @@ namespace Android.Widget
     public partial class RelativeLayout : Android.Views.ViewGroup
     {
         public RelativeLayout(Android.Content.Context context) : base(context) { }
+        public RelativeLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
     }
+}
+
+namespace Android.Util
+{
+    public partial interface IAttributeSet : Android.Runtime.IJavaObject { }
 }
