@@ -126,6 +126,11 @@ public static class EvsanixBarcodeCapture
             (ParameterDictionary p) => new DataCaptureContextProxy(p.GetRequiredParameter<string>("licenseKey")));
         Container.Register<IDataCaptureContextSettings>(() => new DataCaptureContextSettingsProxy());
 
+        // The SDK's version: the core assembly's.
+        var versionStatic = new DataCaptureVersionStatic();
+        versionStatic.RegisterVersionProvider(() => typeof(DataCaptureContext).Assembly.GetName().Version?.ToString());
+        Container.Register<IDataCaptureVersionStatic>(() => versionStatic);
+
         // Camera.
         var cameraStatic = new CameraStatic();
         cameraStatic.RegisterMacroModeAvailabilityProvider(() => false);
@@ -204,6 +209,7 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeBatchBasicOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchBasicOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view"),
             p.GetParameter<BarcodeBatchBasicOverlayStyle?>("style") ?? BarcodeBatchBasicOverlayStyle.Frame));
+        Container.Register<IBarcodeBatchBasicOverlayStatic>(() => new OverlayProxies.BarcodeBatchBasicOverlayStaticProxy());
         Container.Register<IBarcodeBatchAdvancedOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchAdvancedOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view")));
 

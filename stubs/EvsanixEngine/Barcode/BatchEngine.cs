@@ -161,6 +161,14 @@ namespace Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android
         public void ClearTrackedBarcodeViews() { views.Clear(); anchors.Clear(); offsets.Clear(); }
     }
 
+    /// <summary>The engine's default brush per basic-overlay style: an outline in the engine's accent colour.</summary>
+    internal sealed class BarcodeBatchBasicOverlayStaticProxy : IBarcodeBatchBasicOverlayStatic
+    {
+        public Brush GetDefaultBrushForStyle(BarcodeBatchBasicOverlayStyle style) => style == BarcodeBatchBasicOverlayStyle.Dot
+            ? new Brush(global::Android.Graphics.Color.FromArgb(unchecked((int)0xFF2EC1CE)), global::Android.Graphics.Color.Transparent, 0f)
+            : new Brush(global::Android.Graphics.Color.Transparent, global::Android.Graphics.Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
+    }
+
     /// <summary>How an overlay made with a view sits in that view's overlay list.</summary>
     internal sealed class PlatformOverlay(IDataCaptureOverlay overlay) : IDataCaptureOverlay
     {
