@@ -124,6 +124,7 @@ public static class EvsanixBarcodeCapture
         Container.Register<IDataCaptureContext>(DataCaptureContext.SharedContextName, () => new DataCaptureContextProxy(sharedLicenseKey));
         Container.Register<IDataCaptureContext>(DataCaptureContext.LicenseKeyContextName,
             (ParameterDictionary p) => new DataCaptureContextProxy(p.GetRequiredParameter<string>("licenseKey")));
+        Container.Register<IDataCaptureContextBuilder>((ParameterDictionary p) => new DataCaptureContextBuilderProxy(p.GetRequiredParameter<string>("licenseKey")));
         Container.Register<IDataCaptureContextSettings>(() => new DataCaptureContextSettingsProxy());
 
         // The SDK's version: the core assembly's.

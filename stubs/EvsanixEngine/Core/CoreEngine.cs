@@ -67,6 +67,19 @@ namespace Evsanix.DataCapture.Core.Capture.Platform.Android
 {
     using Evsanix.DataCapture.Core.Internal.Engine;
 
+    /// <summary>A context builder: keeps the device name, external id and settings; its contexts go through the same licence check.</summary>
+    internal sealed class DataCaptureContextBuilderProxy(string licenseKey) : Java.Lang.Object, IDataCaptureContextBuilder
+    {
+        public DataCaptureContextBuilder Owner { get; set; }
+        public string DeviceNameValue { get; private set; }
+        public string ExternalIdValue { get; private set; }
+        public DataCaptureContextSettings SettingsValue { get; private set; }
+        public IDataCaptureContextBuilder DeviceName(string deviceName) { DeviceNameValue = deviceName; return this; }
+        public IDataCaptureContextBuilder ExternalId(string externalId) { ExternalIdValue = externalId; return this; }
+        public IDataCaptureContextBuilder Settings(DataCaptureContextSettings settings) { SettingsValue = settings; return this; }
+        public IDataCaptureContext Build() => new DataCaptureContextProxy(licenseKey);
+    }
+
     internal sealed class DataCaptureContextProxy : Java.Lang.Object, IDataCaptureContext
     {
         readonly List<IDataCaptureContextListener> listeners = new();
