@@ -1,6 +1,6 @@
 // Stand-in for the barcode engine's batch (tracking) mode: the Java SDK and native decoder behind the
 // JNI peers BarcodeBatchProxy, BarcodeBatchSettingsProxy, SymbologySettings, BarcodeBatchBasicOverlayProxy
-// and BarcodeBatchAdvancedOverlayProxy. Plain: objects keep what is set on them. The engine's licence
+// (with its default brushes) and BarcodeBatchAdvancedOverlayProxy. Plain: objects keep what is set on them. The engine's licence
 // check is in force (see the core stand-in): no key is accepted, so no frame is decoded and no session
 // is ever reported to the listeners.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the barcode engine's core: the Java SDK and native decoder behind the core JNI peers
-// (DataCaptureContextProxy, DataCaptureContextSettingsProxy, CameraProxy, CameraSettingsProxy,
+// (DataCaptureContextProxy and its builder, DataCaptureContextSettingsProxy, CameraProxy, CameraSettingsProxy,
 // DataCaptureViewProxy, BrushProxy) and the device's platform check. Plain: objects keep what is set
 // on them. The licence check stays in force: no key is accepted, so every context reports an invalid
 // licence through its status (StatusChanged, IDataCaptureContextListener.OnStatusChanged) and no frame
