@@ -398,6 +398,7 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodePickViewHighlightStyleRectangular>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
         Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
         Container.Register<IBarcodePickViewHighlightStyleCustomView>(() => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewProxy());
+        Container.Register<IBarcodePickStatusIconStyleInvoker>(() => new PickViewProxies.BarcodePickStatusIconStyleInvokerProxy());
         Container.Register<IBarcodePickStatusIconSettings>(() => new PickViewProxies.BarcodePickStatusIconSettingsProxy());
         foreach (var name in new[] { BarcodePickViewHighlightStyleResponse.WithIconRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconRegistrar,
             BarcodePickViewHighlightStyleResponse.WithIconAndSelectedIconRegistrar, BarcodePickViewHighlightStyleResponse.WithIconStyleRegistrar,

@@ -199,6 +199,24 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         public void Dispose() { }
     }
 
+    /// <summary>Makes the status icon styles: one with an icon, one with colours, each keeping its text.</summary>
+    internal sealed class BarcodePickStatusIconStyleInvokerProxy : IBarcodePickStatusIconStyleInvoker
+    {
+        public BarcodePickStatusIconStyle WithIcon(Bitmap icon, string text) => new StatusIconStyle(new StatusIconStyleProxy { Icon = icon, Text = text });
+        public BarcodePickStatusIconStyle WithColors(global::Android.Graphics.Color iconColor, global::Android.Graphics.Color iconBackgroundColor, string text)
+            => new StatusIconStyle(new StatusIconStyleProxy { IconColor = iconColor, IconBackgroundColor = iconBackgroundColor, Text = text });
+
+        sealed class StatusIconStyle(IBarcodePickStatusIconStyle implementation) : BarcodePickStatusIconStyle(implementation);
+    }
+
+    internal sealed class StatusIconStyleProxy : EngineObject<BarcodePickStatusIconStyle>, IBarcodePickStatusIconStyle
+    {
+        public Bitmap Icon { get; init; }
+        public global::Android.Graphics.Color? IconColor { get; init; }
+        public global::Android.Graphics.Color? IconBackgroundColor { get; init; }
+        public string Text { get; init; }
+    }
+
     internal sealed class BarcodePickStatusIconSettingsProxy : EngineObject<BarcodePickStatusIconSettings>, IBarcodePickStatusIconSettings
     {
         public float RatioToHighlightSize { get; set; } = 0.5f;
