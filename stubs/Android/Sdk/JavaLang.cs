@@ -59,6 +59,7 @@ namespace Java.Lang
         public Double(double value) { this.value = value; }
         public override int IntValue() => (int)value;
         public override float FloatValue() => (float)value;
+        public double DoubleValue() => value;
         public static explicit operator double(Double value) => value.value;
     }
 
