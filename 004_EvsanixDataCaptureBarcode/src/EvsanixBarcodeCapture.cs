@@ -41,6 +41,59 @@ using Evsanix.DataCapture.Barcode.UI.Overlay.Internals;
 using CaptureProxies = Evsanix.DataCapture.Barcode.Capture.Platform.Android;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using OverlayProxies = Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android;
+using Evsanix.DataCapture.Barcode.Selection.Capture;
+using Evsanix.DataCapture.Barcode.Selection.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Selection.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Selection.UI.Overlay;
+using Evsanix.DataCapture.Barcode.Selection.UI.Overlay.Internals;
+using Evsanix.DataCapture.Barcode.Spark.Capture;
+using Evsanix.DataCapture.Barcode.Spark.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Spark.Feedback;
+using Evsanix.DataCapture.Barcode.Spark.Feedback.Internal;
+using Evsanix.DataCapture.Barcode.Spark.UI;
+using Evsanix.DataCapture.Barcode.Spark.UI.Internals;
+using SparkProxies = Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android;
+using SparkFeedbackProxies = Evsanix.DataCapture.Barcode.Spark.Feedback.Platform.Android;
+using SparkViewProxies = Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Find.Capture;
+using Evsanix.DataCapture.Barcode.Find.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Find.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Find.UI;
+using Evsanix.DataCapture.Barcode.Find.UI.Internals;
+using FindProxies = Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android;
+using FindViewProxies = Evsanix.DataCapture.Barcode.Find.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Batch.Data;
+using Evsanix.DataCapture.Barcode.Count.Capture;
+using Evsanix.DataCapture.Barcode.Count.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Count.Capture.List;
+using Evsanix.DataCapture.Barcode.Count.Capture.List.Internals;
+using Evsanix.DataCapture.Barcode.Count.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Count.UI;
+using Evsanix.DataCapture.Barcode.Count.UI.Internals;
+using Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Internals;
+using CountProxies = Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android;
+using CountViewProxies = Evsanix.DataCapture.Barcode.Count.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Ar.Capture;
+using Evsanix.DataCapture.Barcode.Ar.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Ar.Feedback.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI;
+using Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI.Internals;
+using ArProxies = Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android;
+using ArViewProxies = Evsanix.DataCapture.Barcode.Ar.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Pick.Capture;
+using Evsanix.DataCapture.Barcode.Pick.Capture.Internals;
+using Evsanix.DataCapture.Barcode.Pick.Data;
+using Evsanix.DataCapture.Barcode.Pick.Data.Internals;
+using Evsanix.DataCapture.Barcode.Pick.UI;
+using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
+using PickProxies = Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android;
+using PickDataProxies = Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android;
+using PickViewProxies = Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
+using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Internals;
+using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Popover;
+using AnnotationProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
+using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
 
@@ -71,7 +124,13 @@ public static class EvsanixBarcodeCapture
         Container.Register<IDataCaptureContext>(DataCaptureContext.SharedContextName, () => new DataCaptureContextProxy(sharedLicenseKey));
         Container.Register<IDataCaptureContext>(DataCaptureContext.LicenseKeyContextName,
             (ParameterDictionary p) => new DataCaptureContextProxy(p.GetRequiredParameter<string>("licenseKey")));
+        Container.Register<IDataCaptureContextBuilder>((ParameterDictionary p) => new DataCaptureContextBuilderProxy(p.GetRequiredParameter<string>("licenseKey")));
         Container.Register<IDataCaptureContextSettings>(() => new DataCaptureContextSettingsProxy());
+
+        // The SDK's version: the core assembly's.
+        var versionStatic = new DataCaptureVersionStatic();
+        versionStatic.RegisterVersionProvider(() => typeof(DataCaptureContext).Assembly.GetName().Version?.ToString());
+        Container.Register<IDataCaptureVersionStatic>(() => versionStatic);
 
         // Camera.
         var cameraStatic = new CameraStatic();
@@ -151,7 +210,205 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeBatchBasicOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchBasicOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view"),
             p.GetParameter<BarcodeBatchBasicOverlayStyle?>("style") ?? BarcodeBatchBasicOverlayStyle.Frame));
+        Container.Register<IBarcodeBatchBasicOverlayStatic>(() => new OverlayProxies.BarcodeBatchBasicOverlayStaticProxy());
         Container.Register<IBarcodeBatchAdvancedOverlay>((ParameterDictionary p) => new OverlayProxies.BarcodeBatchAdvancedOverlayProxy(
             p.GetRequiredParameter<BarcodeBatch>("barcodeBatch"), p.GetParameter<DataCaptureView>("view")));
+
+        // Selection mode, its tap and aimer selections, strategies, feedback and overlay.
+        var selectionStatic = new BarcodeSelectionStatic();
+        selectionStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeSelectionStatic>(() => selectionStatic);
+        Container.Register<IBarcodeSelectionSettings>(() => new SelectionProxies.BarcodeSelectionSettingsProxy());
+        Container.Register<IBarcodeSelection>((ParameterDictionary p) => new SelectionProxies.BarcodeSelectionProxy(
+            p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeSelectionSettings>("settings")));
+        Container.Register<IBarcodeSelectionTapSelection>(BarcodeSelectionTapSelection.DefaultRegistrar,
+            () => new SelectionProxies.BarcodeSelectionTapSelectionProxy(BarcodeSelectionFreezeBehavior.Manual, BarcodeSelectionTapBehavior.ToggleSelection));
+        Container.Register<IBarcodeSelectionTapSelection>(BarcodeSelectionTapSelection.FreezeTapRegistrar, (ParameterDictionary p) =>
+            new SelectionProxies.BarcodeSelectionTapSelectionProxy(p.GetRequiredParameter<BarcodeSelectionFreezeBehavior>("freezeBehavior"), p.GetRequiredParameter<BarcodeSelectionTapBehavior>("tapBehavior")));
+        Container.Register<IBarcodeSelectionAimerSelection>(BarcodeSelectionAimerSelection.DefaultRegistrar,
+            () => new SelectionProxies.BarcodeSelectionAimerSelectionProxy(BarcodeSelectionAimerBehavior.ToggleSelection));
+        Container.Register<IBarcodeSelectionAimerSelection>(BarcodeSelectionAimerSelection.AimerRegistrar, (ParameterDictionary p) =>
+            new SelectionProxies.BarcodeSelectionAimerSelectionProxy(p.GetRequiredParameter<BarcodeSelectionAimerBehavior>("aimerBehavior")));
+        Container.Register<IBarcodeSelectionAutoSelectionStrategy>(() => new SelectionProxies.BarcodeSelectionAutoSelectionStrategyProxy());
+        Container.Register<IBarcodeSelectionManualSelectionStrategy>(() => new SelectionProxies.BarcodeSelectionManualSelectionStrategyProxy());
+        Container.Register<IBarcodeSelectionFeedback>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
+        Container.Register<IBarcodeSelectionFeedbackStatic>(() => new SelectionProxies.BarcodeSelectionFeedbackProxy());
+        var selectionOverlayStatic = new BarcodeSelectionBasicOverlayStatic();
+        Func<BarcodeSelectionBasicOverlayStyle, Brush> selectionBrush = style => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
+        selectionOverlayStatic.RegisterDefaultTrackedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultAimedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultSelectedBrushProvider(selectionBrush);
+        selectionOverlayStatic.RegisterDefaultSelectingBrushProvider(selectionBrush);
+        Container.Register<IBarcodeSelectionBasicOverlayStatic>(() => selectionOverlayStatic);
+        Container.Register<IBarcodeSelectionBasicOverlay>((ParameterDictionary p) => new SelectionProxies.BarcodeSelectionBasicOverlayProxy(
+            p.GetRequiredParameter<BarcodeSelection>("barcodeSelection"), p.GetParameter<DataCaptureView>("view"),
+            p.GetParameter<BarcodeSelectionBasicOverlayStyle?>("style") ?? BarcodeSelectionBasicOverlayStyle.Frame));
+
+        // Spark scan, its feedbacks, scanning modes and view.
+        Container.Register<ISparkScanSettings>(SparkScanSettings.DefaultRegistrationName, () => new SparkProxies.SparkScanSettingsProxy());
+        Container.Register<ISparkScanSettings>(SparkScanSettings.CapturePresetsRegistrationName, (ParameterDictionary p) => new SparkProxies.SparkScanSettingsProxy());
+        Container.Register<ISparkScan>(SparkScan.DefaultRegistrationName, () => new SparkProxies.SparkScanProxy(new SparkScanSettings()));
+        Container.Register<ISparkScan>(SparkScan.WithSettingsRegistrationName, (ParameterDictionary p) => new SparkProxies.SparkScanProxy(p.GetRequiredParameter<SparkScanSettings>("settings")));
+        var sparkColor = Color.FromArgb(unchecked((int)0xFF2EC1CE));
+        var sparkErrorColor = Color.FromArgb(unchecked((int)0xFFFA4446));
+        Func<ParameterDictionary, Color, Color> feedbackColor = (p, fallback) => p.GetParameter<Color?>("visualFeedbackColor") ?? fallback;
+        Func<ParameterDictionary, Color, Brush> feedbackBrush = (p, color) => p.GetParameter<Brush>("brush") ?? new Brush(Color.Transparent, color, 2f);
+        Func<ParameterDictionary, Core.Common.Feedback.Feedback> feedbackSound = p => p.GetParameter<Core.Common.Feedback.Feedback>("feedback") ?? Core.Common.Feedback.Feedback.DefaultFeedback;
+        Func<ParameterDictionary, ISparkScanBarcodeSuccessFeedback> success = p => new SparkFeedbackProxies.SparkScanBarcodeSuccessFeedbackProxy(
+            feedbackColor(p, sparkColor), feedbackBrush(p, feedbackColor(p, sparkColor)), feedbackSound(p));
+        Func<ParameterDictionary, ISparkScanBarcodeErrorFeedback> error = p => new SparkFeedbackProxies.SparkScanBarcodeErrorFeedbackProxy(
+            p.GetRequiredParameter<string>("message"), p.GetRequiredParameter<TimeSpan>("resumeCapturingDelay"),
+            feedbackColor(p, sparkErrorColor), feedbackBrush(p, feedbackColor(p, sparkErrorColor)), feedbackSound(p));
+        Container.Register<ISparkScanBarcodeSuccessFeedback>(SparkScanBarcodeSuccessFeedback.DefaultRegistrar, () => success(new ParameterDictionary(new System.Collections.Generic.Dictionary<string, object>())));
+        foreach (var name in new[] { SparkScanBarcodeSuccessFeedback.WithColorRegistrar, SparkScanBarcodeSuccessFeedback.WithBrushRegistrar, SparkScanBarcodeSuccessFeedback.WithFeedbackRegistrar })
+        {
+            Container.Register<ISparkScanBarcodeSuccessFeedback>(name, (ParameterDictionary p) => success(p));
+        }
+        foreach (var name in new[] { SparkScanBarcodeErrorFeedback.DefaultRegistrar, SparkScanBarcodeErrorFeedback.WithColorRegistrar, SparkScanBarcodeErrorFeedback.WithBrushRegistrar, SparkScanBarcodeErrorFeedback.WithFeedbackRegistrar })
+        {
+            Container.Register<ISparkScanBarcodeErrorFeedback>(name, (ParameterDictionary p) => error(p));
+        }
+        Container.Register<ISparkScanScanningModeDefault>(SparkScanScanningModeDefault.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+            p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
+        Container.Register<ISparkScanScanningModeTarget>(SparkScanScanningModeTarget.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+            p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
+        Container.Register<ISparkScanViewSettings>(() => new SparkViewProxies.SparkScanViewSettingsProxy());
+        Container.Register<ISparkScanToastSettings>(() => new SparkViewProxies.SparkScanToastSettingsProxy());
+        var sparkViewStatic = new SparkScanViewStatic();
+        sparkViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        sparkViewStatic.RegisterDefaultBrushProvider(() => new Brush(Color.Transparent, sparkColor, 2f));
+        Container.Register<ISparkScanViewStatic>(() => sparkViewStatic);
+        Container.Register<ISparkScanView>("ISparkScanView", (ParameterDictionary p) => new SparkViewProxies.SparkScanViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<DataCaptureContext>("context"),
+            p.GetRequiredParameter<SparkScan>("sparkScan"), p.GetRequiredParameter<SparkScanViewSettings>("settings")));
+
+        // Find mode, its items, feedback and view.
+        Container.Register<IBarcodeFindStatic>(() => new FindProxies.BarcodeFindProxy(null));
+        Container.Register<IBarcodeFindSettings>(() => new FindProxies.BarcodeFindSettingsProxy());
+        Container.Register<IBarcodeFind>((ParameterDictionary p) => new FindProxies.BarcodeFindProxy(p.GetRequiredParameter<BarcodeFindSettings>("settings")));
+        Container.Register<IBarcodeFindItem>((ParameterDictionary p) => new FindProxies.BarcodeFindItemProxy(
+            p.GetRequiredParameter<BarcodeFindItemSearchOptions>("searchOptions"), p.GetParameter<BarcodeFindItemContent>("content")));
+        Container.Register<IBarcodeFindItemContent>((ParameterDictionary p) => new FindProxies.BarcodeFindItemContentProxy(
+            p.GetParameter<string>("info"), p.GetParameter<string>("additionalInfo"), p.GetParameter<Bitmap>("image")));
+        Container.Register<IBarcodeFindItemSearchOptions>((ParameterDictionary p) => new FindProxies.BarcodeFindItemSearchOptionsProxy(p.GetRequiredParameter<string>("barcodeData")));
+        var findFeedbackStatic = new BarcodeFindFeedbackStatic();
+        findFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Find.Feedback.BarcodeFindFeedback(new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy()));
+        Container.Register<IBarcodeFindFeedbackStatic>(() => findFeedbackStatic);
+        Container.Register<IBarcodeFindFeedback>(() => new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy());
+        var findViewStatic = new BarcodeFindViewStatic();
+        findViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodeFindViewStatic>(() => findViewStatic);
+        Container.Register<IBarcodeFindViewSettings>(BarcodeFindViewSettings.DefaultRegistrationName, () => new FindViewProxies.BarcodeFindViewSettingsProxy(
+            Color.FromArgb(unchecked((int)0xFF2EC1CE)), Color.FromArgb(unchecked((int)0xFFFA4446)), true, true, false, null));
+        foreach (var name in new[] { BarcodeFindViewSettings.CustomizedRegistrationName, BarcodeFindViewSettings.CustomizedWithHardwareKeyRegistrationName })
+        {
+            Container.Register<IBarcodeFindViewSettings>(name, (ParameterDictionary p) => new FindViewProxies.BarcodeFindViewSettingsProxy(
+                p.GetRequiredParameter<Color>("inListItemColor"), p.GetRequiredParameter<Color>("notInListItemColor"), p.GetRequiredParameter<bool>("soundEnabled"),
+                p.GetRequiredParameter<bool>("hapticEnabled"), p.GetParameter<bool?>("hardwareTriggerEnabled") ?? false, p.GetParameter<int?>("hardwareTriggerKeyCode")));
+        }
+        Container.Register<IBarcodeFindView>((ParameterDictionary p) => new FindViewProxies.BarcodeFindViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodeFind>("barcodeFind"), p.GetParameter<BarcodeFindViewSettings>("settings")));
+
+        // Count mode, its capture list, feedback, status results and view.
+        var countStatic = new BarcodeCountStatic();
+        countStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeCountStatic>(() => countStatic);
+        Container.Register<IBarcodeCountSettings>(() => new CountProxies.BarcodeCountSettingsProxy());
+        Container.Register<IBarcodeCount>((ParameterDictionary p) => new CountProxies.BarcodeCountProxy(
+            p.GetParameter<DataCaptureContext>("dataCaptureContext"), p.GetRequiredParameter<BarcodeCountSettings>("settings")));
+        Container.Register<ICoordinate2d>((ParameterDictionary p) => new CountProxies.Coordinate2dProxy(p.GetRequiredParameter<int>("x"), p.GetRequiredParameter<int>("y")));
+        Container.Register<IBarcodeCountCaptureList>((ParameterDictionary p) => new CountProxies.BarcodeCountCaptureListProxy(
+            p.GetParameter<IBarcodeCountCaptureListListener>("listener"), p.GetRequiredParameter<System.Collections.Generic.IList<TargetBarcode>>("targetBarcodes")));
+        Container.Register<ITargetBarcode>((ParameterDictionary p) => new CountProxies.TargetBarcodeProxy(p.GetRequiredParameter<string>("data"), p.GetRequiredParameter<int>("quantity")));
+        var countFeedbackStatic = new BarcodeCountFeedbackStatic();
+        countFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Count.Feedback.BarcodeCountFeedback(new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy()));
+        Container.Register<IBarcodeCountFeedbackStatic>(() => countFeedbackStatic);
+        Container.Register<IBarcodeCountFeedback>(() => new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy());
+        Container.Register<IBarcodeCountStatusItem>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusItemProxy(
+            p.GetRequiredParameter<TrackedBarcode>("barcode"), p.GetRequiredParameter<BarcodeCountStatus>("status")));
+        Func<ParameterDictionary, CountViewProxies.BarcodeCountStatusAnswerProxy> statusResult = p => new CountViewProxies.BarcodeCountStatusAnswerProxy(
+            p.GetParameter<System.Collections.Generic.IList<BarcodeCountStatusItem>>("statusList"), p.GetParameter<string>("errorMessage"),
+            p.GetParameter<string>("statusModeEnabledMessage"), p.GetParameter<string>("statusModeDisabledMessage"));
+        Container.Register<IBarcodeCountStatusResultAbort>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountStatusResultError>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountStatusResultSuccess>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountToolbarSettings>(() => new CountViewProxies.BarcodeCountToolbarSettingsProxy());
+        var countViewStatic = new BarcodeCountViewStatic();
+        countViewStatic.RegisterDefaultRecognizedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f));
+        countViewStatic.RegisterDefaultNotInListBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFFFBC02C)), 2f));
+        countViewStatic.RegisterDefaultAcceptedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF28D380)), 2f));
+        countViewStatic.RegisterDefaultRejectedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFFFA4446)), 2f));
+        countViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodeCountViewStatic>(() => countViewStatic);
+        Container.Register<IBarcodeCountView>((ParameterDictionary p) => new CountViewProxies.BarcodeCountViewProxy(
+            p.GetRequiredParameter<Android.Content.Context>("context"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodeCount>("mode"), p.GetParameter<BarcodeCountViewStyle?>("style") ?? BarcodeCountViewStyle.Dot));
+        Container.Register<IBarcodeFilterHighlightSettingsBrush>((ParameterDictionary p) =>
+            new Filter.UI.Overlay.Platform.Android.BarcodeFilterHighlightSettingsBrushProxy(p.GetRequiredParameter<Brush>("brush")));
+
+        // AR mode, its feedback, highlights and view (its settings register themselves: BarcodeArSettings).
+        var arStatic = new BarcodeArFactory();
+        arStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
+        Container.Register<IBarcodeArStatic>(() => arStatic);
+        Container.Register<IBarcodeAr>(nameof(IBarcodeAr), (ParameterDictionary p) => new ArProxies.BarcodeArProxy(
+            p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeArSettings>("settings")));
+        var arFeedbackStatic = new BarcodeArFeedbackStatic();
+        arFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Ar.Feedback.BarcodeArFeedback(new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy()));
+        Container.Register<IBarcodeArFeedbackStatic>(() => arFeedbackStatic);
+        Container.Register<IBarcodeArFeedback>(() => new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy());
+        var arBrush = new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
+        Container.Register<IBarcodeArCircleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 24f));
+        Container.Register<IBarcodeArRectangleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 0f));
+        Container.Register<IBarcodeArViewSettings>(() => new ArViewProxies.BarcodeArViewSettingsProxy());
+        Container.Register<IBarcodeArView>((ParameterDictionary p) => new ArViewProxies.BarcodeArViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<BarcodeAr>("barcodeAr"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetParameter<BarcodeArViewSettings>("settings"), p.GetParameter<CameraSettings>("cameraSettings")));
+
+        // Pick mode, its products and provider, view and highlight styles.
+        Container.Register<IBarcodePickStatic>(() => new PickProxies.BarcodePickSettingsProxy());
+        Container.Register<IBarcodePickSettings>(() => new PickProxies.BarcodePickSettingsProxy());
+        Container.Register<IBarcodePick>((ParameterDictionary p) => new PickProxies.BarcodePickProxy(p.GetRequiredParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodePickSettings>("settings"), p.GetRequiredParameter<IBarcodePickProductProvider>("productProvider")));
+        Container.Register<IBarcodePickProduct>((ParameterDictionary p) => new PickDataProxies.BarcodePickProductProxy(
+            p.GetRequiredParameter<string>("identifier"), p.GetRequiredParameter<int>("quantityToPick")));
+        Container.Register<IBarcodePickAsyncMapperProductProvider>((ParameterDictionary p) => new PickDataProxies.BarcodePickAsyncMapperProductProviderProxy(
+            p.GetRequiredParameter<System.Collections.Generic.ICollection<BarcodePickProduct>>("productsToPick"), p.GetParameter<IBarcodePickAsyncMapperProductProviderCallback>("callback")));
+        var pickViewStatic = new BarcodePickViewStatic();
+        pickViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
+        Container.Register<IBarcodePickViewStatic>(() => pickViewStatic);
+        Container.Register<IBarcodePickViewSettings>(() => new PickViewProxies.BarcodePickViewSettingsProxy());
+        Container.Register<Pick.UI.Internals.IBarcodePickView>("IBarcodePickView", (ParameterDictionary p) => new PickViewProxies.BarcodePickViewProxy(
+            p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
+            p.GetRequiredParameter<BarcodePick>("mode"), p.GetParameter<BarcodePickViewSettings>("settings")));
+
+        // AR annotations and their parts.
+        Container.Register<IBarcodeArInfoAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArInfoAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodeArInfoAnnotationBodyComponent>(() => new AnnotationProxies.BarcodeArInfoAnnotationBodyComponentProxy());
+        Container.Register<IBarcodeArInfoAnnotationHeader>(() => new AnnotationProxies.BarcodeArInfoAnnotationHeaderProxy());
+        Container.Register<IBarcodeArInfoAnnotationFooter>(() => new AnnotationProxies.BarcodeArInfoAnnotationFooterProxy());
+        Container.Register<IBarcodeArPopoverAnnotationButton>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationButtonProxy
+            { Icon = p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), Text = p.GetParameter<string>("text"), Enabled = true });
+        Container.Register<IBarcodeArPopoverAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationProxy
+            { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode"), Buttons = new System.Collections.Generic.List<BarcodeArPopoverAnnotationButton>(p.GetRequiredParameter<System.Collections.Generic.IList<BarcodeArPopoverAnnotationButton>>("buttons")) });
+        Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArStatusIconAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodeArResponsiveAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArResponsiveAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodePickViewHighlightStyleDot>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleDotWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangular>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleCustomView>(() => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewProxy());
+        Container.Register<IBarcodePickStatusIconStyleInvoker>(() => new PickViewProxies.BarcodePickStatusIconStyleInvokerProxy());
+        Container.Register<IBarcodePickStatusIconSettings>(() => new PickViewProxies.BarcodePickStatusIconSettingsProxy());
+        foreach (var name in new[] { BarcodePickViewHighlightStyleResponse.WithIconRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconRegistrar,
+            BarcodePickViewHighlightStyleResponse.WithIconAndSelectedIconRegistrar, BarcodePickViewHighlightStyleResponse.WithIconStyleRegistrar,
+            BarcodePickViewHighlightStyleResponse.WithIconResourceRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconResourceRegistrar })
+        {
+            Container.Register<IBarcodePickViewHighlightStyleResponse>(name, (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
+        }
+        Container.Register<IBarcodePickViewHighlightStyleCustomViewResponse>("IBarcodePickViewHighlightStyleCustomViewResponse",
+            (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
+        Container.Register<IBarcodePickProductProviderCallbackItem>((ParameterDictionary p) => new PickDataProxies.BarcodePickProductProviderCallbackItemProxy(
+            p.GetRequiredParameter<string>("itemData"), p.GetRequiredParameter<string>("productIdentifier")));
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Android view tree as the SDK's views use it (ViewGroup children, layout pass,
-// attach/detach, visibility, CoordinatorLayout/FrameLayout): a plain device with no renderer; a
+// attach/detach, visibility, CoordinatorLayout/FrameLayout/RelativeLayout): a plain device with no renderer; a
 // view keeps its children, bounds and visibility.
 using System;
 using System.Collections.Generic;
@@ -33,6 +33,8 @@ namespace Android.Views
 
     public partial class ViewGroup
     {
+        public ViewGroup(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
         readonly List<View> children = new();
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
@@ -42,6 +44,12 @@ namespace Android.Views
             if (child.Parent != null) throw new InvalidOperationException("The specified child already has a parent.");
             children.Add(child);
             child.Parent = this;
+        }
+
+        public void AddView(View child, LayoutParams layoutParams)
+        {
+            child.LayoutParameters = layoutParams;
+            AddView(child);
         }
 
         public virtual void RemoveView(View child)
@@ -75,5 +83,34 @@ namespace AndroidX.CoordinatorLayout.Widget
     public partial class CoordinatorLayout : Android.Views.ViewGroup
     {
         public CoordinatorLayout(Android.Content.Context context) : base(context) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height)
+        {
+            public int Gravity { get; set; }
+        }
     }
+}
+
+namespace Android.Widget
+{
+    public partial class FrameLayout : Android.Views.ViewGroup
+    {
+        public FrameLayout(Android.Content.Context context) : base(context) { }
+        public FrameLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+    }
+
+    public partial class RelativeLayout : Android.Views.ViewGroup
+    {
+        public RelativeLayout(Android.Content.Context context) : base(context) { }
+        public RelativeLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+    }
+}
+
+namespace Android.Util
+{
+    public partial interface IAttributeSet : Android.Runtime.IJavaObject { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the barcode engine's batch (tracking) mode: the Java SDK and native decoder behind the
 // JNI peers BarcodeBatchProxy, BarcodeBatchSettingsProxy, SymbologySettings, BarcodeBatchBasicOverlayProxy
-// and BarcodeBatchAdvancedOverlayProxy. Plain: objects keep what is set on them. The engine's licence
+// (with its default brushes) and BarcodeBatchAdvancedOverlayProxy. Plain: objects keep what is set on them. The engine's licence
 // check is in force (see the core stand-in): no key is accepted, so no frame is decoded and no session
 // is ever reported to the listeners.
 using System;
@@ -159,6 +159,14 @@ namespace Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android
         public void SetAnchorForTrackedBarcode(TrackedBarcode trackedBarcode, Anchor anchor) => anchors[trackedBarcode.Identifier] = anchor;
         public void SetOffsetForTrackedBarcode(TrackedBarcode trackedBarcode, PointWithUnit offset) => offsets[trackedBarcode.Identifier] = offset;
         public void ClearTrackedBarcodeViews() { views.Clear(); anchors.Clear(); offsets.Clear(); }
+    }
+
+    /// <summary>The engine's default brush per basic-overlay style: an outline in the engine's accent colour.</summary>
+    internal sealed class BarcodeBatchBasicOverlayStaticProxy : IBarcodeBatchBasicOverlayStatic
+    {
+        public Brush GetDefaultBrushForStyle(BarcodeBatchBasicOverlayStyle style) => style == BarcodeBatchBasicOverlayStyle.Dot
+            ? new Brush(global::Android.Graphics.Color.FromArgb(unchecked((int)0xFF2EC1CE)), global::Android.Graphics.Color.Transparent, 0f)
+            : new Brush(global::Android.Graphics.Color.Transparent, global::Android.Graphics.Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
     }
 
     /// <summary>How an overlay made with a view sits in that view's overlay list.</summary>

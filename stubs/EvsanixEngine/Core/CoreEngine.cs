@@ -1,5 +1,5 @@
 // Stand-in for the barcode engine's core: the Java SDK and native decoder behind the core JNI peers
-// (DataCaptureContextProxy, DataCaptureContextSettingsProxy, CameraProxy, CameraSettingsProxy,
+// (DataCaptureContextProxy and its builder, DataCaptureContextSettingsProxy, CameraProxy, CameraSettingsProxy,
 // DataCaptureViewProxy, BrushProxy) and the device's platform check. Plain: objects keep what is set
 // on them. The licence check stays in force: no key is accepted, so every context reports an invalid
 // licence through its status (StatusChanged, IDataCaptureContextListener.OnStatusChanged) and no frame
@@ -66,6 +66,19 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
 namespace Evsanix.DataCapture.Core.Capture.Platform.Android
 {
     using Evsanix.DataCapture.Core.Internal.Engine;
+
+    /// <summary>A context builder: keeps the device name, external id and settings; its contexts go through the same licence check.</summary>
+    internal sealed class DataCaptureContextBuilderProxy(string licenseKey) : Java.Lang.Object, IDataCaptureContextBuilder
+    {
+        public DataCaptureContextBuilder Owner { get; set; }
+        public string DeviceNameValue { get; private set; }
+        public string ExternalIdValue { get; private set; }
+        public DataCaptureContextSettings SettingsValue { get; private set; }
+        public IDataCaptureContextBuilder DeviceName(string deviceName) { DeviceNameValue = deviceName; return this; }
+        public IDataCaptureContextBuilder ExternalId(string externalId) { ExternalIdValue = externalId; return this; }
+        public IDataCaptureContextBuilder Settings(DataCaptureContextSettings settings) { SettingsValue = settings; return this; }
+        public IDataCaptureContext Build() => new DataCaptureContextProxy(licenseKey);
+    }
 
     internal sealed class DataCaptureContextProxy : Java.Lang.Object, IDataCaptureContext
     {
