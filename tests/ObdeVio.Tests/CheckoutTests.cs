@@ -10,19 +10,25 @@ namespace ObdeVio.Tests;
 
 public class CheckoutTests
 {
-    /// <summary>Logs in as the card holder through the app's client (E:Login, E:GetCred) and puts one item in the basket.</summary>
+    /// <summary>A session of the card holder (as E:GetCred issues one) and one item in the basket.</summary>
     static void LogIn(AppSession app, string card = "00012345678", string pin = "1234")
     {
-        var client = LorvitixWebClient.Client;
-        var login = JSonHandler.Instance.Deserialize<Dictionary<string, object>>(
-            client.ExecPostCallJson(AppConstants.EshopCtrl + "Login", JSonHandler.Instance.Serialize(new { Email = card, Password = pin })).GetAwaiter().GetResult());
-        var cred = JSonHandler.Instance.Deserialize<Dictionary<string, object>>(
-            client.ExecGetCallJson(AppConstants.EshopCtrl + "GetCred", (string)login["Token"]).GetAwaiter().GetResult());
-        AppConstants.token256 = (string)cred["CreateTokenCheck"];
+        var token = "test-session-" + card;
+        ServerApp.Data.Sessions[token] = card;
+        AppConstants.token256 = token;
         AppConstants.LoggedIn = true;
         AppConstants.BririLorLoggedIn = false;
         AppConstants.UserBasket.Clear();
         AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = "2000101", ItemDescr = "Γάλα", UserQty = 2, Price = 2.4m, PosPrice = 1.2m });
+    }
+
+    /// <summary>The button (the last thing shown with these words: a page's title can repeat them).</summary>
+    static void TapButton(AppSession app, string text)
+    {
+        app.System.Show();
+        for (Element e = app.System.Renderer.Shown.Last(s => s.text?.Contains(text) == true).element; e != null; e = e.Parent)
+            if (e is Microsoft.Maui.IButton button) { button.Clicked(); break; }
+        app.System.Settle();
     }
 
     static void Push(AppSession app, Page page)
@@ -40,8 +46,10 @@ public class CheckoutTests
         var picker = (Picker)page.FindByName("PickerSlot");
         Assert.True(app.System.WaitFor(() => picker.ItemsSource?.Count > 0));
         picker.SelectedIndex = 1;
-        app.System.Tap("Δέσμευση ώρας παράδοσης");
-        return app.WaitForPage<EshopConfirmPage>();
+        TapButton(app, "Δέσμευση ώρας παράδοσης");
+        var confirm = app.WaitForPage<EshopConfirmPage>();
+        app.System.Tap("[ ]"); // the terms accepted
+        return confirm;
     }
 
     [Fact]
