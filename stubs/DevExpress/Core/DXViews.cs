@@ -12,7 +12,7 @@ namespace DevExpress.Maui.Core;
 public enum DXButtonType { Accent, Filled, Outlined, ToolButton, Link }
 public enum IconVisibility { Auto, Always, Never }
 public enum DXScrollToPosition { MakeVisible, Start, Middle, End }
-public enum SwitchPlacement { Start, End }
+public enum SwitchPlacement { Start, End, Left, Right }
 
 public class ValueChangedEventArgs<T> : EventArgs
 {
