@@ -29,7 +29,7 @@ public sealed class AndroidSystem
     public Window Window => (Window)Activity.MauiWindow;
 
     /// <summary>Starts the app as Android does, then lets it settle.</summary>
-    public void Start()
+    public void Start(Action<string> firstScreen = null)
     {
         MainLooper.Prepare();
         Application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
@@ -37,6 +37,7 @@ public sealed class AndroidSystem
         Activity = new MainActivity { Intent = new Intent("android.intent.action.MAIN") };
         Activity.PerformCreate(null);
         Activity.PerformResume();
+        firstScreen?.Invoke(Renderer.Render(Window.Page));
         Settle();
     }
 

@@ -3,7 +3,7 @@
 using ObdeVio.Host;
 
 var system = new AndroidSystem();
-system.Start();
+system.Start(Console.WriteLine);
 Console.WriteLine(system.Show());
 string line;
 while ((line = Console.ReadLine()) != null)
