@@ -136,9 +136,7 @@ public partial class ItemsListPage
     {
         try
         {
-            var data = new OrdersDataContract { Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PromoId = item.Id, Token = AppConstants.token256 };
-            var response = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "DeleteEshopItemToBasket", Singleton<JSonHandler>.Instance.Serialize(data));
-            return Singleton<JSonHandler>.Instance.Deserialize<bool>(response);
+            return await BasketService.DeleteLine(item);
         }
         catch (Exception ex)
         {
@@ -152,13 +150,7 @@ public partial class ItemsListPage
     {
         try
         {
-            var orders = new ObservableCollection<OrdersDataContract>(AppConstants.UserBasket.Select(item => new OrdersDataContract
-            {
-                Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PosPrice = item.Price, PromoId = item.Id,
-                Qty = item.UserQty, Token = AppConstants.token256, SaleDate = item.SaleDate, SelectedChop = item.SelectedChop
-            }));
-            string status = await LorvitixWebClient.Client.ExecPostCallJsonWithResponseStatus(AppConstants.EshopCtrl + "InsertBasketFromCategories", Singleton<JSonHandler>.Instance.Serialize(orders));
-            if (status == "OK" || status == "Created")
+            if (await BasketService.SendDeviceBasket())
                 await GetBasket(false);
             return true;
         }

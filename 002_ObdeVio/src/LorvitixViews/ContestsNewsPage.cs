@@ -1,35 +1,7 @@
-using ObdeVio.Data;
-using ObdeVio.CustomControls;
-using ObdeVio.ViewModels;
-
 namespace ObdeVio.LorvitixViews;
 
-/// <summary>The shop's contests (the More menu's and a push's "contest"): a list of articles, each opening LorvitixNewsArticlePage.</summary>
-public partial class ContestsNewsPage : ContentPage
+/// <summary>The shop's contests (the More menu's and a push's "contest"): the news page's list of articles, under its own title.</summary>
+public partial class ContestsNewsPage : LorvitixNewsPage
 {
-	readonly LorvitixNewsViewModel bin = new LorvitixNewsViewModel();
-
-	public ContestsNewsPage()
-	{
-		AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
-		Shell.SetNavBarIsVisible(this, false);
-		BackgroundColor = Colors.White;
-		Title = "Διαγωνισμοί";
-		BindingContext = bin;
-		var header = new HeaderCard { TitleHeaderText = "Διαγωνισμοί", IsBackButtonVisible = true, ZIndex = 1 };
-		header.OnBackPressedEvent += async (s, e) => await Shell.Current.Navigation.PopAsync();
-		var list = new CollectionView { Margin = new Thickness(0, 100, 0, 0), EmptyView = "Δεν βρέθηκαν νέα" };
-		list.SetBinding(ItemsView.ItemsSourceProperty, "NewsItems");
-		list.ItemTemplate = new DataTemplate(() =>
-		{
-			var row = new Label { Padding = 10, TextColor = Colors.Black };
-			row.SetBinding(Label.TextProperty, "NewsHeader");
-			var tap = new TapGestureRecognizer();
-			tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
-			tap.Tapped += async (s, e) => await Shell.Current.Navigation.PushAsync(new LorvitixNewsArticlePage(((NewsItem)e.Parameter).Id));
-			row.GestureRecognizers.Add(tap);
-			return row;
-		});
-		Content = new Grid { Children = { header, list } };
-	}
+	public ContestsNewsPage() : base("Διαγωνισμοί") { }
 }

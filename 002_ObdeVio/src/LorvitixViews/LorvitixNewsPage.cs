@@ -9,14 +9,16 @@ public partial class LorvitixNewsPage : ContentPage
 {
 	readonly LorvitixNewsViewModel bin = new LorvitixNewsViewModel();
 
-	public LorvitixNewsPage()
+	public LorvitixNewsPage() : this("Νέα") { }
+
+	protected LorvitixNewsPage(string title)
 	{
 		AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
 		Shell.SetNavBarIsVisible(this, false);
 		BackgroundColor = Colors.White;
-		Title = "Νέα";
+		Title = title;
 		BindingContext = bin;
-		var header = new HeaderCard { TitleHeaderText = "Νέα", IsBackButtonVisible = true, ZIndex = 1 };
+		var header = new HeaderCard { TitleHeaderText = title, IsBackButtonVisible = true, ZIndex = 1 };
 		header.OnBackPressedEvent += async (s, e) => await Shell.Current.Navigation.PopAsync();
 		var list = new CollectionView { Margin = new Thickness(0, 100, 0, 0), EmptyView = "Δεν βρέθηκαν νέα" };
 		list.SetBinding(ItemsView.ItemsSourceProperty, "NewsItems");

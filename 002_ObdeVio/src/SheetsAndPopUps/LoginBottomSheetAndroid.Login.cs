@@ -103,21 +103,13 @@ public partial class LoginBottomSheetAndroid : BottomSheet
 
     private async Task<bool> DeleteFromBasket(ItemViewModel item)
     {
-        var request = new OrdersDataContract { Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PromoId = item.Id, Token = AppConstants.token256, Qty = 0, PosPrice = 0 };
-        var result = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "DeleteEshopItemToBasket", Singleton<JSonHandler>.Instance.Serialize(request));
-        return Singleton<JSonHandler>.Instance.Deserialize<bool>(result);
+        return await BasketService.DeleteLine(item);
     }
 
     /// <summary>Sends the device's basket to the server's, then reads it back.</summary>
     private async Task<bool> InsertBasketFromCategories()
     {
-        var lines = new ObservableCollection<OrdersDataContract>(AppConstants.UserBasket.Select(item => new OrdersDataContract
-        {
-            Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PosPrice = item.Price, PromoId = item.Id,
-            Qty = item.UserQty, Token = AppConstants.token256, SaleDate = item.SaleDate, SelectedChop = item.SelectedChop,
-        }));
-        var status = await LorvitixWebClient.Client.ExecPostCallJsonWithResponseStatus(AppConstants.EshopCtrl + "InsertBasketFromCategories", Singleton<JSonHandler>.Instance.Serialize(lines));
-        if (status == "OK" || status == "Created")
+        if (await BasketService.SendDeviceBasket())
             await GetBasket(false);
         return true;
     }
