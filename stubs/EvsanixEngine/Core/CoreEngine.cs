@@ -80,7 +80,7 @@ namespace Evsanix.DataCapture.Core.Capture.Platform.Android
         public IDataCaptureContext Build() => new DataCaptureContextProxy(licenseKey);
     }
 
-    internal sealed class DataCaptureContextProxy : Java.Lang.Object, IDataCaptureContext
+    public sealed class DataCaptureContextProxy : Java.Lang.Object, IDataCaptureContext
     {
         readonly List<IDataCaptureContextListener> listeners = new();
         readonly List<IDataCaptureContextFrameListener> frameListeners = new();
@@ -261,7 +261,7 @@ namespace Evsanix.DataCapture.Core.UI.Platform.Android
     using Evsanix.DataCapture.Core.Internal.Engine;
 
     /// <summary>The camera preview view: keeps its settings, overlays, listeners and controls.</summary>
-    internal sealed class DataCaptureViewProxy : global::Android.Views.View, IDataCaptureView
+    public sealed class DataCaptureViewProxy : global::Android.Views.View, IDataCaptureView
     {
         readonly PropertyBag bag = new();
         readonly List<IDataCaptureOverlay> overlays = new();
@@ -302,7 +302,7 @@ namespace Evsanix.DataCapture.Core.UI.Platform.Android
 
 namespace Evsanix.DataCapture.Core.UI.Style.Platform.Android
 {
-    internal sealed class BrushProxy : Java.Lang.Object, IBrush
+    public sealed class BrushProxy : Java.Lang.Object, IBrush
     {
         public BrushProxy(Color fillColor, Color strokeColor, float strokeWidth)
         {

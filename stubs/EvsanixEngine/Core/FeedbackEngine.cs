@@ -15,7 +15,7 @@ namespace Evsanix.DataCapture.Core.Common.Feedback.Platform.Android
         public void Release() { }
     }
 
-    internal class SoundProxy : EngineObject<Sound>, ISound
+    public class SoundProxy : EngineObject<Sound>, ISound
     {
         public static SoundProxy GetDefault() => new();
     }
@@ -30,7 +30,7 @@ namespace Evsanix.DataCapture.Core.Common.Feedback.Platform.Android
         public int ResourceId => resourceId;
     }
 
-    internal sealed class VibrationProxy : EngineObject<Vibration>, IVibration
+    public sealed class VibrationProxy : EngineObject<Vibration>, IVibration
     {
         public static VibrationProxy GetDefault() => new();
     }

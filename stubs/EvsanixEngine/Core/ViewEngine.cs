@@ -23,11 +23,10 @@ using Evsanix.DataCapture.Core.UI.Viewfinder.Internals;
 
 namespace Evsanix.DataCapture.Core.Internal.Engine
 {
-    /// <summary>Base of the plain engine objects: an owner and nothing to release.</summary>
-    internal abstract class EngineObject<T> : IOwnedBy<T> where T : class
+    /// <summary>Base of the plain engine objects: a Java peer with an owner and nothing to release.</summary>
+    public abstract class EngineObject<T> : Java.Lang.Object, IOwnedBy<T> where T : class
     {
         public T Owner { get; set; }
-        public virtual void Dispose() { }
     }
 
     internal sealed class PlatformFeature<T>(T feature, bool supported) : IPlatformSpecificFeature<T> where T : class
