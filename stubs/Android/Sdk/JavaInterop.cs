@@ -128,6 +128,27 @@ namespace Java.Interop
         public string[] TypeParameters { get; }
     }
 
+    /// <summary>Java-to-managed type names, registered per Java package by the bindings' __TypeRegistrations.</summary>
+    public static partial class TypeManager
+    {
+        static readonly Dictionary<string, Converter<string, Type>> packages = new();
+
+        public static void RegisterPackages(string[] packageNames, Converter<string, Type>[] lookups)
+        {
+            lock (packages)
+                for (int i = 0; i < packageNames.Length; i++) packages[packageNames[i]] = lookups[i];
+        }
+
+        /// <summary>The managed type name that a "java/Type:Managed.Type" mapping gives javaType, or null.</summary>
+        public static string LookupTypeMapping(string[] mappings, string javaType)
+        {
+            foreach (var m in mappings)
+                if (m.Length > javaType.Length && m[javaType.Length] == ':' && m.StartsWith(javaType, StringComparison.Ordinal))
+                    return m.Substring(javaType.Length + 1);
+            return null;
+        }
+    }
+
     public static partial class JavaObjectExtensions
     {
         public static TResult JavaCast<TResult>(this Android.Runtime.IJavaObject instance) where TResult : class, Android.Runtime.IJavaObject => instance as TResult;

@@ -15,3 +15,51 @@ namespace Com.Evsanix.Datacapture.Core.Internal.Sdk.Init
         void ClearLogs();
     }
 }
+
+namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
+{
+    /// <summary>The Java PointWithUnit that gestures and overlays pass; it carries no value to this process.</summary>
+    public sealed partial class PointWithUnit : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Core.UI.Gestures.Platform.Android
+{
+    using Evsanix.DataCapture.Core.Common.Geometry.Platform.Android;
+
+    public partial interface IFocusGestureProxy : IJavaObject, IJavaPeerable
+    {
+        bool ShowUIIndicator { get; set; }
+        void AddListener(IFocusGestureListenerProxy listener);
+        void RemoveListener(IFocusGestureListenerProxy listener);
+        string ToJson();
+        void TriggerFocus(PointWithUnit point);
+    }
+
+    public partial interface IFocusGestureListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFocusGesture(IFocusGestureProxy focusGesture, PointWithUnit point);
+    }
+
+    public partial interface IZoomGestureProxy : IJavaObject, IJavaPeerable
+    {
+        void AddListener(IZoomGestureListenerProxy listener);
+        void RemoveListener(IZoomGestureListenerProxy listener);
+        string ToJson();
+        void TriggerZoomIn();
+        void TriggerZoomOut();
+    }
+
+    public partial interface IZoomGestureListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnZoomInGesture(IZoomGestureProxy zoomGesture);
+        void OnZoomOutGesture(IZoomGestureProxy zoomGesture);
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Source.Platform.Android
+{
+    public partial interface ISequenceFrameSourceProcessListener : IJavaObject, IJavaPeerable
+    {
+        void ProcessingFinished(byte[] buffer);
+    }
+}
