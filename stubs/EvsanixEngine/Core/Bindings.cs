@@ -56,8 +56,61 @@ namespace Evsanix.DataCapture.Core.UI.Gestures.Platform.Android
     }
 }
 
+namespace Evsanix.DataCapture.Core.Data.Platform.Android
+{
+    /// <summary>The Java FrameData that listeners receive; a frame's size and orientation as Java reports them.</summary>
+    public partial interface IFrameDataProxy : IJavaObject, IJavaPeerable
+    {
+        int Width { get; }
+        int Height { get; }
+        int Orientation { get; }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Common.Platform.Android
+{
+    /// <summary>The Java ContextStatus passed to context listeners.</summary>
+    public sealed partial class ContextStatusProxy : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Core.Capture.Platform.Android
+{
+    using Evsanix.DataCapture.Core.Data.Platform.Android;
+
+    public partial interface IDataCaptureContextFrameListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFrameProcessingFinished(DataCaptureContextProxy dataCaptureContext, IFrameDataProxy frameData);
+        void OnFrameProcessingStarted(DataCaptureContextProxy dataCaptureContext, IFrameDataProxy frameData);
+        void OnObservationStarted(DataCaptureContextProxy dataCaptureContext);
+        void OnObservationStopped(DataCaptureContextProxy dataCaptureContext);
+    }
+}
+
 namespace Evsanix.DataCapture.Core.Source.Platform.Android
 {
+    using Evsanix.DataCapture.Core.Common.Async.Platform.Android;
+    using Evsanix.DataCapture.Core.Data.Platform.Android;
+
+    /// <summary>The Java FrameSourceState enum, as frame sources pass it.</summary>
+    public sealed partial class FrameSourceState : Java.Lang.Enum { }
+
+    public partial interface IFrameSourceProxy : IJavaObject, IJavaPeerable
+    {
+        FrameSourceState CurrentStateProxy { get; }
+        FrameSourceState DesiredStateProxy { get; }
+        void AddListenerProxy(IFrameSourceListenerProxy listener);
+        void RemoveListenerProxy(IFrameSourceListenerProxy listener);
+        void SwitchToDesiredStateProxy(FrameSourceState desiredState, ICallback whenDone);
+    }
+
+    public partial interface IFrameSourceListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFrameOutput(IFrameSourceProxy frameSource, IFrameDataProxy frame);
+        void OnObservationStarted(IFrameSourceProxy frameSource);
+        void OnObservationStopped(IFrameSourceProxy frameSource);
+        void OnStateChanged(IFrameSourceProxy frameSource, FrameSourceState newState);
+    }
+
     public partial interface ISequenceFrameSourceProcessListener : IJavaObject, IJavaPeerable
     {
         void ProcessingFinished(byte[] buffer);

@@ -199,8 +199,8 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
         public CameraProxy(CameraPosition position) { Position = position; }
 
         public Camera Owner { get; set; }
-        public FrameSourceState DesiredState { get; private set; } = FrameSourceState.Off;
-        public FrameSourceState CurrentState { get; private set; } = FrameSourceState.Off;
+        public Source.FrameSourceState DesiredState { get; private set; } = Source.FrameSourceState.Off;
+        public Source.FrameSourceState CurrentState { get; private set; } = Source.FrameSourceState.Off;
         public CameraPosition Position { get; }
         public bool TorchAvailable => false;
 
@@ -223,7 +223,7 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
         public void AddTorchListener(ITorchListener listener) { if (!torchListeners.Contains(listener)) torchListeners.Add(listener); }
         public void RemoveTorchListener(ITorchListener listener) => torchListeners.Remove(listener);
 
-        public Task<bool> SwitchToDesiredStateAsync(FrameSourceState state)
+        public Task<bool> SwitchToDesiredStateAsync(Source.FrameSourceState state)
         {
             DesiredState = state;
             if (CurrentState != state)
