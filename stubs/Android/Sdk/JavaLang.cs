@@ -93,3 +93,12 @@ namespace Java.Util
 
     public abstract partial class EnumSet : Java.Lang.Object { }
 }
+
+namespace Java.Lang.Ref
+{
+    /// <summary>A Java phantom reference: with no Java collector here it never reports its referent collected.</summary>
+    public partial class PhantomReference : Java.Lang.Object
+    {
+        protected PhantomReference(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+    }
+}

@@ -1,5 +1,5 @@
 // Stand-in for the Android view tree as the SDK's views use it (ViewGroup children, layout pass,
-// attach/detach, visibility, CoordinatorLayout/FrameLayout/RelativeLayout): a plain device with no renderer; a
+// attach/detach, visibility, CoordinatorLayout/FrameLayout/RelativeLayout/LinearLayout): a plain device with no renderer; a
 // view keeps its children, bounds and visibility.
 using System;
 using System.Collections.Generic;
@@ -107,6 +107,11 @@ namespace Android.Widget
         public RelativeLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public new partial class LayoutParams(int width, int height) : Android.Views.ViewGroup.LayoutParams(width, height) { }
+    }
+
+    public partial class LinearLayout : Android.Views.ViewGroup
+    {
+        public LinearLayout(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 }
 

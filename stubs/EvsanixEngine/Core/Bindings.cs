@@ -116,3 +116,27 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
         void ProcessingFinished(byte[] buffer);
     }
 }
+
+namespace Com.Evsanix.Datacapture.Core.UI.Notification
+{
+    /// <summary>The Java NotificationConfiguration that a notification presenter shows or hides.</summary>
+    public sealed partial class NotificationConfiguration : Java.Lang.Object { }
+}
+
+namespace Com.Evsanix.Datacapture.Core.Internal.Sdk.Uikit.Button
+{
+    /// <summary>The engine's Java button interface, which EvsanixButtonView implements.</summary>
+    public partial interface IEvsanixButton : IJavaObject, IJavaPeerable
+    {
+        EvsanixButtonStyle ButtonStyle { get; set; }
+        EvsanixButtonType ButtonType { get; set; }
+        global::Android.Graphics.Drawables.Drawable Icon { get; set; }
+        Java.Lang.Integer IconTintColor { get; set; }
+        EvsanixButtonSizeCategory SizeCategory { get; set; }
+        string Text { get; set; }
+        EvsanixButtonView Get_view();
+        void SetButtonEnabled(bool enabled);
+        void SetIconRes(Java.Lang.Integer p0);
+        void SetTextRes(Java.Lang.Integer p0);
+    }
+}
