@@ -5,4 +5,5 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture;
 /// </summary>
 public interface IBarcodeArListener
 {
+    void OnSessionUpdated(BarcodeAr barcodeAr, BarcodeArSession session, Core.Data.IFrameData frameData);
 }

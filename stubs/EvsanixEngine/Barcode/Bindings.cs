@@ -1,0 +1,92 @@
+// Stand-in for the engine's Java SDK types of the barcode modes (their Java binding layer) that the
+// SDK's own listener, invoker and session files name but no part holds: the listener interfaces with
+// the members their implementors and invokers define, and the peers of the engine's results (barcode,
+// tracked barcode, capture session) as plain objects that keep what the engine gives them. The engine's
+// licence check refuses every key, so it never creates a result.
+using System.Collections.Generic;
+using Evsanix.DataCapture.Barcode.Data;
+using Evsanix.DataCapture.Barcode.Data.Internals;
+using Evsanix.DataCapture.Barcode.Batch.Data;
+using Evsanix.DataCapture.Barcode.Batch.Data.Internals;
+using Evsanix.DataCapture.Core.Common.Buffer;
+using Evsanix.DataCapture.Core.Common.Geometry;
+using Android.Runtime;
+using Java.Interop;
+using Evsanix.DataCapture.Core.Data.Platform.Android;
+using Evsanix.DataCapture.Core.Internal.Engine;
+
+namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
+{
+    internal sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
+    {
+        public Symbology Symbology { get; init; }
+        public string Data { get; init; }
+        public byte[] RawData { get; init; }
+        public string AddOnData { get; init; }
+        public string CompositeData { get; init; }
+        public byte[] CompositeRawData { get; init; }
+        public IList<EncodingRange> EncodingRanges { get; init; } = new List<EncodingRange>();
+        public Quadrilateral Location { get; init; }
+        public bool Gs1DataCarrier { get; init; }
+        public CompositeFlag CompositeFlag { get; init; }
+        public bool ColorInverted { get; init; }
+        public int SymbolCount { get; init; }
+        public uint FrameId { get; init; }
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Batch.Data.Platform.Android
+{
+    internal sealed class TrackedBarcodeProxy : EngineObject<TrackedBarcode>, ITrackedBarcode
+    {
+        public Quadrilateral Location { get; init; }
+        public int Identifier { get; init; }
+        public Barcode.Data.Barcode Barcode { get; init; }
+
+        /// <summary>The named point of the location: a corner, or the middle of the corners it lies between.</summary>
+        public Point GetAnchorPosition(Anchor anchor)
+        {
+            var q = Location;
+            static Point Mid(Point a, Point b) => new((a.X + b.X) / 2, (a.Y + b.Y) / 2);
+            return anchor switch
+            {
+                Anchor.TopLeft => q.TopLeft, Anchor.TopRight => q.TopRight,
+                Anchor.BottomRight => q.BottomRight, Anchor.BottomLeft => q.BottomLeft,
+                Anchor.TopCenter => Mid(q.TopLeft, q.TopRight), Anchor.BottomCenter => Mid(q.BottomLeft, q.BottomRight),
+                Anchor.CenterLeft => Mid(q.TopLeft, q.BottomLeft), Anchor.CenterRight => Mid(q.TopRight, q.BottomRight),
+                _ => Mid(Mid(q.TopLeft, q.BottomRight), Mid(q.TopRight, q.BottomLeft)),
+            };
+        }
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Capture.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Capture.Internals;
+
+    internal sealed class BarcodeCaptureSessionProxy : EngineObject<BarcodeCaptureSession>, IBarcodeCaptureSession
+    {
+        public Data.Barcode NewlyRecognizedBarcode { get; private set; }
+        public IList<LocalizedOnlyBarcode> NewlyLocalizedBarcodes { get; } = new List<LocalizedOnlyBarcode>();
+        public long FrameSequenceId { get; init; }
+        public void Reset() { NewlyRecognizedBarcode = null; NewlyLocalizedBarcodes.Clear(); }
+    }
+
+    internal interface IBarcodeCaptureListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnBarcodeScanned(BarcodeCaptureProxy barcodeCapture, BarcodeCaptureSessionProxy session, IFrameDataProxy data);
+        void OnObservationStarted(BarcodeCaptureProxy barcodeCapture);
+        void OnObservationStopped(BarcodeCaptureProxy barcodeCapture);
+        void OnSessionUpdated(BarcodeCaptureProxy barcodeCapture, BarcodeCaptureSessionProxy session, IFrameDataProxy data);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
+{
+    internal interface IBarcodeArListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodeArProxy barcodeAr);
+        void OnObservationStopped(BarcodeArProxy barcodeAr);
+        void OnSessionUpdated(BarcodeArProxy barcodeAr, BarcodeArSessionProxy session, IFrameDataProxy frameData);
+    }
+}
