@@ -90,3 +90,37 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
         void OnSessionUpdated(BarcodeArProxy barcodeAr, BarcodeArSessionProxy session, IFrameDataProxy frameData);
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Count.UI
+{
+    internal interface IBarcodeCountViewUiListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnExitButtonTapped(BarcodeCountView view);
+        void OnListButtonTapped(BarcodeCountView view);
+        void OnSingleScanButtonTapped(BarcodeCountView view);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Pick.UI
+{
+    internal interface IBarcodePickViewListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFreezed(BarcodePickView view);
+        void OnPaused(BarcodePickView view);
+        void OnStarted(BarcodePickView view);
+        void OnStopped(BarcodePickView view);
+    }
+
+    internal interface IBarcodePickViewUiListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFinishButtonTapped(BarcodePickView view);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
+{
+    internal interface IBarcodePickViewUiListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnFinishButtonTapped(BarcodePickViewProxy view);
+    }
+}

@@ -7,7 +7,7 @@ namespace Evsanix.DataCapture.Barcode.Count.UI.Platform.Android
     /// Used by Android for callbacks. Should not be referenced manually.
     /// </summary>
     [global::Android.Runtime.Register("com/evsanix/datacapture/barcode/count/ui/view/BarcodeCountViewUiListener", "", "Evsanix.DataCapture.Barcode.Count.UI.Platform.Android.IBarcodeCountViewUiListenerProxyInvoker")]
-    internal interface IBarcodeCountViewUiListenerProxy : global::Android.Runtime.IJavaObject {
+    internal interface IBarcodeCountViewUiListenerProxy : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
 
         /// <summary>
         /// Peer members for the Java interface. The final true marks the type as an interface,
