@@ -318,9 +318,9 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeCount>((ParameterDictionary p) => new CountProxies.BarcodeCountProxy(
             p.GetParameter<DataCaptureContext>("dataCaptureContext"), p.GetRequiredParameter<BarcodeCountSettings>("settings")));
         Container.Register<ICoordinate2d>((ParameterDictionary p) => new CountProxies.Coordinate2dProxy(p.GetRequiredParameter<int>("x"), p.GetRequiredParameter<int>("y")));
-        Container.Register<IBarcodeCountCaptureList>((ParameterDictionary p) => new CountProxies.BarcodeCountCaptureListProxy(
+        Container.Register<IBarcodeCountCaptureList>((ParameterDictionary p) => new Count.Capture.List.Platform.Android.BarcodeCountCaptureListProxy(
             p.GetParameter<IBarcodeCountCaptureListListener>("listener"), p.GetRequiredParameter<System.Collections.Generic.IList<TargetBarcode>>("targetBarcodes")));
-        Container.Register<ITargetBarcode>((ParameterDictionary p) => new CountProxies.TargetBarcodeProxy(p.GetRequiredParameter<string>("data"), p.GetRequiredParameter<int>("quantity")));
+        Container.Register<ITargetBarcode>((ParameterDictionary p) => new Count.Capture.List.Platform.Android.TargetBarcodeProxy(p.GetRequiredParameter<string>("data"), p.GetRequiredParameter<int>("quantity")));
         var countFeedbackStatic = new BarcodeCountFeedbackStatic();
         countFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Count.Feedback.BarcodeCountFeedback(new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy()));
         Container.Register<IBarcodeCountFeedbackStatic>(() => countFeedbackStatic);

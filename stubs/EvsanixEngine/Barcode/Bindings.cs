@@ -124,3 +124,84 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         void OnFinishButtonTapped(BarcodePickViewProxy view);
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Batch.Data.Platform.Android;
+    using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+    using JavaAnchor = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.Anchor;
+    using JavaPointWithUnit = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.PointWithUnit;
+
+    internal interface IBarcodeBatchBasicOverlayListenerProxy : IJavaObject, IJavaPeerable
+    {
+        BrushProxy BrushForTrackedBarcode(BarcodeBatchBasicOverlayProxy overlay, TrackedBarcodeProxy trackedBarcode);
+        void OnTrackedBarcodeTapped(BarcodeBatchBasicOverlayProxy overlay, TrackedBarcodeProxy trackedBarcode);
+    }
+
+    internal interface IBarcodeBatchAdvancedOverlayListenerProxy : IJavaObject, IJavaPeerable
+    {
+        JavaAnchor AnchorForTrackedBarcode(BarcodeBatchAdvancedOverlayProxy overlay, TrackedBarcodeProxy trackedBarcode);
+        JavaPointWithUnit OffsetForTrackedBarcode(BarcodeBatchAdvancedOverlayProxy overlay, TrackedBarcodeProxy trackedBarcode, global::Android.Views.View view);
+        global::Android.Views.View ViewForTrackedBarcode(BarcodeBatchAdvancedOverlayProxy overlay, TrackedBarcodeProxy trackedBarcode);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android
+{
+    /// <summary>The Java session of a count scan, as count listeners receive it.</summary>
+    internal sealed class BarcodeCountSessionProxy : Java.Lang.Object { }
+
+    internal interface IBarcodeCountListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodeCountProxy mode);
+        void OnObservationStopped(BarcodeCountProxy mode);
+        void OnScan(BarcodeCountProxy mode, BarcodeCountSessionProxy session, IFrameDataProxy data);
+        void OnSessionUpdated(BarcodeCountProxy mode, BarcodeCountSessionProxy session, IFrameDataProxy data);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
+{
+    internal interface IBarcodeCountCaptureListListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnCaptureListCompleted(BarcodeCountCaptureListProxy list, BarcodeCountCaptureListSessionProxy session);
+        void OnCaptureListSessionUpdated(BarcodeCountCaptureListProxy list, BarcodeCountCaptureListSessionProxy session);
+        void OnObservationStarted(BarcodeCountCaptureListProxy list);
+        void OnObservationStopped(BarcodeCountCaptureListProxy list);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android
+{
+    /// <summary>The Java sessions, action and action callback that pick listeners receive.</summary>
+    internal sealed class BarcodePickSessionProxy : Java.Lang.Object { }
+    internal sealed class BarcodePickScanningSessionProxy : Java.Lang.Object { }
+    internal sealed class BarcodePickActionProxy : Java.Lang.Object { }
+    internal sealed class BarcodePickActionCallbackProxy : Java.Lang.Object { }
+
+    internal interface IBarcodePickActionListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnPickProxy(string itemData, BarcodePickActionCallbackProxy callback);
+        void OnUnpickProxy(string itemData, BarcodePickActionCallbackProxy callback);
+    }
+
+    internal interface IBarcodePickListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodePickProxy barcodePick);
+        void OnObservationStopped(BarcodePickProxy barcodePick);
+        void OnSessionUpdated(BarcodePickProxy barcodePick, BarcodePickSessionProxy session);
+    }
+
+    internal interface IBarcodePickScanningListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodePickProxy barcodePick);
+        void OnObservationStopped(BarcodePickProxy barcodePick);
+        void OnScanningSessionCompleted(BarcodePickProxy barcodePick, BarcodePickScanningSessionProxy session);
+        void OnScanningSessionUpdated(BarcodePickProxy barcodePick, BarcodePickScanningSessionProxy session);
+    }
+
+    internal interface IBarcodePickSelectItemActionCallback : IJavaObject, IJavaPeerable
+    {
+        void OnFinish(BarcodePickActionProxy action);
+    }
+}

@@ -87,7 +87,10 @@ namespace Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android
         public int X => x;
         public int Y => y;
     }
+}
 
+namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
+{
     internal sealed class BarcodeCountCaptureListProxy(IBarcodeCountCaptureListListener listener, IList<TargetBarcode> targetBarcodes)
         : EngineObject<BarcodeCountCaptureList>, IBarcodeCountCaptureList
     {

@@ -140,3 +140,9 @@ namespace Com.Evsanix.Datacapture.Core.Internal.Sdk.Uikit.Button
         void SetTextRes(Java.Lang.Integer p0);
     }
 }
+
+namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
+{
+    /// <summary>The Java Anchor enum, as overlay listeners return it.</summary>
+    public sealed partial class Anchor : Java.Lang.Enum { }
+}

@@ -11,7 +11,7 @@ using Evsanix.DataCapture.Common.Internals;
 namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
 {
     [Register("com/evsanix/datacapture/barcode/count/capture/list/BarcodeCountCaptureListSession", DoNotGenerateAcw = true)]
-    internal sealed class BarcodeCountCaptureListSessionProxy
+    internal sealed unsafe class BarcodeCountCaptureListSessionProxy
         : Java.Lang.Object, IBarcodeCountCaptureListSession, IOwnedBy<BarcodeCountCaptureListSession>
     {
         public BarcodeCountCaptureListSession Owner { get; set; }
