@@ -21,6 +21,7 @@ public sealed class TextRenderer
         names.Clear();
         shown.Clear();
         var text = new StringBuilder();
+        for (var up = root?.Parent; up != null; up = up.Parent) CollectNames(up); // a popup inside a page: the page names its content
         Walk(root, 0, text, null, null);
         return text.ToString();
     }
