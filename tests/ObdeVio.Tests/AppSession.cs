@@ -52,10 +52,24 @@ public sealed class AppSession : IDisposable
     static void FreshProcess()
     {
         foreach (var type in typeof(Data.AppConstants).Assembly.GetTypes())
-            if (type.TypeInitializer != null && !type.ContainsGenericParameters
-                && !type.GetFields(global::System.Reflection.BindingFlags.Static | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic).Any(f => f.FieldType == typeof(Microsoft.Maui.Controls.BindableProperty)))
-                type.TypeInitializer.Invoke(null, null);
+        {
+            var fields = type.GetFields(global::System.Reflection.BindingFlags.Static | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic);
+            if (type.ContainsGenericParameters || fields.Any(f => f.FieldType == typeof(Microsoft.Maui.Controls.BindableProperty))) continue;
+            foreach (var field in fields.Where(f => !f.IsLiteral && !f.IsInitOnly))   // what no initializer sets starts at its default too
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            if (type.TypeInitializer != null) RunAgain(type.TypeInitializer);
+        }
         CloseOverlays();
+    }
+
+    /// <summary>Runs a type's initializer again (reflection's Invoke runs it only the first time).</summary>
+    static void RunAgain(global::System.Reflection.ConstructorInfo initializer)
+    {
+        var method = new global::System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, initializer.Module, true);
+        var il = method.GetILGenerator();
+        il.Emit(global::System.Reflection.Emit.OpCodes.Call, initializer);
+        il.Emit(global::System.Reflection.Emit.OpCodes.Ret);
+        method.Invoke(null, null);
     }
 
     static void CloseOverlays()
