@@ -99,6 +99,8 @@ public class AccountTests
         app.System.Tap("Newsletter");
         app.System.Type("AddEmailToNewsLetter", "not-an-email");
         Assert.Contains("Παρακαλώ εισάγετε έγκυρο email", app.System.Show());
+        app.System.Tap("okButton");
+        app.System.Tap("Newsletter");
         app.System.Type("AddEmailToNewsLetter", "maria@example.com");
         Assert.True(app.System.WaitFor(() => Preferences.Get("newsletter_mail", "") == "maria@example.com"));
 
@@ -114,7 +116,7 @@ public class AccountTests
 
         // log out
         app.System.Tap("Αποσύνδεση");
-        app.System.Tap("AlertOk");
+        app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
     }
 
