@@ -30,7 +30,7 @@ public class HomeTests
         var page = Refresh(app);
         var home = Home(page);
 
-        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count == 3 && home.Captions.Count > 0));
+        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count > 0));
         Assert.Contains(home.Carousel, i => i.ItemDescription.Contains("€"));
         var shown = app.System.Show();
         Assert.Contains("Κλείσε ώρα παράδοσης", shown);

@@ -11,7 +11,7 @@ public class MoreMenuItem : BaseViewModel
     public string Icon { get; set; }
     public string FontFamily { get; set; }
     public Type TargetType { get; set; }
-    public string TargetTypeName { get; set; }
+    public string TargetTypeName => TargetType?.Name ?? "";
     public bool IsAdded { get; set; }
     public bool IsLogin { get; set; }
     public bool IsLoggout { get; set; }

@@ -69,4 +69,37 @@ public partial class MainPage : ContentPage
 			item.IfLogged = false;
 		SyncItemsWithBasket();
 	}
+
+	/// <summary>The quick menu's entries (titles as CheckTargetType names them), for guests (MainMenuItems: those without
+	/// log-in) and for the logged-in (MainMenuItemsLogged), made once per start; the user's choice is kept in Preferences.</summary>
+	static void MakeMainMenuItems()
+	{
+		if (AppConstants.MainMenuItems.Count > 0)
+			return;
+		static ObservableCollection<MoreMenuItem> Make() => new()
+		{
+			new MoreMenuItem { Title = "bririlor", Icon = "\uF2C2", IsAdded = true },
+			new MoreMenuItem { Title = "προσφορές", Icon = "\uF646", IsAdded = true },
+			new MoreMenuItem { Title = "αγαπημένα", Icon = "♥", IsAdded = true, IsLogin = true },
+			new MoreMenuItem { Title = "quick basket", Icon = "\uF07A", IsAdded = true, IsLogin = true },
+			new MoreMenuItem { Title = "ιστορικό", Icon = "\uF2EA", IsAdded = true, IsLogin = true },
+			new MoreMenuItem { Title = "κουπόνια", Icon = "\uF02B", IsAdded = true },
+			new MoreMenuItem { Title = "φυλλάδια", Icon = "\uF15C", IsAdded = true },
+			new MoreMenuItem { Title = "λίστα", Icon = "\uF03A", IsAdded = true },
+			new MoreMenuItem { Title = "συνταγές", Icon = "\uF86B", IsAdded = true },
+			new MoreMenuItem { Title = "καταστήματα", Icon = "\uF3C5" },
+			new MoreMenuItem { Title = "ωράριο", Icon = "\uF017" },
+			new MoreMenuItem { Title = "τα νέα μας", Icon = "\uF1EA" },
+			new MoreMenuItem { Title = "notifications", Icon = "\uF4B6" },
+		};
+		AppConstants.MainMenuItems = Make();
+		AppConstants.MainMenuItemsLogged = Make();
+	}
+
+	/// <summary>Each time the home page comes on screen: the quick menu, the feed (reloaded once it is two hours old), the delivery entry and the basket.</summary>
+	protected override void OnAppearing()
+	{
+		base.OnAppearing();
+		OnRefreshMenuAndroid();
+	}
 }

@@ -158,6 +158,8 @@ public partial class MainPage : ContentPage
 
             if (binHome.Items.Count <= 0)
             {
+                await GetPromoHomePageItemsFirstPart();
+                await GetPromoHomePageItemsSecondPart();
                 await GetPromoHomePageItemsFirstPart(null);
                 await GetPromoHomePageItemsSecondPart(null);
                 binHome.Items = AppConstants.MainPageProductsTemp;

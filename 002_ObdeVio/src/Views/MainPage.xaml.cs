@@ -49,6 +49,7 @@ public partial class MainPage : ContentPage
 	{
 		InitializeComponent();
 		instance = this;
+		MakeMainMenuItems();
 
 		AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
 
