@@ -158,10 +158,10 @@ public partial class MainPage : ContentPage
 
             if (binHome.Items.Count <= 0)
             {
-                await GetPromoHomePageItemsFirstPart();
-                await GetPromoHomePageItemsSecondPart();
                 await GetPromoHomePageItemsFirstPart(null);
                 await GetPromoHomePageItemsSecondPart(null);
+                await GetPromoHomePageItemsFirstPart();
+                await GetPromoHomePageItemsSecondPart();
                 binHome.Items = AppConstants.MainPageProductsTemp;
             }
 
