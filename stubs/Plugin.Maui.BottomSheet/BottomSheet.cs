@@ -81,7 +81,8 @@ public class BottomSheet : ContentView, IBottomSheet
 			? root.Navigation.ModalStack.LastOrDefault() ?? root.Navigation.NavigationStack.LastOrDefault() ?? root : null;
 		Opening?.Invoke(this, EventArgs.Empty);
 		IsOpen = true;
-		Opened?.Invoke(this, EventArgs.Empty);
+		// The sheet slides in first: Opened follows when its open animation has run.
+		Dispatcher.DispatchDelayed(TimeSpan.FromMilliseconds(250), () => { if (IsOpen) Opened?.Invoke(this, EventArgs.Empty); });
 	}
 
 	internal void SetClosed()
