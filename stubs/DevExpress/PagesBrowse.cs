@@ -3,6 +3,10 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
+// The suite's editors (ComboBoxEdit…) live in DevExpress.Maui.Editors (001): XAML loaded at run time looks a type up in the
+// assembly that maps the namespace, so the editors' assembly is named for it.
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/maui", "DevExpress.Maui.Editors", AssemblyName = "DevExpress.Maui.Editors")]
+
 namespace DevExpress.Maui.Core;
 
 public static class DXToggleButtonContentAlignment
