@@ -127,7 +127,7 @@ public static partial class ServerApp
             ["UserQty"] = qty, ["IfHasQty"] = qty > 0, ["UserAmount"] = qty * it.Price, ["Price"] = qty * it.Price,
             ["OfferCategoryDescr"] = st.Cat(it.Cat)?.Descr ?? "", ["ItemDescrLink"] = it.Code, ["breadcrumbLink"] = it.Cat + "," + it.Sub,
             ["ifFavorite"] = c?.Favorites.Contains(it.Code) ?? false,
-            ["Page_Title"] = st.SubDescr(it), ["PageTitle"] = st.SubDescr(it), ["Meta_Description"] = it.Descr, ["MetaDescription"] = it.Descr,
+            ["Page_Title"] = "", ["PageTitle"] = "", ["Meta_Description"] = it.Descr, ["MetaDescription"] = it.Descr,
             ["LateOrder"] = "", ["DetailDescription"] = $"{it.Descr} {it.Volume}", ["SubItemDescrL2"] = st.SubDescr(it),
             ["ItemSize"] = it.Volume ?? "", ["StartPrItemVolume"] = it.Volume ?? "", ["ItemVolume"] = it.Volume ?? "",
             ["Point"] = ((int)Math.Floor(it.Price)).ToString(),
