@@ -186,7 +186,7 @@ public sealed class AndroidSystem
     static void Invoke(Element element, object item, Element itemsView)
     {
         for (var current = element; current != null && current != itemsView; current = current.Parent)
-            if (TryTap(current)) return;
+            if (Cover(current) is { } cover && TryTap(cover) || TryTap(current)) return;
         if (itemsView != null && item != null)
         {
             var selected = itemsView.GetType().GetProperty("SelectedItem");
@@ -194,6 +194,12 @@ public sealed class AndroidSystem
         }
         throw new InvalidOperationException($"'{element}' does not react to a tap");
     }
+
+    /// <summary>A view drawn after this one in the same grid cell lies over it and takes a tap aimed at it (a tap layer).</summary>
+    static View Cover(Element element) => element is View view && view.Parent is Grid grid
+        ? grid.Children.OfType<View>().SkipWhile(c => c != view).Skip(1).LastOrDefault(c => c.IsVisible && !c.InputTransparent
+            && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+        : null;
 
     static bool TryTap(Element element)
     {

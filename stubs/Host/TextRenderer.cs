@@ -111,7 +111,7 @@ public sealed class TextRenderer
             case Switch toggle:
                 return $"({(toggle.IsToggled ? "on" : "off")}){tag}";
         }
-        var textProperty = element.GetType().GetProperty("Text", typeof(string));
+        var textProperty = element.GetType().GetProperty("Text", typeof(string)) ?? element.GetType().GetProperty("Label", typeof(string)); // a control's caption
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
         if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
