@@ -302,7 +302,7 @@ namespace ObdeVio.SheetsAndPopUps
 
             list.AllowCascadeUpdate = false;
             list.SetBinding(DXCollectionView.ItemsSourceProperty, new Binding(filtersPath));
-            list.ItemTemplate = CreateFilterItemTemplate();
+            list.ItemTemplate = new DataTemplate(LoadFilterItemTemplate);
             bodyGrid.Children.Add(list);
 
             expander.BodyContent = bodyGrid;
