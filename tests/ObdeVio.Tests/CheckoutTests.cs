@@ -41,7 +41,8 @@ public class CheckoutTests
     static EshopConfirmPage ReserveSlot(AppSession app)
     {
         Push(app, new ReserveTimeslotPage());
-        app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+        if (ServerApp.Data.Sessions.TryGetValue(AppConstants.token256, out var card) && ServerApp.Data.ByCard(card).Timeslot != null)
+            app.System.Tap("Αποδέσμευση ώρας παράδοσης");
         var page = app.WaitForPage<ReserveTimeslotPage>();
         var picker = (Picker)page.FindByName("PickerSlot");
         Assert.True(app.System.WaitFor(() => picker.ItemsSource?.Count > 0));
@@ -95,6 +96,7 @@ public class CheckoutTests
     {
         using var app = new AppSession();
         LogIn(app);
+        AppConstants.UserBasket[0].Price = 12m;                        // more than the card's 5.00 cubit covers
         ReserveSlot(app);
         app.System.Tap("Συνέχεια στην πληρωμή");
         app.WaitForPage<EshopCheckoutPage>();
@@ -132,6 +134,7 @@ public class CheckoutTests
         LogIn(app);
         ServerApp.Data.ByCard("00012345678").Timeslot = null;
         Push(app, new EshopConfirmPage());
+        app.System.Tap("[ ]"); // the terms accepted
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν υπάρχει δέσμευση ώρας παράδοσης")));
         Assert.False(((ViewModelsEshop.CheckoutViewModel)app.WaitForPage<EshopConfirmPage>().BindingContext).CanSubmit);
     }

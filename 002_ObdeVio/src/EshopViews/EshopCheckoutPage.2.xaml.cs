@@ -69,6 +69,8 @@ public partial class EshopCheckoutPage
                     
                     if (!ifOk)
                     {
+                        _tcs = new TaskCompletionSource<bool>();
+                        CustomActivityIndicator.IsOpen = false;
                         customDisplayAlert.Show("Πρόβλημα", "Σε κάποιο κατάστημα ExampleMart η λίστα κουπονιών είναι ενεργή. Θέλετε να συνεχίσετε χωρίς τα κουπόνια?",
                             "Όχι", "Ναι", OnSubmitAction, OnDeclineSubmitAction);
                                 
