@@ -99,6 +99,27 @@ public class ControlsSuiteTests
         Assert.Equal(("γάλα", AutoCompleteEditTextChangeReason.ItemSelected, false), (edit.Text, reason, edit.IsDropDownOpen));
     }
 
+    [Fact]
+    public void DataFormMakesEditorsForTheObjectAndCommitsAnEdit()
+    {
+        var address = new DeliveryAddress { Street = "Οδός 1", Floor = 2 };
+        var form = new DevExpress.Maui.DataForm.DataFormView { DataObject = address };
+        var native = Assert.IsType<DevExpress.Android.Editors.DataFormView>(form.ToHandler(AppContext()).PlatformView);
+        var street = Assert.IsType<TextEdit>(((DevExpress.Maui.Core.Internal.DXViewContainer)native.GetChildAt(0)).Element);
+        Assert.Equal("Οδός 1", street.Text);
+
+        street.Text = "Οδός 12";
+        Assert.Equal("Οδός 1", address.Street);
+        form.Commit();
+        Assert.Equal("Οδός 12", address.Street);
+    }
+
+    public class DeliveryAddress
+    {
+        public string Street { get; set; }
+        public int Floor { get; set; }
+    }
+
     // The app's MAUI context as UseDevExpress makes it, with a dispatcher that runs work at once (the editors load their icons through it).
     static MauiContext AppContext()
     {

@@ -31,6 +31,7 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty ItemsSourceProperty = register.Create<IEnumerable>(nameof(ItemsSource), null, (x, _, _) => x.OnItemsSourceChanged());
         public static readonly BindableProperty ItemTemplateProperty = register.Create<DataTemplate>(nameof(ItemTemplate), null);
         public static readonly BindableProperty SelectedItemProperty = register.Create<object>(nameof(SelectedItem), null, (x, _, _) => x.OnSelectedItemChanged(), defaultBindingMode: BindingMode.TwoWay);
+        public static readonly BindableProperty SelectedValueProperty = register.Create<object>(nameof(SelectedValue), null, (x, _, n) => x.SelectedItem = n, defaultBindingMode: BindingMode.TwoWay);
         public static readonly BindableProperty SelectedIndexProperty = register.Create(nameof(SelectedIndex), -1, (x, _, nv) => x.OnSelectedIndexChanged(nv), defaultBindingMode: BindingMode.TwoWay);
         public static readonly BindableProperty DropDownBackgroundColorProperty = register.Create<Color>(nameof(DropDownBackgroundColor), null);
         public static readonly BindableProperty DropDownSelectedItemBackgroundColorProperty = register.Create<Color>(nameof(DropDownSelectedItemBackgroundColor), null);
@@ -48,6 +49,7 @@ namespace DevExpress.Maui.Editors {
         public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }
+        public object SelectedValue { get => GetValue(SelectedValueProperty); set => SetValue(SelectedValueProperty, value); }
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
         public Color DropDownBackgroundColor { get => (Color)GetValue(DropDownBackgroundColorProperty); set => SetValue(DropDownBackgroundColorProperty, value); }
         public Color DropDownSelectedItemBackgroundColor { get => (Color)GetValue(DropDownSelectedItemBackgroundColorProperty); set => SetValue(DropDownSelectedItemBackgroundColorProperty, value); }
@@ -97,6 +99,7 @@ namespace DevExpress.Maui.Editors {
         }
         void OnSelectedItemChanged() {
             SyncIndexFromItem();
+            SelectedValue = SelectedItem;
             if(CollectionView != null) CollectionView.SelectedItem = SelectedItem;
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -8,6 +8,7 @@ using Microsoft.Maui.Graphics;
 
 namespace DevExpress.Maui.Editors {
     public enum OverflowMode { None, LimitInput }
+    public enum CharacterCounterVisibility { Auto, Always, Never }
     public enum PasswordAutofillContentType { None, Password }
     public enum DateAutofillContentType { None, AndroidBirthDate, AndroidCreditCardExpirationDate }
     public enum AutofillContentType {
@@ -37,6 +38,7 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty SelectionLengthProperty = register.Create(nameof(SelectionLength), 0, defaultBindingMode: BindingMode.TwoWay);
         public static readonly BindableProperty MaxCharacterCountProperty = register.Create(nameof(MaxCharacterCount), 0);
         public static readonly BindableProperty MaxCharacterCountOverflowModeProperty = register.Create(nameof(MaxCharacterCountOverflowMode), OverflowMode.None);
+        public static readonly BindableProperty CharacterCounterVisibilityProperty = register.Create(nameof(CharacterCounterVisibility), CharacterCounterVisibility.Auto);
         public static readonly BindableProperty CharacterCounterIndentProperty = register.Create(nameof(CharacterCounterIndent), -1d);
         public static readonly BindableProperty SelectionOnFocusProperty = register.Create(nameof(SelectionOnFocus), false);
         public static readonly BindableProperty IsSpellCheckEnabledProperty = register.Create(nameof(IsSpellCheckEnabled), true);
@@ -49,13 +51,14 @@ namespace DevExpress.Maui.Editors {
         public int SelectionLength { get => (int)GetValue(SelectionLengthProperty); set => SetValue(SelectionLengthProperty, value); }
         public int MaxCharacterCount { get => (int)GetValue(MaxCharacterCountProperty); set => SetValue(MaxCharacterCountProperty, value); }
         public OverflowMode MaxCharacterCountOverflowMode { get => (OverflowMode)GetValue(MaxCharacterCountOverflowModeProperty); set => SetValue(MaxCharacterCountOverflowModeProperty, value); }
+        public CharacterCounterVisibility CharacterCounterVisibility { get => (CharacterCounterVisibility)GetValue(CharacterCounterVisibilityProperty); set => SetValue(CharacterCounterVisibilityProperty, value); }
         public double CharacterCounterIndent { get => (double)GetValue(CharacterCounterIndentProperty); set => SetValue(CharacterCounterIndentProperty, value); }
         public bool SelectionOnFocus { get => (bool)GetValue(SelectionOnFocusProperty); set => SetValue(SelectionOnFocusProperty, value); }
         public bool IsSpellCheckEnabled { get => (bool)GetValue(IsSpellCheckEnabledProperty); set => SetValue(IsSpellCheckEnabledProperty, value); }
 
         public new TextEditBaseActualAppearance ActualAppearance => (TextEditBaseActualAppearance)base.ActualAppearance;
         protected override EditBaseActualAppearance CreateActualAppearance() => new TextEditBaseActualAppearance(this);
-        public bool IsCharacterCounterVisible => MaxCharacterCount > 0;
+        public bool IsCharacterCounterVisible => CharacterCounterVisibility == CharacterCounterVisibility.Always || (CharacterCounterVisibility == CharacterCounterVisibility.Auto && MaxCharacterCount > 0);
         public void Select(int start, int length) => SelectionSet?.Invoke(this, new SelectionSetEventArgs(start, length));
     }
 

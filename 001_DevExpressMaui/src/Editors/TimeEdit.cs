@@ -19,7 +19,8 @@ namespace DevExpress.Maui.Editors {
     // A time editor: the time picked in its dialog sets Time (on the day Time holds, else today).
     public class TimeEdit : EditBase, ITimeEditController {
         static readonly BPRegistrar<TimeEdit> register = new BPRegistrar<TimeEdit>();
-        public static readonly BindableProperty TimeProperty = register.Create<DateTime?>(nameof(Time), null, (x, _, _) => x.TimeChanged?.Invoke(x, EventArgs.Empty), defaultBindingMode: BindingMode.TwoWay);
+        public static readonly BindableProperty TimeProperty = register.Create<DateTime?>(nameof(Time), null, (x, _, n) => { x.TimeSpan = n?.TimeOfDay; x.TimeChanged?.Invoke(x, EventArgs.Empty); }, defaultBindingMode: BindingMode.TwoWay);
+        public static readonly BindableProperty TimeSpanProperty = register.Create<TimeSpan?>(nameof(TimeSpan), null, (x, _, n) => x.Time = n == null ? null : (x.Time ?? DateTime.Today).Date.Add(n.Value), defaultBindingMode: BindingMode.TwoWay);
         public static readonly BindableProperty TimeFormatModeProperty = register.Create(nameof(TimeFormatMode), TimeFormatMode.Auto);
         public static readonly BindableProperty TimeIconProperty = register.Create<ImageSource>(nameof(TimeIcon), null, (x, _, _) => x.RaiseIconPropertyChanged(IconType.Time, nameof(TimeIcon)));
         public static readonly BindableProperty IsTimeIconVisibleProperty = register.Create(nameof(IsTimeIconVisible), true);
@@ -28,6 +29,7 @@ namespace DevExpress.Maui.Editors {
         public static readonly BindableProperty IsPickerShownProperty = register.Create(nameof(IsPickerShown), false, defaultBindingMode: BindingMode.TwoWay);
 
         public DateTime? Time { get => (DateTime?)GetValue(TimeProperty); set => SetValue(TimeProperty, value); }
+        public TimeSpan? TimeSpan { get => (TimeSpan?)GetValue(TimeSpanProperty); set => SetValue(TimeSpanProperty, value); }
         public TimeFormatMode TimeFormatMode { get => (TimeFormatMode)GetValue(TimeFormatModeProperty); set => SetValue(TimeFormatModeProperty, value); }
         public ImageSource TimeIcon { get => (ImageSource)GetValue(TimeIconProperty); set => SetValue(TimeIconProperty, value); }
         public bool IsTimeIconVisible { get => (bool)GetValue(IsTimeIconVisibleProperty); set => SetValue(IsTimeIconVisibleProperty, value); }

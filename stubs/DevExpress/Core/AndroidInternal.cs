@@ -48,7 +48,7 @@ namespace DevExpress.Maui.Core.Android.Internal
             color.ToRgba(out byte r, out byte g, out byte b, out byte a);
             return (a << 24) | (r << 16) | (g << 8) | b;
         }
-        public static int ToAndroidColor(this Microsoft.Maui.Graphics.Color color) => color.ToAndroidIconColorDX();
+        public static global::Android.Graphics.Color ToAndroidColor(this Microsoft.Maui.Graphics.Color color) => new(color.ToAndroidIconColorDX());
     }
 
     public static class ImageSourceExtensions

@@ -8,6 +8,7 @@ using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui.Controls;
 using Element = Microsoft.Maui.Controls.Element;
+using EditBase = DevExpress.Android.Editors.EditBase;
 
 namespace DevExpress.Maui.DataForm.Internal {
     internal abstract class DataFormEditorBase<TVirtualControl> : DataFormAbstractEditorBase where TVirtualControl : Microsoft.Maui.Controls.View {

@@ -16,9 +16,7 @@ namespace DevExpress.Maui.Editors.Internal
 			DevExpressHandlers.TryAddHandler<AutoCompleteTokenEdit, AutoCompleteTokenEditHandler>();
 			DevExpressHandlers.TryAddHandler<CheckEdit, CheckEditHandler>();
 			DevExpressHandlers.TryAddHandler<ComboBoxEdit, ComboBoxEditHandler>();
-#if DATAFORM
 			DevExpressHandlers.TryAddHandler<DevExpress.Maui.DataForm.DataFormView, DevExpress.Maui.DataForm.Internal.DataFormViewHandler>();
-#endif
 			DevExpressHandlers.TryAddHandler<DateEdit, DateEditHandler>();
 			DevExpressHandlers.TryAddHandler<MultilineEdit, MultilineEditHandler>();
 			DevExpressHandlers.TryAddHandler<NumericEdit, NumericEditHandler>();
