@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using DevExpress.Maui.DataForm.Internal;
 using DevExpress.Maui.Core.Internal;
+using DevExpress.Maui.Editors.Internal;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
@@ -88,6 +89,9 @@ namespace DevExpress.Maui.DataForm {
         INativeDataForm nativeForm;
         bool itemsGenerated, updatingItems;
 
+        static DataFormView() {
+            EditorsHandlersRegistrar.Init();
+        }
         public DataFormView() {
             ActualAppearance = new DataFormViewActualAppearance(this);
             var items = new ObservableCollection<DataFormItem>();
