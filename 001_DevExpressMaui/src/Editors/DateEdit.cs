@@ -12,13 +12,16 @@ namespace DevExpress.Maui.Editors {
         void SendDateIconClicked();
     }
 
-    public enum EditorStringId { DateEdit_Picker_OK, DateEdit_Picker_CANCEL, DateEdit_Picker_CLEAR }
+    public enum EditorStringId { DateEdit_Picker_OK, DateEdit_Picker_CANCEL, DateEdit_Picker_CLEAR, DetailEditFormPage_Title, DetailNewFormPage_Title, DetailEditFormPage_Save }
 
     // The editors' texts (in English).
     public static class EditorLocalizer {
         public static string GetString(EditorStringId id) => id switch {
             EditorStringId.DateEdit_Picker_OK => "OK",
             EditorStringId.DateEdit_Picker_CANCEL => "CANCEL",
+            EditorStringId.DetailEditFormPage_Title => "Edit",
+            EditorStringId.DetailNewFormPage_Title => "New",
+            EditorStringId.DetailEditFormPage_Save => "SAVE",
             _ => "CLEAR",
         };
     }
