@@ -72,7 +72,16 @@ namespace DevExpress.Maui.Core.Internal
         }
         public static class Element
         {
-            public static void SetValueFromRenderer(Microsoft.Maui.Controls.BindableObject element, Microsoft.Maui.Controls.BindableProperty property, object value) => element.SetValue(property, value);
+            static readonly Type specificityType = typeof(Microsoft.Maui.Controls.BindableObject).Assembly.GetType("Microsoft.Maui.Controls.SetterSpecificity");
+            static readonly System.Reflection.MethodInfo setValueWithSpecificity = typeof(Microsoft.Maui.Controls.BindableObject).GetMethod("SetValue",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(Microsoft.Maui.Controls.BindableProperty), typeof(object), specificityType });
+            static readonly object defaultValueSpecificity = specificityType.GetField("DefaultValue").GetValue(null);
+            /// <summary>A value the control gives itself: while the app has set none, it stays below any the app (or a style) sets and the property stays unset.</summary>
+            public static void SetValueFromRenderer(Microsoft.Maui.Controls.BindableObject element, Microsoft.Maui.Controls.BindableProperty property, object value)
+            {
+                if (element.IsSet(property)) element.SetValue(property, value);
+                else setValueWithSpecificity.Invoke(element, new[] { property, value, defaultValueSpecificity });
+            }
         }
         public static class IElementController
         {
