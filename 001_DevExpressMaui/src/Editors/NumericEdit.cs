@@ -141,5 +141,6 @@ namespace DevExpress.Maui.Editors.Internal {
     static class NumericEditFormatter {
         public static string GetDisplayText(decimal? value, int maxDecimalDigitCount, string format)
             => value == null ? string.Empty : DisplayTextHelper.Instance.GetDisplayText(format, value);
+        public static string GetDisplayText(decimal? value, string format) => GetDisplayText(value, -1, format);
     }
 }

@@ -1,12 +1,53 @@
-// Stand-in for the suite's filter criteria (DevExpress.Data.Filtering.CriteriaOperator) and its children connector
-// (DevExpress.Maui.Core.Internal.DXChildrenConnector): the types the editors name; a connector keeps a view's templated children.
+// Stand-in for the suite's filter criteria (DevExpress.Data.Filtering: CriteriaOperator and the operators the filter items make)
+// and its children connector (DevExpress.Maui.Core.Internal.DXChildrenConnector): a criterion tells whether an item fits it
+// (by the item's property values); a connector keeps a view's templated children.
 using System.Collections.Generic;
 using Microsoft.Maui.Controls;
 
 namespace DevExpress.Data.Filtering
 {
-    /// <summary>A filter condition (the filter UI items hand it on as they get it).</summary>
-    public abstract class CriteriaOperator { }
+    /// <summary>A filter condition over an item's properties.</summary>
+    public abstract class CriteriaOperator
+    {
+        public abstract bool Fit(object item);
+        protected static object GetPropertyValue(object item, string propertyName) => item?.GetType().GetProperty(propertyName)?.GetValue(item);
+        protected static int Compare(object a, object b) => a is System.IConvertible && b is System.IConvertible && a.GetType() != b.GetType()
+            ? System.Convert.ToDecimal(a).CompareTo(System.Convert.ToDecimal(b)) : System.Collections.Comparer.Default.Compare(a, b);
+    }
+
+    /// <summary>[Property] = Value.</summary>
+    public class BinaryOperator : CriteriaOperator
+    {
+        public BinaryOperator(string propertyName, object value) { PropertyName = propertyName; Value = value; }
+        public string PropertyName { get; }
+        public object Value { get; }
+        public override bool Fit(object item) => Equals(GetPropertyValue(item, PropertyName), Value);
+        public override string ToString() => $"[{PropertyName}] = {Value}";
+    }
+
+    /// <summary>[Property] Between(Begin, End), both ends included.</summary>
+    public class BetweenOperator : CriteriaOperator
+    {
+        public BetweenOperator(string propertyName, object beginValue, object endValue) { PropertyName = propertyName; BeginValue = beginValue; EndValue = endValue; }
+        public string PropertyName { get; }
+        public object BeginValue { get; }
+        public object EndValue { get; }
+        public override bool Fit(object item)
+        {
+            var value = GetPropertyValue(item, PropertyName);
+            return value != null && Compare(value, BeginValue) >= 0 && Compare(value, EndValue) <= 0;
+        }
+        public override string ToString() => $"[{PropertyName}] Between({BeginValue}, {EndValue})";
+    }
+
+    /// <summary>All of its operands.</summary>
+    public class GroupOperator : CriteriaOperator
+    {
+        public GroupOperator(params CriteriaOperator[] operands) { Operands = operands; }
+        public CriteriaOperator[] Operands { get; }
+        public override bool Fit(object item) => System.Array.TrueForAll(Operands, o => o.Fit(item));
+        public override string ToString() => string.Join(" And ", (object[])Operands);
+    }
 }
 
 namespace DevExpress.Maui.Core.Internal

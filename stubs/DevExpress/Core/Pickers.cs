@@ -9,7 +9,15 @@ namespace DevExpress.Maui.Core
 {
     public enum PickerShowMode { Page, Popup, BottomSheet }
     public enum PickerPageButtonPosition { Top, Bottom }
-    public enum VisibilityState { Visible, Hidden }
+    public enum VisibilityState { Visible, Hidden, Never }
+
+    /// <summary>The view type that a style property takes a style for.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Property)]
+    public sealed class DXStyleTargetTypeAttribute : System.Attribute
+    {
+        public DXStyleTargetTypeAttribute(System.Type targetType) { TargetType = targetType; }
+        public System.Type TargetType { get; }
+    }
 }
 
 namespace DevExpress.Maui.Core.Internal
