@@ -119,10 +119,19 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI
 
 namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
 {
-    internal interface IBarcodePickViewUiListenerProxy : IJavaObject, IJavaPeerable
+    using Evsanix.DataCapture.Barcode.Pick.Capture;
+    using Evsanix.DataCapture.Barcode.Pick.UI.Internals;
+
+    /// <summary>The engine's request for the highlight style of one item, as the style providers receive it.</summary>
+    internal sealed class BarcodePickViewHighlightStyleRequestProxy : EngineObject<BarcodePickViewHighlightStyleRequest>, IBarcodePickViewHighlightStyleRequest
     {
-        void OnFinishButtonTapped(BarcodePickViewProxy view);
+        public string ItemData { get; init; }
+        public string ProductIdentifier { get; init; }
+        public BarcodePickState State { get; init; }
     }
+
+    internal sealed class BarcodePickViewHighlightStyleCustomViewResponseProxy
+        : EngineObject<BarcodePickViewHighlightStyleCustomViewResponse>, IBarcodePickViewHighlightStyleCustomViewResponse { }
 }
 
 namespace Evsanix.DataCapture.Barcode.Batch.UI.Overlay.Platform.Android

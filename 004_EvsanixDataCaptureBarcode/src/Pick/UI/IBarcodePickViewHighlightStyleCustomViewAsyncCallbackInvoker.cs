@@ -2,7 +2,7 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI;
 
 using global::Android.Runtime;
 using global::Java.Interop;
-using Evsanix.DataCapture.Barcode.Pick.UI;
+using Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
 
 [Register(
      "com/evsanix/datacapture/barcode/pick/ui/BarcodePickViewHighlightStyleCustomViewAsyncCallback",
