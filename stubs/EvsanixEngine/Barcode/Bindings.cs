@@ -214,3 +214,58 @@ namespace Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android
         void OnFinish(BarcodePickActionProxy action);
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android
+{
+    /// <summary>The Java find session that find listeners receive.</summary>
+    internal interface IBarcodeFindSession : IJavaObject, IJavaPeerable { }
+
+    internal interface IBarcodeFindListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnSearchPaused(ICollection<BarcodeFindItemProxy> foundItems);
+        void OnSearchStarted();
+        void OnSearchStopped(ICollection<BarcodeFindItemProxy> foundItems);
+        void OnSessionUpdated(IBarcodeFindSession session);
+    }
+
+    internal interface IBarcodeFindTransformerProxy : IJavaObject, IJavaPeerable
+    {
+        string TransformBarcodeDataProxy(string data);
+    }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Find.Capture
+{
+    /// <summary>The native core's find session, which the Java find session wraps.</summary>
+    internal sealed class NativeBarcodeFindSession : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Spark.UI
+{
+    /// <summary>The Java SparkScanViewState enum, as the view's UI listener reports it.</summary>
+    internal sealed class SparkScanViewStateProxy : Java.Lang.Enum { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Spark.UI;
+    using Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android;
+
+    /// <summary>The Java session of a spark scan, as spark listeners receive it.</summary>
+    internal sealed class SparkScanSessionProxy : Java.Lang.Object { }
+
+    internal interface ISparkScanListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnBarcodeScanned(SparkScanProxy sparkScan, SparkScanSessionProxy session, IFrameDataProxy data);
+        void OnSessionUpdated(SparkScanProxy sparkScan, SparkScanSessionProxy session, IFrameDataProxy data);
+    }
+
+    internal interface ISparkScanViewUiListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnBarcodeCountButtonTap(SparkScanView view);
+        void OnBarcodeFindButtonTap(SparkScanView view);
+        void OnLabelCaptureButtonTap(SparkScanView view);
+        void OnScanningModeChange(SparkScanScanningModeProxy newScanningMode);
+        void OnViewStateChanged(SparkScanViewStateProxy newState);
+    }
+}
