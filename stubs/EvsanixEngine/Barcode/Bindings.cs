@@ -269,3 +269,15 @@ namespace Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android
         void OnViewStateChanged(SparkScanViewStateProxy newState);
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
+{
+    /// <summary>The Java Cluster of barcodes that count views and the cluster editor pass.</summary>
+    internal sealed class Cluster : Java.Lang.Object { }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.Count.Internal.Module.Capture
+{
+    /// <summary>The native core's status-provider callback, which the Java callback wraps.</summary>
+    internal sealed class NativeBarcodeCountStatusProviderCallback : Java.Lang.Object { }
+}
