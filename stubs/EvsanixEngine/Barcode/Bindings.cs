@@ -32,6 +32,7 @@ namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
         public bool ColorInverted { get; init; }
         public int SymbolCount { get; init; }
         public uint FrameId { get; init; }
+        public int Id { get; init; }
     }
 }
 
@@ -280,4 +281,33 @@ namespace Com.Evsanix.Datacapture.Barcode.Count.Internal.Module.Capture
 {
     /// <summary>The native core's status-provider callback, which the Java callback wraps.</summary>
     internal sealed class NativeBarcodeCountStatusProviderCallback : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Platform.Android
+{
+    /// <summary>The Java BarcodeArHighlight that the view's UI listener receives.</summary>
+    internal interface IBarcodeArHighlightProxy : IJavaObject, IJavaPeerable { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.UI
+{
+    using Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android;
+    using Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Platform.Android;
+    using Evsanix.DataCapture.Barcode.Data.Platform.Android;
+
+    internal interface IBarcodeArViewUiListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnHighlightForBarcodeTapped(BarcodeArProxy barcodeAr, BarcodeProxy barcode, IBarcodeArHighlightProxy highlight, global::Android.Views.View highlightView);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
+{
+    using JavaQuadrilateral = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.Quadrilateral;
+
+    internal interface IBarcodeArAnnotationProxy : IJavaObject, IJavaPeerable
+    {
+        global::Android.Views.View CreateView();
+        void Update(JavaQuadrilateral barcodeLocation, JavaQuadrilateral highlightViewLocation, global::Android.Views.View view);
+    }
 }

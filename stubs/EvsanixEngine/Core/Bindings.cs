@@ -145,4 +145,7 @@ namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
 {
     /// <summary>The Java Anchor enum, as overlay listeners return it.</summary>
     public sealed partial class Anchor : Java.Lang.Enum { }
+
+    /// <summary>The Java Quadrilateral that annotations are placed by.</summary>
+    public sealed partial class Quadrilateral : Java.Lang.Object { }
 }
