@@ -311,3 +311,34 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         void Update(JavaQuadrilateral barcodeLocation, JavaQuadrilateral highlightViewLocation, global::Android.Views.View view);
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Pick.Data;
+    using Evsanix.DataCapture.Barcode.Pick.Data.Internals;
+    using Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.Capture;
+
+    /// <summary>The engine's product-provider callback: it keeps the items that the app's provider maps.</summary>
+    internal sealed class BarcodePickProductProviderCallbackProxy : EngineObject<BarcodePickProductProviderCallback>, IBarcodePickProductProviderCallback
+    {
+        public IList<BarcodePickProductProviderCallbackItem> Data { get; private set; }
+        public void OnData(IList<BarcodePickProductProviderCallbackItem> data) => Data = data;
+    }
+
+    internal interface IBarcodePickAsyncMapperProductProviderCallbackProxy : IJavaObject, IJavaPeerable
+    {
+        void ProductIdentifierForItems(IList<string> itemsData, BarcodePickProductProviderCallbackProxy callback);
+    }
+
+    internal interface IBarcodePickProductProviderProxy : IJavaObject, IJavaPeerable
+    {
+        void _productIdentifierForItems(IList<string> itemsData, BarcodePickProductProviderCallbackProxy callback);
+        NativeProductProvider _productProviderImpl();
+    }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.Capture
+{
+    /// <summary>The native core's product provider, which the Java provider wraps.</summary>
+    internal sealed class NativeProductProvider : Java.Lang.Object { }
+}

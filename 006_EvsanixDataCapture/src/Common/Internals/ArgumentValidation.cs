@@ -8,11 +8,12 @@ namespace Evsanix.DataCapture.Common.Internals
 {
     public static class ArgumentValidation
     {
-        public static T RequireNotNull<T>(this T value, string paramName = null)
+        public static T RequireNotNull<T>(this T value, string paramName = null, string memberName = null)
         {
             if (value == null)
             {
-                throw new ArgumentNullException(paramName ?? "value");
+                throw memberName == null ? new ArgumentNullException(paramName ?? "value")
+                    : new ArgumentNullException(paramName ?? "value", $"{memberName}: {paramName ?? "value"} must not be null.");
             }
             return value;
         }
