@@ -16,6 +16,7 @@ namespace Android.Runtime
     {
         public RegisterAttribute(string name) { Name = name; }
         public RegisterAttribute(string name, string signature, string connector) : this(name) { Signature = signature; Connector = connector; }
+        public RegisterAttribute(string name, string signature, Type invokerType) : this(name, signature, invokerType.AssemblyQualifiedName) { }
         public string Name { get; }
         public string Signature { get; set; }
         public string Connector { get; set; }

@@ -17,7 +17,7 @@ using Evsanix.DataCapture.Core.Internal.Engine;
 
 namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
 {
-    internal sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
+    public sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
     {
         public Symbology Symbology { get; init; }
         public string Data { get; init; }
@@ -304,6 +304,12 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI
 namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
 {
     using JavaQuadrilateral = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.Quadrilateral;
+
+    public partial interface IBarcodeArAnnotationProviderProxy
+    {
+        /// <summary>The Java callback through which a provider hands back the annotation for a barcode.</summary>
+        public interface ICallback : IJavaObject, IJavaPeerable { }
+    }
 
     internal interface IBarcodeArAnnotationProxy : IJavaObject, IJavaPeerable
     {
