@@ -348,3 +348,27 @@ namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.Capture
     /// <summary>The native core's product provider, which the Java provider wraps.</summary>
     internal sealed class NativeProductProvider : Java.Lang.Object { }
 }
+
+namespace Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture
+{
+    /// <summary>The native core's selection strategy and type, which the Java ones wrap.</summary>
+    internal sealed class NativeSelectionStrategy : Java.Lang.Object { }
+    internal sealed class NativeSelectionType : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
+{
+    using Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture;
+
+    internal interface IBarcodeSelectionStrategyProxy : IJavaObject, IJavaPeerable
+    {
+        NativeSelectionStrategy _selectionStrategyImpl();
+        string ToJson();
+    }
+
+    internal interface IBarcodeSelectionTypeProxy : IJavaObject, IJavaPeerable
+    {
+        NativeSelectionType _selectionTypeImpl();
+        string ToJson();
+    }
+}
