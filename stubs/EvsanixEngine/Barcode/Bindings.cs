@@ -372,3 +372,9 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
         string ToJson();
     }
 }
+
+namespace Com.Evsanix.Datacapture.Barcode.AR.UI.Annotations.Statusicon
+{
+    /// <summary>The Java enum of where a status-icon annotation sits on its barcode.</summary>
+    internal sealed class BarcodeArStatusIconAnnotationAnchor : Java.Lang.Enum { }
+}

@@ -20,8 +20,8 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         {
             get
             {
-                JniObjectReference field = _members.StaticFields.GetObjectValue("HIGHLIGHT_TAP.Lcom/evsanix/datacapture/barcode/ar/ui/annotations/BarcodeArAnnotationTrigger;");
-                return GetObject<BarcodeArAnnotationTriggerProxy>(field.Handle, JniHandleOwnership.TransferLocalRef);
+                JniObjectReference @field = _members.StaticFields.GetObjectValue("HIGHLIGHT_TAP.Lcom/evsanix/datacapture/barcode/ar/ui/annotations/BarcodeArAnnotationTrigger;");
+                return GetObject<BarcodeArAnnotationTriggerProxy>(@field.Handle, JniHandleOwnership.TransferLocalRef);
             }
         }
 
@@ -30,8 +30,8 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         {
             get
             {
-                JniObjectReference field = _members.StaticFields.GetObjectValue("HIGHLIGHT_TAP_AND_BARCODE_SCAN.Lcom/evsanix/datacapture/barcode/ar/ui/annotations/BarcodeArAnnotationTrigger;");
-                return GetObject<BarcodeArAnnotationTriggerProxy>(field.Handle, JniHandleOwnership.TransferLocalRef);
+                JniObjectReference @field = _members.StaticFields.GetObjectValue("HIGHLIGHT_TAP_AND_BARCODE_SCAN.Lcom/evsanix/datacapture/barcode/ar/ui/annotations/BarcodeArAnnotationTrigger;");
+                return GetObject<BarcodeArAnnotationTriggerProxy>(@field.Handle, JniHandleOwnership.TransferLocalRef);
             }
         }
 
