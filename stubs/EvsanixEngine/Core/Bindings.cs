@@ -149,3 +149,25 @@ namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
     /// <summary>The Java Quadrilateral that annotations are placed by.</summary>
     public sealed partial class Quadrilateral : Java.Lang.Object { }
 }
+
+namespace Com.Evsanix.Datacapture.Core.Internal.Sdk.UI.Overlay
+{
+    /// <summary>The native core's overlay, which the Java overlays wrap.</summary>
+    public sealed partial class NativeDataCaptureOverlay : Java.Lang.Object { }
+
+    /// <summary>The engine's Java base of overlays drawn with Android views.</summary>
+    public abstract partial class ViewBasedDataCaptureOverlay : Java.Lang.Object
+    {
+        protected ViewBasedDataCaptureOverlay(System.IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public virtual void _cleanupViews() { }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.UI.Overlay.Platform.Android
+{
+    public partial interface IDataCaptureOverlayProxy : IJavaObject, IJavaPeerable
+    {
+        Com.Evsanix.Datacapture.Core.Internal.Sdk.UI.Overlay.NativeDataCaptureOverlay _dataCaptureOverlayImpl();
+        void _setDataCaptureView(Evsanix.DataCapture.Core.UI.Platform.Android.DataCaptureViewProxy p0);
+    }
+}
