@@ -13,7 +13,7 @@ using Android.Runtime;
 using Java.Interop;
 using Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture;
 using Evsanix.DataCapture.Barcode.Data.Platform.Android;
-using Evsanix.DataCapture.Barcode.Selection.Platform.Android;
+using Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {

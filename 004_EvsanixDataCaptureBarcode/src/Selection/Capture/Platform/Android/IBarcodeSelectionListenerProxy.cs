@@ -13,7 +13,7 @@ using Android.Runtime;
 using Java.Interop;
 using Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture;
 using Evsanix.DataCapture.Barcode.Data.Platform.Android;
-using Evsanix.DataCapture.Barcode.Selection.Platform.Android;
+using Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 using Evsanix.DataCapture.Core.Data.Platform.Android;
 using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
 
@@ -108,7 +108,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 			var __this = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.IBarcodeSelectionListenerProxy> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The selection reference also belongs to the Java caller. A zero handle becomes a
 			// null argument here, regardless of the null-forgiving operator.
-			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
+			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
 			// Any exception from the managed listener propagates into the wrapper that
 			// JNINativeWrapper placed around this method.
 			__this.OnObservationStarted (barcodeSelection);
@@ -118,7 +118,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.evsanix.datacapture.barcode.selection.capture']/interface[@name='BarcodeSelectionListener']/method[@name='onObservationStarted' and count(parameter)=1 and parameter[1][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelection']]"
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "Trimmer is a custom binding. All code is accessible.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2046:'RequiresUnreferencedCodeAttributes' validation", Justification = "Trimmer is a custom binding. All code is accessible.")]
-		public unsafe void OnObservationStarted (global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy barcodeSelection)
+		public unsafe void OnObservationStarted (global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy barcodeSelection)
 		{
 			// Descriptor string for a single BarcodeSelection argument with a void result, used as
 			// the cache key for the method ID.
@@ -168,7 +168,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 			var __this = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.IBarcodeSelectionListenerProxy> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Wraps the incoming selection without owning its reference. A null from Java arrives
 			// as null.
-			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
+			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
 			// Forwards to the managed implementation on the thread Java called from; this method
 			// does not switch threads.
 			__this.OnObservationStopped (barcodeSelection);
@@ -178,7 +178,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.evsanix.datacapture.barcode.selection.capture']/interface[@name='BarcodeSelectionListener']/method[@name='onObservationStopped' and count(parameter)=1 and parameter[1][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelection']]"
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "Trimmer is a custom binding. All code is accessible.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2046:'RequiresUnreferencedCodeAttributes' validation", Justification = "Trimmer is a custom binding. All code is accessible.")]
-		public unsafe void OnObservationStopped (global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy barcodeSelection)
+		public unsafe void OnObservationStopped (global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy barcodeSelection)
 		{
 			// Differs from the started descriptor only in the method name, so the two calls
 			// resolve to different cached method IDs.
@@ -226,7 +226,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 			// Receiver lookup that borrows Java's reference rather than owning it.
 			var __this = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.IBarcodeSelectionListenerProxy> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Selection wrapper, borrowed from Java for the duration of the call.
-			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
+			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
 			// Session wrapper. Like the others, it is not owned, so the Java caller keeps
 			// responsibility for the reference.
 			var session = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy> (native_session, JniHandleOwnership.DoNotTransfer)!;
@@ -242,7 +242,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.evsanix.datacapture.barcode.selection.capture']/interface[@name='BarcodeSelectionListener']/method[@name='onSelectionUpdated' and count(parameter)=3 and parameter[1][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelection'] and parameter[2][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelectionSession'] and parameter[3][@type='com.evsanix.datacapture.core.data.FrameData']]"
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "Trimmer is a custom binding. All code is accessible.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2046:'RequiresUnreferencedCodeAttributes' validation", Justification = "Trimmer is a custom binding. All code is accessible.")]
-		public unsafe void OnSelectionUpdated (global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy barcodeSelection, global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy session, global::Evsanix.DataCapture.Core.Data.Platform.Android.IFrameDataProxy frameData)
+		public unsafe void OnSelectionUpdated (global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy barcodeSelection, global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy session, global::Evsanix.DataCapture.Core.Data.Platform.Android.IFrameDataProxy frameData)
 		{
 			// Three-parameter descriptor. The slot order below must follow it: index 0 is
 			// BarcodeSelection, 1 is BarcodeSelectionSession and 2 is FrameData.
@@ -300,7 +300,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 			// Borrows the receiver reference from Java without taking ownership.
 			var __this = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.IBarcodeSelectionListenerProxy> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// Wraps the selection argument; Java keeps ownership of the reference.
-			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
+			var barcodeSelection = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy> (native_barcodeSelection, JniHandleOwnership.DoNotTransfer)!;
 			// Wraps the session argument; a zero handle becomes null.
 			var session = global::Java.Lang.Object.GetObject<global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy> (native_session, JniHandleOwnership.DoNotTransfer)!;
 			// Wraps the frame data as the interface type, as in the selection-updated path.
@@ -314,7 +314,7 @@ namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.evsanix.datacapture.barcode.selection.capture']/interface[@name='BarcodeSelectionListener']/method[@name='onSessionUpdated' and count(parameter)=3 and parameter[1][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelection'] and parameter[2][@type='com.evsanix.datacapture.barcode.selection.capture.BarcodeSelectionSession'] and parameter[3][@type='com.evsanix.datacapture.core.data.FrameData']]"
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2026:RequiresUnreferencedCode", Justification = "Trimmer is a custom binding. All code is accessible.")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Trimming", "IL2046:'RequiresUnreferencedCodeAttributes' validation", Justification = "Trimmer is a custom binding. All code is accessible.")]
-		public unsafe void OnSessionUpdated (global::Evsanix.DataCapture.Barcode.Selection.Platform.Android.BarcodeSelectionProxy barcodeSelection, global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy session, global::Evsanix.DataCapture.Core.Data.Platform.Android.IFrameDataProxy frameData)
+		public unsafe void OnSessionUpdated (global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionProxy barcodeSelection, global::Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android.BarcodeSelectionSessionProxy session, global::Evsanix.DataCapture.Core.Data.Platform.Android.IFrameDataProxy frameData)
 		{
 			// The descriptor has the same parameter list as onSelectionUpdated. Only the name
 			// distinguishes the cached method IDs, so mixing up the names would call the other
