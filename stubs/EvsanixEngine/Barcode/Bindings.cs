@@ -378,3 +378,25 @@ namespace Com.Evsanix.Datacapture.Barcode.AR.UI.Annotations.Statusicon
     /// <summary>The Java enum of where a status-icon annotation sits on its barcode.</summary>
     internal sealed class BarcodeArStatusIconAnnotationAnchor : Java.Lang.Enum { }
 }
+
+namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Data.Platform.Android;
+    using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+
+    /// <summary>The Java session of a selection, as selection listeners receive it.</summary>
+    internal sealed class BarcodeSelectionSessionProxy : Java.Lang.Object { }
+
+    internal interface IBarcodeSelectionListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodeSelectionProxy barcodeSelection);
+        void OnObservationStopped(BarcodeSelectionProxy barcodeSelection);
+        void OnSelectionUpdated(BarcodeSelectionProxy barcodeSelection, BarcodeSelectionSessionProxy session, IFrameDataProxy frameData);
+        void OnSessionUpdated(BarcodeSelectionProxy barcodeSelection, BarcodeSelectionSessionProxy session, IFrameDataProxy frameData);
+    }
+
+    internal interface IBarcodeSelectionBrushProviderProxy : IJavaObject, IJavaPeerable
+    {
+        BrushProxy BrushForBarcode(BarcodeProxy barcode);
+    }
+}
