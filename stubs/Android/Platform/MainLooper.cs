@@ -25,6 +25,8 @@ namespace Android.OS
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(current));
         }
 
+        internal static bool IsCurrent(int from) => from == generation;
+
         public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
 
         public static void Post(Action action) => queue.Add(action);
@@ -99,12 +101,12 @@ namespace Android.OS
         public void Start()
         {
             Stop();
-            timer = new Timer(_ => MainLooper.Post(generation, () =>
+            timer = new Timer(_ => { if (!MainLooper.IsCurrent(generation)) Stop(); else MainLooper.Post(generation, () =>
             {
                 if (timer == null) return;
                 if (!IsRepeating) Stop();
                 Tick?.Invoke(this, EventArgs.Empty);
-            }), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+            }); }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
         }
         public void Stop() { timer?.Dispose(); timer = null; }
     }
