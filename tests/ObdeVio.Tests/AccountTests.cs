@@ -60,6 +60,8 @@ public class AccountTests
         Assert.Equal(ServerApp.Data.ById(Card).Pin, AppConstants.CurrentBririLor.Pin);
         Assert.Contains(AppConstants.UserBasket, i => i.Itemcode == "2000101" && i.UserQty == 2);
         Assert.Contains(Card, Preferences.Get("BririLorForPoints", ""));
+        app.System.Tap("Κάρτα");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("1240")));   // the card's points
     }
 
     [Fact]
@@ -87,7 +89,7 @@ public class AccountTests
     [Fact]
     public void AccountPagesNewsletterPostcodeProfileAndLogOut()
     {
-        using var app = new AppSession();
+        using var app = new AppSession(kept: p => { p.Set("IsFirstTime", false); p.Set("_notifs", "[{\"Title\":\"Νέο φυλλάδιο\",\"Text\":\"Δείτε τις προσφορές\"}]"); });
         OpenLogin(app);
         app.System.Type("CustIDEntry", Card);
         app.System.Type("CustPinEntry", "1234");
@@ -108,6 +110,10 @@ public class AccountTests
         app.System.Tap("Προφίλ");
         app.WaitForPage<EshopEditProfilePage>();
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains(Card)));
+        app.System.Back();
+
+        app.System.Tap("Ειδοποιήσεις");   // the messages kept on the device
+        Assert.Contains("Νέο φυλλάδιο", app.System.Show());
         app.System.Back();
 
         app.System.Tap("Ρυθμίσεις");
