@@ -42,7 +42,7 @@ public sealed class TextRenderer
     {
         if (element is VisualElement visual && !visual.IsVisible) return;
         CollectNames(element);
-        var line = Describe(element);
+        var line = Describe(element, item != null);
         if (line != null)
         {
             text.Append(' ', depth * 2).AppendLine(line);
@@ -89,7 +89,7 @@ public sealed class TextRenderer
         return itemViews[(itemsView, item)] = view;
     }
 
-    string Describe(Element element)
+    string Describe(Element element, bool inItem)
     {
         var name = NameOf(element);
         var tag = name == null ? "" : " " + name;
@@ -115,7 +115,7 @@ public sealed class TextRenderer
         var textProperty = element.GetType().GetProperty("Text", typeof(string));
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
-        if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
+        if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) return $"[{kind}{tag}]"; // a list item's button may show only a colour
         return null;
     }
 
