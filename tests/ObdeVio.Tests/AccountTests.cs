@@ -116,6 +116,11 @@ public class AccountTests
         Assert.Contains("Νέο φυλλάδιο", app.System.Show());
         app.System.Back();
 
+        app.System.Tap("Αλλαγή Θέματος");   // the theme picked is kept
+        app.System.Tap("DXButton");
+        app.System.Tap("Αποθήκευση");
+        Assert.Equal("#74a1d3", Preferences.Get("selected_theme", ""));
+
         app.System.Tap("Ρυθμίσεις");
         Assert.Contains("Δικαιώματα εφαρμογής", app.System.Show());
         app.System.Back();
