@@ -16,7 +16,7 @@ while ((line = Console.ReadLine()) != null)
         switch (words[0])
         {
             case "quit": return;
-            case "show": break;
+            case "show": system.Settle(); break;   // the app runs on while the user looks
             case "tap": system.Tap(rest); break;
             case "type":
                 var parts = rest.Split(' ', 2);
