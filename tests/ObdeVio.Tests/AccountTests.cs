@@ -25,10 +25,8 @@ public class AccountTests
     static void OpenMore(AppSession app)
     {
         Assert.True(app.System.WaitFor(() => Shell.Current is AppShell));
-        ((AppShell)Shell.Current).SwitchtoTab(4);
-        if (!app.System.WaitFor(() => app.System.CurrentPage is MorePage, TimeSpan.FromSeconds(2)))
-            Shell.Current.Navigation.PushAsync(new MorePage());   // the host's shell shows no tab pages yet
-        Assert.True(app.System.WaitFor(() => app.System.CurrentPage is MorePage));
+        app.System.Tap("Περισσότερα");
+        app.WaitForPage<MorePage>();
     }
 
     static void TypeOtp(AppSession app, string code)
@@ -97,7 +95,7 @@ public class AccountTests
         Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn));
 
         // newsletter: a bad address is refused, a good one kept
-        var more = app.WaitForPage<MorePage>();
+        app.WaitForPage<MorePage>();
         app.System.Tap("Newsletter");
         app.System.Type("AddEmailToNewsLetter", "not-an-email");
         Assert.Contains("Παρακαλώ εισάγετε έγκυρο email", app.System.Show());
@@ -136,7 +134,6 @@ public class AccountTests
     {
         using var app = new AppSession();
         OpenMore(app);
-        app.WaitForPage<MorePage>();
         app.System.Tap("Αλλαγή Τ.Κ.");
         app.System.Type("ChangePostalCodeEntry", "99999");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("99999")));
