@@ -63,6 +63,32 @@ public class AccountTests
     }
 
     [Fact]
+    public void AMobileWithoutACardRegistersANewOneUnderTheNameTyped()
+    {
+        const string newMobile = "6900000001";
+        using var app = new AppSession();
+        OpenLogin(app);
+        app.System.Tap("NewCardButton");
+        app.System.Type("PhoneEntry", newMobile);
+        app.System.Tap("PhoneNextButton");
+        app.WaitForPage<OTPVerificationPage>();
+        TypeOtp(app, ServerApp.LastOtp(newMobile));
+        app.WaitForPage<CreateNewBririLorPage>();
+        app.System.Tap("RegisterButton");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Συμπληρώστε όνομα και επώνυμο")));
+        app.System.Tap("okButton");
+
+        app.System.Type("FirstNameEntry", "Νίκος");
+        app.System.Type("LastNameEntry", "Νικολάου");
+        app.System.Tap("RegisterButton");
+        Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn));
+        var card = ServerApp.Data.ByMobile(newMobile);
+        Assert.Equal(card.CustomerID, AppConstants.CurrentBririLor.CustomerID);
+        Assert.Equal("Νίκος", card.FirstName);
+        Assert.Equal("Νίκος", AppConstants.CurrentBririLor.FirstName);
+    }
+
+    [Fact]
     public void CardAndPinLogInLocksAfterThreeWrongPinsAndUnlocksWithTheCodeSentToTheMobile()
     {
         using var app = new AppSession();
@@ -127,6 +153,7 @@ public class AccountTests
         app.System.Tap("Αποσύνδεση");
         app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
+        Assert.Equal("", Preferences.Get("BririLorForPoints", ""));   // the next start is a guest's
     }
 
     [Fact]
