@@ -136,6 +136,10 @@ public class AccountTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains(Card)));
         app.System.Back();
 
+        app.System.Tap("Ιστορικό συναλλαγών");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("+12 πόντοι")));
+        app.System.Back();
+
         app.System.Tap("Ειδοποιήσεις");   // the messages kept on the device
         Assert.Contains("Νέο φυλλάδιο", app.System.Show());
         app.System.Back();
