@@ -89,6 +89,20 @@ public class AccountTests
     }
 
     [Fact]
+    public void AForgottenCardIsSentOnlyToAMobileThatHasOne()
+    {
+        using var app = new AppSession();
+        OpenLogin(app);
+        app.System.Tap("ForgotCardButton");
+        foreach (var (mobile, answer) in new[] { ("691234", "Το πλήθος χαρακτήρων"), ("6900000009", "Δεν βρέθηκε κάρτα"), (Mobile, "στάλθηκε με SMS στο " + Mobile) })
+        {
+            app.System.Type("PhoneEntryDravolio", mobile);
+            app.System.Tap("FindCardButton");
+            Assert.True(app.System.WaitFor(() => app.System.Show().Contains(answer)), answer);
+        }
+    }
+
+    [Fact]
     public void CardAndPinLogInLocksAfterThreeWrongPinsAndUnlocksWithTheCodeSentToTheMobile()
     {
         using var app = new AppSession();
@@ -111,7 +125,7 @@ public class AccountTests
     }
 
     [Fact]
-    public void AccountPagesNewsletterPostcodeProfileAndLogOut()
+    public void MorePageEntriesForALoggedInCardThenLogOut()
     {
         using var app = new AppSession(kept: p => { p.Set("IsFirstTime", false); p.Set("_notifs", "[{\"Title\":\"Νέο φυλλάδιο\",\"Text\":\"Δείτε τις προσφορές\"}]"); });
         OpenLogin(app);
