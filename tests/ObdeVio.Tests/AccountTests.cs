@@ -1,4 +1,5 @@
-// Jobs 2 (log in with phone + OTP or card + PIN) and 18 (MorePage, profile, settings, notifications), against the server stand-in.
+// Jobs 2 (log in with phone + OTP or card + PIN, register a card) and 18 (MorePage: newsletter, postcode, profile, transactions,
+// notifications, theme colour, settings, log out), from the start through the host against the server stand-in.
 using ObdeVio.ApplicationViews;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
