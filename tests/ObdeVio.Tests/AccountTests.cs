@@ -173,6 +173,8 @@ public class AccountTests
         app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
         Assert.Equal("", Preferences.Get("BririLorForPoints", ""));   // the next start is a guest's
+        app.System.Tap("Περισσότερα");
+        Assert.Contains("Αλλαγή Τ.Κ.", app.System.Show());   // a guest's entries again
     }
 
     [Fact]
