@@ -114,6 +114,9 @@ public sealed class TextRenderer
         var textProperty = element.GetType().GetProperty("Text", typeof(string));
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
+        // A button that shows only an icon font's glyph (the suite's DXButton Icon, an ImageButton): the glyph is what the user sees.
+        if (element.GetType().GetProperties().FirstOrDefault(p => p.Name is "Icon" or "Source" && p.PropertyType == typeof(ImageSource))?.GetValue(element) is FontImageSource { Glyph: { Length: > 0 } glyph } && IsTappable(element))
+            return $"[{glyph}]{tag}";
         if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
         return null;
     }
