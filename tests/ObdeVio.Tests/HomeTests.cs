@@ -5,6 +5,7 @@ using ObdeVio.Data;
 using ObdeVio.EshopViews;
 using ObdeVio.Server;
 using ObdeVio.Services;
+using ObdeVio.SheetsAndPopUps;
 using ObdeVio.ViewModels;
 using ObdeVio.Views;
 
@@ -82,5 +83,49 @@ public class HomeTests
         app.System.Tap("ClearHistoryLabel");
         Assert.Empty(SearchHistoryManagerService.GetSearchHistory());
         Assert.False(Home(page).PersonalSearchHistoryVisible);
+    }
+
+    static void LogIn(string card)
+    {
+        ServerApp.Data.Sessions["test-session-" + card] = card;
+        AppConstants.token256 = "test-session-" + card;
+        AppConstants.LoggedIn = true;
+    }
+
+    [Fact]
+    public void AnOfferOpensItsSheetWhoseSuggestionOpensInPlace()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("Φέτα ΠΟΠ");
+        var sheet = Assert.IsType<ItemViewBottomSheet>(app.System.Top);
+        var item = (SelectedItemViewModel)sheet.BindingContext;
+        Assert.True(app.System.WaitFor(() => item.SuggestedItems.Any(s => s.Itemcode == "2000202") && item.ItemRecipes.Count > 0));
+        Assert.Contains("9.90 €", app.System.Show());
+
+        app.System.Tap("Γραβιέρα Κρήτης");
+        Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202"));
+        Assert.Same(sheet, app.System.Top);
+    }
+
+    [Fact]
+    public void PlusOnHomeAndOnTheBasketPageFillTheCustomersBasket()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        LogIn("00012345678");
+        var maria = ServerApp.Data.ById("00012345678");
+
+        app.System.Tap("+");                                              // the first offer: Γάλα Φρέσκο
+        Assert.True(app.System.WaitFor(() => maria.Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 1)));
+        Assert.Equal("1", page.FindByName<BadgeView>("badgeBsk").BadgeText);
+
+        app.System.Tap("badgeBsk");
+        app.WaitForPage<EshopBasketPage>();
+        Assert.Contains("Γάλα Φρέσκο", app.System.Show());
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => maria.Basket.Single(l => l.Itemcode == "2000101").Qty == 2));
+        Assert.Contains("Σύνολο 2.78 €", app.System.Show());
     }
 }
