@@ -27,6 +27,10 @@ public sealed class TextRenderer
 
     public IReadOnlyList<(Element element, string text, object item, Element itemsView)> Shown => shown;
 
+    /// <summary>A scroll view on screen scrolls when the app asks it to (no platform view does it here): its ScrollToAsync ends.</summary>
+    readonly HashSet<ScrollView> scrolls = new(ReferenceEqualityComparer.Instance);
+    static void ScrollDone(object sender, ScrollToRequestedEventArgs e) => ((IScrollViewController)sender).SendScrollFinished();
+
     public string NameOf(object element) => names.TryGetValue(element, out var n) ? n : null;
 
     void CollectNames(Element element)
@@ -40,6 +44,7 @@ public sealed class TextRenderer
     void Walk(Element element, int depth, StringBuilder text, object item, Element itemsView)
     {
         if (element is VisualElement visual && !visual.IsVisible) return;
+        if (element is ScrollView scroll && scrolls.Add(scroll)) scroll.ScrollToRequested += ScrollDone;
         CollectNames(element);
         var line = Describe(element);
         if (line != null)
