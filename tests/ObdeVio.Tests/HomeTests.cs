@@ -105,7 +105,7 @@ public class HomeTests
         Assert.Contains("9.90 €", app.System.Show());
 
         app.System.Tap("Γραβιέρα Κρήτης");
-        Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202"));
+        Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202" && !item.IsBusy));
         Assert.Same(sheet, app.System.Top);
     }
 
