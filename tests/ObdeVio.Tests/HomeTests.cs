@@ -70,6 +70,21 @@ public class HomeTests
     }
 
     [Fact]
+    public void AFullHistoryDropsItsOldestSearchAndTheSearchStillOpensTheList()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        for (var i = 1; i <= 10; i++) SearchHistoryManagerService.AddToHistory("αναζήτηση " + i);
+
+        app.System.Type("searchBar", "Φέτα");
+        app.WaitForPage<ItemsListPage>();
+        var history = SearchHistoryManagerService.GetSearchHistory();
+        Assert.Equal(10, history.Count);
+        Assert.Equal("Φέτα", history[0]);
+        Assert.DoesNotContain("αναζήτηση 1", history);
+    }
+
+    [Fact]
     public void ClearingTheHistoryForgetsEverySearch()
     {
         using var app = new AppSession();

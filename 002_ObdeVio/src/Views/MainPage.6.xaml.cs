@@ -108,9 +108,9 @@ public partial class MainPage : ContentPage
                 binHome.PopularResults.Clear();
                 binHome.CategoriesResults.Clear();
                 binHome.SearchResults.Clear();
-				if (SearchHistoryManagerService.GetSearchHistory().Count > 10 && binHome.SearchResults[0] != null)
+				if (SearchHistoryManagerService.GetSearchHistory().Count > 10)
 				{
-					SearchHistoryManagerService.RemoveFromHistory(binHome.SearchResults[0].ToString());
+					SearchHistoryManagerService.RemoveFromHistory(SearchHistoryManagerService.GetSearchHistory().Last());
 				}
 
 				StopQueue();
