@@ -143,4 +143,43 @@ public class HomeTests
         Assert.True(app.System.WaitFor(() => maria.Basket.Single(l => l.Itemcode == "2000101").Qty == 2));
         Assert.Contains("Σύνολο 2.78 €", app.System.Show());
     }
+
+    [Fact]
+    public void AGuestIsAskedForThePostcodeOnceAndKeepsTheBasketOnTheDevice()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        AppConstants.ZipCode = "";
+
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ZipCodeEntryPopUp));
+        app.System.Type("ZipEntry", "54622");
+        Assert.True(app.System.WaitFor(() => app.System.Top is MainPage));
+        Assert.Equal("54622", AppConstants.ZipCode);
+
+        app.System.Tap("+");
+        Assert.IsType<MainPage>(app.System.Top);
+        Assert.Equal(2, AppConstants.UserBasket.Single(i => i.Itemcode == "2000101").UserQty);
+        Assert.Contains("2000101", Preferences.Get("userlocal_basket", ""));
+    }
+
+    [Fact]
+    public void ACutOfferGoesIntoTheBasketOnlyWithItsChop()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        LogIn("00012345678");
+        var maria = ServerApp.Data.ById("00012345678");
+        var feta = ((HomePageViewModel)page.BindingContext).Items.Single(i => i.Itemcode == "2000201");
+        void Plus() => page.Dispatcher.Dispatch(() => page.GetType().GetMethod("PlusClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(page, new object[] { new DevExpress.Maui.Core.DXButton { CommandParameter = "2000201" }, EventArgs.Empty }));   // the feta row's +
+
+        Plus();
+        app.System.WaitFor(() => false, TimeSpan.FromMilliseconds(300));
+        Assert.Equal(0, feta.UserQty);
+
+        app.System.Tap("Φέτες");
+        Plus();
+        Assert.True(app.System.WaitFor(() => maria.Basket.Any(l => l.Itemcode == "2000201" && l.SelectedChop == "Φέτες")));
+    }
 }
