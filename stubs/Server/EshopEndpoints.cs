@@ -212,6 +212,10 @@ public static partial class ServerApp
                 foreach (var k in new[] { "isBio", "isVegan", "isGlutenFree", "isHouseHold", "IsLowPriceFromSupplier" }) f[k] = (bool)f[k] ? 1 : 0;
                 f["Type"] = "1";           // the proposal's kind: 1 product (2 popular search, 3 category, 4 "did you mean")
             }
+            var text = Plain(S(b, "Itemcode")?.Trim() ?? "");
+            if (text.Length > 0)           // the sub-categories whose name holds the text, linked as the category menu links them
+                found.AddRange(st.Categories.SelectMany(cat => cat.Subs.Where(sub => Plain(sub.Descr).Contains(text)).Select(sub => new Dictionary<string, object>
+                    { ["ItemDescr"] = sub.Descr, ["ItemDescrLink"] = $"/eshop/category?item={cat.Code}&subitem={sub.Code}", ["Type"] = "3", ["IfOkFromService"] = true })));
             return found.Count > 0 ? found : new List<Dictionary<string, object>> { Fail("Δεν βρέθηκαν προϊόντα") };
         };
         h["Eshop/SearchAllItemsWithCouponsV2"] = (b, _) => Page(st, Search(st, b), b, Session(st, b));
