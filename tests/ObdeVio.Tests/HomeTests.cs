@@ -70,6 +70,20 @@ public class HomeTests
     }
 
     [Fact]
+    public void ACategoryProposalOpensThatSubCategorysItems()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+
+        page.FindByName<SearchBarControl>("SearchEntry").SearchText = "τυρ";
+        Assert.True(app.System.WaitFor(() => Home(page).CategoriesResults.Count == 1));
+        app.System.Tap("Τυριά");
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal(new[] { "2000201", "2000202" }, list.Items.Select(i => i.Itemcode).OrderBy(c => c));
+    }
+
+    [Fact]
     public void AFullHistoryDropsItsOldestSearchAndTheSearchStillOpensTheList()
     {
         using var app = new AppSession();
