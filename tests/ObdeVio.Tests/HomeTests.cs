@@ -34,6 +34,7 @@ public class HomeTests
         Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count > 0));
         Assert.Contains(home.Carousel, i => i.ItemDescription.Contains("€"));
         var shown = app.System.Show();
+        Assert.DoesNotContain("0.00 €", shown);                          // the offers list holds items only, the promo texts are the carousel's
         Assert.Contains("Κλείσε ώρα παράδοσης", shown);
         Assert.Contains(home.MenuItems[0].Title, shown);
     }
