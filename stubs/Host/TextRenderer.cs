@@ -28,6 +28,10 @@ public sealed class TextRenderer
 
     public IReadOnlyList<(Element element, string text, object item, Element itemsView)> Shown => shown;
 
+    /// <summary>A scroll view on screen scrolls when the app asks it to (no platform view does it here): its ScrollToAsync ends.</summary>
+    readonly HashSet<ScrollView> scrolls = new(ReferenceEqualityComparer.Instance);
+    static void ScrollDone(object sender, ScrollToRequestedEventArgs e) => ((IScrollViewController)sender).SendScrollFinished();
+
     public string NameOf(object element) => names.TryGetValue(element, out var n) ? n : null;
 
     void CollectNames(Element element)
@@ -41,6 +45,7 @@ public sealed class TextRenderer
     void Walk(Element element, int depth, StringBuilder text, object item, Element itemsView)
     {
         if (element is VisualElement visual && !visual.IsVisible) return;
+        if (element is ScrollView scroll && scrolls.Add(scroll)) scroll.ScrollToRequested += ScrollDone;
         CollectNames(element);
         var line = Describe(element, item != null);
         if (line != null)
@@ -115,6 +120,9 @@ public sealed class TextRenderer
         var textProperty = element.GetType().GetProperty("Text", typeof(string)) ?? element.GetType().GetProperty("Label", typeof(string)); // a control's caption
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
+        // A button that shows only an icon font's glyph (the suite's DXButton Icon, an ImageButton): the glyph is what the user sees.
+        if (element.GetType().GetProperties().FirstOrDefault(p => p.Name is "Icon" or "Source" && p.PropertyType == typeof(ImageSource))?.GetValue(element) is FontImageSource { Glyph: { Length: > 0 } glyph } && IsTappable(element))
+            return $"[{glyph}]{tag}";
         if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) return $"[{kind}{tag}]"; // a list item's button may show only a colour
         return null;
     }
