@@ -27,7 +27,7 @@ public class BrowseTests
     static (ItemsListPage Page, ItemsListPageViewModel List) OpenSubCategory(AppSession app, string category, string sub)
     {
         app.WaitForPage<MainPage>();
-        Shell.Current.Dispatcher.Dispatch(async () => await Shell.Current.GoToAsync("//EshopCategoryListPage"));
+        app.System.Tap("Eshop");
         app.WaitForPage<EshopCategoryListPage>();
         Assert.True(app.System.WaitFor(() => AppConstants.FirstEshopCategories.Count == 5));
         app.System.Tap(category);
@@ -39,7 +39,7 @@ public class BrowseTests
         return (page, list);
     }
 
-    /// <summary>A tap on a row's part that shows no text (a filter's tap layer, a basket line's delete icon).</summary>
+    /// <summary>A tap on a row's part that shows no text (a basket line's delete icon).</summary>
     static void TapRow(Page page, string handler, object row) =>
         page.Dispatcher.Dispatch(() => page.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
             .Invoke(page, new object[] { page, new TappedEventArgs(row) }));
@@ -55,7 +55,7 @@ public class BrowseTests
         app.System.Tap("FilterBtn");
         Assert.True(app.System.WaitFor(() => app.System.Top is NewFiltersPopUpTablet));
         var popup = (NewFiltersPopUpTablet)app.System.Top;
-        TapRow(popup, "CheckEdit_CheckedChanged", list.NewFilters.BrandsFilters.First(f => f.NameDescr == "Chiquita"));
+        app.System.Tap("Chiquita");
         Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 1 && !list.IsBusy));
         app.System.Tap("Εφαρμογή");
 
@@ -148,6 +148,7 @@ public class BrowseTests
 
         app.System.Tap("badgeBsk");
         var basket = app.WaitForPage<EshopBasketPage>();
+        app.System.Show();   // the lines as laid out on screen
         TapRow(basket, "RemoveItemFromBasket", AppConstants.UserBasket.Single(i => i.Itemcode == "3000101"));
 
         Assert.True(app.System.WaitFor(() => !ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "3000101")));
