@@ -39,6 +39,18 @@ public class BrowseTests
         return (page, list);
     }
 
+    /// <summary>A list from the home page's quick menu (shown again after the log-in, so with the customer's entries).</summary>
+    static ItemsListPageViewModel OpenFromQuickMenu(AppSession app, string entry)
+    {
+        app.WaitForPage<MainPage>();
+        app.System.Tap("Eshop");
+        app.System.Tap("Αρχική");
+        app.System.Tap(entry);
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy));
+        return list;
+    }
+
     /// <summary>A tap on a row's part that shows no text (a basket line's delete icon).</summary>
     static void TapRow(Page page, string handler, object row) =>
         page.Dispatcher.Dispatch(() => page.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
@@ -62,6 +74,31 @@ public class BrowseTests
         Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 1));
         Assert.Equal("1000102", list.Items[0].Itemcode);
         Assert.Equal("Chiquita", list.NewFilters.BrandSelected);
+    }
+
+    [Fact]
+    public void TheFavouritesListIsSortedByPriceFromItsOwnList()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        var list = OpenFromQuickMenu(app, "αγαπημένα");
+        Assert.Equal(new[] { "1000101", "2000101" }, list.Items.Select(i => i.Itemcode));
+        Assert.False(list.FiltersEnabled);
+
+        app.System.Tap("Τιμή αύξουσα");
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Select(i => i.Itemcode).SequenceEqual(new[] { "2000101", "1000101" })));
+        Assert.Equal("Λίστα Αγαπημένων", list.CurrentCategory);
+    }
+
+    [Fact]
+    public void ACustomerWithoutFavouritesIsToldTheListIsEmpty()
+    {
+        using var app = new AppSession();
+        LogIn("00087654321");
+        var list = OpenFromQuickMenu(app, "αγαπημένα");
+        Assert.Empty(list.Items);
+        Assert.True(list.IsListEmpty);
+        Assert.Contains("Δεν βρέθηκαν προϊόντα", app.System.Show());
     }
 
     [Fact]
