@@ -265,7 +265,7 @@ public static partial class ServerApp
         {
             var it = st.Find(S(b, "Itemcode"));
             var related = it == null ? new() : st.Items.Where(i => i.Sub == it.Sub && i != it).Select(i => Promo(st, i, Session(st, b))).ToList();
-            return related.Count > 0 ? related : new List<Dictionary<string, object>> { Fail("Δεν βρέθηκαν σχετικά προϊόντα") };
+            return related;   // the sheet maps every row it gets: none related is an empty list
         };
         h["Public/GetProductRecommendations"] = (b, _) =>
         {
