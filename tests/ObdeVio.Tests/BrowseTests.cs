@@ -77,6 +77,27 @@ public class BrowseTests
     }
 
     [Fact]
+    public void AnExtraFilterNarrowsTheListAndClearingTheFiltersBringsItAllBack()
+    {
+        using var app = new AppSession();
+        var (_, list) = OpenSubCategory(app, "Γαλακτοκομικά & Τυριά", "Γάλα");
+        app.System.Tap("FilterBtn");
+        app.System.Tap("Extra");
+        app.System.Tap("Μείωση Τιμής");
+        Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 1 && !list.IsBusy));
+        app.System.Tap("Εφαρμογή");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 1));
+        Assert.Equal("2000101", list.Items[0].Itemcode);
+
+        app.System.Tap("FilterBtn");
+        app.System.Tap("Καθαρισμός Φίλτρων");
+        Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 0 && !list.IsBusy));
+        app.System.Back();
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal("", list.NewFilters.ExtraSelected);
+    }
+
+    [Fact]
     public void TheFavouritesListIsSortedByPriceFromItsOwnList()
     {
         using var app = new AppSession();
