@@ -195,10 +195,11 @@ public sealed class AndroidSystem
         throw new InvalidOperationException($"'{element}' does not react to a tap");
     }
 
-    /// <summary>A view drawn after this one in the same grid cell lies over it and takes a tap aimed at it (a tap layer).</summary>
+    /// <summary>A view drawn after this one over its whole grid cell lies over it and takes a tap aimed at it (a tap layer).</summary>
     static View Cover(Element element) => element is View view && view.Parent is Grid grid
         ? grid.Children.OfType<View>().SkipWhile(c => c != view).Skip(1).LastOrDefault(c => c.IsVisible && !c.InputTransparent
-            && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any()
+            && c.HorizontalOptions.Alignment == Microsoft.Maui.Controls.LayoutAlignment.Fill && c.VerticalOptions.Alignment == Microsoft.Maui.Controls.LayoutAlignment.Fill)
         : null;
 
     static bool TryTap(Element element)
