@@ -49,10 +49,14 @@ public sealed class TextRenderer
         }
         if (ItemsOf(element) is { } items)
         {
+            var index = 0;
             foreach (var each in items)
             {
                 var view = ItemView(element, each);
-                if (view == null) { text.Append(' ', depth * 2 + 2).AppendLine("- " + each); shown.Add((element, each?.ToString(), each, element)); continue; }
+                // a picker shows each item by its display binding (Picker.Items holds those texts)
+                var words = element is Picker picker && index < picker.Items.Count ? picker.Items[index] : each?.ToString();
+                index++;
+                if (view == null) { text.Append(' ', depth * 2 + 2).AppendLine("- " + words); shown.Add((element, words, each, element)); continue; }
                 Walk(view, depth + 1, text, each, element);
             }
             return;
