@@ -83,7 +83,7 @@ public static partial class ServerApp
             return new
             {
                 Customerid = c.CustomerID, slot.DeliveryDate, slot.Storeid, IfTakeFromStore = false, EndDate = slot.Expires.ToString("yyyy-MM-dd HH:mm"),
-                slot.SAddress, SAddressDescr = c.Address + " " + c.AddressNo, RemainingTime = (int)Math.Ceiling((slot.Expires - DateTime.Now).TotalMinutes),
+                slot.SAddress, SAddressDescr = slot.SAddress == "2" ? c.Address2 + " " + c.AddressNo2 : slot.SAddress == "3" ? c.Address3 + " " + c.AddressNo3 : c.Address + " " + c.AddressNo, RemainingTime = (int)Math.Ceiling((slot.Expires - DateTime.Now).TotalMinutes),
                 IfOkFromService = true, ServiceResponse = "",
             };
         };
