@@ -1,5 +1,5 @@
-// Jobs 8-10: delivery slot and address, checkout and payment, orders. The app's start page is not in yet,
-// so each test starts the app and pushes the job's first page as the place that names it does.
+// Jobs 8-10 from the app's start (the home tab's delivery entry, the More tab's order history), against the server
+// stand-in: delivery slot and address, checkout and payment (the payment stand-in leaves a card payment unpaid), orders.
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
 using ObdeVio.Server;
@@ -31,22 +31,16 @@ public class CheckoutTests
         app.System.Settle();
     }
 
-    static void Push(AppSession app, Page page)
-    {
-        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(page));
-        app.System.Settle();
-    }
-
-    /// <summary>Job 8 into job 9: a reserved slot is given back, another slot and an address are chosen, and the order's confirmation opens.</summary>
+    /// <summary>Job 8 from the home tab's delivery entry: a reserved slot is given back, the 14:00 slot is chosen for the
+    /// main address and reserved, and the order's confirmation opens with its terms accepted.</summary>
     static EshopConfirmPage ReserveSlot(AppSession app)
     {
-        Push(app, new ReserveTimeslotPage());
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
         if (ServerApp.Data.Sessions.TryGetValue(AppConstants.token256, out var card) && ServerApp.Data.ByCard(card).Timeslot != null)
             app.System.Tap("Αποδέσμευση ώρας παράδοσης");
-        var page = app.WaitForPage<ReserveTimeslotPage>();
-        var picker = (Picker)page.FindByName("PickerSlot");
-        Assert.True(app.System.WaitFor(() => picker.ItemsSource?.Count > 0));
-        picker.SelectedIndex = 1;
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("14:00 - 16:00")));
+        app.System.Tap("14:00 - 16:00");
         TapButton(app, "Δέσμευση ώρας παράδοσης");
         var confirm = app.WaitForPage<EshopConfirmPage>();
         app.System.Tap("[ ]"); // the terms accepted
@@ -54,15 +48,41 @@ public class CheckoutTests
     }
 
     [Fact]
-    public void ChoosingASlotAndAnAddressReservesIt()
+    public void ANewAddressIsSavedOnlyWithAServedPostcodeAndItsSlotIsReserved()
     {
         using var app = new AppSession();
         LogIn(app);
-        ReserveSlot(app);
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
+        app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+        app.System.Tap("Προσθήκη διεύθυνσης");
+        app.System.Tap("+ Νέα Διεύθυνση");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ObdeVio.SheetsAndPopUps.NewAddressBottomSheet));
+        app.System.Type("AddressEntry", "Εγνατίας");
+        app.System.Type("NumberEntry", "5");
+        app.System.Type("ZipCodeEntry", "12345");
+        app.System.Type("AreaEntry", "Κέντρο");
+        app.System.Type("CityEntry", "Θεσσαλονίκη");
+        app.System.Tap("Καταχώρηση");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν εξυπηρετείται ο Τ.Κ. 12345")));
+        Assert.Null(ServerApp.Data.ByCard("00012345678").Address3);
+        app.System.Tap("Κλείσιμο");
+        app.System.Type("ZipCodeEntry", "54631");
+        app.System.Tap("Καταχώρηση");
+        app.WaitForPage<ReserveTimeslotPage>();
+        Assert.Equal("54631", ServerApp.Data.ByCard("00012345678").Zip3);
+
+        app.System.Tap("Εγνατίας 5");                                  // the new address, offered now
+        app.System.Tap("14:00 - 16:00");
+        TapButton(app, "Δέσμευση ώρας παράδοσης");
+        app.WaitForPage<EshopConfirmPage>();
         var slot = ServerApp.Data.ByCard("00012345678").Timeslot;
-        Assert.NotNull(slot);
-        Assert.Equal("0", slot.SAddress);
-        Assert.Contains(" - ", slot.DeliveryDate);
+        Assert.Equal("3", slot.SAddress);
+        Assert.EndsWith("14:00 - 16:00", slot.DeliveryDate);
+        app.System.Tap("[ ]");
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.Contains("Εγνατίας 5", app.System.Show());               // the order goes to the chosen address
     }
 
     [Fact]
@@ -82,8 +102,11 @@ public class CheckoutTests
 
         // Job 10: the order in the list, its detail, and back into the basket.
         app.System.Tap("OK");
-        AppConstants.UserBasket.Clear();
-        Push(app, new EshopOrdersListPage(false));
+        Assert.Empty(AppConstants.UserBasket);
+        app.System.Tap("Περισσότερα");
+        app.System.Tap("Ιστορικό παραγγελιών");
+        app.WaitForPage<EshopOrdersListPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains($"#{order.Id}")));
         app.System.Tap($"#{order.Id}");
         app.WaitForPage<EshopDetailOrderPage>();
         app.System.Tap("Αντιγραφή");
@@ -133,9 +156,12 @@ public class CheckoutTests
         using var app = new AppSession();
         LogIn(app);
         ServerApp.Data.ByCard("00012345678").Timeslot = null;
-        Push(app, new EshopConfirmPage());
+        // The confirmation as the slot page opens it (a reservation can lapse before it appears).
+        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(new EshopConfirmPage()));
+        var confirm = app.WaitForPage<EshopConfirmPage>();
+        app.System.Settle();
         app.System.Tap("[ ]"); // the terms accepted
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν υπάρχει δέσμευση ώρας παράδοσης")));
-        Assert.False(((ViewModelsEshop.CheckoutViewModel)app.WaitForPage<EshopConfirmPage>().BindingContext).CanSubmit);
+        Assert.False(((ViewModelsEshop.CheckoutViewModel)confirm.BindingContext).CanSubmit);
     }
 }
