@@ -21,6 +21,7 @@ public sealed class TextRenderer
         names.Clear();
         shown.Clear();
         var text = new StringBuilder();
+        for (var up = root?.Parent; up != null; up = up.Parent) CollectNames(up); // a popup inside a page: the page names its content
         Walk(root, 0, text, null, null);
         return text.ToString();
     }
@@ -115,7 +116,7 @@ public sealed class TextRenderer
             case Switch toggle:
                 return $"({(toggle.IsToggled ? "on" : "off")}){tag}";
         }
-        var textProperty = element.GetType().GetProperty("Text", typeof(string));
+        var textProperty = element.GetType().GetProperty("Text", typeof(string)) ?? element.GetType().GetProperty("Label", typeof(string)); // a control's caption
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
         if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
