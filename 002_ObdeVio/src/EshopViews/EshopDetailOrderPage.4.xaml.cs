@@ -59,13 +59,7 @@ public partial class EshopDetailOrderPage
     {
         try
         {
-            var lines = AppConstants.UserBasket.Select(item => new OrdersDataContract
-            {
-                Itemcode = item.Itemcode, OfferId = item.OfferID, PassKey = AppConstants.PassKey, PosPrice = item.Price, PromoId = item.Id,
-                Qty = item.UserQty, Token = AppConstants.token256, SaleDate = item.SaleDate, SelectedChop = item.SelectedChop,
-            }).ToList();
-            var status = await LorvitixWebClient.Client.ExecPostCallJsonWithResponseStatus(AppConstants.EshopCtrl + "InsertBasketFromCategories", JSonHandler.Instance.Serialize(lines));
-            if (status == "OK" || status == "Created")
+            if (await BasketService.SendDeviceBasket())
                 await GetBasket(false);
             return true;
         }
