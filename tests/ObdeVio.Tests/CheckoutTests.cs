@@ -114,8 +114,17 @@ public class CheckoutTests
         Assert.Contains(AppConstants.UserBasket, x => x.Itemcode == "2000101");
     }
 
-    [Fact]
-    public void ACardPaymentLeftUnpaidPlacesNoOrder()
+    [Theory]
+    [InlineData("phone")]                                                // the payment page in a bottom sheet
+    [InlineData("tablet")]                                               // in a popup
+    public void ACardPaymentLeftUnpaidPlacesNoOrder(string device)
+    {
+        Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", device);
+        try { PayByCardAndLeave(device == "tablet" ? typeof(ObdeVio.SheetsAndPopUps.CheckOutBottomSheetTab) : typeof(ObdeVio.SheetsAndPopUps.CheckOutBottomSheet)); }
+        finally { Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", null); }
+    }
+
+    static void PayByCardAndLeave(Type paymentPage)
     {
         using var app = new AppSession();
         LogIn(app);
@@ -125,15 +134,12 @@ public class CheckoutTests
         app.WaitForPage<EshopCheckoutPage>();
         app.System.Tap("payNowBtn");
         app.System.Tap("Ολοκλήρωση παραγγελίας");
-        Assert.True(app.System.WaitFor(() => AndroidSystemOverlayIsPayment(app)));
+        Assert.True(app.System.WaitFor(() => paymentPage.IsInstanceOfType(app.System.Top)));
         app.System.Back();
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η συναλλαγή απέτυχε")));
         Assert.Empty(ServerApp.Data.Orders.Where(o => !o.PreOrder));
         Assert.All(ServerApp.Data.Payments.Values, p => Assert.NotEqual("Paid", p.Status));
     }
-
-    static bool AndroidSystemOverlayIsPayment(AppSession app) =>
-        app.System.Top is ObdeVio.SheetsAndPopUps.CheckOutBottomSheet or ObdeVio.SheetsAndPopUps.CheckOutBottomSheetTab;
 
     [Fact]
     public void WithAnActiveInStoreCouponListDecliningToGoOnPlacesNoOrder()
