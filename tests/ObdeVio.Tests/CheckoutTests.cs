@@ -19,8 +19,12 @@ public class CheckoutTests
         AppConstants.LoggedIn = true;
         AppConstants.BririLorLoggedIn = false;
         AppConstants.UserBasket.Clear();
-        AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = "2000101", ItemDescr = "Γάλα", UserQty = 2, Price = 2.4m, PosPrice = 1.2m });
+        AddToBasket("2000101", 2, 1.39m);
     }
+
+    /// <summary>A line of the basket as the item pages leave it (Price is the line's total).</summary>
+    static void AddToBasket(string itemcode, decimal qty, decimal unitPrice, string chop = null) =>
+        AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = itemcode, UserQty = qty, PosPrice = unitPrice, Price = qty * unitPrice, SelectedChop = chop });
 
     /// <summary>The button (the last thing shown with these words: a page's title can repeat them).</summary>
     static void TapButton(AppSession app, string text)
@@ -128,7 +132,7 @@ public class CheckoutTests
     {
         using var app = new AppSession();
         LogIn(app);
-        AppConstants.UserBasket[0].Price = 12m;                        // more than the card's 5.00 cubit covers
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€: more than the card's 5.00€ cubit covers
         ReserveSlot(app);
         app.System.Tap("Συνέχεια στην πληρωμή");
         app.WaitForPage<EshopCheckoutPage>();
@@ -139,6 +143,25 @@ public class CheckoutTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η συναλλαγή απέτυχε")));
         Assert.Empty(ServerApp.Data.Orders.Where(o => !o.PreOrder));
         Assert.All(ServerApp.Data.Payments.Values, p => Assert.NotEqual("Paid", p.Status));
+    }
+
+    [Fact]
+    public void WhatTheCubitLeavesIsPaidWithTheEVoucherAndTakenOffItsBalance()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€ - 5.00€ cubit = 7.68€ to pay
+        ReserveSlot(app);
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Υπόλοιπο e-voucher: 12.50€")));
+        app.System.Tap("Πληρωμή με e-voucher");
+        Assert.Contains("<Entry voucherEntry: 7.68|", app.System.Show());
+        app.System.Tap("payLaterBtn");
+        app.System.Tap("Ολοκλήρωση παραγγελίας");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η παραγγελία καταχωρήθηκε επιτυχώς")));
+        Assert.Equal(7.68m, Assert.Single(ServerApp.Data.Orders).Evoucher);
+        Assert.Equal(4.82m, ServerApp.Data.ByCard("00012345678").Evoucher);
     }
 
     [Fact]
