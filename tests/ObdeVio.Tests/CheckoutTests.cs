@@ -22,9 +22,12 @@ public class CheckoutTests
         AddToBasket("2000101", 2, 1.39m);
     }
 
-    /// <summary>A line of the basket as the item pages leave it (Price is the line's total).</summary>
-    static void AddToBasket(string itemcode, decimal qty, decimal unitPrice, string chop = null) =>
+    /// <summary>A line of the basket as the item pages leave it: on the device (Price is the line's total) and on the server.</summary>
+    static void AddToBasket(string itemcode, decimal qty, decimal unitPrice, string chop = null)
+    {
         AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = itemcode, UserQty = qty, PosPrice = unitPrice, Price = qty * unitPrice, SelectedChop = chop });
+        ServerApp.Data.ByCard(ServerApp.Data.Sessions[AppConstants.token256]).Basket.Add(new BasketLine { Itemcode = itemcode, Qty = qty, SelectedChop = chop });
+    }
 
     /// <summary>The button (the last thing shown with these words: a page's title can repeat them).</summary>
     static void TapButton(AppSession app, string text)
@@ -146,22 +149,23 @@ public class CheckoutTests
     }
 
     [Fact]
-    public void WhatTheCubitLeavesIsPaidWithTheEVoucherAndTakenOffItsBalance()
+    public void WhatTheCubitAndTheDealsLeaveIsPaidWithTheEVoucherAndTakenOffItsBalance()
     {
         using var app = new AppSession();
         LogIn(app);
-        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€ - 5.00€ cubit = 7.68€ to pay
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€ - 5.00€ cubit - 1.50€ deal on the feta = 6.18€ to pay
         ReserveSlot(app);
         app.System.Tap("Συνέχεια στην πληρωμή");
         app.WaitForPage<EshopCheckoutPage>();
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Υπόλοιπο e-voucher: 12.50€")));
+        Assert.Contains("Έκπτωση deals: 1.50€", app.System.Show());
         app.System.Tap("Πληρωμή με e-voucher");
-        Assert.Contains("<Entry voucherEntry: 7.68|", app.System.Show());
+        Assert.Contains("<Entry voucherEntry: 6.18|", app.System.Show());
         app.System.Tap("payLaterBtn");
         app.System.Tap("Ολοκλήρωση παραγγελίας");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η παραγγελία καταχωρήθηκε επιτυχώς")));
-        Assert.Equal(7.68m, Assert.Single(ServerApp.Data.Orders).Evoucher);
-        Assert.Equal(4.82m, ServerApp.Data.ByCard("00012345678").Evoucher);
+        Assert.Equal(6.18m, Assert.Single(ServerApp.Data.Orders).Evoucher);
+        Assert.Equal(6.32m, ServerApp.Data.ByCard("00012345678").Evoucher);
     }
 
     [Fact]
