@@ -101,7 +101,7 @@ public sealed class AndroidSystem
             return;
         }
         Renderer.Render(Top);
-        var (element, item, itemsView) = Renderer.Find(nameOrText);
+        var (element, item, itemsView) = Renderer.Find(nameOrText, Reacts);
         if (element == null) throw new InvalidOperationException($"nothing named or showing '{nameOrText}'");
         Invoke(element, item, itemsView);
         Settle();
@@ -200,6 +200,14 @@ public sealed class AndroidSystem
         ? grid.Children.OfType<View>().SkipWhile(c => c != view).Skip(1).LastOrDefault(c => c.IsVisible && !c.InputTransparent
             && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
         : null;
+
+    /// <summary>Whether a tap on the element does something: it or a parent up to its list reacts, or its list selects it.</summary>
+    static bool Reacts(Element element, Element itemsView)
+    {
+        for (var current = element; current != null && current != itemsView; current = current.Parent)
+            if (TextRenderer.IsTappable(current) || current is CheckBox or Switch or RadioButton) return true;
+        return itemsView != null;
+    }
 
     static bool TryTap(Element element)
     {

@@ -129,11 +129,13 @@ public sealed class TextRenderer
         element is View view && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || view.Behaviors.Any(b => b.GetType().GetProperty("Command") != null))
         || element is Button || element is ImageButton || element.GetType().GetEvent("Clicked") != null || element.GetType().GetEvent("Tap") != null;
 
-    /// <summary>The element shown under that x:Name, else the first shown whose text holds the words.</summary>
-    public (Element element, object item, Element itemsView) Find(string nameOrText)
+    /// <summary>The element shown under that x:Name, else the first shown whose text holds the words; with prefer, the first
+    /// such that it accepts (a button whose words a title repeats), else the first.</summary>
+    public (Element element, object item, Element itemsView) Find(string nameOrText, Func<Element, Element, bool> prefer = null)
     {
-        foreach (var s in shown) if (NameOf(s.element) == nameOrText) return (s.element, s.item, s.itemsView);
-        foreach (var s in shown) if (s.text != null && s.text.Contains(nameOrText, StringComparison.OrdinalIgnoreCase)) return (s.element, s.item, s.itemsView);
-        return default;
+        var named = shown.Where(s => NameOf(s.element) == nameOrText).ToList();
+        var matches = named.Count > 0 ? named : shown.Where(s => s.text != null && s.text.Contains(nameOrText, StringComparison.OrdinalIgnoreCase)).ToList();
+        var (element, _, item, itemsView) = matches.FirstOrDefault(s => prefer?.Invoke(s.element, s.itemsView) == true) is { element: not null } preferred ? preferred : matches.FirstOrDefault();
+        return (element, item, itemsView);
     }
 }
