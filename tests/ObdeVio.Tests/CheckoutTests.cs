@@ -29,15 +29,6 @@ public class CheckoutTests
         ServerApp.Data.ByCard(ServerApp.Data.Sessions[AppConstants.token256]).Basket.Add(new BasketLine { Itemcode = itemcode, Qty = qty, SelectedChop = chop });
     }
 
-    /// <summary>The button (the last thing shown with these words: a page's title can repeat them).</summary>
-    static void TapButton(AppSession app, string text)
-    {
-        app.System.Show();
-        for (Element e = app.System.Renderer.Shown.Last(s => s.text?.Contains(text) == true).element; e != null; e = e.Parent)
-            if (e is Microsoft.Maui.IButton button) { button.Clicked(); break; }
-        app.System.Settle();
-    }
-
     /// <summary>Job 8 from the home tab's delivery entry: a reserved slot is given back, the 14:00 slot is chosen for the
     /// main address and reserved, and the order's confirmation opens with its terms accepted.</summary>
     static EshopConfirmPage ReserveSlot(AppSession app)
@@ -48,7 +39,7 @@ public class CheckoutTests
             app.System.Tap("Αποδέσμευση ώρας παράδοσης");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("14:00 - 16:00")));
         app.System.Tap("14:00 - 16:00");
-        TapButton(app, "Δέσμευση ώρας παράδοσης");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");           // the button (the page's title repeats its words)
         var confirm = app.WaitForPage<EshopConfirmPage>();
         app.System.Tap("[ ]"); // the terms accepted
         return confirm;
@@ -81,7 +72,7 @@ public class CheckoutTests
 
         app.System.Tap("Εγνατίας 5");                                  // the new address, offered now
         app.System.Tap("14:00 - 16:00");
-        TapButton(app, "Δέσμευση ώρας παράδοσης");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");
         app.WaitForPage<EshopConfirmPage>();
         var slot = ServerApp.Data.ByCard("00012345678").Timeslot;
         Assert.Equal("3", slot.SAddress);
