@@ -130,6 +130,24 @@ public class CheckoutTests
         Assert.Contains(AppConstants.UserBasket, x => x.Itemcode == "2000101");
     }
 
+    [Fact]
+    public void AnOrderNobodyHasStartedOnCanBeCancelled()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        foreach (var (id, status) in new[] { (2001, "Καταχωρήθηκε"), (2002, "Σε επεξεργασία") })
+            ServerApp.Data.Orders.Add(new Order { Id = id, CustomerID = "00012345678", SaleDate = "2026-12-01 10:00", DeliveryDate = "02/12/2026 10:00 - 12:00",
+                SAddress = "Τσιμισκή 10", Status = status, Amount = 1.39m, Lines = { new BasketLine { Itemcode = "2000101", Qty = 1 } } });
+        app.System.Tap("Περισσότερα");
+        app.System.Tap("Ιστορικό παραγγελιών");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("#2002")));
+        app.System.Tap("#2001");
+        app.WaitForPage<EshopDetailOrderPage>();
+        app.System.Tap("Ακύρωση");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.Orders.All(o => o.Id != 2001)));
+        Assert.Contains(ServerApp.Data.Orders, o => o.Id == 2002);
+    }
+
     [Theory]
     [InlineData("phone")]                                                // the payment page in a bottom sheet
     [InlineData("tablet")]                                               // in a popup
