@@ -82,8 +82,8 @@ public static partial class ServerApp
             if (slot == null || slot.Expires <= DateTime.Now) return Fail("Δεν υπάρχει κράτηση");
             return new
             {
-                Customerid = c.CustomerID, slot.DeliveryDate, slot.Storeid, IfTakeFromStore = false, EndDate = slot.Expires.ToString("yyyy-MM-dd HH:mm"),
-                slot.SAddress, SAddressDescr = slot.SAddress == "2" ? c.Address2 + " " + c.AddressNo2 : slot.SAddress == "3" ? c.Address3 + " " + c.AddressNo3 : c.Address + " " + c.AddressNo, RemainingTime = (int)Math.Ceiling((slot.Expires - DateTime.Now).TotalMinutes),
+                Customerid = c.CustomerID, slot.DeliveryDate, slot.Storeid, IfTakeFromStore = slot.TakeFromStore, EndDate = slot.Expires.ToString("yyyy-MM-dd HH:mm"),
+                slot.SAddress, SAddressDescr = slot.TakeFromStore ? st.Stores.First(s => s.Storeid == slot.Storeid).Address : slot.SAddress == "2" ? c.Address2 + " " + c.AddressNo2 : slot.SAddress == "3" ? c.Address3 + " " + c.AddressNo3 : c.Address + " " + c.AddressNo, RemainingTime = (int)Math.Ceiling((slot.Expires - DateTime.Now).TotalMinutes),
                 IfOkFromService = true, ServiceResponse = "",
             };
         };
@@ -110,7 +110,7 @@ public static partial class ServerApp
             var c = Session(st, b);
             if (c == null) return Fail(NotLogged);
             if (string.IsNullOrWhiteSpace(S(b, "DeliveryDate"))) return Fail("Επιλέξτε διάστημα παράδοσης");
-            c.Timeslot = new Timeslot { DeliveryDate = S(b, "DeliveryDate"), SAddress = S(b, "SAddress") ?? "0", Storeid = 1, Minutes = 60, Expires = DateTime.Now.AddMinutes(60) };
+            c.Timeslot = new Timeslot { DeliveryDate = S(b, "DeliveryDate"), SAddress = S(b, "SAddress") ?? "0", Storeid = 1, Minutes = 60, Expires = DateTime.Now.AddMinutes(60), TakeFromStore = S(b, "ItemPoint") == "1" };
             return Ok();
         };
         h["Eshop/GetEshopOrders"] = (b, _) =>

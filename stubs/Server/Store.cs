@@ -18,7 +18,7 @@ public class Item
     public bool Has(string flag) => Flags.Any(f => string.Equals(f, flag, StringComparison.OrdinalIgnoreCase));
 }
 
-public class Timeslot { public string DeliveryDate, SAddress; public int Storeid, Minutes; public DateTime Expires; }
+public class Timeslot { public string DeliveryDate, SAddress; public int Storeid, Minutes; public DateTime Expires; public bool TakeFromStore; }
 
 public class Customer
 {
