@@ -163,7 +163,8 @@ namespace ObdeVio.EshopViews
                     PassKey = AppConstants.PassKey,
                     Token = AppConstants.token256,
                     DeliveryDate = bin.ActiveTimeSlot.DeliverySlot,
-                    SAddress = bin.IfTakeFromStore ? "0" : bin.ActiveAddress.SID.ToString(),
+                    SAddress = bin.ActiveAddress?.SID.ToString() ?? "0",
+                    ItemPoint = bin.IfTakeFromStore ? "1" : "0",            // store pick-up, as the order's lines carry it
                     Status = bin.CheckIfBulkTransaction ? "1" : "0",
                 };
                 var answer = Singleton<JSonHandler>.Instance.Deserialize<BooleanAnswerDataContract>(
