@@ -84,6 +84,25 @@ public class CheckoutTests
     }
 
     [Fact]
+    public void PickingUpFromTheStoreStaysWithTheReservationIntoTheCheckout()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
+        app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+        app.System.Tap("IfTakeFromStoreBox");
+        app.System.Tap("14:00 - 16:00");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");
+        app.WaitForPage<EshopConfirmPage>();
+        Assert.True(ServerApp.Data.ByCard("00012345678").Timeslot.TakeFromStore);
+        app.System.Tap("[ ]");
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.Contains("Τσιμισκή 50", app.System.Show());              // the store's address, not the customer's
+    }
+
+    [Fact]
     public void AGuestAddingToTheBasketIsAskedForAPostcodeThatIsServed()
     {
         using var app = new AppSession();
