@@ -1,5 +1,5 @@
-// Jobs 8-10: delivery slot and address, checkout and payment, orders. The app's start page is not in yet,
-// so each test starts the app and pushes the job's first page as the place that names it does.
+// Jobs 8-10 from the app's start (the home tab's delivery entry, the More tab's order history), against the server
+// stand-in: delivery slot and address, checkout and payment (the payment stand-in leaves a card payment unpaid), orders.
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
 using ObdeVio.Server;
@@ -19,50 +19,105 @@ public class CheckoutTests
         AppConstants.LoggedIn = true;
         AppConstants.BririLorLoggedIn = false;
         AppConstants.UserBasket.Clear();
-        AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = "2000101", ItemDescr = "Γάλα", UserQty = 2, Price = 2.4m, PosPrice = 1.2m });
+        AddToBasket("2000101", 2, 1.39m);
     }
 
-    /// <summary>The button (the last thing shown with these words: a page's title can repeat them).</summary>
-    static void TapButton(AppSession app, string text)
+    /// <summary>A line of the basket as the item pages leave it: on the device (Price is the line's total) and on the server.</summary>
+    static void AddToBasket(string itemcode, decimal qty, decimal unitPrice, string chop = null)
     {
-        app.System.Show();
-        for (Element e = app.System.Renderer.Shown.Last(s => s.text?.Contains(text) == true).element; e != null; e = e.Parent)
-            if (e is Microsoft.Maui.IButton button) { button.Clicked(); break; }
-        app.System.Settle();
+        AppConstants.UserBasket.Add(new ItemViewModel { Itemcode = itemcode, UserQty = qty, PosPrice = unitPrice, Price = qty * unitPrice, SelectedChop = chop });
+        ServerApp.Data.ByCard(ServerApp.Data.Sessions[AppConstants.token256]).Basket.Add(new BasketLine { Itemcode = itemcode, Qty = qty, SelectedChop = chop });
     }
 
-    static void Push(AppSession app, Page page)
-    {
-        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(page));
-        app.System.Settle();
-    }
-
-    /// <summary>Job 8 into job 9: a reserved slot is given back, another slot and an address are chosen, and the order's confirmation opens.</summary>
+    /// <summary>Job 8 from the home tab's delivery entry: a reserved slot is given back, the 14:00 slot is chosen for the
+    /// main address and reserved, and the order's confirmation opens with its terms accepted.</summary>
     static EshopConfirmPage ReserveSlot(AppSession app)
     {
-        Push(app, new ReserveTimeslotPage());
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
         if (ServerApp.Data.Sessions.TryGetValue(AppConstants.token256, out var card) && ServerApp.Data.ByCard(card).Timeslot != null)
             app.System.Tap("Αποδέσμευση ώρας παράδοσης");
-        var page = app.WaitForPage<ReserveTimeslotPage>();
-        var picker = (Picker)page.FindByName("PickerSlot");
-        Assert.True(app.System.WaitFor(() => picker.ItemsSource?.Count > 0));
-        picker.SelectedIndex = 1;
-        TapButton(app, "Δέσμευση ώρας παράδοσης");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("14:00 - 16:00")));
+        app.System.Tap("14:00 - 16:00");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");           // the button (the page's title repeats its words)
         var confirm = app.WaitForPage<EshopConfirmPage>();
         app.System.Tap("[ ]"); // the terms accepted
         return confirm;
     }
 
     [Fact]
-    public void ChoosingASlotAndAnAddressReservesIt()
+    public void ANewAddressIsSavedOnlyWithAServedPostcodeAndItsSlotIsReserved()
     {
         using var app = new AppSession();
         LogIn(app);
-        ReserveSlot(app);
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
+        app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+        app.System.Tap("Προσθήκη διεύθυνσης");
+        app.System.Tap("+ Νέα Διεύθυνση");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ObdeVio.SheetsAndPopUps.NewAddressBottomSheet));
+        app.System.Type("AddressEntry", "Εγνατίας");
+        app.System.Type("NumberEntry", "5");
+        app.System.Type("ZipCodeEntry", "12345");
+        app.System.Type("AreaEntry", "Κέντρο");
+        app.System.Type("CityEntry", "Θεσσαλονίκη");
+        app.System.Tap("Καταχώρηση");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν εξυπηρετείται ο Τ.Κ. 12345")));
+        Assert.Null(ServerApp.Data.ByCard("00012345678").Address3);
+        app.System.Tap("Κλείσιμο");
+        app.System.Type("ZipCodeEntry", "54631");
+        app.System.Tap("Καταχώρηση");
+        app.WaitForPage<ReserveTimeslotPage>();
+        Assert.Equal("54631", ServerApp.Data.ByCard("00012345678").Zip3);
+
+        app.System.Tap("Εγνατίας 5");                                  // the new address, offered now
+        app.System.Tap("14:00 - 16:00");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");
+        app.WaitForPage<EshopConfirmPage>();
         var slot = ServerApp.Data.ByCard("00012345678").Timeslot;
-        Assert.NotNull(slot);
-        Assert.Equal("0", slot.SAddress);
-        Assert.Contains(" - ", slot.DeliveryDate);
+        Assert.Equal("3", slot.SAddress);
+        Assert.EndsWith("14:00 - 16:00", slot.DeliveryDate);
+        app.System.Tap("[ ]");
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.Contains("Εγνατίας 5", app.System.Show());               // the order goes to the chosen address
+    }
+
+    [Fact]
+    public void PickingUpFromTheStoreStaysWithTheReservationIntoTheCheckout()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        app.System.Tap("Κλείσε ώρα παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
+        app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+        app.System.Tap("IfTakeFromStoreBox");
+        app.System.Tap("14:00 - 16:00");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");
+        app.WaitForPage<EshopConfirmPage>();
+        Assert.True(ServerApp.Data.ByCard("00012345678").Timeslot.TakeFromStore);
+        app.System.Tap("[ ]");
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.Contains("Τσιμισκή 50", app.System.Show());              // the store's address, not the customer's
+    }
+
+    [Fact]
+    public void AGuestAddingToTheBasketIsAskedForAPostcodeThatIsServed()
+    {
+        using var app = new AppSession();
+        app.System.Tap("Eshop");
+        app.System.Tap("Γαλακτοκομικά");
+        app.System.Tap("Γάλα");
+        app.WaitForPage<ItemsListPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Γάλα Φρέσκο Πλήρες 1lt")));
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ObdeVio.SheetsAndPopUps.ZipCodeEntryPopUp));
+        app.System.Type("ZipEntry", "99999");
+        Assert.Contains("Η περιοχή σας δεν εξυπηρετείται ακόμη", app.System.Show());
+        app.System.Type("ZipEntry", "54631");
+        Assert.True(app.System.WaitFor(() => app.System.Top is EshopMenuLevel));   // the categories again, for that postcode
+        Assert.Equal("54631", AppConstants.ZipCode);
     }
 
     [Fact]
@@ -82,8 +137,11 @@ public class CheckoutTests
 
         // Job 10: the order in the list, its detail, and back into the basket.
         app.System.Tap("OK");
-        AppConstants.UserBasket.Clear();
-        Push(app, new EshopOrdersListPage(false));
+        Assert.Empty(AppConstants.UserBasket);
+        app.System.Tap("Περισσότερα");
+        app.System.Tap("Ιστορικό παραγγελιών");
+        app.WaitForPage<EshopOrdersListPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains($"#{order.Id}")));
         app.System.Tap($"#{order.Id}");
         app.WaitForPage<EshopDetailOrderPage>();
         app.System.Tap("Αντιγραφή");
@@ -92,25 +150,69 @@ public class CheckoutTests
     }
 
     [Fact]
-    public void ACardPaymentLeftUnpaidPlacesNoOrder()
+    public void AnOrderNobodyHasStartedOnCanBeCancelled()
     {
         using var app = new AppSession();
         LogIn(app);
-        AppConstants.UserBasket[0].Price = 12m;                        // more than the card's 5.00 cubit covers
+        foreach (var (id, status) in new[] { (2001, "Καταχωρήθηκε"), (2002, "Σε επεξεργασία") })
+            ServerApp.Data.Orders.Add(new Order { Id = id, CustomerID = "00012345678", SaleDate = "2026-12-01 10:00", DeliveryDate = "02/12/2026 10:00 - 12:00",
+                SAddress = "Τσιμισκή 10", Status = status, Amount = 1.39m, Lines = { new BasketLine { Itemcode = "2000101", Qty = 1 } } });
+        app.System.Tap("Περισσότερα");
+        app.System.Tap("Ιστορικό παραγγελιών");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("#2002")));
+        app.System.Tap("#2001");
+        app.WaitForPage<EshopDetailOrderPage>();
+        app.System.Tap("Ακύρωση");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.Orders.All(o => o.Id != 2001)));
+        Assert.Contains(ServerApp.Data.Orders, o => o.Id == 2002);
+    }
+
+    [Theory]
+    [InlineData("phone")]                                                // the payment page in a bottom sheet
+    [InlineData("tablet")]                                               // in a popup
+    public void ACardPaymentLeftUnpaidPlacesNoOrder(string device)
+    {
+        Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", device);
+        try { PayByCardAndLeave(device == "tablet" ? typeof(ObdeVio.SheetsAndPopUps.CheckOutBottomSheetTab) : typeof(ObdeVio.SheetsAndPopUps.CheckOutBottomSheet)); }
+        finally { Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", null); }
+    }
+
+    static void PayByCardAndLeave(Type paymentPage)
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€: more than the card's 5.00€ cubit covers
         ReserveSlot(app);
         app.System.Tap("Συνέχεια στην πληρωμή");
         app.WaitForPage<EshopCheckoutPage>();
         app.System.Tap("payNowBtn");
         app.System.Tap("Ολοκλήρωση παραγγελίας");
-        Assert.True(app.System.WaitFor(() => AndroidSystemOverlayIsPayment(app)));
+        Assert.True(app.System.WaitFor(() => paymentPage.IsInstanceOfType(app.System.Top)));
         app.System.Back();
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η συναλλαγή απέτυχε")));
         Assert.Empty(ServerApp.Data.Orders.Where(o => !o.PreOrder));
         Assert.All(ServerApp.Data.Payments.Values, p => Assert.NotEqual("Paid", p.Status));
     }
 
-    static bool AndroidSystemOverlayIsPayment(AppSession app) =>
-        app.System.Top is ObdeVio.SheetsAndPopUps.CheckOutBottomSheet or ObdeVio.SheetsAndPopUps.CheckOutBottomSheetTab;
+    [Fact]
+    public void WhatTheCubitAndTheDealsLeaveIsPaidWithTheEVoucherAndTakenOffItsBalance()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 12.68€ - 5.00€ cubit - 1.50€ deal on the feta = 6.18€ to pay
+        ReserveSlot(app);
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Υπόλοιπο e-voucher: 12.50€")));
+        Assert.Contains("Έκπτωση deals: 1.50€", app.System.Show());
+        app.System.Tap("Πληρωμή με e-voucher");
+        Assert.Contains("<Entry voucherEntry: 6.18|", app.System.Show());
+        app.System.Tap("payLaterBtn");
+        app.System.Tap("Ολοκλήρωση παραγγελίας");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η παραγγελία καταχωρήθηκε επιτυχώς")));
+        Assert.Equal(6.18m, Assert.Single(ServerApp.Data.Orders).Evoucher);
+        Assert.Equal(6.32m, ServerApp.Data.ByCard("00012345678").Evoucher);
+    }
 
     [Fact]
     public void WithAnActiveInStoreCouponListDecliningToGoOnPlacesNoOrder()
@@ -133,9 +235,12 @@ public class CheckoutTests
         using var app = new AppSession();
         LogIn(app);
         ServerApp.Data.ByCard("00012345678").Timeslot = null;
-        Push(app, new EshopConfirmPage());
+        // The confirmation as the slot page opens it (a reservation can lapse before it appears).
+        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(new EshopConfirmPage()));
+        var confirm = app.WaitForPage<EshopConfirmPage>();
+        app.System.Settle();
         app.System.Tap("[ ]"); // the terms accepted
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν υπάρχει δέσμευση ώρας παράδοσης")));
-        Assert.False(((ViewModelsEshop.CheckoutViewModel)app.WaitForPage<EshopConfirmPage>().BindingContext).CanSubmit);
+        Assert.False(((ViewModelsEshop.CheckoutViewModel)confirm.BindingContext).CanSubmit);
     }
 }
