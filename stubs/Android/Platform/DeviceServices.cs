@@ -1,6 +1,6 @@
 // Stand-in for the Android implementations of MAUI's device services, which plain net10.0 leaves
 // unimplemented: preferences kept in a file, an online connection, the device (a phone, or a tablet
-// when OBDEVIO_DEVICE=tablet), the app's package, and a launcher that records what it opens.
+// when OBDEVIO_DEVICE=tablet), the app's package, a vibrator, and a launcher that records what it opens.
 // They are installed through MAUI's own SetDefault/SetCurrent hooks.
 using System;
 using System.Collections.Generic;
@@ -33,6 +33,7 @@ namespace Android.App
             Hook(typeof(AppInfo), "SetCurrent", new PackageAppInfo());
             Hook(typeof(Microsoft.Maui.ApplicationModel.Launcher), "SetDefault", Launcher);
             Hook(typeof(Microsoft.Maui.ApplicationModel.Browser), "SetDefault", Launcher);
+            Hook(typeof(Vibration), "SetDefault", new Vibrator());
         }
 
         static void Hook(Type owner, string method, object implementation) =>
@@ -92,6 +93,15 @@ namespace Android.App
         public DevicePlatform Platform => DevicePlatform.Android;
         public DeviceIdiom Idiom => string.Equals(Environment.GetEnvironmentVariable("OBDEVIO_DEVICE"), "tablet", StringComparison.OrdinalIgnoreCase) ? DeviceIdiom.Tablet : DeviceIdiom.Phone;
         public DeviceType DeviceType => DeviceType.Virtual;
+    }
+
+    /// <summary>The device's vibrator: it has one; a buzz is felt, not seen.</summary>
+    sealed class Vibrator : IVibration
+    {
+        public bool IsSupported => true;
+        public void Vibrate() { }
+        public void Vibrate(TimeSpan duration) { }
+        public void Cancel() { }
     }
 
     sealed class PackageAppInfo : IAppInfo
