@@ -1,11 +1,9 @@
-// Lists, recipes, stores, content (jobs 13, 15-17): driven as a user against the server stand-in.
-// The app's start path (SplashPage, MorePage) is not in this branch yet: the pages are pushed on the shell as MorePage does.
-using ObdeVio.Data;
+// Lists, recipes, stores, content (jobs 13, 15-17): from the app's start, through the More menu, the shell's tabs and a
+// tapped notification, driven as a user against the server stand-in.
 using ObdeVio.EshopViews;
 using ObdeVio.LorvitixViews;
 using ObdeVio.Models;
 using ObdeVio.Server;
-using ObdeVio.Services;
 using ObdeVio.ViewModels;
 using ObdeVio.Views;
 
@@ -13,87 +11,81 @@ namespace ObdeVio.Tests;
 
 public class ContentTests
 {
-    static void CardHolder(string card, string pin)
+    const string Maria = "00012345678";
+
+    /// <summary>The app started on a device that kept a card (the splash logs it in, e-shop too).</summary>
+    static AppSession Start(string card = Maria, string pin = "1234") => new(kept: p =>
     {
-        AppConstants.LoggedIn = false;
-        AppConstants.BririLorLoggedIn = true;
-        AppConstants.ElveLorToken = AppConstants.token256 = DataStore.Sha256(card + "_" + pin);
+        p.Set("IsFirstTime", false);
+        p.Set("BririLorForPoints", $"{{\"CustomerID\":\"{card}\",\"Pin\":\"{pin}\"}}");
+    });
+
+    /// <summary>The More tab, then one of its menu items.</summary>
+    static void FromMore(AppSession app, string title)
+    {
+        app.WaitForPage<MainPage>();
+        app.System.Tap("Περισσότερα");
+        app.WaitForPage<MorePage>();
+        if (title != null) app.System.Tap(title);
     }
 
-    static ShoppingListPage OpenLists(AppSession app)
-    {
-        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(new ShoppingListPage("")));
-        return app.WaitForPage<ShoppingListPage>();
-    }
+    static void Shows(AppSession app, string text) => Assert.True(app.System.WaitFor(() => app.System.Show().Contains(text)), app.System.Show());
 
-    [Fact] // Job 13: open a list, tick an item, add one.
-    public void ShoppingList_OpenTickAndAdd()
+    [Fact] // Job 13: open a list, tick an item, add one, order by the ticked ones.
+    public void ShoppingList_OpenTickAddAndOrder()
     {
-        using var app = new AppSession();
-        CardHolder("00012345678", "1234");
-        OpenLists(app);
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Εβδομαδιαία")));
+        using var app = Start();
+        FromMore(app, "Λίστες αγορών");
+        app.WaitForPage<ShoppingListPage>();
+        Shows(app, "Εβδομαδιαία");
         app.System.Tap("Εβδομαδιαία");
-        app.WaitForPage<ShoppingListDetailsPage>();
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Γάλα")));
-
-        app.System.Tap("Γάλα");
-        app.System.Type("NewItem", "Τυρί");
+        var page = app.WaitForPage<ShoppingListDetailsPage>();
+        Shows(app, "Γάλα");
 
         var list = ServerApp.Data.Lists.Single(l => l.Id == 1);
+        app.System.Tap("Γάλα");
+        Assert.True(app.System.WaitFor(() => list.Details.Single(d => d.ItemDescr == "Γάλα").IfPicked));
+        app.System.Type("NewItem", "Τυρί");
         Assert.True(app.System.WaitFor(() => list.Details.Any(d => d.ItemDescr == "Τυρί")));
-        Assert.True(list.Details.Single(d => d.ItemDescr == "Γάλα").IfPicked);
-        Assert.Contains("Τυρί", app.System.Show());
+        Shows(app, "Τυρί");
+
+        app.System.Tap("OrderByUpDown");
+        app.System.Tap("Ενεργοποιημένο");
+        var details = ((ShoppingListDetailsViewModel)page.BindingContext).Details;
+        Assert.True(app.System.WaitFor(() => details.Count == 3 && details[2].ItemDescr == "Τυρί"));
     }
 
     [Fact] // A new list is the customer's own: it shows among their lists, and another card does not see it.
     public void ShoppingList_NewListBelongsToTheCard()
     {
-        using var app = new AppSession();
-        CardHolder("00087654321", "4321");
-        var page = OpenLists(app);
+        using var app = Start("00087654321", "4321");
+        FromMore(app, "Λίστες αγορών");
+        var page = app.WaitForPage<ShoppingListPage>();
+        Shows(app, "Πάρτι");
+        app.System.Tap("Δημιουργία Λίστας");
         app.System.Type("NewList", "Σούπερ");
         Assert.True(app.System.WaitFor(() => ((CustomesListModel)page.BindingContext).HeaderList.Any(h => h.Listname == "Σούπερ")));
         Assert.Equal("00087654321", ServerApp.Data.Lists.Single(l => l.Listname == "Σούπερ").CustomerID);
         Assert.DoesNotContain("Εβδομαδιαία", app.System.Show());
     }
 
-    /// <summary>Logs in to the e-shop through the app's client (E:Login, E:GetCred), as the log-in sheet does.</summary>
-    static void EshopLogIn(string card = "00012345678", string pin = "1234")
-    {
-        var client = LorvitixWebClient.Client;
-        var login = JSonHandler.Instance.Deserialize<Dictionary<string, object>>(
-            client.ExecPostCallJson(AppConstants.EshopCtrl + "Login", JSonHandler.Instance.Serialize(new { Email = card, Password = pin })).GetAwaiter().GetResult());
-        var cred = JSonHandler.Instance.Deserialize<Dictionary<string, object>>(
-            client.ExecGetCallJson(AppConstants.EshopCtrl + "GetCred", (string)login["Token"]).GetAwaiter().GetResult());
-        AppConstants.token256 = (string)cred["CreateTokenCheck"];
-        AppConstants.LoggedIn = true;
-        AppConstants.UserBasket.Clear();
-    }
-
-    static T Open<T>(AppSession app, T page) where T : Page
-    {
-        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(page));
-        return app.WaitForPage<T>();
-    }
-
     static RecipePreviewPage OpenSalad(AppSession app)
     {
-        EshopLogIn();
-        Open(app, new EshopRecipiesPage(""));
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Χωριάτικη σαλάτα")));
+        FromMore(app, "Οι συνταγές μας");
+        app.WaitForPage<EshopRecipiesPage>();
+        Shows(app, "Χωριάτικη σαλάτα");
         app.System.Tap("Χωριάτικη σαλάτα");
         var page = app.WaitForPage<RecipePreviewPage>();
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Φέτα")));
+        Shows(app, "Φέτα");
         return page;
     }
 
-    static List<BasketLine> Basket => ServerApp.Data.ByCard("00012345678").Basket;
+    static List<BasketLine> Basket => ServerApp.Data.ByCard(Maria).Basket;
 
     [Fact] // Job 15: a recipe opened from the list, its ingredients put in the basket.
     public void Recipe_OpenAndAddIngredientsToBasket()
     {
-        using var app = new AppSession();
+        using var app = Start();
         OpenSalad(app);
         app.System.Tap("AddAll");
         Assert.True(app.System.WaitFor(() => Basket.Any(b => b.Itemcode == "2000201") && Basket.Any(b => b.Itemcode == "1000201")));
@@ -103,7 +95,7 @@ public class ContentTests
     [Fact] // An ingredient the cook unticks stays out of the basket; adding again does not add the others twice.
     public void Recipe_UntickedStaysOut_AddingAgainKeepsQuantities()
     {
-        using var app = new AppSession();
+        using var app = Start();
         var page = OpenSalad(app);
         app.System.Tap("Ντομάτες");
         var bin = (RecipesViewModel)page.BindingContext;
@@ -116,39 +108,51 @@ public class ContentTests
         Assert.DoesNotContain(Basket, b => b.Itemcode == "1000201");
     }
 
-    [Fact] // Job 16: the stores page switches from the map to the list.
-    public void Stores_SwitchToTheList()
+    [Fact] // Job 16: the stores page switches from the map to the list; the store hours page.
+    public void Stores_SwitchToTheListAndHours()
     {
-        using var app = new AppSession();
-        var page = Open(app, new LorvitixStoresPage());
+        using var app = Start();
+        FromMore(app, "Καταστήματα");
+        var page = app.WaitForPage<LorvitixStoresPage>();
         app.System.Tap("Λίστα");
         Assert.True(app.System.WaitFor(() => ((StoresPageViewModel)page.BindingContext).ListSegment));
         Assert.Contains("Πλησιέστερα Καταστήματα", app.System.Show());
+        app.System.Back();
+        app.System.Tap("Ωράριο καταστημάτων");
+        app.WaitForPage<LorvitixStoreHoursPage>();
+        Assert.Contains("Ωράριο καταστημάτων", app.System.Show());
     }
 
     [Fact] // Job 17: each content page that the More menu and the shell reach opens and shows its title.
     public void ContentPages_Open()
     {
-        using var app = new AppSession();
-        foreach (var (page, title) in new (Page, string)[]
+        using var app = Start();
+        FromMore(app, null);
+        foreach (var (item, page, title) in new (string, Type, string)[]
         {
-            (new LiveBetterNewsPage(""), "Ζούμε καλύτερα"), (new LorvitixNewsPage(), "Νέα"), (new ContestsNewsPage(), "Διαγωνισμοί"),
-            (new LorvitixOffersPage(), "Προσφορές"), (new LorvitixFlyersPage(), "Φυλλάδια"), (new LorvitixBreakPricesPage(), "Σπάμε τις τιμές"),
-            (new VisaPage(), "Visa"), (new FreeWifiPage(), "Δωρεάν Wi-Fi"), (new LorvitixContactPage(), "Επικοινωνία"),
-            (new LorvitixStoreHoursPage(), "Ωράριο καταστημάτων"), (new FrequentAskedQuestionsPage(), "Πολιτική απορρήτου"),
+            ("Προσφορές εβδομάδας", typeof(LorvitixOffersPage), "Προσφορές"), ("Σπάμε τις τιμές!", typeof(LorvitixBreakPricesPage), "Σπάμε τις τιμές"),
+            ("Lorvitix Free WiFi", typeof(FreeWifiPage), "Δωρεάν Wi-Fi"), ("VISA", typeof(VisaPage), "Visa"),
+            ("Τα νέα μας", typeof(LorvitixNewsPage), "Νέα"), ("Ζούμε καλύτερα", typeof(LiveBetterNewsPage), "Ζούμε καλύτερα"),
+            ("Διαγωνισμοί", typeof(ContestsNewsPage), "Διαγωνισμοί"), ("Πολιτική απορρήτου", typeof(FrequentAskedQuestionsPage), "Πολιτική απορρήτου"),
+            ("Επικοινωνία", typeof(LorvitixContactPage), "Επικοινωνία"),
         })
         {
-            app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(page));
-            Assert.True(app.System.WaitFor(() => app.System.Top == page), title);
+            app.System.Tap(item);
+            Assert.True(app.System.WaitFor(() => app.System.Top.GetType() == page), item);
             Assert.Contains(title, app.System.Show());
+            app.System.Back();
+            app.WaitForPage<MorePage>();
         }
+        app.System.Tap("Φυλλάδια");
+        app.WaitForPage<LorvitixFlyersPage>();
     }
 
-    [Fact] // A push for one live-better article ("health/ID") opens the article over the news list.
-    public void LiveBetter_WithAnArticleOpensIt()
+    [Fact] // A tapped notification for one live-better article ("health/ID") opens the article over the news list.
+    public void LiveBetter_NotificationOpensTheArticle()
     {
-        using var app = new AppSession();
-        app.System.App.Dispatcher.Dispatch(() => Shell.Current.Navigation.PushAsync(new LiveBetterNewsPage("7")));
+        using var app = Start();
+        app.WaitForPage<MainPage>();
+        app.System.DeliverIntent(new Dictionary<string, string> { ["action"] = "health/7" });
         var article = app.WaitForPage<LorvitixNewsArticlePage>();
         Assert.EndsWith("id=7", ((VisaViewModel)article.BindingContext).SourceUrl);
     }
