@@ -27,6 +27,9 @@ namespace Android.OS
 
         public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
 
+        /// <summary>The process that the main thread runs now (each Prepare starts a new one).</summary>
+        internal static int Generation => generation;
+
         public static void Post(Action action) => queue.Add(action);
 
         internal static void Post(int from, Action action) => queue.Add(() => { if (from == generation) action(); });
@@ -99,12 +102,16 @@ namespace Android.OS
         public void Start()
         {
             Stop();
-            timer = new Timer(_ => MainLooper.Post(generation, () =>
+            timer = new Timer(_ =>
             {
-                if (timer == null) return;
-                if (!IsRepeating) Stop();
-                Tick?.Invoke(this, EventArgs.Empty);
-            }), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+                if (generation != MainLooper.Generation) { Stop(); return; }   // its process is gone, and its timers with it
+                MainLooper.Post(generation, () =>
+                {
+                    if (timer == null) return;
+                    if (!IsRepeating) Stop();
+                    Tick?.Invoke(this, EventArgs.Empty);
+                });
+            }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
         }
         public void Stop() { timer?.Dispose(); timer = null; }
     }
