@@ -25,10 +25,12 @@ namespace Android.OS
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(current));
         }
 
-        public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
+        internal static bool IsCurrent(int from) => from == generation;
 
         /// <summary>The process that the main thread runs now (each Prepare starts a new one).</summary>
         internal static int Generation => generation;
+
+        public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
 
         public static void Post(Action action) => queue.Add(action);
 
@@ -102,16 +104,12 @@ namespace Android.OS
         public void Start()
         {
             Stop();
-            timer = new Timer(_ =>
+            timer = new Timer(_ => { if (!MainLooper.IsCurrent(generation)) Stop(); else MainLooper.Post(generation, () =>
             {
-                if (generation != MainLooper.Generation) { Stop(); return; }   // its process is gone, and its timers with it
-                MainLooper.Post(generation, () =>
-                {
-                    if (timer == null) return;
-                    if (!IsRepeating) Stop();
-                    Tick?.Invoke(this, EventArgs.Empty);
-                });
-            }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+                if (timer == null) return;
+                if (!IsRepeating) Stop();
+                Tick?.Invoke(this, EventArgs.Empty);
+            }); }, null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
         }
         public void Stop() { timer?.Dispose(); timer = null; }
     }

@@ -71,7 +71,7 @@ namespace Microsoft.Maui
             public override bool IsRunning => timer != null;
             public override void Start() => timer ??= new System.Threading.Timer(_ =>
             {
-                if (generation != Android.OS.MainLooper.Generation) { Stop(); return; }   // its process is gone
+                if (!Android.OS.MainLooper.IsCurrent(generation)) { Stop(); return; }   // its process is gone
                 Android.OS.MainLooper.Post(generation, () => { if (timer != null) Fire?.Invoke(); });
             }, null, 0, 1000 / MaxFps);
             public override void Stop() { timer?.Dispose(); timer = null; }
