@@ -27,9 +27,6 @@ namespace Android.OS
 
         internal static bool IsCurrent(int from) => from == generation;
 
-        /// <summary>The process that the main thread runs now (each Prepare starts a new one).</summary>
-        internal static int Generation => generation;
-
         public static bool IsMainThread => Environment.CurrentManagedThreadId == ThreadId;
 
         public static void Post(Action action) => queue.Add(action);

@@ -66,14 +66,9 @@ namespace Microsoft.Maui
         /// <summary>The frame clock of the UI thread: while animations run, each frame is a message on the main looper.</summary>
         sealed class LooperTicker : Ticker
         {
-            readonly int generation = Android.OS.MainLooper.Generation;
             System.Threading.Timer timer;
             public override bool IsRunning => timer != null;
-            public override void Start() => timer ??= new System.Threading.Timer(_ =>
-            {
-                if (!Android.OS.MainLooper.IsCurrent(generation)) { Stop(); return; }   // its process is gone
-                Android.OS.MainLooper.Post(generation, () => { if (timer != null) Fire?.Invoke(); });
-            }, null, 0, 1000 / MaxFps);
+            public override void Start() => timer ??= new System.Threading.Timer(_ => Android.OS.MainLooper.Post(() => { if (timer != null) Fire?.Invoke(); }), null, 0, 1000 / MaxFps);
             public override void Stop() { timer?.Dispose(); timer = null; }
         }
 
