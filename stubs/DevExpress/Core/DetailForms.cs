@@ -1,6 +1,7 @@
-// Stand-in for the suite's detail forms contract (DevExpress.Maui.Core: IDetailFormPage, IDetailEditFormPage,
-// DetailEditFormViewModel; .Internal: ICrudDetailFormService, DetailFormType, DynamicServices): an edit form's view model
-// over one item that saves, deletes and closes through the actions its owner gives.
+// Stand-in for the suite's detail and filtering forms contract (DevExpress.Maui.Core: IDetailFormPage, IDetailEditFormPage,
+// DetailEditFormViewModel; .Internal: ICrudDetailFormService, DetailFormType, the filtering form's container service,
+// DynamicServices): an edit form's view model over one item that saves, deletes and closes through the actions its owner
+// gives; the services that the editors' assembly registers for the collection view's forms.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -41,4 +42,30 @@ namespace DevExpress.Maui.Core.Internal
 {
     public enum DetailFormType { ReadOnly, Edit, AddNew }
     public interface ICrudDetailFormService { IDetailFormPage CreateDetailFormContent(DetailFormType detailFormType); }
+
+    /// <summary>The owner of a filtering form (its filter items), shown over its page.</summary>
+    public interface IFilteringUIFormOwner
+    {
+        View CreateFilteringUIForm();
+        INavigation Navigation { get; }
+    }
+    public interface IFilteringUIContentContainerController { void Show(); void Close(); }
+    public interface IDXDisplayContainerService { IFilteringUIContentContainerController CreateController(IFilteringUIFormOwner owner); }
+
+    /// <summary>The services that the editors' assembly registers (its registrar runs when a service is first asked for).</summary>
+    public static class DynamicServices
+    {
+        static IDXDisplayContainerService containerService;
+        static ICrudDetailFormService crudDetailFormService;
+        static bool registered;
+        public static IDXDisplayContainerService ContainerService { get { EnsureRegistered(); return containerService; } set => containerService = value; }
+        public static ICrudDetailFormService CrudDetailFormService { get { EnsureRegistered(); return crudDetailFormService; } set => crudDetailFormService = value; }
+        static void EnsureRegistered()
+        {
+            if (registered) return;
+            registered = true;
+            var registrar = Type.GetType("DevExpress.Maui.Editors.Internal.DynamicServiceRegistrar, DevExpress.Maui.Editors");
+            if (registrar != null) RuntimeHelpers.RunClassConstructor(registrar.TypeHandle);
+        }
+    }
 }
