@@ -160,6 +160,8 @@ public partial class MainPage : ContentPage
             {
                 await GetPromoHomePageItemsFirstPart(null);
                 await GetPromoHomePageItemsSecondPart(null);
+                await GetPromoHomePageItemsFirstPart();
+                await GetPromoHomePageItemsSecondPart();
                 binHome.Items = AppConstants.MainPageProductsTemp;
             }
 
