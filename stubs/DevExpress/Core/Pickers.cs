@@ -1,4 +1,4 @@
-// Stand-in for the suite's picker containers and templated views (DevExpress.Maui.Core: PickerShowMode, PickerContainerTracker,
+// Stand-in for the suite's picker containers and templated views (DevExpress.Maui.Core: PickerShowMode, VisibilityState, DXStyleTargetType, PickerContainerTracker,
 // TemplatedViewProviderBase, DXViewContainer): an editor's picker opens as a modal page over the app; a template's view
 // is made for a binding context and kept with its native host.
 using System.Collections.Generic;
