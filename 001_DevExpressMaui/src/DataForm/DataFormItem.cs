@@ -27,7 +27,6 @@ namespace DevExpress.Maui.DataForm {
         internal static readonly GridLength DefaultLabelWidth = GridLength.Auto;
         public static readonly BindableProperty FieldNameProperty = register.Create<string>(nameof(FieldName), null);
         public static readonly BindableProperty GroupNameProperty = register.Create<string>(nameof(GroupName), null);
-        public static readonly BindableProperty IsReadOnlyProperty = register.Create(nameof(IsReadOnly), false);
         public static readonly BindableProperty IsVisibleProperty = register.Create(nameof(IsVisible), true);
         public static readonly BindableProperty RowOrderProperty = register.Create(nameof(RowOrder), -1);
         public static readonly BindableProperty ItemOrderInRowProperty = register.Create(nameof(ItemOrderInRow), 0);
@@ -67,7 +66,6 @@ namespace DevExpress.Maui.DataForm {
 
         public string FieldName { get => (string)GetValue(FieldNameProperty); set => SetValue(FieldNameProperty, value); }
         public string GroupName { get => (string)GetValue(GroupNameProperty); set => SetValue(GroupNameProperty, value); }
-        public bool IsReadOnly { get => (bool)GetValue(IsReadOnlyProperty); set => SetValue(IsReadOnlyProperty, value); }
         public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
         public int RowOrder { get => (int)GetValue(RowOrderProperty); set => SetValue(RowOrderProperty, value); }
         public int ItemOrderInRow { get => (int)GetValue(ItemOrderInRowProperty); set => SetValue(ItemOrderInRowProperty, value); }
@@ -131,7 +129,7 @@ namespace DevExpress.Maui.DataForm {
         }
         private protected abstract VisualElement CreateEditor();
         protected virtual void CustomizeEditor(VisualElement editor) {
-            editor.IsEnabled = !IsReadOnly && DataForm?.IsReadOnly != true;
+            editor.IsEnabled = DataForm?.IsReadOnly != true;
             if(IsSet(AutomationIdProperty))
                 editor.AutomationId = AutomationId;
         }
@@ -173,18 +171,15 @@ namespace DevExpress.Maui.DataForm {
         private protected override VisualElement CreateEditor() => new DateEdit();
     }
 
-    // A picker item: its items are the provider's source for the property, else ItemsSource, else the enum's values.
+    // A picker item: its items are the form's picker source for the property, else the enum's values.
     public class DataFormComboBoxItem : DataFormItem {
-        static readonly BPRegistrar<DataFormComboBoxItem> register = new BPRegistrar<DataFormComboBoxItem>();
-        public static readonly BindableProperty ItemsSourceProperty = register.Create<IEnumerable>(nameof(ItemsSource), null);
-        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         internal override EditorType EditorType => EditorType.Picker;
         private protected override VisualElement CreateEditor() => new ComboBoxEdit();
         internal List<object> ActualItemsSource { get; private set; } = new List<object>();
         // Takes the items anew; true when they changed.
         internal bool MakeItemSource(IEnumerable itemsSource) {
             var type = Nullable.GetUnderlyingType(GetActualPropertyType()) ?? GetActualPropertyType();
-            var items = (itemsSource ?? ItemsSource ?? (type.IsEnum ? Enum.GetValues(type) : null))?.Cast<object>().ToList() ?? new List<object>();
+            var items = (itemsSource ?? (type.IsEnum ? Enum.GetValues(type) : null))?.Cast<object>().ToList() ?? new List<object>();
             if(items.SequenceEqual(ActualItemsSource))
                 return false;
             ActualItemsSource = items;
