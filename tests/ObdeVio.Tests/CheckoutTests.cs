@@ -10,15 +10,14 @@ namespace ObdeVio.Tests;
 
 public class CheckoutTests
 {
-    /// <summary>A session of the card holder (as E:GetCred issues one) and one item in the basket.</summary>
+    /// <summary>The card holder logs in from the home page's log-in sheet; one item in the basket.</summary>
     static void LogIn(AppSession app, string card = "00012345678", string pin = "1234")
     {
-        var token = "test-session-" + card;
-        ServerApp.Data.Sessions[token] = card;
-        AppConstants.token256 = token;
-        AppConstants.LoggedIn = true;
-        AppConstants.BririLorLoggedIn = false;
-        AppConstants.UserBasket.Clear();
+        app.System.Tap("Σύνδεση");
+        app.System.Type("CustIDEntry", card);
+        app.System.Type("CustPinEntry", pin);
+        app.System.Tap("LoginButton");
+        Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn && app.System.Top is ObdeVio.Views.MainPage));
         AddToBasket("2000101", 2, 1.39m);
     }
 
@@ -29,12 +28,18 @@ public class CheckoutTests
         ServerApp.Data.ByCard(ServerApp.Data.Sessions[AppConstants.token256]).Basket.Add(new BasketLine { Itemcode = itemcode, Qty = qty, SelectedChop = chop });
     }
 
+    /// <summary>The home tab's delivery entry (its words tell of a reserved slot once there is one).</summary>
+    static void OpenDelivery(AppSession app)
+    {
+        app.System.Tap(app.System.Show().Contains("Κλείσε ώρα παράδοσης") ? "Κλείσε ώρα παράδοσης" : "Η κράτηση της ώρας παράδοσης");
+        app.WaitForPage<ReserveTimeslotPage>();
+    }
+
     /// <summary>Job 8 from the home tab's delivery entry: a reserved slot is given back, the 14:00 slot is chosen for the
     /// main address and reserved, and the order's confirmation opens with its terms accepted.</summary>
     static EshopConfirmPage ReserveSlot(AppSession app)
     {
-        app.System.Tap("Κλείσε ώρα παράδοσης");
-        app.WaitForPage<ReserveTimeslotPage>();
+        OpenDelivery(app);
         if (ServerApp.Data.Sessions.TryGetValue(AppConstants.token256, out var card) && ServerApp.Data.ByCard(card).Timeslot != null)
             app.System.Tap("Αποδέσμευση ώρας παράδοσης");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("14:00 - 16:00")));
@@ -50,8 +55,7 @@ public class CheckoutTests
     {
         using var app = new AppSession();
         LogIn(app);
-        app.System.Tap("Κλείσε ώρα παράδοσης");
-        app.WaitForPage<ReserveTimeslotPage>();
+        OpenDelivery(app);
         app.System.Tap("Αποδέσμευση ώρας παράδοσης");
         app.System.Tap("Προσθήκη διεύθυνσης");
         app.System.Tap("+ Νέα Διεύθυνση");
@@ -88,8 +92,7 @@ public class CheckoutTests
     {
         using var app = new AppSession();
         LogIn(app);
-        app.System.Tap("Κλείσε ώρα παράδοσης");
-        app.WaitForPage<ReserveTimeslotPage>();
+        OpenDelivery(app);
         app.System.Tap("Αποδέσμευση ώρας παράδοσης");
         app.System.Tap("IfTakeFromStoreBox");
         app.System.Tap("14:00 - 16:00");
