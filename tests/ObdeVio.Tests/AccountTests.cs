@@ -1,4 +1,5 @@
-// Jobs 2 (log in with phone + OTP or card + PIN) and 18 (MorePage, profile, settings, notifications), against the server stand-in.
+// Jobs 2 (log in with phone + OTP or card + PIN, register a card) and 18 (MorePage: newsletter, postcode, profile, transactions,
+// notifications, theme colour, settings, log out), from the start through the host against the server stand-in.
 using ObdeVio.ApplicationViews;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
@@ -25,10 +26,8 @@ public class AccountTests
     static void OpenMore(AppSession app)
     {
         Assert.True(app.System.WaitFor(() => Shell.Current is AppShell));
-        ((AppShell)Shell.Current).SwitchtoTab(4);
-        if (!app.System.WaitFor(() => app.System.CurrentPage is MorePage, TimeSpan.FromSeconds(2)))
-            Shell.Current.Navigation.PushAsync(new MorePage());   // the host's shell shows no tab pages yet
-        Assert.True(app.System.WaitFor(() => app.System.CurrentPage is MorePage));
+        app.System.Tap("Περισσότερα");
+        app.WaitForPage<MorePage>();
     }
 
     static void TypeOtp(AppSession app, string code)
@@ -60,6 +59,48 @@ public class AccountTests
         Assert.Equal(ServerApp.Data.ById(Card).Pin, AppConstants.CurrentBririLor.Pin);
         Assert.Contains(AppConstants.UserBasket, i => i.Itemcode == "2000101" && i.UserQty == 2);
         Assert.Contains(Card, Preferences.Get("BririLorForPoints", ""));
+        app.System.Tap("Κάρτα");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("1240")));   // the card's points
+    }
+
+    [Fact]
+    public void AMobileWithoutACardRegistersANewOneUnderTheNameTyped()
+    {
+        const string newMobile = "6900000001";
+        using var app = new AppSession();
+        OpenLogin(app);
+        app.System.Tap("NewCardButton");
+        app.System.Type("PhoneEntry", newMobile);
+        app.System.Tap("PhoneNextButton");
+        app.WaitForPage<OTPVerificationPage>();
+        TypeOtp(app, ServerApp.LastOtp(newMobile));
+        app.WaitForPage<CreateNewBririLorPage>();
+        app.System.Tap("RegisterButton");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Συμπληρώστε όνομα και επώνυμο")));
+        app.System.Tap("okButton");
+
+        app.System.Type("FirstNameEntry", "Νίκος");
+        app.System.Type("LastNameEntry", "Νικολάου");
+        app.System.Tap("RegisterButton");
+        Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn));
+        var card = ServerApp.Data.ByMobile(newMobile);
+        Assert.Equal(card.CustomerID, AppConstants.CurrentBririLor.CustomerID);
+        Assert.Equal("Νίκος", card.FirstName);
+        Assert.Equal("Νίκος", AppConstants.CurrentBririLor.FirstName);
+    }
+
+    [Fact]
+    public void AForgottenCardIsSentOnlyToAMobileThatHasOne()
+    {
+        using var app = new AppSession();
+        OpenLogin(app);
+        app.System.Tap("ForgotCardButton");
+        foreach (var (mobile, answer) in new[] { ("691234", "Το πλήθος χαρακτήρων"), ("6900000009", "Δεν βρέθηκε κάρτα"), (Mobile, "στάλθηκε με SMS στο " + Mobile) })
+        {
+            app.System.Type("PhoneEntryDravolio", mobile);
+            app.System.Tap("FindCardButton");
+            Assert.True(app.System.WaitFor(() => app.System.Show().Contains(answer)), answer);
+        }
     }
 
     [Fact]
@@ -85,9 +126,9 @@ public class AccountTests
     }
 
     [Fact]
-    public void AccountPagesNewsletterPostcodeProfileAndLogOut()
+    public void MorePageEntriesForALoggedInCardThenLogOut()
     {
-        using var app = new AppSession();
+        using var app = new AppSession(kept: p => { p.Set("IsFirstTime", false); p.Set("_notifs", "[{\"Title\":\"Νέο φυλλάδιο\",\"Text\":\"Δείτε τις προσφορές\"}]"); });
         OpenLogin(app);
         app.System.Type("CustIDEntry", Card);
         app.System.Type("CustPinEntry", "1234");
@@ -95,7 +136,7 @@ public class AccountTests
         Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn));
 
         // newsletter: a bad address is refused, a good one kept
-        var more = app.WaitForPage<MorePage>();
+        app.WaitForPage<MorePage>();
         app.System.Tap("Newsletter");
         app.System.Type("AddEmailToNewsLetter", "not-an-email");
         Assert.Contains("Παρακαλώ εισάγετε έγκυρο email", app.System.Show());
@@ -110,6 +151,19 @@ public class AccountTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains(Card)));
         app.System.Back();
 
+        app.System.Tap("Ιστορικό συναλλαγών");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("+12 πόντοι")));
+        app.System.Back();
+
+        app.System.Tap("Ειδοποιήσεις");   // the messages kept on the device
+        Assert.Contains("Νέο φυλλάδιο", app.System.Show());
+        app.System.Back();
+
+        app.System.Tap("Αλλαγή Θέματος");   // the theme picked is kept
+        app.System.Tap("DXButton");
+        app.System.Tap("Αποθήκευση");
+        Assert.Equal("#74a1d3", Preferences.Get("selected_theme", ""));
+
         app.System.Tap("Ρυθμίσεις");
         Assert.Contains("Δικαιώματα εφαρμογής", app.System.Show());
         app.System.Back();
@@ -118,6 +172,9 @@ public class AccountTests
         app.System.Tap("Αποσύνδεση");
         app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
+        Assert.Equal("", Preferences.Get("BririLorForPoints", ""));   // the next start is a guest's
+        app.System.Tap("Περισσότερα");
+        Assert.Contains("Αλλαγή Τ.Κ.", app.System.Show());   // a guest's entries again
     }
 
     [Fact]
@@ -125,7 +182,6 @@ public class AccountTests
     {
         using var app = new AppSession();
         OpenMore(app);
-        app.WaitForPage<MorePage>();
         app.System.Tap("Αλλαγή Τ.Κ.");
         app.System.Type("ChangePostalCodeEntry", "99999");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("99999")));

@@ -5,6 +5,7 @@ using ObdeVio.Data;
 using ObdeVio.EshopViews;
 using ObdeVio.Server;
 using ObdeVio.Services;
+using ObdeVio.SheetsAndPopUps;
 using ObdeVio.ViewModels;
 using ObdeVio.Views;
 
@@ -33,6 +34,7 @@ public class HomeTests
         Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count > 0));
         Assert.Contains(home.Carousel, i => i.ItemDescription.Contains("€"));
         var shown = app.System.Show();
+        Assert.DoesNotContain("0.00 €", shown);                          // the offers list holds items only, the promo texts are the carousel's
         Assert.Contains("Κλείσε ώρα παράδοσης", shown);
         Assert.Contains(home.MenuItems[0].Title, shown);
     }
@@ -69,6 +71,35 @@ public class HomeTests
     }
 
     [Fact]
+    public void ACategoryProposalOpensThatSubCategorysItems()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+
+        page.FindByName<SearchBarControl>("SearchEntry").SearchText = "τυρ";
+        Assert.True(app.System.WaitFor(() => Home(page).CategoriesResults.Count == 1));
+        app.System.Tap("Τυριά");
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal(new[] { "2000201", "2000202" }, list.Items.Select(i => i.Itemcode).OrderBy(c => c));
+    }
+
+    [Fact]
+    public void AFullHistoryDropsItsOldestSearchAndTheSearchStillOpensTheList()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        for (var i = 1; i <= 10; i++) SearchHistoryManagerService.AddToHistory("αναζήτηση " + i);
+
+        app.System.Type("searchBar", "Φέτα");
+        app.WaitForPage<ItemsListPage>();
+        var history = SearchHistoryManagerService.GetSearchHistory();
+        Assert.Equal(10, history.Count);
+        Assert.Equal("Φέτα", history[0]);
+        Assert.DoesNotContain("αναζήτηση 1", history);
+    }
+
+    [Fact]
     public void ClearingTheHistoryForgetsEverySearch()
     {
         using var app = new AppSession();
@@ -82,5 +113,88 @@ public class HomeTests
         app.System.Tap("ClearHistoryLabel");
         Assert.Empty(SearchHistoryManagerService.GetSearchHistory());
         Assert.False(Home(page).PersonalSearchHistoryVisible);
+    }
+
+    static void LogIn(string card)
+    {
+        ServerApp.Data.Sessions["test-session-" + card] = card;
+        AppConstants.token256 = "test-session-" + card;
+        AppConstants.LoggedIn = true;
+    }
+
+    [Fact]
+    public void AnOfferOpensItsSheetWhoseSuggestionOpensInPlace()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("Φέτα ΠΟΠ");
+        var sheet = Assert.IsType<ItemViewBottomSheet>(app.System.Top);
+        var item = (SelectedItemViewModel)sheet.BindingContext;
+        Assert.True(app.System.WaitFor(() => item.SuggestedItems.Any(s => s.Itemcode == "2000202") && item.ItemRecipes.Count > 0));
+        Assert.Contains("9.90 €", app.System.Show());
+
+        app.System.Tap("Γραβιέρα Κρήτης");
+        Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202" && !item.IsBusy));
+        Assert.Same(sheet, app.System.Top);
+    }
+
+    [Fact]
+    public void PlusOnHomeAndOnTheBasketPageFillTheCustomersBasket()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        LogIn("00012345678");
+        var maria = ServerApp.Data.ById("00012345678");
+
+        app.System.Tap("+");                                              // the first offer: Γάλα Φρέσκο
+        Assert.True(app.System.WaitFor(() => maria.Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 1)));
+        Assert.Equal("1", page.FindByName<BadgeView>("badgeBsk").BadgeText);
+
+        app.System.Tap("badgeBsk");
+        app.WaitForPage<EshopBasketPage>();
+        Assert.Contains("Γάλα Φρέσκο", app.System.Show());
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => maria.Basket.Single(l => l.Itemcode == "2000101").Qty == 2));
+        Assert.Contains("Σύνολο 2.78 €", app.System.Show());
+    }
+
+    [Fact]
+    public void AGuestIsAskedForThePostcodeOnceAndKeepsTheBasketOnTheDevice()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        AppConstants.ZipCode = "";
+
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ZipCodeEntryPopUp));
+        app.System.Type("ZipEntry", "54622");
+        Assert.True(app.System.WaitFor(() => app.System.Top is MainPage));
+        Assert.Equal("54622", AppConstants.ZipCode);
+
+        app.System.Tap("+");
+        Assert.IsType<MainPage>(app.System.Top);
+        Assert.Equal(2, AppConstants.UserBasket.Single(i => i.Itemcode == "2000101").UserQty);
+        Assert.Contains("2000101", Preferences.Get("userlocal_basket", ""));
+    }
+
+    [Fact]
+    public void ACutOfferGoesIntoTheBasketOnlyWithItsChop()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        LogIn("00012345678");
+        var maria = ServerApp.Data.ById("00012345678");
+        var feta = ((HomePageViewModel)page.BindingContext).Items.Single(i => i.Itemcode == "2000201");
+        void Plus() => page.Dispatcher.Dispatch(() => page.GetType().GetMethod("PlusClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(page, new object[] { new DevExpress.Maui.Core.DXButton { CommandParameter = "2000201" }, EventArgs.Empty }));   // the feta row's +
+
+        Plus();
+        app.System.WaitFor(() => false, TimeSpan.FromMilliseconds(300));
+        Assert.Equal(0, feta.UserQty);
+
+        app.System.Tap("Φέτες");
+        Plus();
+        Assert.True(app.System.WaitFor(() => maria.Basket.Any(l => l.Itemcode == "2000201" && l.SelectedChop == "Φέτες")));
     }
 }
