@@ -88,6 +88,31 @@ public class CheckoutTests
     }
 
     [Fact]
+    public void OnATabletTheAddressPopupSavesOnlyWithADescription()
+    {
+        Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", "tablet");
+        try
+        {
+            using var app = new AppSession();
+            LogIn(app);
+            OpenDelivery(app);
+            app.System.Tap("Αποδέσμευση ώρας παράδοσης");
+            app.System.Tap("Προσθήκη διεύθυνσης");
+            app.System.Tap("+ Νέα Διεύθυνση");
+            Assert.True(app.System.WaitFor(() => app.System.Top is ObdeVio.SheetsAndPopUps.NewAddressBottomSheetTablet));
+            foreach (var (entry, text) in new[] { ("AddressEntry", "Εγνατίας"), ("NumberEntry", "5"), ("ZipCodeEntry", "54631"), ("AreaEntry", "Κέντρο"), ("CityEntry", "Θεσσαλονίκη") })
+                app.System.Type(entry, text);
+            app.System.Tap("Καταχώρηση");
+            Assert.Null(ServerApp.Data.ByCard("00012345678").Address3);
+            app.System.Type("DescriptionEntry", "Σπίτι");
+            app.System.Tap("Καταχώρηση");
+            app.WaitForPage<ReserveTimeslotPage>();
+            Assert.Equal("Σπίτι", ServerApp.Data.ByCard("00012345678").Address3Descr);
+        }
+        finally { Environment.SetEnvironmentVariable("OBDEVIO_DEVICE", null); }
+    }
+
+    [Fact]
     public void PickingUpFromTheStoreStaysWithTheReservationIntoTheCheckout()
     {
         using var app = new AppSession();
