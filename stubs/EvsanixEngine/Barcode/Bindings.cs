@@ -17,7 +17,7 @@ using Evsanix.DataCapture.Core.Internal.Engine;
 
 namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
 {
-    internal sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
+    public sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
     {
         public Symbology Symbology { get; init; }
         public string Data { get; init; }
@@ -305,6 +305,12 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
 {
     using JavaQuadrilateral = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.Quadrilateral;
 
+    public partial interface IBarcodeArAnnotationProviderProxy
+    {
+        /// <summary>The Java callback through which a provider hands back the annotation for a barcode.</summary>
+        public interface ICallback : IJavaObject, IJavaPeerable { }
+    }
+
     internal interface IBarcodeArAnnotationProxy : IJavaObject, IJavaPeerable
     {
         global::Android.Views.View CreateView();
@@ -341,4 +347,56 @@ namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.Capture
 {
     /// <summary>The native core's product provider, which the Java provider wraps.</summary>
     internal sealed class NativeProductProvider : Java.Lang.Object { }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture
+{
+    /// <summary>The native core's selection strategy and type, which the Java ones wrap.</summary>
+    internal sealed class NativeSelectionStrategy : Java.Lang.Object { }
+    internal sealed class NativeSelectionType : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
+{
+    using Com.Evsanix.Datacapture.Barcode.Selection.Internal.Module.Capture;
+
+    internal interface IBarcodeSelectionStrategyProxy : IJavaObject, IJavaPeerable
+    {
+        NativeSelectionStrategy _selectionStrategyImpl();
+        string ToJson();
+    }
+
+    internal interface IBarcodeSelectionTypeProxy : IJavaObject, IJavaPeerable
+    {
+        NativeSelectionType _selectionTypeImpl();
+        string ToJson();
+    }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.AR.UI.Annotations.Statusicon
+{
+    /// <summary>The Java enum of where a status-icon annotation sits on its barcode.</summary>
+    internal sealed class BarcodeArStatusIconAnnotationAnchor : Java.Lang.Enum { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android
+{
+    using Evsanix.DataCapture.Barcode.Data.Platform.Android;
+    using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+
+    /// <summary>The Java session of a selection, as selection listeners receive it.</summary>
+    internal sealed class BarcodeSelectionSessionProxy : Java.Lang.Object { }
+
+    internal interface IBarcodeSelectionListenerProxy : IJavaObject, IJavaPeerable
+    {
+        void OnObservationStarted(BarcodeSelectionProxy barcodeSelection);
+        void OnObservationStopped(BarcodeSelectionProxy barcodeSelection);
+        void OnSelectionUpdated(BarcodeSelectionProxy barcodeSelection, BarcodeSelectionSessionProxy session, IFrameDataProxy frameData);
+        void OnSessionUpdated(BarcodeSelectionProxy barcodeSelection, BarcodeSelectionSessionProxy session, IFrameDataProxy frameData);
+    }
+
+    internal interface IBarcodeSelectionBrushProviderProxy : IJavaObject, IJavaPeerable
+    {
+        BrushProxy BrushForBarcode(BarcodeProxy barcode);
+    }
 }
