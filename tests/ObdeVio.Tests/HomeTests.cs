@@ -40,6 +40,16 @@ public class HomeTests
     }
 
     [Fact]
+    public void AQuickMenuEntryOpensItsPage()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("προσφορές");
+        app.WaitForPage<LorvitixViews.LorvitixOffersPage>();
+    }
+
+    [Fact]
     public void DeliveryEntryCountsDownTheReservedSlotOfALoggedInCustomer()
     {
         using var app = new AppSession();
