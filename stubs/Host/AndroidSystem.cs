@@ -101,7 +101,7 @@ public sealed class AndroidSystem
             return;
         }
         Renderer.Render(Top);
-        var (element, item, itemsView) = Renderer.Find(nameOrText);
+        var (element, item, itemsView) = Renderer.Find(nameOrText, Reacts);
         if (element == null) throw new InvalidOperationException($"nothing named or showing '{nameOrText}'");
         Invoke(element, item, itemsView);
         Settle();
@@ -195,11 +195,20 @@ public sealed class AndroidSystem
         throw new InvalidOperationException($"'{element}' does not react to a tap");
     }
 
-    /// <summary>A view drawn after this one in the same grid cell lies over it and takes a tap aimed at it (a tap layer).</summary>
+    /// <summary>A view drawn after this one over its whole grid cell lies over it and takes a tap aimed at it (a tap layer).</summary>
     static View Cover(Element element) => element is View view && view.Parent is Grid grid
         ? grid.Children.OfType<View>().SkipWhile(c => c != view).Skip(1).LastOrDefault(c => c.IsVisible && !c.InputTransparent
-            && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            && Grid.GetRow(c) == Grid.GetRow(view) && Grid.GetColumn(c) == Grid.GetColumn(view) && c.GestureRecognizers.OfType<TapGestureRecognizer>().Any()
+            && c.HorizontalOptions.Alignment == Microsoft.Maui.Controls.LayoutAlignment.Fill && c.VerticalOptions.Alignment == Microsoft.Maui.Controls.LayoutAlignment.Fill)
         : null;
+
+    /// <summary>Whether a tap on the element does something: it or a parent up to its list reacts, or its list selects it.</summary>
+    static bool Reacts(Element element, Element itemsView)
+    {
+        for (var current = element; current != null && current != itemsView; current = current.Parent)
+            if (TextRenderer.IsTappable(current) || current is CheckBox or Switch or RadioButton) return true;
+        return itemsView != null;
+    }
 
     static bool TryTap(Element element)
     {

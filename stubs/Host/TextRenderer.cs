@@ -47,7 +47,7 @@ public sealed class TextRenderer
         if (element is VisualElement visual && !visual.IsVisible) return;
         if (element is ScrollView scroll && scrolls.Add(scroll)) scroll.ScrollToRequested += ScrollDone;
         CollectNames(element);
-        var line = Describe(element);
+        var line = Describe(element, item != null);
         if (line != null)
         {
             text.Append(' ', depth * 2).AppendLine(line);
@@ -55,10 +55,14 @@ public sealed class TextRenderer
         }
         if (ItemsOf(element) is { } items)
         {
+            var index = 0;
             foreach (var each in items)
             {
                 var view = ItemView(element, each);
-                if (view == null) { text.Append(' ', depth * 2 + 2).AppendLine("- " + each); shown.Add((element, each?.ToString(), each, element)); continue; }
+                // a picker shows each item by its display binding (Picker.Items holds those texts)
+                var words = element is Picker picker && index < picker.Items.Count ? picker.Items[index] : each?.ToString();
+                index++;
+                if (view == null) { text.Append(' ', depth * 2 + 2).AppendLine("- " + words); shown.Add((element, words, each, element)); continue; }
                 Walk(view, depth + 1, text, each, element);
             }
             return;
@@ -94,7 +98,7 @@ public sealed class TextRenderer
         return itemViews[(itemsView, item)] = view;
     }
 
-    string Describe(Element element)
+    string Describe(Element element, bool inItem)
     {
         var name = NameOf(element);
         var tag = name == null ? "" : " " + name;
@@ -123,7 +127,7 @@ public sealed class TextRenderer
         // A button that shows only an icon font's glyph (the suite's DXButton Icon, an ImageButton): the glyph is what the user sees.
         if (element.GetType().GetProperties().FirstOrDefault(p => p.Name is "Icon" or "Source" && p.PropertyType == typeof(ImageSource))?.GetValue(element) is FontImageSource { Glyph: { Length: > 0 } glyph } && IsTappable(element))
             return $"[{glyph}]{tag}";
-        if (name != null && IsTappable(element)) return $"[{kind}{tag}]";
+        if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) return $"[{kind}{tag}]"; // a list item's button may show only a colour
         return null;
     }
 
@@ -133,11 +137,13 @@ public sealed class TextRenderer
         element is View view && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || view.Behaviors.Any(b => b.GetType().GetProperty("Command") != null))
         || element is Button || element is ImageButton || element.GetType().GetEvent("Clicked") != null || element.GetType().GetEvent("Tap") != null;
 
-    /// <summary>The element shown under that x:Name, else the first shown whose text holds the words.</summary>
-    public (Element element, object item, Element itemsView) Find(string nameOrText)
+    /// <summary>The element shown under that x:Name, else the first shown whose text holds the words; with prefer, the first
+    /// such that it accepts (a button whose words a title repeats), else the first.</summary>
+    public (Element element, object item, Element itemsView) Find(string nameOrText, Func<Element, Element, bool> prefer = null)
     {
-        foreach (var s in shown) if (NameOf(s.element) == nameOrText) return (s.element, s.item, s.itemsView);
-        foreach (var s in shown) if (s.text != null && s.text.Contains(nameOrText, StringComparison.OrdinalIgnoreCase)) return (s.element, s.item, s.itemsView);
-        return default;
+        var named = shown.Where(s => NameOf(s.element) == nameOrText).ToList();
+        var matches = named.Count > 0 ? named : shown.Where(s => s.text != null && s.text.Contains(nameOrText, StringComparison.OrdinalIgnoreCase)).ToList();
+        var (element, _, item, itemsView) = matches.FirstOrDefault(s => prefer?.Invoke(s.element, s.itemsView) == true) is { element: not null } preferred ? preferred : matches.FirstOrDefault();
+        return (element, item, itemsView);
     }
 }
