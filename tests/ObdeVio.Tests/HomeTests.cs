@@ -18,9 +18,10 @@ public class HomeTests
     static MainPage Refresh(AppSession app)
     {
         var page = app.WaitForPage<MainPage>();
+        Assert.True(app.System.WaitFor(() => !Home(page).IsBusy));    // the refresh of the page's first appearing is done
         ((AppShell)Shell.Current).lastUpdated = DateTime.Now.AddHours(-3);
         page.Dispatcher.Dispatch(page.OnRefreshMenuAndroid);          // what App does when the app comes back after hours
-        Assert.True(app.System.WaitFor(() => Home(page).MenuItems.Count > 0 && !Home(page).IsBusy));
+        Assert.True(app.System.WaitFor(() => ((AppShell)Shell.Current).lastUpdated > DateTime.Now.AddHours(-1) && Home(page).MenuItems.Count > 0 && !Home(page).IsBusy));
         return page;
     }
 
@@ -31,7 +32,7 @@ public class HomeTests
         var page = Refresh(app);
         var home = Home(page);
 
-        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count > 0));
+        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count == 3));
         Assert.Contains(home.Carousel, i => i.ItemDescription.Contains("€"));
         var shown = app.System.Show();
         Assert.DoesNotContain("0.00 €", shown);                          // the offers list holds items only, the promo texts are the carousel's

@@ -144,6 +144,7 @@ public partial class MainPage : ContentPage
                 AppConstants.MainPageCarouselItemsTempSecond.Clear();
                 binHome.FirstCarousel.Clear();
                 binHome.SecondCarousel.Clear();
+                binHome.Captions.Clear();
                 ((AppShell)Application.Current.MainPage).lastUpdated = DateTime.Now;
             }
 
@@ -164,6 +165,8 @@ public partial class MainPage : ContentPage
                 await GetPromoHomePageItemsSecondPart();
                 binHome.Items = AppConstants.MainPageProductsTemp;
             }
+            else if (binHome.Captions.Count <= 0)
+                await GetPromoHomePageItemsFirstPart(null);
 
             AnimateText();
 
