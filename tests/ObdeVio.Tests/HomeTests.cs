@@ -51,6 +51,18 @@ public class HomeTests
     }
 
     [Fact]
+    public void ABannerOpensTheItemsOfTheCategoryItLinks()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("Προσφορές εβδομάδας");                           // app://eshop/prosfores?item=10&subitem=1001
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal(new[] { "1000101", "1000102" }, list.Items.Select(i => i.Itemcode).OrderBy(c => c));
+    }
+
+    [Fact]
     public void DeliveryEntryCountsDownTheReservedSlotOfALoggedInCustomer()
     {
         using var app = new AppSession();
