@@ -63,6 +63,22 @@ public class HomeTests
     }
 
     [Fact]
+    public void ACustomerTakesAnEntryOutOfTheQuickMenuAndItStaysOut()
+    {
+        using var app = new AppSession();
+        LogIn("00012345678");
+        var page = Refresh(app);
+        Assert.Equal("bririlor", Home(page).MenuItems[0].Title);
+
+        app.System.Tap("EditQuickMenuButton");
+        app.System.Tap("[x]");                                            // the first entry's box
+        app.System.Tap("Αποθήκευση");
+        Assert.True(app.System.WaitFor(() => app.System.Top is MainPage && Home(page).MenuItems[0].Title == "προσφορές"));
+        Assert.DoesNotContain("bririlor", app.System.Show());
+        Assert.Contains("\"IsAdded\":false", Preferences.Get("mainMenuItemsLogged", ""));
+    }
+
+    [Fact]
     public void DeliveryEntryCountsDownTheReservedSlotOfALoggedInCustomer()
     {
         using var app = new AppSession();
