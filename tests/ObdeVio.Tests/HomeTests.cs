@@ -3,6 +3,7 @@ using Microsoft.Maui.Controls;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
+using ObdeVio.Host;
 using ObdeVio.Server;
 using ObdeVio.Services;
 using ObdeVio.SheetsAndPopUps;
@@ -176,6 +177,21 @@ public class HomeTests
         app.System.Tap("Γραβιέρα Κρήτης");
         Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202" && !item.IsBusy));
         Assert.Same(sheet, app.System.Top);
+    }
+
+    [Fact]
+    public void TheSheetsCategoryButtonClosesItAndOpensTheItemsSubCategory()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        app.System.Tap("Φέτα ΠΟΠ");
+        var item = (SelectedItemViewModel)((ItemViewBottomSheet)app.System.Top).BindingContext;
+        Assert.True(app.System.WaitFor(() => item.CurrentItem?.BreadcrumbLink == "20,2002"));
+
+        app.System.Tap("CategoryButton");
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Empty(AndroidSystem.Overlays());
     }
 
     [Fact]

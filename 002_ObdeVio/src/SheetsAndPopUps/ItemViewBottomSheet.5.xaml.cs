@@ -109,6 +109,7 @@ namespace ObdeVio.SheetsAndPopUps
                         HasDiscount = ItemData.StartPrice != ItemData.PosPrice ? true : false,
 
                         OfferCategoryDescr = ItemData.OfferCategoryDescr,
+                        BreadcrumbLink = ItemData.breadcrumbLink,
                         OfferID = ItemData.OfferID,
                         OfferDescr = ItemData.OfferDescr,
                         BrandNameDesciption = ItemData.BrandNameDesciption,

@@ -1403,6 +1403,9 @@ namespace ObdeVio.ViewModels
         // A promo line of the home page (E:GetHomePagePromoItems): its text, and whether it is kept from an earlier load.
         public string ItemDescription { get; set; }
         public bool IsOld { get; set; }
+
+        // The item's category and sub-category ("cat,sub", PromoDataContract.breadcrumbLink): the item sheet's category button opens them.
+        public string BreadcrumbLink { get; set; }
     }
 
     public class ChopItem
