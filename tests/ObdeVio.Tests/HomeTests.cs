@@ -140,6 +140,22 @@ public class HomeTests
     }
 
     [Fact]
+    public void AProposalTappedWithAFullHistoryIsKeptInPlaceOfTheOldest()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        for (var i = 1; i <= 10; i++) SearchHistoryManagerService.AddToHistory("αναζήτηση " + i);
+
+        page.FindByName<SearchBarControl>("SearchEntry").SearchText = "γαλ";
+        Assert.True(app.System.WaitFor(() => Home(page).ItemSearchResults.Count == 2));
+        app.System.Tap("Γάλα Χωρίς Λακτόζη");
+        app.WaitForPage<ItemsListPage>();
+        var history = SearchHistoryManagerService.GetSearchHistory();
+        Assert.Equal(new[] { "Γάλα Χωρίς Λακτόζη 1lt", "αναζήτηση 10" }, history.Take(2));
+        Assert.Equal(10, history.Count);
+    }
+
+    [Fact]
     public void ClearingTheHistoryForgetsEverySearch()
     {
         using var app = new AppSession();

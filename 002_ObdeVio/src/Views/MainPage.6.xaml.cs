@@ -324,7 +324,7 @@ public partial class MainPage : ContentPage
 				SearchHistoryManagerService.AddToHistory(item.ItemDescr.Trim());
 				if(SearchHistoryManagerService.GetSearchHistory().Count > 10)
 				{
-					SearchHistoryManagerService.RemoveFromHistory(item.ItemDescr.Trim());
+					SearchHistoryManagerService.RemoveFromHistory(SearchHistoryManagerService.GetSearchHistory().Last());
 				}
 
 				SearchEntry.SearchText = "";
