@@ -3,6 +3,7 @@ using Microsoft.Maui.Controls;
 using ObdeVio.CustomControls;
 using ObdeVio.Data;
 using ObdeVio.EshopViews;
+using ObdeVio.Host;
 using ObdeVio.Server;
 using ObdeVio.Services;
 using ObdeVio.SheetsAndPopUps;
@@ -18,9 +19,10 @@ public class HomeTests
     static MainPage Refresh(AppSession app)
     {
         var page = app.WaitForPage<MainPage>();
+        Assert.True(app.System.WaitFor(() => !Home(page).IsBusy));    // the refresh of the page's first appearing is done
         ((AppShell)Shell.Current).lastUpdated = DateTime.Now.AddHours(-3);
         page.Dispatcher.Dispatch(page.OnRefreshMenuAndroid);          // what App does when the app comes back after hours
-        Assert.True(app.System.WaitFor(() => Home(page).MenuItems.Count > 0 && !Home(page).IsBusy));
+        Assert.True(app.System.WaitFor(() => ((AppShell)Shell.Current).lastUpdated > DateTime.Now.AddHours(-1) && Home(page).MenuItems.Count > 0 && !Home(page).IsBusy));
         return page;
     }
 
@@ -31,12 +33,50 @@ public class HomeTests
         var page = Refresh(app);
         var home = Home(page);
 
-        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count > 0));
+        Assert.True(app.System.WaitFor(() => home.FirstCarousel.Count + home.SecondCarousel.Count == 3 && home.Captions.Count == 3));
         Assert.Contains(home.Carousel, i => i.ItemDescription.Contains("€"));
         var shown = app.System.Show();
         Assert.DoesNotContain("0.00 €", shown);                          // the offers list holds items only, the promo texts are the carousel's
         Assert.Contains("Κλείσε ώρα παράδοσης", shown);
         Assert.Contains(home.MenuItems[0].Title, shown);
+    }
+
+    [Fact]
+    public void AQuickMenuEntryOpensItsPage()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("προσφορές");
+        app.WaitForPage<LorvitixViews.LorvitixOffersPage>();
+    }
+
+    [Fact]
+    public void ABannerOpensTheItemsOfTheCategoryItLinks()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.Tap("Προσφορές εβδομάδας");                           // app://eshop/prosfores?item=10&subitem=1001
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal(new[] { "1000101", "1000102" }, list.Items.Select(i => i.Itemcode).OrderBy(c => c));
+    }
+
+    [Fact]
+    public void ACustomerTakesAnEntryOutOfTheQuickMenuAndItStaysOut()
+    {
+        using var app = new AppSession();
+        LogIn("00012345678");
+        var page = Refresh(app);
+        Assert.Equal("bririlor", Home(page).MenuItems[0].Title);
+
+        app.System.Tap("EditQuickMenuButton");
+        app.System.Tap("[x]");                                            // the first entry's box
+        app.System.Tap("Αποθήκευση");
+        Assert.True(app.System.WaitFor(() => app.System.Top is MainPage && Home(page).MenuItems[0].Title == "προσφορές"));
+        Assert.DoesNotContain("bririlor", app.System.Show());
+        Assert.Contains("\"IsAdded\":false", Preferences.Get("mainMenuItemsLogged", ""));
     }
 
     [Fact]
@@ -100,6 +140,22 @@ public class HomeTests
     }
 
     [Fact]
+    public void AProposalTappedWithAFullHistoryIsKeptInPlaceOfTheOldest()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        for (var i = 1; i <= 10; i++) SearchHistoryManagerService.AddToHistory("αναζήτηση " + i);
+
+        page.FindByName<SearchBarControl>("SearchEntry").SearchText = "γαλ";
+        Assert.True(app.System.WaitFor(() => Home(page).ItemSearchResults.Count == 2));
+        app.System.Tap("Γάλα Χωρίς Λακτόζη");
+        app.WaitForPage<ItemsListPage>();
+        var history = SearchHistoryManagerService.GetSearchHistory();
+        Assert.Equal(new[] { "Γάλα Χωρίς Λακτόζη 1lt", "αναζήτηση 10" }, history.Take(2));
+        Assert.Equal(10, history.Count);
+    }
+
+    [Fact]
     public void ClearingTheHistoryForgetsEverySearch()
     {
         using var app = new AppSession();
@@ -137,6 +193,21 @@ public class HomeTests
         app.System.Tap("Γραβιέρα Κρήτης");
         Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202" && !item.IsBusy));
         Assert.Same(sheet, app.System.Top);
+    }
+
+    [Fact]
+    public void TheSheetsCategoryButtonClosesItAndOpensTheItemsSubCategory()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+        app.System.Tap("Φέτα ΠΟΠ");
+        var item = (SelectedItemViewModel)((ItemViewBottomSheet)app.System.Top).BindingContext;
+        Assert.True(app.System.WaitFor(() => item.CurrentItem?.BreadcrumbLink == "20,2002"));
+
+        app.System.Tap("CategoryButton");
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Empty(AndroidSystem.Overlays());
     }
 
     [Fact]
