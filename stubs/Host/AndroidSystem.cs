@@ -206,7 +206,7 @@ public sealed class AndroidSystem
     static bool Reacts(Element element, Element itemsView)
     {
         for (var current = element; current != null && current != itemsView; current = current.Parent)
-            if (TextRenderer.IsTappable(current) || current is CheckBox or Switch or RadioButton) return true;
+            if (TextRenderer.IsTappable(current) || current is CheckBox or Switch or RadioButton || Cover(current) != null) return true;
         return itemsView != null;
     }
 
