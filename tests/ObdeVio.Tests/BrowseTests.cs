@@ -209,8 +209,8 @@ public class BrowseTests
         app.System.Show();   // the lines as laid out on screen
         TapRow(basket, "RemoveItemFromBasket", AppConstants.UserBasket.Single(i => i.Itemcode == "3000101"));
 
-        Assert.True(app.System.WaitFor(() => !ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "3000101")));
-        Assert.DoesNotContain(AppConstants.UserBasket, i => i.Itemcode == "3000101");
+        Assert.True(app.System.WaitFor(() => !AppConstants.UserBasket.Any(i => i.Itemcode == "3000101")));
+        Assert.DoesNotContain(ServerApp.Data.ById(Maria).Basket, l => l.Itemcode == "3000101");
         Assert.True(((EshopBasketViewModel)basket.BindingContext).IsBskEmpty);
     }
 }
