@@ -27,7 +27,7 @@ public class BrowseTests
     static (ItemsListPage Page, ItemsListPageViewModel List) OpenSubCategory(AppSession app, string category, string sub)
     {
         app.WaitForPage<MainPage>();
-        Shell.Current.Dispatcher.Dispatch(async () => await Shell.Current.GoToAsync("//EshopCategoryListPage"));
+        app.System.Tap("Eshop");
         app.WaitForPage<EshopCategoryListPage>();
         Assert.True(app.System.WaitFor(() => AppConstants.FirstEshopCategories.Count == 5));
         app.System.Tap(category);
@@ -39,7 +39,19 @@ public class BrowseTests
         return (page, list);
     }
 
-    /// <summary>A tap on a row's part that shows no text (a filter's tap layer, a basket line's delete icon).</summary>
+    /// <summary>A list from the home page's quick menu (shown again after the log-in, so with the customer's entries).</summary>
+    static ItemsListPageViewModel OpenFromQuickMenu(AppSession app, string entry)
+    {
+        app.WaitForPage<MainPage>();
+        app.System.Tap("Eshop");
+        app.System.Tap("Αρχική");
+        app.System.Tap(entry);
+        var list = (ItemsListPageViewModel)app.WaitForPage<ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy));
+        return list;
+    }
+
+    /// <summary>A tap on a row's part that shows no text (a basket line's delete icon).</summary>
     static void TapRow(Page page, string handler, object row) =>
         page.Dispatcher.Dispatch(() => page.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
             .Invoke(page, new object[] { page, new TappedEventArgs(row) }));
@@ -55,13 +67,59 @@ public class BrowseTests
         app.System.Tap("FilterBtn");
         Assert.True(app.System.WaitFor(() => app.System.Top is NewFiltersPopUpTablet));
         var popup = (NewFiltersPopUpTablet)app.System.Top;
-        TapRow(popup, "CheckEdit_CheckedChanged", list.NewFilters.BrandsFilters.First(f => f.NameDescr == "Chiquita"));
+        app.System.Tap("Chiquita");
         Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 1 && !list.IsBusy));
         app.System.Tap("Εφαρμογή");
 
         Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 1));
         Assert.Equal("1000102", list.Items[0].Itemcode);
         Assert.Equal("Chiquita", list.NewFilters.BrandSelected);
+    }
+
+    [Fact]
+    public void AnExtraFilterNarrowsTheListAndClearingTheFiltersBringsItAllBack()
+    {
+        using var app = new AppSession();
+        var (_, list) = OpenSubCategory(app, "Γαλακτοκομικά & Τυριά", "Γάλα");
+        app.System.Tap("FilterBtn");
+        app.System.Tap("Extra");
+        app.System.Tap("Μείωση Τιμής");
+        Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 1 && !list.IsBusy));
+        app.System.Tap("Εφαρμογή");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 1));
+        Assert.Equal("2000101", list.Items[0].Itemcode);
+
+        app.System.Tap("FilterBtn");
+        app.System.Tap("Καθαρισμός Φίλτρων");
+        Assert.True(app.System.WaitFor(() => list.CountOfFiltersSelected == 0 && !list.IsBusy));
+        app.System.Back();
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage && !list.IsBusy && list.Items.Count == 2));
+        Assert.Equal("", list.NewFilters.ExtraSelected);
+    }
+
+    [Fact]
+    public void TheFavouritesListIsSortedByPriceFromItsOwnList()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        var list = OpenFromQuickMenu(app, "αγαπημένα");
+        Assert.Equal(new[] { "1000101", "2000101" }, list.Items.Select(i => i.Itemcode));
+        Assert.False(list.FiltersEnabled);
+
+        app.System.Tap("Τιμή αύξουσα");
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Select(i => i.Itemcode).SequenceEqual(new[] { "2000101", "1000101" })));
+        Assert.Equal("Λίστα Αγαπημένων", list.CurrentCategory);
+    }
+
+    [Fact]
+    public void ACustomerWithoutFavouritesIsToldTheListIsEmpty()
+    {
+        using var app = new AppSession();
+        LogIn("00087654321");
+        var list = OpenFromQuickMenu(app, "αγαπημένα");
+        Assert.Empty(list.Items);
+        Assert.True(list.IsListEmpty);
+        Assert.Contains("Δεν βρέθηκαν προϊόντα", app.System.Show());
     }
 
     [Fact]
@@ -148,6 +206,7 @@ public class BrowseTests
 
         app.System.Tap("badgeBsk");
         var basket = app.WaitForPage<EshopBasketPage>();
+        app.System.Show();   // the lines as laid out on screen
         TapRow(basket, "RemoveItemFromBasket", AppConstants.UserBasket.Single(i => i.Itemcode == "3000101"));
 
         Assert.True(app.System.WaitFor(() => !ServerApp.Data.ById(Maria).Basket.Any(l => l.Itemcode == "3000101")));
