@@ -31,7 +31,7 @@ namespace Android.OS
 
         public static void Post(Action action) => queue.Add(action);
 
-        internal static void Post(int from, Action action) { if (from == generation) queue.Add(() => { if (from == generation) action(); }); } // an earlier process's timers don't keep this one busy
+        internal static void Post(int from, Action action) => queue.Add(() => { if (from == generation) action(); });
 
         /// <summary>Runs queued work until the condition holds or the time is up; true if it holds.</summary>
         public static bool RunUntil(Func<bool> condition, TimeSpan timeout)
