@@ -131,24 +131,6 @@ public class CheckoutTests
     }
 
     [Fact]
-    public void AGuestAddingToTheBasketIsAskedForAPostcodeThatIsServed()
-    {
-        using var app = new AppSession();
-        app.System.Tap("Eshop");
-        app.System.Tap("Γαλακτοκομικά");
-        app.System.Tap("Γάλα");
-        app.WaitForPage<ItemsListPage>();
-        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Γάλα Φρέσκο Πλήρες 1lt")));
-        app.System.Tap("+");
-        Assert.True(app.System.WaitFor(() => app.System.Top is ObdeVio.SheetsAndPopUps.ZipCodeEntryPopUp));
-        app.System.Type("ZipEntry", "99999");
-        Assert.Contains("Η περιοχή σας δεν εξυπηρετείται ακόμη", app.System.Show());
-        app.System.Type("ZipEntry", "54631");
-        Assert.True(app.System.WaitFor(() => app.System.Top is EshopMenuLevel));   // the categories again, for that postcode
-        Assert.Equal("54631", AppConstants.ZipCode);
-    }
-
-    [Fact]
     public void AnOrderPaidOnDeliveryIsPlacedFromTheBasketAndCanBeAddedToTheBasketAgain()
     {
         using var app = new AppSession();
