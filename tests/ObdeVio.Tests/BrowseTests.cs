@@ -211,6 +211,6 @@ public class BrowseTests
 
         Assert.True(app.System.WaitFor(() => !AppConstants.UserBasket.Any(i => i.Itemcode == "3000101")));
         Assert.DoesNotContain(ServerApp.Data.ById(Maria).Basket, l => l.Itemcode == "3000101");
-        Assert.True(((EshopBasketViewModel)basket.BindingContext).IsBskEmpty);
+        Assert.True(app.System.WaitFor(() => ((EshopBasketViewModel)basket.BindingContext).IsBskEmpty));
     }
 }
