@@ -44,7 +44,7 @@ public sealed class AppSession : IDisposable
         if (System.Application != null) Android.OS.MainLooper.RunUntilIdle(TimeSpan.FromMilliseconds(1500), TimeSpan.FromSeconds(10));
         CloseOverlays();
         // The test thread is the app's main thread now: stop the server off it.
-        Task.Run(() => server.StopAsync()).GetAwaiter().GetResult();
+        Task.Run(async () => { await server.StopAsync(); await server.DisposeAsync(); }).GetAwaiter().GetResult();   // disposed: its config file watcher (an inotify instance) closes
         File.Delete(preferences);
     }
 
