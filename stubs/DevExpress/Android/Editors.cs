@@ -211,6 +211,15 @@ namespace DevExpress.Android.Editors
         public int SelectionStart { get; private set; }
         public int SelectionEnd { get; private set; }
         public float CharacterCounterStartIndent { get; private set; }
+        public string Prefix { get; set; }
+        public string Suffix { get; set; }
+        public Typeface AffixTypeface { get; set; } = Typeface.Default;
+        public float AffixTextSize { get; private set; } = 16f;
+        public float AffixIndent { get; private set; }
+        public int AffixColor { get; set; }
+        public int DisabledAffixColor { get; set; }
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public override string DisplayText => Text;
         public string Text
         {
@@ -247,15 +256,6 @@ namespace DevExpress.Android.Editors
         public string Format { get; set; }
         public string Mask { get; set; }
         public char MaskPlaceholderChar { get; set; }
-        public string Prefix { get; set; }
-        public string Suffix { get; set; }
-        public Typeface AffixTypeface { get; set; } = Typeface.Default;
-        public float AffixTextSize { get; private set; } = 16f;
-        public float AffixIndent { get; private set; }
-        public int AffixColor { get; set; }
-        public int DisabledAffixColor { get; set; }
-        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
-        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public override string DisplayText => IsFocused || string.IsNullOrEmpty(Format) || DisplayTextFormatter == null
             ? Text : DisplayTextFormatter.FormatFormatted(new Java.Lang.String(Format), new Java.Lang.String(Text))?.ToString();
     }
@@ -316,6 +316,8 @@ namespace DevExpress.Android.Editors
         public float AffixIndent { get; private set; }
         public int AffixColor { get; set; }
         public int DisabledAffixColor { get; set; }
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public string Text
         {
             get => text;
@@ -331,8 +333,6 @@ namespace DevExpress.Android.Editors
             ? Text : DisplayTextFormatter.FormatFormatted(new Java.Lang.String(Format), new Java.Lang.String(Text))?.ToString();
         public void SetSelection(int position) => Selection = position;
         public void SetSelectAllOnFocus(bool value) => SelectAllOnFocus = value;
-        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
-        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public void PerformUpClick() { if (UpImageEnabled) UpClicked?.Invoke(this, System.EventArgs.Empty); }
         public void PerformDownClick() { if (DownImageEnabled) DownClicked?.Invoke(this, System.EventArgs.Empty); }
         protected override void OnClear() { Text = string.Empty; ClearClicked?.Invoke(this, System.EventArgs.Empty); }
@@ -482,13 +482,6 @@ namespace DevExpress.Android.Editors
         public Drawable SubmitIcon { get; set; }
         public int SubmitIconColor { get; set; }
         public int DisabledSubmitIconColor { get; set; }
-        public string Prefix { get; set; }
-        public string Suffix { get; set; }
-        public Typeface AffixTypeface { get; set; } = Typeface.Default;
-        public float AffixTextSize { get; private set; } = 16f;
-        public float AffixIndent { get; private set; }
-        public int AffixColor { get; set; }
-        public int DisabledAffixColor { get; set; }
         public bool IsDropDownShown { get; private set; }
         public override string DisplayText => Text;
 
@@ -531,8 +524,6 @@ namespace DevExpress.Android.Editors
         }
         public void ResetNoResultsFoundTextPadding() => NoResultsFoundTextPadding = null;
         public void SetSelection(int position) => SetSelection(position, position);
-        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
-        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
     }
 
     public enum DXTimeFormatMode { Auto, H12, H24 }
