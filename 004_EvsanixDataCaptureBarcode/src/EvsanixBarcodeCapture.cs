@@ -351,7 +351,7 @@ public static class EvsanixBarcodeCapture
         var arStatic = new BarcodeArFactory();
         arStatic.RegisterRecommendedCameraSettingsProvider(() => new CameraSettings());
         Container.Register<IBarcodeArStatic>(() => arStatic);
-        Container.Register<IBarcodeAr>(nameof(IBarcodeAr), (ParameterDictionary p) => new ArProxies.BarcodeArProxy(
+        Container.Register<IBarcodeAr>(nameof(IBarcodeAr), (ParameterDictionary p) => ArProxies.BarcodeArProxy.CreateProxy(
             p.GetParameter<DataCaptureContext>("context"), p.GetRequiredParameter<BarcodeArSettings>("settings")));
         var arFeedbackStatic = new BarcodeArFeedbackStatic();
         arFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Ar.Feedback.BarcodeArFeedback(new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy()));

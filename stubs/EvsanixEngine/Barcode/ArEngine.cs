@@ -28,18 +28,6 @@ using CoreFeedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
 {
-    internal sealed class BarcodeArProxy(DataCaptureContext context, BarcodeArSettings settings) : EngineObject<BarcodeAr>, IBarcodeAr
-    {
-        readonly List<IBarcodeArListener> listeners = new();
-        public DataCaptureContext Context => context;
-        public BarcodeArSettings Settings { get; private set; } = settings;
-        public BarcodeArFeedback Feedback { get; set; } = BarcodeArFeedback.DefaultFeedback;
-        public Task ApplySettingsAsync(BarcodeArSettings settings) { Settings = settings; return Task.CompletedTask; }
-        public void AddListener(IBarcodeArListener listener) { if (!listeners.Contains(listener)) listeners.Add(listener); }
-        public void RemoveListener(IBarcodeArListener listener) => listeners.Remove(listener);
-        public event EventHandler<BarcodeArEventArgs> SessionUpdated;
-    }
-
     internal sealed class BarcodeArSettingsProxy : EngineObject<BarcodeArSettings>, IBarcodeArSettings
     {
         readonly BatchProxies.BarcodeBatchSettingsProxy symbologies = new();
@@ -53,15 +41,6 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
         public object GetProperty(string name) => bag.GetProperty(name);
         public T GetProperty<T>(string name) => bag.GetProperty<T>(name);
         public bool TryGetProperty<T>(string name, out T result) => bag.TryGetProperty(name, out result);
-    }
-}
-
-namespace Evsanix.DataCapture.Barcode.Ar.Feedback.Platform.Android
-{
-    internal sealed class BarcodeArFeedbackProxy : EngineObject<BarcodeArFeedback>, IBarcodeArFeedback
-    {
-        public CoreFeedback Scanned { get; set; } = CoreFeedback.DefaultFeedback;
-        public CoreFeedback Tapped { get; set; } = CoreFeedback.DefaultFeedback;
     }
 }
 
