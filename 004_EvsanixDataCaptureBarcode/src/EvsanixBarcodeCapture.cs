@@ -18,6 +18,7 @@ using Evsanix.DataCapture.Core.Internal.Engine;
 using Evsanix.DataCapture.Core.Source;
 using Evsanix.DataCapture.Core.Source.Internals;
 using Evsanix.DataCapture.Core.Source.Platform.Android;
+using CameraPosition = Evsanix.DataCapture.Core.Source.CameraPosition;
 using Evsanix.DataCapture.Core.UI;
 using Evsanix.DataCapture.Core.UI.Internals;
 using Evsanix.DataCapture.Core.UI.Platform.Android;
@@ -360,7 +361,7 @@ public static class EvsanixBarcodeCapture
         var arBrush = new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
         Container.Register<IBarcodeArCircleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 24f));
         Container.Register<IBarcodeArRectangleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 0f));
-        Container.Register<IBarcodeArViewSettings>(() => new ArViewProxies.BarcodeArViewSettingsProxy());
+        Container.Register<IBarcodeArViewSettings>(() => new BarcodeArViewSettingsProxy());
         Container.Register<IBarcodeArView>((ParameterDictionary p) => new ArViewProxies.BarcodeArViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetRequiredParameter<BarcodeAr>("barcodeAr"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetParameter<BarcodeArViewSettings>("settings"), p.GetParameter<CameraSettings>("cameraSettings")));
@@ -387,11 +388,11 @@ public static class EvsanixBarcodeCapture
         Container.Register<IBarcodeArInfoAnnotationBodyComponent>(() => new AnnotationProxies.BarcodeArInfoAnnotationBodyComponentProxy());
         Container.Register<IBarcodeArInfoAnnotationHeader>(() => new AnnotationProxies.BarcodeArInfoAnnotationHeaderProxy());
         Container.Register<IBarcodeArInfoAnnotationFooter>(() => new AnnotationProxies.BarcodeArInfoAnnotationFooterProxy());
-        Container.Register<IBarcodeArPopoverAnnotationButton>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationButtonProxy
-            { Icon = p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), Text = p.GetParameter<string>("text"), Enabled = true });
+        Container.Register<IBarcodeArPopoverAnnotationButton>((ParameterDictionary p) => Ar.UI.Annotations.Popover.Platform.Android.BarcodeArPopoverAnnotationButtonProxy.CreateProxy(
+            p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), p.GetParameter<string>("text")));
         Container.Register<IBarcodeArPopoverAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationProxy
             { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode"), Buttons = new System.Collections.Generic.List<BarcodeArPopoverAnnotationButton>(p.GetRequiredParameter<System.Collections.Generic.IList<BarcodeArPopoverAnnotationButton>>("buttons")) });
-        Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArStatusIconAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
+        Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => AnnotationProxies.BarcodeArStatusIconAnnotationProxy.CreateProxy(p.GetRequiredParameter<Data.Barcode>("barcode")));
         Container.Register<IBarcodeArResponsiveAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArResponsiveAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
         Container.Register<IBarcodePickViewHighlightStyleDot>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
         Container.Register<IBarcodePickViewHighlightStyleDotWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());

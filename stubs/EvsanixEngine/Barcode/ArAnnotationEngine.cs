@@ -63,16 +63,6 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         public Color BackgroundColor { get; set; }
     }
 
-    internal sealed class BarcodeArPopoverAnnotationButtonProxy : EngineObject<BarcodeArPopoverAnnotationButton>, IBarcodeArPopoverAnnotationButton
-    {
-        public string Text { get; set; }
-        public float TextSize { get; set; }
-        public Typeface Typeface { get; set; }
-        public Color TextColor { get; set; }
-        public bool Enabled { get; set; }
-        public EvsanixIcon Icon { get; set; }
-    }
-
     internal sealed class BarcodeArPopoverAnnotationProxy : EngineObject<BarcodeArPopoverAnnotation>, IBarcodeArPopoverAnnotation
     {
         public BarcodeArAnnotationTrigger AnnotationTrigger { get; set; }
@@ -88,15 +78,30 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         public Data.Barcode Barcode { get; set; }
         public BarcodeArAnnotationTrigger AnnotationTrigger { get; set; }
     }
+}
 
-    internal sealed class BarcodeArStatusIconAnnotationProxy : EngineObject<BarcodeArStatusIconAnnotation>, IBarcodeArStatusIconAnnotation
+namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Popover.Platform.Android
+{
+    using global::Android.Runtime;
+    using Java.Interop;
+    using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
+
+    internal interface IBarcodeArPopoverAnnotationListenerProxy : IJavaObject, IJavaPeerable
     {
-        public BarcodeArAnnotationTrigger AnnotationTrigger { get; set; }
-        public bool HasTip { get; set; }
-        public EvsanixIcon Icon { get; set; }
-        public Data.Barcode Barcode { get; set; }
-        public string Text { get; set; }
-        public Color TextColor { get; set; }
-        public Color BackgroundColor { get; set; }
+        void OnPopoverButtonTapped(BarcodeArPopoverAnnotationProxy popover, BarcodeArPopoverAnnotationButtonProxy button, int buttonIndex);
+        void OnPopoverTapped(BarcodeArPopoverAnnotationProxy popover);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Extensions.Android
+{
+    using Evsanix.DataCapture.Barcode.Ar.UI.Annotations;
+    using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
+
+    /// <summary>The binding's conversions between the Java annotation trigger and the SDK's own, by the constant's position.</summary>
+    internal static class ArAnnotationExtensions
+    {
+        public static BarcodeArAnnotationTrigger FromNative(this BarcodeArAnnotationTriggerProxy trigger) => (BarcodeArAnnotationTrigger)(trigger?.Ordinal() ?? 0);
+        public static BarcodeArAnnotationTriggerProxy ToNative(this BarcodeArAnnotationTrigger trigger) => BarcodeArAnnotationTriggerProxy.Values()?[(int)trigger];
     }
 }

@@ -56,13 +56,6 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Platform.Android
         BarcodeArRectangleHighlight Common.Internals.IOwnedBy<BarcodeArRectangleHighlight>.Owner { get; set; }
     }
 
-    internal sealed class BarcodeArViewSettingsProxy : EngineObject<BarcodeArViewSettings>, IBarcodeArViewSettings
-    {
-        public bool SoundEnabled { get; set; } = true;
-        public bool HapticEnabled { get; set; } = true;
-        public CameraPosition DefaultCameraPosition { get; set; } = CameraPosition.WorldFacing;
-    }
-
     /// <summary>The AR view as a plain Android view over its parent: it keeps its providers and run state.</summary>
     internal sealed class BarcodeArViewProxy : global::Android.Views.View, IBarcodeArView
     {
@@ -95,5 +88,33 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Platform.Android
         public void OnPause() => Running = false;
         public void Dispose() { }
         public event EventHandler<HighlightForBarcodeTappedEventArgs> HighlightForBarcodeTapped;
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Source.Platform.Android
+{
+    /// <summary>The Java CameraPosition enum, as the AR view settings pass it: a constant of the given name.</summary>
+    public sealed partial class CameraPosition : Java.Lang.Enum
+    {
+        readonly string name;
+        CameraPosition(string name) => this.name = name;
+        public override string Name() => name;
+        public static CameraPosition ValueOf(string name) => new(name);
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Extensions.Android
+{
+    using JavaCameraPosition = Evsanix.DataCapture.Core.Source.Platform.Android.CameraPosition;
+
+    /// <summary>The binding's conversions between the Java camera position and the SDK's own.</summary>
+    internal static partial class Extensions
+    {
+        /// <summary>The public position of the Java constant of the same name (WORLD_FACING → WorldFacing); none given is Unspecified.</summary>
+        public static CameraPosition FromNative(JavaCameraPosition position) =>
+            position == null ? CameraPosition.Unspecified : Enum.Parse<CameraPosition>(position.Name().Replace("_", ""), ignoreCase: true);
+
+        public static JavaCameraPosition ToNative(CameraPosition position) =>
+            JavaCameraPosition.ValueOf(System.Text.RegularExpressions.Regex.Replace(position.ToString(), "(?<=.)([A-Z])", "_$1").ToUpperInvariant());
     }
 }

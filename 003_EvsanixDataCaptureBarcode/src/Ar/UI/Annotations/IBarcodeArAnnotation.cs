@@ -37,5 +37,7 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations
     /// <summary>A listener for the taps on a <see cref="BarcodeArPopoverAnnotation"/>.</summary>
     public interface IBarcodeArPopoverAnnotationListener
     {
+        void OnPopoverButtonTapped(BarcodeArPopoverAnnotation popover, Popover.BarcodeArPopoverAnnotationButton button, int buttonIndex);
+        void OnPopoverTapped(BarcodeArPopoverAnnotation popover);
     }
 }
