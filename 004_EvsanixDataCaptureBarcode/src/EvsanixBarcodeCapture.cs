@@ -94,6 +94,7 @@ using PickViewProxies = Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
 using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Internals;
 using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Popover;
 using AnnotationProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
+using InfoProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Info.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode;
@@ -385,9 +386,9 @@ public static class EvsanixBarcodeCapture
 
         // AR annotations and their parts.
         Container.Register<IBarcodeArInfoAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArInfoAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
-        Container.Register<IBarcodeArInfoAnnotationBodyComponent>(() => new AnnotationProxies.BarcodeArInfoAnnotationBodyComponentProxy());
-        Container.Register<IBarcodeArInfoAnnotationHeader>(() => new AnnotationProxies.BarcodeArInfoAnnotationHeaderProxy());
-        Container.Register<IBarcodeArInfoAnnotationFooter>(() => new AnnotationProxies.BarcodeArInfoAnnotationFooterProxy());
+        Container.Register<IBarcodeArInfoAnnotationBodyComponent>(() => new InfoProxies.BarcodeArInfoAnnotationBodyComponentProxy());
+        Container.Register<IBarcodeArInfoAnnotationHeader>(() => new InfoProxies.BarcodeArInfoAnnotationHeaderProxy());
+        Container.Register<IBarcodeArInfoAnnotationFooter>(() => new InfoProxies.BarcodeArInfoAnnotationFooterProxy());
         Container.Register<IBarcodeArPopoverAnnotationButton>((ParameterDictionary p) => Ar.UI.Annotations.Popover.Platform.Android.BarcodeArPopoverAnnotationButtonProxy.CreateProxy(
             p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), p.GetParameter<string>("text")));
         Container.Register<IBarcodeArPopoverAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArPopoverAnnotationProxy

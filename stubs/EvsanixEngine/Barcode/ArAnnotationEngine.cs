@@ -29,40 +29,6 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
         public BarcodeArInfoAnnotationBodyComponent GetBodyComponent(int id) => Body?.ElementAtOrDefault(id);
     }
 
-    internal sealed class BarcodeArInfoAnnotationBodyComponentProxy : EngineObject<BarcodeArInfoAnnotationBodyComponent>, IBarcodeArInfoAnnotationBodyComponent
-    {
-        public string Text { get; set; }
-        public Color TextColor { get; set; }
-        public float TextSize { get; set; }
-        public ICharSequence StyledTextFormatted { get; set; }
-        public Typeface Typeface { get; set; }
-        public bool LeftIconTappable { get; set; }
-        public bool RightIconTappable { get; set; }
-        public int TextAlignment { get; set; }
-        public EvsanixIcon LeftIcon { get; set; }
-        public EvsanixIcon RightIcon { get; set; }
-    }
-
-    internal sealed class BarcodeArInfoAnnotationFooterProxy : EngineObject<BarcodeArInfoAnnotationFooter>, IBarcodeArInfoAnnotationFooter
-    {
-        public string Text { get; set; }
-        public EvsanixIcon Icon { get; set; }
-        public float TextSize { get; set; }
-        public Typeface Typeface { get; set; }
-        public Color TextColor { get; set; }
-        public Color BackgroundColor { get; set; }
-    }
-
-    internal sealed class BarcodeArInfoAnnotationHeaderProxy : EngineObject<BarcodeArInfoAnnotationHeader>, IBarcodeArInfoAnnotationHeader
-    {
-        public string Text { get; set; }
-        public float TextSize { get; set; }
-        public Typeface Typeface { get; set; }
-        public Color TextColor { get; set; }
-        public EvsanixIcon Icon { get; set; }
-        public Color BackgroundColor { get; set; }
-    }
-
     internal sealed class BarcodeArPopoverAnnotationProxy : EngineObject<BarcodeArPopoverAnnotation>, IBarcodeArPopoverAnnotation
     {
         public BarcodeArAnnotationTrigger AnnotationTrigger { get; set; }
@@ -103,5 +69,49 @@ namespace Evsanix.DataCapture.Barcode.Extensions.Android
     {
         public static BarcodeArAnnotationTrigger FromNative(this BarcodeArAnnotationTriggerProxy trigger) => (BarcodeArAnnotationTrigger)(trigger?.Ordinal() ?? 0);
         public static BarcodeArAnnotationTriggerProxy ToNative(this BarcodeArAnnotationTrigger trigger) => BarcodeArAnnotationTriggerProxy.Values()?[(int)trigger];
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Info.Platform.Android
+{
+    using Evsanix.DataCapture.Core.UI.Icon;
+    using Java.Lang;
+
+    /// <summary>The Java enums of an info annotation's anchor and width preset, as its data holders pass them.</summary>
+    internal sealed class BarcodeArInfoAnnotationAnchorProxy : Java.Lang.Enum { }
+    internal sealed class BarcodeArInfoAnnotationWidthPresetProxy : Java.Lang.Enum { }
+
+    internal sealed class BarcodeArInfoAnnotationBodyComponentProxy : EngineObject<BarcodeArInfoAnnotationBodyComponent>, IBarcodeArInfoAnnotationBodyComponent
+    {
+        public string Text { get; set; }
+        public Color TextColor { get; set; }
+        public float TextSize { get; set; }
+        public ICharSequence StyledTextFormatted { get; set; }
+        public Typeface Typeface { get; set; }
+        public bool LeftIconTappable { get; set; }
+        public bool RightIconTappable { get; set; }
+        public int TextAlignment { get; set; }
+        public EvsanixIcon LeftIcon { get; set; }
+        public EvsanixIcon RightIcon { get; set; }
+    }
+
+    internal sealed class BarcodeArInfoAnnotationFooterProxy : EngineObject<BarcodeArInfoAnnotationFooter>, IBarcodeArInfoAnnotationFooter
+    {
+        public string Text { get; set; }
+        public EvsanixIcon Icon { get; set; }
+        public float TextSize { get; set; }
+        public Typeface Typeface { get; set; }
+        public Color TextColor { get; set; }
+        public Color BackgroundColor { get; set; }
+    }
+
+    internal sealed class BarcodeArInfoAnnotationHeaderProxy : EngineObject<BarcodeArInfoAnnotationHeader>, IBarcodeArInfoAnnotationHeader
+    {
+        public string Text { get; set; }
+        public float TextSize { get; set; }
+        public Typeface Typeface { get; set; }
+        public Color TextColor { get; set; }
+        public EvsanixIcon Icon { get; set; }
+        public Color BackgroundColor { get; set; }
     }
 }
