@@ -1,6 +1,8 @@
-// Stand-in for the barcode engine's AR annotations: the JNI peers behind the info, popover, status
-// icon and responsive annotations and their parts. Plain: each keeps what is set on it; the view
-// shows none of them while the licence check refuses every key (no barcode is ever tracked).
+// Stand-in for the barcode engine's AR annotations: the Java objects behind the info, popover and
+// responsive annotations and the info parts (the status icon and popover button peers are the SDK's
+// own), the popover listener interface, the Java enums and the trigger conversions their peers name.
+// Plain: each keeps what is set on it; the view shows none of them while the licence check refuses
+// every key (no barcode is ever tracked).
 using System.Collections.Generic;
 using System.Linq;
 using Android.Graphics;

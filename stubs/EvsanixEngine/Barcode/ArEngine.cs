@@ -1,15 +1,14 @@
-// Stand-in for the barcode engine's AR mode: the JNI peers behind BarcodeAr, its settings, session
-// and feedback, the highlights and the BarcodeArView with its settings. Plain: objects keep what is
-// set on them; the view keeps its providers and whether it runs. The licence check (see the core
-// stand-in) refuses every key, so no frame is decoded and no barcode is ever tracked, highlighted
-// or reported to the listeners.
+// Stand-in for the barcode engine's AR mode: the Java objects behind BarcodeAr's settings, the
+// highlights and the BarcodeArView (the AR mode, feedback and view-settings peers are the SDK's own,
+// over Java objects the engine lacks), and the Java enums and conversions their peers name. Plain:
+// objects keep what is set on them; the view keeps its providers and whether it runs. The licence
+// check (see the core stand-in) refuses every key, so no frame is decoded and no barcode is ever
+// tracked, highlighted or reported to the listeners.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Evsanix.DataCapture.Barcode.Ar.Capture;
 using Evsanix.DataCapture.Barcode.Ar.Capture.Internals;
-using Evsanix.DataCapture.Barcode.Ar.Feedback;
-using Evsanix.DataCapture.Barcode.Ar.Feedback.Internals;
 using Evsanix.DataCapture.Barcode.Ar.UI;
 using Evsanix.DataCapture.Barcode.Ar.UI.Annotations;
 using Evsanix.DataCapture.Barcode.Ar.UI.Highlight;
@@ -24,7 +23,6 @@ using Evsanix.DataCapture.Core.Source;
 using Evsanix.DataCapture.Core.UI.Icon;
 using Evsanix.DataCapture.Core.UI.Style;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
-using CoreFeedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
 {
@@ -117,4 +115,10 @@ namespace Evsanix.DataCapture.Core.Extensions.Android
         public static JavaCameraPosition ToNative(CameraPosition position) =>
             JavaCameraPosition.ValueOf(System.Text.RegularExpressions.Regex.Replace(position.ToString(), "(?<=.)([A-Z])", "_$1").ToUpperInvariant());
     }
+}
+
+namespace Evsanix.DataCapture.Barcode.Ar.UI.Highlight.Platform.Android
+{
+    /// <summary>The Java enum of the circle highlight's presets, as the view defaults take it.</summary>
+    internal sealed class BarcodeArCircleHighlightPresetProxy : Java.Lang.Enum { }
 }
