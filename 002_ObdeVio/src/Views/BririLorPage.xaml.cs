@@ -131,9 +131,9 @@ public partial class BririLorPage : ContentPage
 
                     QRCodeImage.Value = "XE" + ObdeVio.Data.AppConstants.CurrentBririLor.CustomerID.TrimStart('0') + "XZ";
                     ObdeVio.Data.AppConstants.CurrentBririLor.DravolioUpdated = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
+                    bin = ObdeVio.Data.AppConstants.CurrentBririLor;
                     int.TryParse(bin.MaxPoints, out int parsedPoints);
                     pointsRadial.Max = parsedPoints;
-                    bin = ObdeVio.Data.AppConstants.CurrentBririLor;
                     Preferences.Set("BririLorForPoints", ObdeVio.Services.Singleton<ObdeVio.Services.JSonHandler>.Instance.Serialize(ObdeVio.Data.AppConstants.CurrentBririLor));
                     pointsRadial.GradientColors.Clear();
                     var theme = Preferences.Get("selected_theme_dravolio", "#1f3461");
