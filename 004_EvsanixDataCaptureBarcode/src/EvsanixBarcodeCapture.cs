@@ -320,19 +320,17 @@ public static class EvsanixBarcodeCapture
         Container.Register<ICoordinate2d>((ParameterDictionary p) => new CountProxies.Coordinate2dProxy(p.GetRequiredParameter<int>("x"), p.GetRequiredParameter<int>("y")));
         Container.Register<IBarcodeCountCaptureList>((ParameterDictionary p) => new Count.Capture.List.Platform.Android.BarcodeCountCaptureListProxy(
             p.GetParameter<IBarcodeCountCaptureListListener>("listener"), p.GetRequiredParameter<System.Collections.Generic.IList<TargetBarcode>>("targetBarcodes")));
-        Container.Register<ITargetBarcode>((ParameterDictionary p) => new Count.Capture.List.Platform.Android.TargetBarcodeProxy(p.GetRequiredParameter<string>("data"), p.GetRequiredParameter<int>("quantity")));
+        Container.Register<ITargetBarcode>((ParameterDictionary p) => new Count.Capture.List.Platform.Android.TargetBarcodeProxy(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer));
         var countFeedbackStatic = new BarcodeCountFeedbackStatic();
         countFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Count.Feedback.BarcodeCountFeedback(new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy()));
         Container.Register<IBarcodeCountFeedbackStatic>(() => countFeedbackStatic);
         Container.Register<IBarcodeCountFeedback>(() => new Count.Feedback.Platform.Android.BarcodeCountFeedbackProxy());
-        Container.Register<IBarcodeCountStatusItem>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusItemProxy(
-            p.GetRequiredParameter<TrackedBarcode>("barcode"), p.GetRequiredParameter<BarcodeCountStatus>("status")));
-        Func<ParameterDictionary, CountViewProxies.BarcodeCountStatusAnswerProxy> statusResult = p => new CountViewProxies.BarcodeCountStatusAnswerProxy(
-            p.GetParameter<System.Collections.Generic.IList<BarcodeCountStatusItem>>("statusList"), p.GetParameter<string>("errorMessage"),
-            p.GetParameter<string>("statusModeEnabledMessage"), p.GetParameter<string>("statusModeDisabledMessage"));
-        Container.Register<IBarcodeCountStatusResultAbort>((ParameterDictionary p) => statusResult(p));
-        Container.Register<IBarcodeCountStatusResultError>((ParameterDictionary p) => statusResult(p));
-        Container.Register<IBarcodeCountStatusResultSuccess>((ParameterDictionary p) => statusResult(p));
+        Container.Register<IBarcodeCountStatusItem>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusItemProxy(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer));
+        Container.Register<IBarcodeCountStatusResultAbort>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusResultAbortProxyWrapper(p.GetParameter<string>("errorMessage")));
+        Container.Register<IBarcodeCountStatusResultError>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusResultErrorProxyWrapper(
+            p.GetParameter<System.Collections.Generic.IList<BarcodeCountStatusItem>>("statusList"), p.GetParameter<string>("errorMessage"), p.GetParameter<string>("statusModeDisabledMessage")));
+        Container.Register<IBarcodeCountStatusResultSuccess>((ParameterDictionary p) => new CountViewProxies.BarcodeCountStatusResultSuccessProxyWrapper(
+            p.GetParameter<System.Collections.Generic.IList<BarcodeCountStatusItem>>("statusList"), p.GetParameter<string>("statusModeEnabledMessage"), p.GetParameter<string>("statusModeDisabledMessage")));
         Container.Register<IBarcodeCountToolbarSettings>(() => new CountViewProxies.BarcodeCountToolbarSettingsProxy());
         var countViewStatic = new BarcodeCountViewStatic();
         countViewStatic.RegisterDefaultRecognizedBrushProvider(() => new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f));

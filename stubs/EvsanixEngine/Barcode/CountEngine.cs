@@ -1,8 +1,9 @@
 // Stand-in for the barcode engine's count mode: the JNI peers behind BarcodeCount, its settings and
-// filter, capture list, feedback, status items and results, and the BarcodeCountView with its toolbar
-// and not-in-list settings. Plain: objects keep what is set on them; the mode keeps its capture list
-// and scanning phase. The licence check (see the core stand-in) refuses every key, so no frame is
-// decoded and no barcode is ever counted or reported to the listeners.
+// filter, capture list, feedback, the Java status enum, status-result factories and status-provider
+// interface, and the BarcodeCountView with its toolbar and not-in-list settings. Plain: objects keep
+// what is set on them; the mode keeps its capture list and scanning phase. The licence check (see the
+// core stand-in) refuses every key, so no frame is decoded and no barcode is ever counted or reported
+// to the listeners.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -26,7 +27,10 @@ using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Common.Geometry;
 using Evsanix.DataCapture.Core.Internal.Engine;
 using Evsanix.DataCapture.Core.UI.Style;
+using Android.Runtime;
+using Java.Interop;
 using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
+using BatchProxiesData = Evsanix.DataCapture.Barcode.Batch.Data.Platform.Android;
 using CoreFeedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 namespace Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android
@@ -81,12 +85,6 @@ namespace Evsanix.DataCapture.Barcode.Count.Capture.Platform.Android
         public bool ExcludeEan13 { get; set; }
         public bool ExcludeUpca { get; set; }
     }
-
-    internal sealed class Coordinate2dProxy(int x, int y) : EngineObject<Coordinate2d>, ICoordinate2d
-    {
-        public int X => x;
-        public int Y => y;
-    }
 }
 
 namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
@@ -96,12 +94,6 @@ namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
     {
         public IBarcodeCountCaptureListListener Listener => listener;
         public IList<TargetBarcode> TargetBarcodes => targetBarcodes;
-    }
-
-    internal sealed class TargetBarcodeProxy(string data, int quantity) : EngineObject<TargetBarcode>, ITargetBarcode
-    {
-        public string Data => data;
-        public int Quantity => quantity;
     }
 }
 
@@ -116,24 +108,32 @@ namespace Evsanix.DataCapture.Barcode.Count.Feedback.Platform.Android
 
 namespace Evsanix.DataCapture.Barcode.Count.UI.Platform.Android
 {
-    internal sealed class BarcodeCountStatusItemProxy(TrackedBarcode barcode, BarcodeCountStatus status) : EngineObject<BarcodeCountStatusItem>, IBarcodeCountStatusItem
+    /// <summary>The Java BarcodeCountStatus enum; with no Java side, valueOf finds no constant.</summary>
+    internal sealed class BarcodeCountStatusProxy : Java.Lang.Enum
     {
-        public TrackedBarcode Barcode => barcode;
-        public BarcodeCountStatus Status => status;
+        public static BarcodeCountStatusProxy ValueOf(string name) => default;
     }
 
-    /// <summary>A status provider's answer as the engine keeps it: its items and messages.</summary>
-    internal sealed class BarcodeCountStatusAnswerProxy(IList<BarcodeCountStatusItem> statusList, string errorMessage, string enabledMessage, string disabledMessage)
-        : IBarcodeCountStatusResultAbort, IBarcodeCountStatusResultError, IBarcodeCountStatusResultSuccess
+    /// <summary>The Java status-result factories; with no Java side, they create no result.</summary>
+    internal sealed class BarcodeCountStatusResultAbortProxy : Java.Lang.Object
     {
-        public IList<BarcodeCountStatusItem> StatusList => statusList;
-        public string ErrorMessage => errorMessage;
-        public string StatusModeEnabledMessage => enabledMessage;
-        public string StatusModeDisabledMessage => disabledMessage;
-        BarcodeCountStatusResultAbort IOwnedBy<BarcodeCountStatusResultAbort>.Owner { get; set; }
-        BarcodeCountStatusResultError IOwnedBy<BarcodeCountStatusResultError>.Owner { get; set; }
-        BarcodeCountStatusResultSuccess IOwnedBy<BarcodeCountStatusResultSuccess>.Owner { get; set; }
-        public void Dispose() { }
+        public static BarcodeCountStatusResultProxy CreateProxy(string errorMessage) => default;
+    }
+
+    internal sealed class BarcodeCountStatusResultErrorProxy : Java.Lang.Object
+    {
+        public static BarcodeCountStatusResultProxy CreateProxy(IList<BarcodeCountStatusItemProxy> statusList, string errorMessage, string statusModeDisabledMessage) => default;
+    }
+
+    internal sealed class BarcodeCountStatusResultSuccessProxy : Java.Lang.Object
+    {
+        public static BarcodeCountStatusResultProxy CreateProxy(BarcodeCountStatusItemProxy[] statusList, string statusModeEnabledMessage, string statusModeDisabledMessage) => default;
+    }
+
+    /// <summary>The Java BarcodeCountStatusProvider that the view asks for the status of its tracked barcodes.</summary>
+    internal interface IBarcodeCountStatusProviderProxy : IJavaObject, IJavaPeerable
+    {
+        void OnStatusRequestedProxy(IList<BatchProxiesData.TrackedBarcodeProxy> barcodes, BarcodeCountStatusProviderCallbackProxy callback);
     }
 
     internal sealed class BarcodeCountNotInListActionSettingsProxy : EngineObject<BarcodeCountNotInListActionSettings>, IBarcodeCountNotInListActionSettings
@@ -234,5 +234,20 @@ namespace Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Platform.Android
     {
         public Brush Brush => brush;
         public BarcodeFilterHighlightType HighlightType => BarcodeFilterHighlightType.Brush;
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Extensions.Android
+{
+    using Evsanix.DataCapture.Barcode.Count.UI.Platform.Android;
+
+    /// <summary>The count status to and from its Java enum constant (SOME_STATUS ↔ SomeStatus).</summary>
+    internal static class CountExtensions
+    {
+        public static BarcodeCountStatusProxy ToNative(this BarcodeCountStatus status) =>
+            BarcodeCountStatusProxy.ValueOf(System.Text.RegularExpressions.Regex.Replace(status.ToString(), "(?<=.)([A-Z])", "_$1").ToUpperInvariant());
+
+        public static BarcodeCountStatus FromNative(this BarcodeCountStatusProxy status) =>
+            System.Enum.Parse<BarcodeCountStatus>(status.Name().Replace("_", ""), ignoreCase: true);
     }
 }

@@ -9,7 +9,7 @@ using Evsanix.DataCapture.Common.Internals;
 namespace Evsanix.DataCapture.Barcode.Count.Capture.List.Platform.Android
 {
     [Register("com/evsanix/datacapture/barcode/count/capture/list/TargetBarcode", DoNotGenerateAcw = true)]
-    internal sealed class TargetBarcodeProxy
+    internal sealed unsafe class TargetBarcodeProxy
         : Java.Lang.Object, ITargetBarcode, IOwnedBy<global::Evsanix.DataCapture.Barcode.Count.Capture.List.TargetBarcode>
     {
         public global::Evsanix.DataCapture.Barcode.Count.Capture.List.TargetBarcode Owner { get; set; }
