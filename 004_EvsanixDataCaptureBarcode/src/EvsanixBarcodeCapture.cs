@@ -377,7 +377,7 @@ public static class EvsanixBarcodeCapture
         var pickViewStatic = new BarcodePickViewStatic();
         pickViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
         Container.Register<IBarcodePickViewStatic>(() => pickViewStatic);
-        Container.Register<IBarcodePickViewSettings>(() => new PickViewProxies.BarcodePickViewSettingsProxy());
+        Container.Register<IBarcodePickViewSettings>(() => new Pick.UI.BarcodePickViewSettingsProxy());
         Container.Register<Pick.UI.Internals.IBarcodePickView>("IBarcodePickView", (ParameterDictionary p) => new PickViewProxies.BarcodePickViewProxy(
             p.GetRequiredParameter<Android.Views.View>("parentView"), p.GetParameter<DataCaptureContext>("dataCaptureContext"),
             p.GetRequiredParameter<BarcodePick>("mode"), p.GetParameter<BarcodePickViewSettings>("settings")));
@@ -393,21 +393,27 @@ public static class EvsanixBarcodeCapture
             { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode"), Buttons = new System.Collections.Generic.List<BarcodeArPopoverAnnotationButton>(p.GetRequiredParameter<System.Collections.Generic.IList<BarcodeArPopoverAnnotationButton>>("buttons")) });
         Container.Register<IBarcodeArStatusIconAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArStatusIconAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
         Container.Register<IBarcodeArResponsiveAnnotation>((ParameterDictionary p) => new AnnotationProxies.BarcodeArResponsiveAnnotationProxy { Barcode = p.GetRequiredParameter<Data.Barcode>("barcode") });
-        Container.Register<IBarcodePickViewHighlightStyleDot>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
-        Container.Register<IBarcodePickViewHighlightStyleDotWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
-        Container.Register<IBarcodePickViewHighlightStyleRectangular>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
-        Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleProxy());
+        Container.Register<IBarcodePickViewHighlightStyleDot>(() => new PickViewProxies.BarcodePickViewHighlightStyleDotProxy());
+        Container.Register<IBarcodePickViewHighlightStyleDotWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleDotWithIconsProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangular>(() => new PickViewProxies.BarcodePickViewHighlightStyleRectangularProxy());
+        Container.Register<IBarcodePickViewHighlightStyleRectangularWithIcons>(() => new PickViewProxies.BarcodePickViewHighlightStyleRectangularWithIconsProxy());
         Container.Register<IBarcodePickViewHighlightStyleCustomView>(() => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewProxy());
-        Container.Register<IBarcodePickStatusIconStyleInvoker>(() => new PickViewProxies.BarcodePickStatusIconStyleInvokerProxy());
+        Container.Register<IBarcodePickStatusIconStyleInvoker>(() => new PickViewProxies.BarcodePickStatusIconStyleInvoker());
         Container.Register<IBarcodePickStatusIconSettings>(() => new PickViewProxies.BarcodePickStatusIconSettingsProxy());
-        foreach (var name in new[] { BarcodePickViewHighlightStyleResponse.WithIconRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconRegistrar,
-            BarcodePickViewHighlightStyleResponse.WithIconAndSelectedIconRegistrar, BarcodePickViewHighlightStyleResponse.WithIconStyleRegistrar,
-            BarcodePickViewHighlightStyleResponse.WithIconResourceRegistrar, BarcodePickViewHighlightStyleResponse.WithSelectedIconResourceRegistrar })
-        {
-            Container.Register<IBarcodePickViewHighlightStyleResponse>(name, (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
-        }
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithIconRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<Android.Graphics.Bitmap>("icon"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithSelectedIconRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<Brush>("selectedBrush"), p.GetParameter<Android.Graphics.Bitmap>("icon"), p.GetParameter<Android.Graphics.Bitmap>("selectedIcon"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithIconAndSelectedIconRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<Brush>("selectedBrush"), p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), p.GetParameter<Core.UI.Icon.EvsanixIcon>("selectedIcon"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithIconStyleRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<Core.UI.Icon.EvsanixIcon>("icon"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithIconResourceRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<int>("iconResource"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
+        Container.Register<IBarcodePickViewHighlightStyleResponse>(BarcodePickViewHighlightStyleResponse.WithSelectedIconResourceRegistrar, (ParameterDictionary p) => BarcodePickViewHighlightStyleResponseProxy.CreateProxy(
+            p.GetParameter<Brush>("brush"), p.GetParameter<Brush>("selectedBrush"), p.GetParameter<int>("iconResource"), p.GetParameter<int>("selectedIconResource"), p.GetParameter<BarcodePickStatusIconStyle>("statusIconStyle")));
         Container.Register<IBarcodePickViewHighlightStyleCustomViewResponse>("IBarcodePickViewHighlightStyleCustomViewResponse",
-            (ParameterDictionary p) => new PickViewProxies.BarcodePickViewHighlightStyleResponseProxy(p));
+            () => new PickViewProxies.BarcodePickViewHighlightStyleCustomViewResponseProxy());
         Container.Register<IBarcodePickProductProviderCallbackItem>((ParameterDictionary p) => new PickDataProxies.BarcodePickProductProviderCallbackItemProxy(
             p.GetRequiredParameter<string>("itemData"), p.GetRequiredParameter<string>("productIdentifier")));
     }

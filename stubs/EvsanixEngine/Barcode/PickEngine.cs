@@ -1,6 +1,6 @@
 // Stand-in for the barcode engine's pick mode: the JNI peers behind BarcodePick, its settings, the
-// products and their provider, and the BarcodePickView with its settings and highlight styles. Plain: objects keep what
-// is set on them; the mode keeps its products and the items confirmed or cancelled. The licence
+// products and their provider, the BarcodePickView, and the Java highlight styles and status icon styles behind the
+// view's peers. Plain: objects keep what is set on them; the mode keeps its products and the items confirmed or cancelled. The licence
 // check (see the core stand-in) refuses every key, so no frame is decoded and no item is ever
 // scanned, picked or reported to the listeners.
 using System;
@@ -98,29 +98,6 @@ namespace Evsanix.DataCapture.Barcode.Pick.Data.Platform.Android
 
 namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
 {
-    internal sealed class BarcodePickViewSettingsProxy : EngineObject<BarcodePickViewSettings>, IBarcodePickViewSettings
-    {
-        public IBarcodePickViewHighlightStyle HighlightStyle { get; set; }
-        public bool ShowLoadingDialog { get; set; } = true;
-        public string LoadingDialogTextForPicking { get; set; }
-        public string LoadingDialogTextForUnpicking { get; set; }
-        public bool ShowGuidelines { get; set; } = true;
-        public string InitialGuidelineText { get; set; }
-        public string MoveCloserGuidelineText { get; set; }
-        public bool ShowHints { get; set; } = true;
-        public string OnFirstItemToPickFoundHintText { get; set; }
-        public string OnFirstItemPickCompletedHintText { get; set; }
-        public string OnFirstUnmarkedItemPickCompletedHintText { get; set; }
-        public string OnFirstItemUnpickCompletedHintText { get; set; }
-        public bool ShowFinishButton { get; set; } = true;
-        public bool ShowPauseButton { get; set; } = true;
-        public bool ShowZoomButton { get; set; } = true;
-        public string TapShutterToPauseGuidelineText { get; set; }
-        public bool HardwareTriggerEnabled { get; set; }
-        public int? HardwareTriggerKeyCode { get; set; }
-        public IBarcodeFilterHighlightSettings FilterHighlightSettings { get; set; }
-    }
-
     /// <summary>The pick view as a plain Android view over its parent: it keeps its listeners and run state.</summary>
     internal sealed class BarcodePickViewProxy : global::Android.Views.View, IBarcodePickView
     {
@@ -153,33 +130,6 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         public event EventHandler<FinishButtonTappedEventArgs> FinishButtonTapped;
     }
 
-    /// <summary>The dot and rectangular highlight styles, with or without icons: brushes and icons kept per state.</summary>
-    internal sealed class BarcodePickViewHighlightStyleProxy : IBarcodePickViewHighlightStyleDot, IBarcodePickViewHighlightStyleDotWithIcons,
-        IBarcodePickViewHighlightStyleRectangular, IBarcodePickViewHighlightStyleRectangularWithIcons
-    {
-        readonly Dictionary<BarcodePickState, Brush> brushes = new();
-        readonly Dictionary<BarcodePickState, Brush> selectedBrushes = new();
-        readonly Dictionary<BarcodePickState, object> icons = new();
-        readonly Dictionary<BarcodePickState, object> selectedIcons = new();
-        BarcodePickViewHighlightStyleDot IOwnedBy<BarcodePickViewHighlightStyleDot>.Owner { get; set; }
-        BarcodePickViewHighlightStyleDotWithIcons IOwnedBy<BarcodePickViewHighlightStyleDotWithIcons>.Owner { get; set; }
-        BarcodePickViewHighlightStyleRectangular IOwnedBy<BarcodePickViewHighlightStyleRectangular>.Owner { get; set; }
-        BarcodePickViewHighlightStyleRectangularWithIcons IOwnedBy<BarcodePickViewHighlightStyleRectangularWithIcons>.Owner { get; set; }
-        public IBarcodePickViewHighlightStyleAsyncProvider AsyncStyleProvider { get; set; }
-        public bool StyleResponseCacheEnabled { get; set; }
-        public Brush GetBrushForState(BarcodePickState state) => brushes.GetValueOrDefault(state);
-        public void SetBrushForState(Brush brush, BarcodePickState state) => brushes[state] = brush;
-        public Brush GetSelectedBrushForState(BarcodePickState state) => selectedBrushes.GetValueOrDefault(state);
-        public void SetSelectedBrushForState(Brush brush, BarcodePickState state) => selectedBrushes[state] = brush;
-        public void SetIconForState(EvsanixIcon icon, BarcodePickState state) => icons[state] = icon;
-        public void SetIconForState(Bitmap icon, BarcodePickState state) => icons[state] = icon;
-        public void SetIconForState(int iconResource, BarcodePickState state) => icons[state] = iconResource;
-        public void SetSelectedIconForState(EvsanixIcon icon, BarcodePickState state) => selectedIcons[state] = icon;
-        public void SetSelectedIconForState(Bitmap icon, BarcodePickState state) => selectedIcons[state] = icon;
-        public void SetSelectedIconForState(int iconResource, BarcodePickState state) => selectedIcons[state] = iconResource;
-        public void Dispose() { }
-    }
-
     internal sealed class BarcodePickViewHighlightStyleCustomViewProxy : EngineObject<BarcodePickViewHighlightStyleCustomView>, IBarcodePickViewHighlightStyleCustomView
     {
         public bool FitViewsToBarcode { get; set; }
@@ -189,38 +139,113 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         public int MinimumHighlightHeight { get; set; }
     }
 
-    /// <summary>A highlight-style answer as the engine keeps it: the brushes, icons and status icon style it was made with.</summary>
-    internal sealed class BarcodePickViewHighlightStyleResponseProxy(IDictionary<string, object> values)
-        : IBarcodePickViewHighlightStyleResponse, IBarcodePickViewHighlightStyleCustomViewResponse
-    {
-        public IReadOnlyDictionary<string, object> Values { get; } = new Dictionary<string, object>(values);
-        BarcodePickViewHighlightStyleResponse IOwnedBy<BarcodePickViewHighlightStyleResponse>.Owner { get; set; }
-        BarcodePickViewHighlightStyleCustomViewResponse IOwnedBy<BarcodePickViewHighlightStyleCustomViewResponse>.Owner { get; set; }
-        public void Dispose() { }
-    }
-
-    /// <summary>Makes the status icon styles: one with an icon, one with colours, each keeping its text.</summary>
-    internal sealed class BarcodePickStatusIconStyleInvokerProxy : IBarcodePickStatusIconStyleInvoker
-    {
-        public BarcodePickStatusIconStyle WithIcon(Bitmap icon, string text) => new StatusIconStyle(new StatusIconStyleProxy { Icon = icon, Text = text });
-        public BarcodePickStatusIconStyle WithColors(global::Android.Graphics.Color iconColor, global::Android.Graphics.Color iconBackgroundColor, string text)
-            => new StatusIconStyle(new StatusIconStyleProxy { IconColor = iconColor, IconBackgroundColor = iconBackgroundColor, Text = text });
-
-        sealed class StatusIconStyle(IBarcodePickStatusIconStyle implementation) : BarcodePickStatusIconStyle(implementation);
-    }
-
-    internal sealed class StatusIconStyleProxy : EngineObject<BarcodePickStatusIconStyle>, IBarcodePickStatusIconStyle
-    {
-        public Bitmap Icon { get; init; }
-        public global::Android.Graphics.Color? IconColor { get; init; }
-        public global::Android.Graphics.Color? IconBackgroundColor { get; init; }
-        public string Text { get; init; }
-    }
-
     internal sealed class BarcodePickStatusIconSettingsProxy : EngineObject<BarcodePickStatusIconSettings>, IBarcodePickStatusIconSettings
     {
         public float RatioToHighlightSize { get; set; } = 0.5f;
         public int MinSize { get; set; }
         public int MaxSize { get; set; }
     }
+}
+
+namespace Evsanix.DataCapture.Barcode.Pick.UI
+{
+    using global::Android.Runtime;
+    using Java.Interop;
+    using Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.UI;
+    using Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
+    using Evsanix.DataCapture.Core.UI.Icon.Platform.Android;
+    using Evsanix.DataCapture.Core.UI.Style.Platform.Android;
+    using StateProxy = Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android.BarcodePickStateProxy;
+
+    /// <summary>The Java highlight style interface and its dot and rectangular styles, with or without icons.</summary>
+    [Register("com/evsanix/datacapture/barcode/pick/ui/BarcodePickViewHighlightStyle", "", "Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickViewHighlightStyleProxyInvoker")]
+    internal interface BarcodePickViewHighlightStyleProxy : IJavaObject, IJavaPeerable
+    {
+        NativeBarcodePickViewHighlightStyle _highlightStyleImpl();
+
+        internal sealed class Dot : EngineHighlightStyle { }
+        internal sealed class Rectangular : EngineHighlightStyle { }
+        internal sealed class DotWithIcons : EngineHighlightStyleWithIcons { }
+        internal sealed class RectangularWithIcons : EngineHighlightStyleWithIcons { }
+    }
+
+    /// <summary>A Java highlight style as the engine keeps it: a brush and a selected brush per item state.</summary>
+    internal abstract class EngineHighlightStyle : Java.Lang.Object, BarcodePickViewHighlightStyleProxy
+    {
+        readonly Dictionary<string, BrushProxy> brushes = new();
+        readonly Dictionary<string, BrushProxy> selectedBrushes = new();
+        protected static string Key(StateProxy state) => state?.Name() ?? string.Empty;
+        public NativeBarcodePickViewHighlightStyle _highlightStyleImpl() => null;
+        public BrushProxy GetBrushForState(StateProxy state) => brushes.GetValueOrDefault(Key(state));
+        public void SetBrushForState(BrushProxy brush, StateProxy state) => brushes[Key(state)] = brush;
+        public BrushProxy GetSelectedBrushForState(StateProxy state) => selectedBrushes.GetValueOrDefault(Key(state));
+        public void SetSelectedBrushForState(BrushProxy brush, StateProxy state) => selectedBrushes[Key(state)] = brush;
+    }
+
+    /// <summary>A Java highlight style with icons: it also keeps an icon and a selected icon per state and its style provider.</summary>
+    internal abstract class EngineHighlightStyleWithIcons : EngineHighlightStyle
+    {
+        readonly Dictionary<string, object> icons = new();
+        readonly Dictionary<string, object> selectedIcons = new();
+        public BarcodePickViewHighlightStyleAsyncProviderProxy AsyncStyleProvider { get; set; }
+        public bool StyleResponseCacheEnabled { get; set; }
+        public void SetIconForState(EvsanixIconProxy icon, StateProxy state) => icons[Key(state)] = icon;
+        public void SetIconForState(Bitmap icon, StateProxy state) => icons[Key(state)] = icon;
+        public void SetIconForState(int iconResource, StateProxy state) => icons[Key(state)] = iconResource;
+        public void SetSelectedIconForState(EvsanixIconProxy icon, StateProxy state) => selectedIcons[Key(state)] = icon;
+        public void SetSelectedIconForState(Bitmap icon, StateProxy state) => selectedIcons[Key(state)] = icon;
+        public void SetSelectedIconForState(int iconResource, StateProxy state) => selectedIcons[Key(state)] = iconResource;
+    }
+
+    /// <summary>The Java status icon style: its factories make one with an icon or one with colours, each keeping its text.</summary>
+    [Register("com/evsanix/datacapture/barcode/pick/ui/BarcodePickStatusIconStyle", DoNotGenerateAcw = true)]
+    internal abstract class BarcodePickStatusIconStyleProxy : Java.Lang.Object, IBarcodePickStatusIconStyle
+    {
+        protected BarcodePickStatusIconStyleProxy(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+        public BarcodePickStatusIconStyle Owner { get; set; }
+        public string Text { get; private init; }
+        public static BarcodePickStatusIconStyleProxy WithIcon(Bitmap icon, string text) => new BarcodePickStatusIconStyleWithIconProxy { Icon = icon, Text = text };
+        public static BarcodePickStatusIconStyleProxy WithColors(int iconColor, int iconBackgroundColor, string text)
+            => new BarcodePickStatusIconStyleWithColorsProxy { IconColor = iconColor, IconBackgroundColor = iconBackgroundColor, Text = text };
+
+        internal sealed class BarcodePickStatusIconStyleWithIconProxy() : BarcodePickStatusIconStyleProxy(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            public Bitmap Icon { get; init; }
+        }
+
+        internal sealed class BarcodePickStatusIconStyleWithColorsProxy() : BarcodePickStatusIconStyleProxy(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            public int IconColor { get; init; }
+            public int IconBackgroundColor { get; init; }
+        }
+    }
+}
+
+namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.UI
+{
+    internal sealed class NativeBarcodePickViewHighlightStyle : Java.Lang.Object { }
+}
+
+namespace Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Platform.Android
+{
+    using global::Android.Runtime;
+    using Java.Interop;
+
+    /// <summary>The Java filter highlight settings that the pick view settings hand on.</summary>
+    internal interface BarcodeFilterHighlightSettingsProxy : IJavaObject, IJavaPeerable { }
+
+    internal static class BarcodeFilterHighlightSettingsBrushPeer
+    {
+        /// <summary>The Java settings behind an engine brush setting: the engine holds none, so there is none to hand on.</summary>
+        extension(BarcodeFilterHighlightSettingsBrushProxy brush)
+        {
+            public BarcodeFilterHighlightSettingsProxy Proxy => null;
+        }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
+{
+    /// <summary>The Java FloatWithUnit that the pick view settings pass for the buttons' offset; it carries no value to this process.</summary>
+    internal sealed class FloatWithUnit : Java.Lang.Object { }
 }

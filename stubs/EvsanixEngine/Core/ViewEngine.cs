@@ -18,6 +18,7 @@ using Evsanix.DataCapture.Core.UI.Gestures;
 using Evsanix.DataCapture.Core.UI.Gestures.Internals;
 using Evsanix.DataCapture.Core.UI.Icon;
 using Evsanix.DataCapture.Core.UI.Icon.Internals;
+using Evsanix.DataCapture.Core.UI.Icon.Platform.Android;
 using Evsanix.DataCapture.Core.UI.Viewfinder;
 using Evsanix.DataCapture.Core.UI.Viewfinder.Internals;
 
@@ -99,16 +100,6 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
         public bool Looping => looping;
     }
 
-    internal sealed class EvsanixIconProxy : EngineObject<EvsanixIcon>, IEvsanixIcon
-    {
-        public EvsanixIconType? Icon { get; set; }
-        public Color? IconColor { get; set; }
-        public Color? BackgroundColor { get; set; }
-        public Color? BackgroundStrokeColor { get; set; }
-        public float BackgroundStrokeWidth { get; set; }
-        public EvsanixIconShape? BackgroundShape { get; set; }
-    }
-
     internal sealed class EvsanixIconBuilderProxy : EngineObject<EvsanixIconBuilder>, IEvsanixIconBuilder
     {
         readonly EvsanixIconProxy icon = new();
@@ -155,5 +146,21 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
             foreach (var l in listeners.ToArray()) l.OnStateChanged(Owner, state);
             return Task.FromResult(true);
         }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.UI.Icon.Platform.Android
+{
+    using Evsanix.DataCapture.Core.Internal.Engine;
+
+    /// <summary>The Java icon behind an EvsanixIcon (its registered peer name), as the builder made it.</summary>
+    internal sealed class EvsanixIconProxy : EngineObject<EvsanixIcon>, IEvsanixIcon
+    {
+        public EvsanixIconType? Icon { get; set; }
+        public Color? IconColor { get; set; }
+        public Color? BackgroundColor { get; set; }
+        public Color? BackgroundStrokeColor { get; set; }
+        public float BackgroundStrokeWidth { get; set; }
+        public EvsanixIconShape? BackgroundShape { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using Android.Runtime;
 using Java.Interop;
+using Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode.Pick.UI
 {

@@ -9,3 +9,6 @@ internal class BarcodePickStatusIconStyleInvoker : IBarcodePickStatusIconStyleIn
 
     public BarcodePickStatusIconStyle WithIcon(Bitmap icon, string text) => new BarcodePickStatusIconStyleImplementation(BarcodePickStatusIconStyleProxy.WithIcon(icon, text));
 }
+
+/// <summary>A status icon style over the Java style that the invoker made.</summary>
+internal sealed class BarcodePickStatusIconStyleImplementation(IBarcodePickStatusIconStyle implementation) : BarcodePickStatusIconStyle(implementation);

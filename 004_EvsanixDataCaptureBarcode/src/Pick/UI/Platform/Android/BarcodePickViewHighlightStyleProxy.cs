@@ -14,7 +14,7 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android
         /// resolved by reflection, so a mismatch fails only at runtime.
         /// </summary>
         [global::Android.Runtime.Register("onData", "(Lcom/evsanix/datacapture/barcode/pick/ui/BarcodePickViewHighlightStyleResponse;)V", "GetOnDataProxy_Lcom_evsanix_datacapture_barcode_pick_ui_BarcodePickViewHighlightStyleResponse_Handler:Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android.BarcodePickViewHighlightStyleAsyncCallbackProxyInvoker, BraleNia")]
-        void OnDataProxy(global::Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android.BarcodePickViewHighlightStyleResponseProxy result);
+        void OnDataProxy(global::Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickViewHighlightStyleResponseProxy result);
     }
 
     /// <summary>

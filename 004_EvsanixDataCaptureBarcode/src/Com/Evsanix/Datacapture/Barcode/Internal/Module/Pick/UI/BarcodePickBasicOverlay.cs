@@ -43,7 +43,7 @@ namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.UI {
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.evsanix.datacapture.barcode.internal.module.pick.ui']/class[@name='BarcodePickBasicOverlay']/constructor[@name='BarcodePickBasicOverlay' and count(parameter)=3 and parameter[1][@type='android.content.Context'] and parameter[2][@type='com.evsanix.datacapture.barcode.pick.capture.BarcodePick'] and parameter[3][@type='com.evsanix.datacapture.barcode.pick.ui.BarcodePickViewSettings']]"
 		[global::Android.Runtime.Register (".ctor", "(Landroid/content/Context;Lcom/evsanix/datacapture/barcode/pick/capture/BarcodePick;Lcom/evsanix/datacapture/barcode/pick/ui/BarcodePickViewSettings;)V", "")]
-		public unsafe BarcodePickBasicOverlay (global::Android.Content.Context? p0, global::Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android.BarcodePickProxy? p1, global::Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android.BarcodePickViewSettingsProxy? p2) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe BarcodePickBasicOverlay (global::Android.Content.Context? p0, global::Evsanix.DataCapture.Barcode.Pick.Capture.Platform.Android.BarcodePickProxy? p1, global::Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickViewSettingsProxy? p2) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// If a derived peer or the runtime has already attached a Java object, creating a
 			// second one would orphan it, so construction stops here.
@@ -114,7 +114,7 @@ namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Pick.UI {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.evsanix.datacapture.barcode.internal.module.pick.ui']/class[@name='BarcodePickBasicOverlay']/method[@name='a' and count(parameter)=1 and parameter[1][@type='com.evsanix.datacapture.barcode.pick.ui.BarcodePickViewSettings']]"
 		[global::Android.Runtime.Register ("a", "(Lcom/evsanix/datacapture/barcode/pick/ui/BarcodePickViewSettings;)V", "")]
-		public unsafe void A (global::Evsanix.DataCapture.Barcode.Pick.UI.Platform.Android.BarcodePickViewSettingsProxy? p0)
+		public unsafe void A (global::Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickViewSettingsProxy? p0)
 		{
 			// The method name is kept as it appears in the Java class. Only the C# name differs.
 			const string __id = "a.(Lcom/evsanix/datacapture/barcode/pick/ui/BarcodePickViewSettings;)V";
