@@ -153,7 +153,7 @@ namespace Evsanix.DataCapture.Core.UI.Icon.Platform.Android
 {
     using Evsanix.DataCapture.Core.Internal.Engine;
 
-    /// <summary>The icon's peer, under the name the Java SDK registers it (com/evsanix/datacapture/core/ui/icon/EvsanixIcon).</summary>
+    /// <summary>The Java icon behind an EvsanixIcon (its registered peer name), as the builder made it.</summary>
     internal sealed class EvsanixIconProxy : EngineObject<EvsanixIcon>, IEvsanixIcon
     {
         public EvsanixIconType? Icon { get; set; }
