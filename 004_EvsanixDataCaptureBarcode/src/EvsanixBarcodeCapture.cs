@@ -268,9 +268,9 @@ public static class EvsanixBarcodeCapture
         {
             Container.Register<ISparkScanBarcodeErrorFeedback>(name, (ParameterDictionary p) => error(p));
         }
-        Container.Register<ISparkScanScanningModeDefault>(SparkScanScanningModeDefault.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+        Container.Register<ISparkScanScanningModeDefault>(SparkScanScanningModeDefault.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeDefaultProxy(
             p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
-        Container.Register<ISparkScanScanningModeTarget>(SparkScanScanningModeTarget.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeProxy(
+        Container.Register<ISparkScanScanningModeTarget>(SparkScanScanningModeTarget.WithScanPreviewBehaviorRegistrar, (ParameterDictionary p) => new SparkViewProxies.SparkScanScanningModeTargetProxy(
             p.GetRequiredParameter<SparkScanScanningBehavior>("scanningBehavior"), p.GetRequiredParameter<SparkScanPreviewBehavior>("previewBehavior")));
         Container.Register<ISparkScanViewSettings>(() => new SparkViewProxies.SparkScanViewSettingsProxy());
         Container.Register<ISparkScanToastSettings>(() => new SparkViewProxies.SparkScanToastSettingsProxy());

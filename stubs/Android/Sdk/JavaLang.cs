@@ -39,6 +39,8 @@ namespace Java.Lang
     {
         readonly short value;
         public Short(short value) { this.value = value; }
+        public static Short ValueOf(short value) => new(value);
+        public short ShortValue() => value;
         public override int IntValue() => value;
         public override float FloatValue() => value;
         public static explicit operator short(Short value) => value.value;

@@ -1,5 +1,5 @@
 // Stand-in for the barcode engine's batch (tracking) mode: the Java SDK and native decoder behind the
-// JNI peers BarcodeBatchProxy, BarcodeBatchSettingsProxy, SymbologySettings, BarcodeBatchBasicOverlayProxy
+// JNI peers BarcodeBatchProxy, BarcodeBatchSettingsProxy, the Java SymbologySettings (EngineSymbologySettingsProxy), BarcodeBatchBasicOverlayProxy
 // (with its default brushes) and BarcodeBatchAdvancedOverlayProxy. Plain: objects keep what is set on them. The engine's licence
 // check is in force (see the core stand-in): no key is accepted, so no frame is decoded and no session
 // is ever reported to the listeners.
@@ -63,7 +63,7 @@ namespace Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android
         {
             if (!symbologies.TryGetValue(symbology, out var settings))
             {
-                settings = new SymbologySettings(new SymbologySettingsProxy(symbology));
+                settings = new SymbologySettings(new EngineSymbologySettingsProxy(symbology));
                 symbologies[symbology] = settings;
             }
             return settings;
@@ -91,11 +91,12 @@ namespace Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android
         public bool TryGetProperty<T>(string name, out T result) => bag.TryGetProperty(name, out result);
     }
 
-    internal sealed class SymbologySettingsProxy : Java.Lang.Object, ISymbologySettings
+    /// <summary>Stands in for the Java SymbologySettings behind the SDK's SymbologySettingsProxy peer: it keeps one symbology's options.</summary>
+    internal sealed class EngineSymbologySettingsProxy : Java.Lang.Object, ISymbologySettings
     {
         readonly HashSet<string> extensions = new();
 
-        public SymbologySettingsProxy(Symbology symbology) { Symbology = symbology; }
+        public EngineSymbologySettingsProxy(Symbology symbology) { Symbology = symbology; }
 
         public SymbologySettings Owner { get; set; }
         public Symbology Symbology { get; }

@@ -19,7 +19,7 @@ namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
 {
     public sealed class BarcodeProxy : EngineObject<Data.Barcode>, IBarcode
     {
-        public Symbology Symbology { get; init; }
+        public Data.Symbology Symbology { get; init; }
         public string Data { get; init; }
         public byte[] RawData { get; init; }
         public string AddOnData { get; init; }

@@ -106,3 +106,33 @@ namespace Evsanix.DataCapture.Barcode.Capture.Platform.Android
         public byte[] Data => data;
     }
 }
+
+namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
+{
+    /// <summary>The Java Symbology enum: a constant known by its Java name.</summary>
+    internal sealed class Symbology(string name) : Java.Lang.Enum
+    {
+        public override string Name() => name;
+    }
+
+    /// <summary>The Java EnumSet of checksums that symbology settings pass: it holds the checksums it is built with.</summary>
+    internal sealed class ChecksumSet(Checksum checksums) : Java.Util.EnumSet
+    {
+        public Checksum Checksums => checksums;
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Extensions.Android
+{
+    using JavaSymbology = Evsanix.DataCapture.Barcode.Data.Platform.Android.Symbology;
+    using ChecksumSet = Evsanix.DataCapture.Barcode.Data.Platform.Android.ChecksumSet;
+
+    /// <summary>Symbologies and checksums to and from their Java forms; symbologies are matched by name (EAN13_UPCA ↔ Ean13Upca).</summary>
+    internal static class SymbologyExtensions
+    {
+        public static JavaSymbology ToNative(this Symbology symbology) => new(symbology.ToString().ToUpperInvariant());
+        public static Symbology FromNative(this JavaSymbology symbology) => Enum.Parse<Symbology>(symbology.Name().Replace("_", ""), ignoreCase: true);
+        public static Java.Util.EnumSet ToNative(this Checksum checksums) => new ChecksumSet(checksums);
+        public static Checksum FromChecksumNative(this Java.Util.EnumSet checksums) => (checksums as ChecksumSet)?.Checksums ?? Checksum.None;
+    }
+}

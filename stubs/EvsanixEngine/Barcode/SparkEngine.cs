@@ -83,16 +83,6 @@ namespace Evsanix.DataCapture.Barcode.Spark.Feedback.Platform.Android
 
 namespace Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android
 {
-    internal sealed class SparkScanScanningModeProxy(SparkScanScanningBehavior scanningBehavior, SparkScanPreviewBehavior previewBehavior)
-        : ISparkScanScanningModeDefault, ISparkScanScanningModeTarget
-    {
-        public SparkScanScanningBehavior ScanningBehavior => scanningBehavior;
-        public SparkScanPreviewBehavior PreviewBehavior => previewBehavior;
-        SparkScanScanningModeDefault Common.Internals.IOwnedBy<SparkScanScanningModeDefault>.Owner { get; set; }
-        SparkScanScanningModeTarget Common.Internals.IOwnedBy<SparkScanScanningModeTarget>.Owner { get; set; }
-        public void Dispose() { }
-    }
-
     internal sealed class SparkScanViewSettingsProxy : EngineObject<SparkScanViewSettings>, ISparkScanViewSettings
     {
         public TimeSpan TriggerButtonCollapseTimeout { get; set; } = TimeSpan.FromSeconds(5);
@@ -176,6 +166,48 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Platform.Android
         public event EventHandler<SparkScanViewEventArgs> BarcodeCountButtonTapped;
         public event EventHandler<SparkScanViewEventArgs> BarcodeFindButtonTapped;
         public event EventHandler<SparkScanViewStateEventArgs> ViewStateChanged;
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Spark.UI
+{
+    /// <summary>The Java SparkScanScanningBehavior enum: a constant known by its Java name.</summary>
+    internal sealed class SparkScanScanningBehaviorProxy(string name) : Java.Lang.Enum
+    {
+        public override string Name() => name;
+    }
+
+    /// <summary>The Java SparkScanPreviewBehavior enum: a constant known by its Java name.</summary>
+    internal sealed class SparkScanPreviewBehaviorProxy(string name) : Java.Lang.Enum
+    {
+        public override string Name() => name;
+    }
+
+    /// <summary>The Java SparkScanScanningMode and its Default and Target kinds: each keeps the two behaviours it is built with.</summary>
+    internal abstract class SparkScanScanningModeProxy(SparkScanScanningBehaviorProxy scanningBehavior, SparkScanPreviewBehaviorProxy previewBehavior) : Java.Lang.Object
+    {
+        public SparkScanScanningBehaviorProxy ScanningBehaviorProxy => scanningBehavior;
+        public SparkScanPreviewBehaviorProxy PreviewBehaviorProxy => previewBehavior;
+
+        public sealed class Default(SparkScanScanningBehaviorProxy scanningBehavior, SparkScanPreviewBehaviorProxy previewBehavior)
+            : SparkScanScanningModeProxy(scanningBehavior, previewBehavior);
+
+        public sealed class Target(SparkScanScanningBehaviorProxy scanningBehavior, SparkScanPreviewBehaviorProxy previewBehavior)
+            : SparkScanScanningModeProxy(scanningBehavior, previewBehavior);
+    }
+}
+
+namespace Evsanix.DataCapture.Barcode.Extensions.Android
+{
+    using Evsanix.DataCapture.Barcode.Spark.UI;
+
+    /// <summary>The scanning modes' behaviours to and from their Java enums, matched by name (SINGLE ↔ Single).</summary>
+    internal static class SparkScanBehaviorExtensions
+    {
+        public static SparkScanScanningBehaviorProxy ToNative(this SparkScanScanningBehavior value) => new(value.ToString().ToUpperInvariant());
+        public static SparkScanPreviewBehaviorProxy ToNative(this SparkScanPreviewBehavior value) => new(value.ToString().ToUpperInvariant());
+        public static SparkScanScanningBehavior FromNative(this SparkScanScanningBehaviorProxy value) => System.Enum.Parse<SparkScanScanningBehavior>(value.Name(), ignoreCase: true);
+        public static SparkScanPreviewBehavior FromNative(this SparkScanPreviewBehaviorProxy value) => System.Enum.Parse<SparkScanPreviewBehavior>(value.Name(), ignoreCase: true);
     }
 }
 

@@ -2,32 +2,12 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 using Evsanix.DataCapture.Core.Common.Feedback;
-using Evsanix.DataCapture.Barcode.Spark.Data;
-using Com.Evsanix.Datacapture.Core.Capture;
-using Com.Evsanix.Datacapture.Barcode.Capture;
-using Com.Evsanix.Datacapture.Barcode.Count.Capture;
-using Com.Evsanix.Datacapture.Barcode.Data;
-using Com.Evsanix.Datacapture.Core.Capture.Feedback;
-using Evsanix.DataCapture.Barcode.Capture.Platform.Android.Helpers;
-using Com.Evsanix.Datacapture.Barcode.Find.Capture;
-using Com.Evsanix.Datacapture.Barcode.Spark.Capture;
-using Com.Evsanix.Datacapture.Barcode.Spark.Data;
-using Com.Evsanix.Datacapture.Barcode.Spark.Feedback;
-using Com.Evsanix.Datacapture.Barcode.Spark.Settings;
-using Com.Evsanix.Datacapture.Barcode.Spark.Settings.Unstable;
-using Com.Evsanix.Datacapture.Barcode.Spark.UI;
-using Com.Evsanix.Datacapture.Core.Ui.Control;
-using Com.Evsanix.Datacapture.Core.Ui.Style;
 using Evsanix.DataCapture.Barcode.Spark.Capture;
-using Evsanix.DataCapture.Barcode.Spark.Filters;
-using Evsanix.DataCapture.Barcode.Spark.Settings;
 using Evsanix.DataCapture.Barcode.Spark.UI;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.UI.Style;
-using Evsanix.DataCapture.Core.Ui.Style;
 using Evsanix.DataCapture.Barcode.Spark.Feedback;
 using Android.Graphics;
-using Evsanix.DataCapture.Core.Ui;
 
 
 namespace Evsanix.DataCapture.Barcode.Spark.Capture.Platform.Android {
