@@ -168,13 +168,13 @@ public static class EvsanixBarcodeCapture
             new RectangularViewfinderProxy(p.GetRequiredParameter<RectangularViewfinderStyle>("style"), p.GetRequiredParameter<RectangularViewfinderLineStyle>("lineStyle")));
         Container.Register<IRectangularViewfinderAnimation>((ParameterDictionary p) => new RectangularViewfinderAnimationProxy(p.GetRequiredParameter<bool>("looping")));
         Container.Register<IEvsanixIconBuilder>("EvsanixIconBuilder", () => new EvsanixIconBuilderProxy());
-        Container.Register<IRadiusLocationSelection>((ParameterDictionary p) => new RadiusLocationSelectionProxy(p.GetRequiredParameter<FloatWithUnit>("radius")));
+        Container.Register<IRadiusLocationSelection>((ParameterDictionary p) => new Core.Area.Platform.Android.RadiusLocationSelectionProxy(Core.Extensions.Android.Extensions.ToNative(p.GetRequiredParameter<FloatWithUnit>("radius"))));
         Container.Register<IRectangularLocationSelection>(RectangularLocationSelection.WithSizeRegistrar, (ParameterDictionary p) =>
-            new RectangularLocationSelectionProxy(new(SizingMode.WidthAndHeight, p.GetRequiredParameter<SizeWithUnit>("size"), default, default, default)));
+            new Core.Area.Platform.Android.RectangularLocationSelectionProxy(new(SizingMode.WidthAndHeight, p.GetRequiredParameter<SizeWithUnit>("size"), default, default, default)));
         Container.Register<IRectangularLocationSelection>(RectangularLocationSelection.WithUnitRegistrar, (ParameterDictionary p) =>
         {
             var side = new SizeWithAspect(p.GetRequiredParameter<FloatWithUnit>("withUnit"), p.GetRequiredParameter<float>("aspectRatio"));
-            return new RectangularLocationSelectionProxy(p.GetRequiredParameter<bool>("createWithWidth")
+            return new Core.Area.Platform.Android.RectangularLocationSelectionProxy(p.GetRequiredParameter<bool>("createWithWidth")
                 ? new(SizingMode.WidthAndAspectRatio, default, side, default, default)
                 : new(SizingMode.HeightAndAspectRatio, default, default, side, default));
         });

@@ -1,5 +1,5 @@
 // Stand-in for the engine's view parts behind the core API layer: the controls (torch, zoom, macro
-// mode), gestures, viewfinders, icons, scan-area selections and the image frame source. Plain: each
+// mode), gestures, viewfinders, icons, the Java scan-area selection and FloatWithUnit, and the image frame source. Plain: each
 // keeps what is set on it; the image source changes state on request but, as the licence check
 // refuses every key, no frame of it is ever processed.
 using System;
@@ -125,18 +125,6 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
         });
     }
 
-    internal sealed class RadiusLocationSelectionProxy(FloatWithUnit radius) : EngineObject<RadiusLocationSelection>, IRadiusLocationSelection
-    {
-        public FloatWithUnit Radius => radius;
-        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
-    }
-
-    internal sealed class RectangularLocationSelectionProxy(SizeWithUnitAndAspect size) : EngineObject<RectangularLocationSelection>, IRectangularLocationSelection
-    {
-        public SizeWithUnitAndAspect SizeWithUnitAndAspect => size;
-        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
-    }
-
     /// <summary>A still image as a frame source: it switches state on request and holds its bitmap.</summary>
     internal sealed class ImageFrameSourceProxy(Bitmap image) : EngineObject<ImageFrameSource>, IImageFrameSource
     {
@@ -155,5 +143,44 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
             foreach (var l in listeners.ToArray()) l.OnStateChanged(Owner, state);
             return Task.FromResult(true);
         }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
+{
+    /// <summary>The Java FloatWithUnit: it keeps its value and unit.</summary>
+    public sealed partial class FloatWithUnit(float value, MeasureUnit unit) : Java.Lang.Object
+    {
+        public float Value => value;
+        public MeasureUnit Unit => unit;
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Extensions.Android
+{
+    using JavaFloatWithUnit = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.FloatWithUnit;
+
+    /// <summary>Geometry values to and from their Java forms; a Java call that returns nothing gives the default value.</summary>
+    public static class Extensions
+    {
+        public static JavaFloatWithUnit ToNative(this FloatWithUnit value) => new(value.Value, value.Unit);
+        public static FloatWithUnit FromNative(this JavaFloatWithUnit value) => value == null ? default : new(value.Value, value.Unit);
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Area.Platform.Android
+{
+    /// <summary>The Java RectangularLocationSelection (the rest of the SDK's peer, which holds its owner): it keeps its size.</summary>
+    internal sealed partial class RectangularLocationSelectionProxy
+    {
+        static readonly Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/evsanix/datacapture/core/area/RectangularLocationSelection", typeof(RectangularLocationSelectionProxy));
+
+        public RectangularLocationSelectionProxy(SizeWithUnitAndAspect size) { SizeWithUnitAndAspect = size; }
+
+        public SizeWithUnitAndAspect SizeWithUnitAndAspect { get; }
+        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
+
+        public unsafe string ToJson() =>
+            global::Android.Runtime.JNIEnv.GetString(_members.InstanceMethods.InvokeAbstractObjectMethod("toJson.()Ljava/lang/String;", this, null).Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
     }
 }

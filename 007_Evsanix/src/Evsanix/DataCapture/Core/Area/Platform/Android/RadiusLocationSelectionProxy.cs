@@ -108,6 +108,7 @@ internal sealed class RadiusLocationSelectionProxy : global::Java.Lang.Object, g
     /// </summary>
     static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers ("com/evsanix/datacapture/core/area/RadiusLocationSelection", typeof (RadiusLocationSelectionProxy));
     public RadiusLocationSelection Owner { get; set; }
+    public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
 
     /// <summary>
     /// Goes through RadiusProxy, so each read makes a JNI call and converts the result with
