@@ -243,9 +243,3 @@ namespace Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Platform.Android
         }
     }
 }
-
-namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
-{
-    /// <summary>The Java FloatWithUnit that the pick view settings pass for the buttons' offset; it carries no value to this process.</summary>
-    internal sealed class FloatWithUnit : Java.Lang.Object { }
-}

@@ -196,12 +196,12 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
         readonly List<ITorchListener> torchListeners = new();
         TorchState torch = TorchState.Off;
 
-        public CameraProxy(CameraPosition position) { Position = position; }
+        public CameraProxy(Source.CameraPosition position) { Position = position; }
 
         public Camera Owner { get; set; }
         public Source.FrameSourceState DesiredState { get; private set; } = Source.FrameSourceState.Off;
         public Source.FrameSourceState CurrentState { get; private set; } = Source.FrameSourceState.Off;
-        public CameraPosition Position { get; }
+        public Source.CameraPosition Position { get; }
         public bool TorchAvailable => false;
 
         public TorchState DesiredTorchState

@@ -1,5 +1,5 @@
 // Stand-in for the engine's view parts behind the core API layer: the controls (torch, zoom, macro
-// mode), gestures, viewfinders, icons, scan-area selections and the image frame source. Plain: each
+// mode), gestures, viewfinders, icons, the Java scan-area selection, FloatWithUnit and CameraPosition, and the image frame source. Plain: each
 // keeps what is set on it; the image source changes state on request but, as the licence check
 // refuses every key, no frame of it is ever processed.
 using System;
@@ -116,18 +116,6 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
         });
     }
 
-    internal sealed class RadiusLocationSelectionProxy(FloatWithUnit radius) : EngineObject<RadiusLocationSelection>, IRadiusLocationSelection
-    {
-        public FloatWithUnit Radius => radius;
-        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
-    }
-
-    internal sealed class RectangularLocationSelectionProxy(SizeWithUnitAndAspect size) : EngineObject<RectangularLocationSelection>, IRectangularLocationSelection
-    {
-        public SizeWithUnitAndAspect SizeWithUnitAndAspect => size;
-        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
-    }
-
     /// <summary>A still image as a frame source: it switches state on request and holds its bitmap.</summary>
     internal sealed class ImageFrameSourceProxy(Bitmap image) : EngineObject<ImageFrameSource>, IImageFrameSource
     {
@@ -162,5 +150,64 @@ namespace Evsanix.DataCapture.Core.UI.Icon.Platform.Android
         public Color? BackgroundStrokeColor { get; set; }
         public float BackgroundStrokeWidth { get; set; }
         public EvsanixIconShape? BackgroundShape { get; set; }
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Common.Geometry.Platform.Android
+{
+    /// <summary>The Java FloatWithUnit: it keeps its value and unit.</summary>
+    public sealed partial class FloatWithUnit(float value, MeasureUnit unit) : Java.Lang.Object
+    {
+        public float Value => value;
+        public MeasureUnit Unit => unit;
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Source.Platform.Android
+{
+    /// <summary>The Java CameraPosition enum, as the AR view settings pass it: a constant of the given name.</summary>
+    public sealed partial class CameraPosition : Java.Lang.Enum
+    {
+        readonly string name;
+        CameraPosition(string name) => this.name = name;
+        public override string Name() => name;
+        public static CameraPosition ValueOf(string name) => new(name);
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Extensions.Android
+{
+    using JavaFloatWithUnit = Evsanix.DataCapture.Core.Common.Geometry.Platform.Android.FloatWithUnit;
+    using JavaCameraPosition = Evsanix.DataCapture.Core.Source.Platform.Android.CameraPosition;
+
+    /// <summary>Geometry values and the camera position to and from their Java forms; a Java call that returns nothing gives the default value.</summary>
+    public static class Extensions
+    {
+        public static JavaFloatWithUnit ToNative(this FloatWithUnit value) => new(value.Value, value.Unit);
+        public static FloatWithUnit FromNative(this JavaFloatWithUnit value) => value == null ? default : new(value.Value, value.Unit);
+
+        /// <summary>The public position of the Java constant of the same name (WORLD_FACING → WorldFacing); none given is Unspecified.</summary>
+        public static CameraPosition FromNative(JavaCameraPosition position) =>
+            position == null ? CameraPosition.Unspecified : Enum.Parse<CameraPosition>(position.Name().Replace("_", ""), ignoreCase: true);
+
+        public static JavaCameraPosition ToNative(CameraPosition position) =>
+            JavaCameraPosition.ValueOf(System.Text.RegularExpressions.Regex.Replace(position.ToString(), "(?<=.)([A-Z])", "_$1").ToUpperInvariant());
+    }
+}
+
+namespace Evsanix.DataCapture.Core.Area.Platform.Android
+{
+    /// <summary>The Java RectangularLocationSelection (the rest of the SDK's peer, which holds its owner): it keeps its size.</summary>
+    internal sealed partial class RectangularLocationSelectionProxy
+    {
+        static readonly Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers("com/evsanix/datacapture/core/area/RectangularLocationSelection", typeof(RectangularLocationSelectionProxy));
+
+        public RectangularLocationSelectionProxy(SizeWithUnitAndAspect size) { SizeWithUnitAndAspect = size; }
+
+        public SizeWithUnitAndAspect SizeWithUnitAndAspect { get; }
+        public PlatformSafeWrapper<ILocationSelection> GetPlatformSafeWrapper() => new(this);
+
+        public unsafe string ToJson() =>
+            global::Android.Runtime.JNIEnv.GetString(_members.InstanceMethods.InvokeAbstractObjectMethod("toJson.()Ljava/lang/String;", this, null).Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
     }
 }
