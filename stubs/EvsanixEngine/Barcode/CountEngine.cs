@@ -228,15 +228,6 @@ namespace Evsanix.DataCapture.Barcode.Count.UI.Platform.Android
     }
 }
 
-namespace Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Platform.Android
-{
-    internal sealed class BarcodeFilterHighlightSettingsBrushProxy(Brush brush) : EngineObject<BarcodeFilterHighlightSettingsBrush>, IBarcodeFilterHighlightSettingsBrush
-    {
-        public Brush Brush => brush;
-        public BarcodeFilterHighlightType HighlightType => BarcodeFilterHighlightType.Brush;
-    }
-}
-
 namespace Evsanix.DataCapture.Barcode.Extensions.Android
 {
     using Evsanix.DataCapture.Barcode.Count.UI.Platform.Android;

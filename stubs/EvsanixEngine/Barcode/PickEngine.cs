@@ -1,6 +1,6 @@
 // Stand-in for the barcode engine's pick mode: the JNI peers behind BarcodePick, its settings, the
 // products and their provider, the BarcodePickView, and the Java highlight styles and status icon styles behind the
-// view's peers. Plain: objects keep what is set on them; the mode keeps its products and the items confirmed or cancelled. The licence
+// view's peers, and the Java filter highlight settings. Plain: objects keep what is set on them; the mode keeps its products and the items confirmed or cancelled. The licence
 // check (see the core stand-in) refuses every key, so no frame is decoded and no item is ever
 // scanned, picked or reported to the listeners.
 using System;
@@ -231,15 +231,22 @@ namespace Evsanix.DataCapture.Barcode.Filter.UI.Overlay.Platform.Android
     using global::Android.Runtime;
     using Java.Interop;
 
-    /// <summary>The Java filter highlight settings that the pick view settings hand on.</summary>
-    internal interface BarcodeFilterHighlightSettingsProxy : IJavaObject, IJavaPeerable { }
-
-    internal static class BarcodeFilterHighlightSettingsBrushPeer
+    /// <summary>The Java filter highlight settings that the pick view settings and the filter's brush setting hand on, with their kind.</summary>
+    internal interface BarcodeFilterHighlightSettingsProxy : IJavaObject, IJavaPeerable
     {
-        /// <summary>The Java settings behind an engine brush setting: the engine holds none, so there is none to hand on.</summary>
-        extension(BarcodeFilterHighlightSettingsBrushProxy brush)
-        {
-            public BarcodeFilterHighlightSettingsProxy Proxy => null;
-        }
+        BarcodeFilterHighlightTypeProxy HighlightTypeProxy { get; }
+    }
+
+    /// <summary>The Java BarcodeFilterHighlightType enum.</summary>
+    internal sealed class BarcodeFilterHighlightTypeProxy : Java.Lang.Enum { }
+
+    /// <summary>The Java native brush setting behind a filter highlight.</summary>
+    internal sealed class NativeBarcodeFilterOverlaySettingsBrush : Java.Lang.Object { }
+
+    internal static class FilterExtensions
+    {
+        /// <summary>The public kind of the Java constant of the same name (BRUSH ↔ Brush).</summary>
+        public static BarcodeFilterHighlightType FromNative(this BarcodeFilterHighlightTypeProxy type) =>
+            System.Enum.Parse<BarcodeFilterHighlightType>(type.Name(), ignoreCase: true);
     }
 }
