@@ -66,6 +66,15 @@ namespace DevExpress.Android.Editors
     /// the icons' clicks reach their listeners.</summary>
     public class EditBase : ViewGroup
     {
+        public string Prefix { get; set; }
+        public string Suffix { get; set; }
+        public Typeface AffixTypeface { get; set; } = Typeface.Default;
+        public float AffixTextSize { get; private set; } = 16f;
+        public float AffixIndent { get; private set; }
+        public int AffixColor { get; set; }
+        public int DisabledAffixColor { get; set; }
+        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
+        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         readonly Dictionary<string, float> dimensions = new();
         OnClickHandledListener startIconListener, endIconListener, errorIconListener, clearIconListener;
         public EditBase(Context context) : base(context) { InternalEditor = new EditText(context); }
@@ -211,15 +220,6 @@ namespace DevExpress.Android.Editors
         public int SelectionStart { get; private set; }
         public int SelectionEnd { get; private set; }
         public float CharacterCounterStartIndent { get; private set; }
-        public string Prefix { get; set; }
-        public string Suffix { get; set; }
-        public Typeface AffixTypeface { get; set; } = Typeface.Default;
-        public float AffixTextSize { get; private set; } = 16f;
-        public float AffixIndent { get; private set; }
-        public int AffixColor { get; set; }
-        public int DisabledAffixColor { get; set; }
-        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
-        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public override string DisplayText => Text;
         public string Text
         {
@@ -309,15 +309,6 @@ namespace DevExpress.Android.Editors
         public int DownIconColor { get; set; }
         public int DisabledUpIconColor { get; set; }
         public int DisabledDownIconColor { get; set; }
-        public string Prefix { get; set; }
-        public string Suffix { get; set; }
-        public Typeface AffixTypeface { get; set; } = Typeface.Default;
-        public float AffixTextSize { get; private set; } = 16f;
-        public float AffixIndent { get; private set; }
-        public int AffixColor { get; set; }
-        public int DisabledAffixColor { get; set; }
-        public void SetAffixTextSize(ComplexUnitType unit, float value) => AffixTextSize = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
-        public void SetAffixIndent(float value, ComplexUnitType unit) => AffixIndent = TypedValue.ApplyDimension(unit, value, Context.Resources.DisplayMetrics);
         public string Text
         {
             get => text;
