@@ -100,7 +100,7 @@ public class ControlsSuiteTests
     }
 
     [Fact]
-    public void DataFormMakesEditorsForTheObjectAndCommitsAnEdit()
+    public void DataFormMakesEditorsForTheObjectCommitsAnEditAndShowsAnInvalidOnesError()
     {
         var address = new DeliveryAddress { Street = "Οδός 1", Floor = 2 };
         var form = new DevExpress.Maui.DataForm.DataFormView { DataObject = address };
@@ -112,10 +112,16 @@ public class ControlsSuiteTests
         Assert.Equal("Οδός 1", address.Street);
         form.Commit();
         Assert.Equal("Οδός 12", address.Street);
+
+        street.Text = "";
+        form.Commit();
+        var edit = Assert.IsAssignableFrom<DevExpress.Android.Editors.EditBase>(street.Handler.PlatformView);
+        Assert.Equal((true, "The Street field is required.", "Οδός 12"), (edit.HasError, edit.ErrorText, address.Street));
     }
 
     public class DeliveryAddress
     {
+        [System.ComponentModel.DataAnnotations.Required]
         public string Street { get; set; }
         public int Floor { get; set; }
     }

@@ -1,6 +1,6 @@
 // Stand-in for the suite's picker containers and templated views (DevExpress.Maui.Core: PickerShowMode, VisibilityState, DXStyleTargetType, PickerContainerTracker,
 // TemplatedViewProviderBase, DXViewContainer): an editor's picker opens as a modal page over the app; a template's view
-// is made for a binding context and kept with its native host.
+// is made for a binding context and kept with its native host; a hosted suite view gets its own handler and Android view.
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Maui.Controls;
@@ -102,10 +102,20 @@ namespace DevExpress.Maui.Core.Internal
         public VisualElement GetXamarinViewByNative(TNative native) => native != null && views.TryGetValue(native, out var view) ? view : null;
     }
 
-    /// <summary>A native view that hosts a MAUI view (made from Template, when one made it).</summary>
+    /// <summary>A native view that hosts a MAUI view (made from Template, when one made it); a suite view gets its handler
+    /// in the MAUI context of its nearest parent that has one, else the running app's.</summary>
     public class DXViewContainer : global::Android.Views.ViewGroup
     {
-        public DXViewContainer(global::Android.Content.Context context, VisualElement element, DataTemplate template, bool ownsElement) : base(context) { Element = element; Template = template; }
+        public DXViewContainer(global::Android.Content.Context context, VisualElement element, DataTemplate template, bool ownsElement) : base(context)
+        {
+            Element = element;
+            Template = template;
+            if (element == null || element.Handler != null || !DevExpressHandlers.Handlers.ContainsKey(element.GetType())) return;
+            var parent = element.Parent;
+            while (parent != null && parent.Handler?.MauiContext == null) parent = parent.Parent;
+            if ((parent?.Handler?.MauiContext ?? Application.Current?.Handler?.MauiContext) is Microsoft.Maui.IMauiContext mauiContext)
+                Microsoft.Maui.Platform.ElementExtensions.ToHandler(element, mauiContext);
+        }
         public VisualElement Element { get; }
         public DataTemplate Template { get; }
         /// <summary>The hosted view's own native view (its handler's), else this container.</summary>
