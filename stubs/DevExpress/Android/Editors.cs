@@ -729,8 +729,10 @@ namespace DevExpress.Android.Editors
     /// <summary>A group of chips: the provider's views as its items, laid out anew (told to ChipGroupAction) when they change.</summary>
     public class ChipGroup : ViewGroup
     {
+        IChipItemViewProvider provider;
         public ChipGroup(Context context) : base(context) { }
-        public IChipItemViewProvider Provider { get; set; }
+        /// <summary>The chips' views come from the provider: those it holds are taken when it is set.</summary>
+        public IChipItemViewProvider Provider { get => provider; set { provider = value; SetItemsNeedUpdate(); } }
         public IChipGroupAction ChipGroupAction { get; set; }
         public int BackgroundColor { get; private set; }
         public int VerticalItemSpacing { get; set; }
