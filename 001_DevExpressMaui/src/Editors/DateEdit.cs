@@ -31,7 +31,8 @@ namespace DevExpress.Maui.Editors {
         public Color DateIconColor => ((DateEdit)owner).DateIconColor ?? IconColor;
     }
 
-    // A date editor: Date stays within MinDate..MaxDate; its picker is the suite's calendar dialog unless UseNativePicker.
+    // A date editor: a date picked or typed in it is kept within MinDate..MaxDate (its handler bounds it; Date set in code is kept as set);
+    // its picker is the suite's calendar dialog unless UseNativePicker.
     public class DateEdit : EditBase, IDateEditController {
         static readonly BPRegistrar<DateEdit> register = new BPRegistrar<DateEdit>();
         public static readonly BindableProperty DateProperty = register.Create<DateTime?>(nameof(Date), null, defaultBindingMode: BindingMode.TwoWay);
