@@ -1,6 +1,7 @@
 // Stand-in for the suite's picker containers and templated views (DevExpress.Maui.Core: PickerShowMode, VisibilityState, DXStyleTargetType, PickerContainerTracker,
-// TemplatedViewProviderBase, DXViewContainer): an editor's picker opens as a modal page over the app; a template's view
-// is made for a binding context and kept with its native host; a hosted suite view gets its own handler and Android view.
+// TemplatedViewProviderBase, DXViewContainer, ActualAppearanceBase): an editor's picker opens as a modal page over the app;
+// a template's view is made for a binding context and kept with its native host; a hosted suite view gets its own handler
+// and Android view.
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Maui.Controls;
@@ -23,6 +24,12 @@ namespace DevExpress.Maui.Core
 namespace DevExpress.Maui.Core.Internal
 {
     public interface IPickerContainerActualAppearance { }
+    public interface IAppearanceOwner { }
+    /// <summary>The look an owner is shown with (the derived appearance says what it reads).</summary>
+    public abstract class ActualAppearanceBase
+    {
+        protected ActualAppearanceBase(IAppearanceOwner owner) { }
+    }
     public interface IPickerContentViewModel { }
 
     public class PickerContainerTracker
