@@ -285,9 +285,10 @@ public static class EvsanixBarcodeCapture
             p.GetRequiredParameter<SparkScan>("sparkScan"), p.GetRequiredParameter<SparkScanViewSettings>("settings")));
 
         // Find mode, its items, feedback and view.
-        Container.Register<IBarcodeFindStatic>(() => new FindProxies.BarcodeFindProxy(null));
+        Container.Register<IBarcodeFindStatic>(() => new FindProxies.BarcodeFindStaticProxy());
         Container.Register<IBarcodeFindSettings>(() => new FindProxies.BarcodeFindSettingsProxy());
-        Container.Register<IBarcodeFind>((ParameterDictionary p) => new FindProxies.BarcodeFindProxy(p.GetRequiredParameter<BarcodeFindSettings>("settings")));
+        Container.Register<IBarcodeFind>((ParameterDictionary p) => new FindProxies.BarcodeFindProxy(
+            (FindProxies.BarcodeFindSettingsProxy)p.GetRequiredParameter<BarcodeFindSettings>("settings").Implementation));
         Container.Register<IBarcodeFindItem>((ParameterDictionary p) => new FindProxies.BarcodeFindItemProxy(
             p.GetRequiredParameter<BarcodeFindItemSearchOptions>("searchOptions"), p.GetParameter<BarcodeFindItemContent>("content")));
         Container.Register<IBarcodeFindItemContent>((ParameterDictionary p) => new FindProxies.BarcodeFindItemContentProxy(

@@ -233,12 +233,45 @@ namespace Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android
     {
         string TransformBarcodeDataProxy(string data);
     }
+
+    /// <summary>The Java find listener that the mode's search events share: it raises them for its mode.</summary>
+    internal sealed class BarcodeFindListenerImplementor(BarcodeFind sender) : Java.Lang.Object, IBarcodeFindListenerProxy
+    {
+        public EventHandler OnSearchStartedHandler;
+        public EventHandler<BarcodeFindEventArgs> OnSearchPausedHandler;
+        public EventHandler<BarcodeFindEventArgs> OnSearchStoppedHandler;
+        public void OnSearchStarted() => OnSearchStartedHandler?.Invoke(sender, EventArgs.Empty);
+        public void OnSearchPaused(ICollection<BarcodeFindItemProxy> foundItems) => OnSearchPausedHandler?.Invoke(sender, new(foundItems.Select(i => i.Owner).ToList()));
+        public void OnSearchStopped(ICollection<BarcodeFindItemProxy> foundItems) => OnSearchStoppedHandler?.Invoke(sender, new(foundItems.Select(i => i.Owner).ToList()));
+        public void OnSessionUpdated(IBarcodeFindSession session) { }
+
+        public static bool IsEmpty(BarcodeFindListenerImplementor value) =>
+            value.OnSearchStartedHandler == null && value.OnSearchPausedHandler == null && value.OnSearchStoppedHandler == null;
+    }
+
+    /// <summary>The Java find listener made for one app listener; IBarcodeFindListener declares no callbacks, so it hands none on.</summary>
+    internal sealed class BarcodeFindListenerRedirector(IBarcodeFindListener listener) : Java.Lang.Object, IBarcodeFindListenerProxy
+    {
+        public IBarcodeFindListener Listener { get; } = listener;
+        public void OnSearchStarted() { }
+        public void OnSearchPaused(ICollection<BarcodeFindItemProxy> foundItems) { }
+        public void OnSearchStopped(ICollection<BarcodeFindItemProxy> foundItems) { }
+        public void OnSessionUpdated(IBarcodeFindSession session) { }
+    }
 }
 
 namespace Com.Evsanix.Datacapture.Barcode.Internal.Module.Find.Capture
 {
-    /// <summary>The native core's find session, which the Java find session wraps.</summary>
+    /// <summary>The native core's find session, mode and settings, which the Java ones wrap.</summary>
     internal sealed class NativeBarcodeFindSession : Java.Lang.Object { }
+    internal sealed class NativeBarcodeFind : Java.Lang.Object { }
+    internal sealed class NativeBarcodeFindSettings : Java.Lang.Object { }
+
+    /// <summary>The native core's transformer, which the Java BarcodeFind subclasses to wrap the app's transformer.</summary>
+    internal abstract class NativeBarcodeFindTransformer(System.IntPtr javaReference, JniHandleOwnership transfer) : Java.Lang.Object(javaReference, transfer)
+    {
+        public abstract string TransformBarcodeData(string transformBarcodeData);
+    }
 }
 
 namespace Evsanix.DataCapture.Barcode.Spark.UI

@@ -1,7 +1,8 @@
-// Stand-in for the barcode engine's find mode: the JNI peers behind BarcodeFind, its settings, items,
-// feedback and the BarcodeFindView with its settings. Plain: objects keep what is set on them and the
-// mode keeps its item list and search state. The licence check (see the core stand-in) refuses every
-// key, so no frame is decoded and no item is ever found or reported to the listeners.
+// Stand-in for the barcode engine's find mode: the Java BarcodeFind's static side and the JNI peers
+// behind BarcodeFind's items, feedback and the BarcodeFindView with its settings (the mode and its
+// settings are 004's own peers). Plain: objects keep what is set on them. The licence check (see the
+// core stand-in) refuses every key, so no frame is decoded and no item is ever found or reported to
+// the listeners.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -19,54 +20,14 @@ using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Common.Geometry;
 using Evsanix.DataCapture.Core.Internal.Engine;
 using Evsanix.DataCapture.Core.Source;
-using BatchProxies = Evsanix.DataCapture.Barcode.Batch.Capture.Platform.Android;
 using CoreFeedback = Evsanix.DataCapture.Core.Common.Feedback.Feedback;
 
 namespace Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android
 {
-    internal sealed class BarcodeFindProxy(BarcodeFindSettings settings) : EngineObject<BarcodeFind>, IBarcodeFind, IBarcodeFindStatic
+    /// <summary>The Java BarcodeFind's static side: its recommended camera settings are the engine's defaults.</summary>
+    internal sealed class BarcodeFindStaticProxy : IBarcodeFindStatic
     {
-        readonly List<IBarcodeFindListener> listeners = new();
-        public BarcodeFindSettings Settings { get; private set; } = settings;
-        public BarcodeFindFeedback Feedback { get; set; } = BarcodeFindFeedback.DefaultFeedback;
-        public bool Enabled { get; set; } = true;
-        public DataCaptureContext Context { get; set; }
-        public ICollection<BarcodeFindItem> Items { get; private set; } = new List<BarcodeFindItem>();
-        public IBarcodeFindTransformer Transformer { get; private set; }
-        public bool Searching { get; private set; }
         public CameraSettings GetRecommendedCameraSettings() => new();
-        public PlatformSafeWrapper<IDataCaptureMode> GetPlatformSafeWrapper() => new(this);
-        public Task ApplySettingsAsync(BarcodeFindSettings settings) { Settings = settings; return Task.CompletedTask; }
-        public void AddListener(IBarcodeFindListener listener) { if (!listeners.Contains(listener)) listeners.Add(listener); }
-        public void RemoveListener(IBarcodeFindListener listener) => listeners.Remove(listener);
-        public void SetItemList(ICollection<BarcodeFindItem> items) => Items = new List<BarcodeFindItem>(items);
-        public void SetTransformer(IBarcodeFindTransformer transformer) => Transformer = transformer;
-
-        public void Start()
-        {
-            Searching = true;
-            SearchStarted?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void Pause() => Searching = false;
-        public void Stop() => Searching = false;
-        public event EventHandler SearchStarted;
-        public event EventHandler<BarcodeFindEventArgs> SearchPaused;
-        public event EventHandler<BarcodeFindEventArgs> SearchStopped;
-    }
-
-    internal sealed class BarcodeFindSettingsProxy : EngineObject<BarcodeFindSettings>, IBarcodeFindSettings
-    {
-        readonly BatchProxies.BarcodeBatchSettingsProxy symbologies = new();
-        readonly PropertyBag bag = new();
-        public ICollection<Symbology> EnabledSymbologies => symbologies.EnabledSymbologies;
-        public SymbologySettings GetSymbologySettings(Symbology symbology) => symbologies.GetSymbologySettings(symbology);
-        public void EnableSymbologies(ICollection<Symbology> list) => symbologies.EnableSymbologies(list);
-        public void EnableSymbology(Symbology symbology, bool enabled) => symbologies.EnableSymbology(symbology, enabled);
-        public void SetProperty(string name, object value) => bag.SetProperty(name, value);
-        public object GetProperty(string name) => bag.GetProperty(name);
-        public T GetProperty<T>(string name) => bag.GetProperty<T>(name);
-        public bool TryGetProperty<T>(string name, out T result) => bag.TryGetProperty(name, out result);
     }
 
     internal sealed class BarcodeFindItemProxy(BarcodeFindItemSearchOptions searchOptions, BarcodeFindItemContent content)

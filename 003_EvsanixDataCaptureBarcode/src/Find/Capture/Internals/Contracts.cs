@@ -17,6 +17,8 @@ namespace Evsanix.DataCapture.Barcode.Find.Capture.Internals
 {
     internal interface IBarcodeFind : IOwnedBy<BarcodeFind>, IDataCaptureMode
     {
+        PlatformSafeWrapper<IDataCaptureMode> IDataCaptureMode.GetPlatformSafeWrapper() => new(this);
+
         BarcodeFindFeedback Feedback { get; set; }
 
         bool Enabled { get; set; }

@@ -23,6 +23,7 @@ using Evsanix.DataCapture.Barcode.Find.Feedback.Platform.Android;
 using Evsanix.DataCapture.Core.Capture;
 using Evsanix.DataCapture.Core.Capture.Platform.Android;
 using Evsanix.DataCapture.Common.Internals;
+using EventHelper = Evsanix.DataCapture.Common.Internals.EventHelper;
 using Evsanix.DataCapture.Core.Source.Platform.Android;
 
 namespace Evsanix.DataCapture.Barcode.Find.Capture.Platform.Android;

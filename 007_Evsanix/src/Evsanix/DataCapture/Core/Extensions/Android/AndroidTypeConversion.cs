@@ -80,6 +80,19 @@ namespace Evsanix.DataCapture.Core.Extensions.Android
       return returnValue;
     }
     
+    public static JavaObject ConvertToNative<T>(T value)
+    {
+      return value switch
+      {
+        bool b => new Java.Lang.Boolean(b),
+        int i => Integer.ValueOf(i),
+        float f => new Java.Lang.Float(f),
+        double d => new Java.Lang.Double(d),
+        string s => new Java.Lang.String(s),
+        _ => throw new ArgumentException($"Could not convert {typeof(T).Name} to Java.Lang.Object type")
+      };
+    }
+
     public static bool TryConvertFromNative<T>(this JavaObject value, out T result)
     {
       result = default;
