@@ -140,11 +140,11 @@ public static class EvsanixBarcodeCapture
         Container.Register<ICameraStatic>(() => cameraStatic);
         Container.Register<ICameraSettings>(() => new CameraSettingsProxy());
         Container.Register<ICamera>(Camera.DefaultRegistrar, () => new CameraProxy(CameraPosition.WorldFacing));
-        Container.Register<ICamera>(Camera.WithSettingsRegistrar, (ParameterDictionary p) => new CameraProxy(CameraPosition.WorldFacing));
+        Container.Register<ICamera>(Camera.WithSettingsRegistrar, (ParameterDictionary p) => new CameraProxy(CameraPosition.WorldFacing, p.GetParameter<CameraSettings>("settings")));
         Container.Register<ICamera>(Camera.WithPositionRegistrar,
             (ParameterDictionary p) => new CameraProxy(p.GetRequiredParameter<CameraPosition>("position")));
         Container.Register<ICamera>(Camera.WithPositionAndSettingsRegistrar,
-            (ParameterDictionary p) => new CameraProxy(p.GetRequiredParameter<CameraPosition>("position")));
+            (ParameterDictionary p) => new CameraProxy(p.GetRequiredParameter<CameraPosition>("position"), p.GetParameter<CameraSettings>("settings")));
 
         // View and brushes.
         Container.Register<IDataCaptureView>(nameof(IDataCaptureView),
@@ -198,8 +198,10 @@ public static class EvsanixBarcodeCapture
         Container.Register<ISymbologyDescriptionStatic>(() => new CaptureProxies.SymbologyDescriptionProxy(default));
         Container.Register<ISymbologyDescription>(SymbologyDescription.WithSymbologyRegistrar, (ParameterDictionary p) => new CaptureProxies.SymbologyDescriptionProxy(p.GetRequiredParameter<Symbology>("symbology")));
         Container.Register<ISymbologyDescription>(SymbologyDescription.WithIdentifierRegistrar, (ParameterDictionary p) => CaptureProxies.SymbologyDescriptionProxy.FromIdentifier(p.GetRequiredParameter<string>("identifier")));
-        Container.Register<IArucoDictionary>(ArucoDictionary.WithPresetRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy());
-        Container.Register<IArucoDictionary>(ArucoDictionary.WithMarkersRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy());
+        Container.Register<IArucoDictionary>(ArucoDictionary.WithPresetRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy(
+            p.GetRequiredParameter<ArucoDictionaryPreset>("preset"), 0, null));
+        Container.Register<IArucoDictionary>(ArucoDictionary.WithMarkersRegistrar, (ParameterDictionary p) => new CaptureProxies.ArucoDictionaryProxy(
+            null, p.GetRequiredParameter<int>("markerSize"), p.GetRequiredParameter<System.Collections.Generic.IList<ArucoMarker>>("markers")));
         Container.Register<IArucoMarker>("ArucoMarker", (ParameterDictionary p) => new CaptureProxies.ArucoMarkerProxy(p.GetRequiredParameter<int>("markerSize"), p.GetRequiredParameter<byte[]>("markerData")));
 
         // Batch mode and its overlays.

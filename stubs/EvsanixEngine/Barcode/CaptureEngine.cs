@@ -98,7 +98,14 @@ namespace Evsanix.DataCapture.Barcode.Capture.Platform.Android
         public ICollection<SymbologyDescription> GetAll() => Enum.GetValues<Symbology>().Select(s => new SymbologyDescription(s)).ToList();
     }
 
-    internal sealed class ArucoDictionaryProxy : EngineObject<ArucoDictionary>, IArucoDictionary { }
+    /// <summary>A dictionary of square markers: a preset's, or the markers of one size that it is made with.</summary>
+    internal sealed class ArucoDictionaryProxy(ArucoDictionaryPreset? preset, int markerSize, IList<ArucoMarker> markers)
+        : EngineObject<ArucoDictionary>, IArucoDictionary
+    {
+        public ArucoDictionaryPreset? Preset => preset;
+        public int MarkerSize => markerSize;
+        public IList<ArucoMarker> Markers => markers;
+    }
 
     internal sealed class ArucoMarkerProxy(int size, byte[] data) : EngineObject<ArucoMarker>, IArucoMarker
     {

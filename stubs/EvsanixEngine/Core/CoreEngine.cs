@@ -189,19 +189,20 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
 {
     using Evsanix.DataCapture.Core.Internal.Engine;
 
-    /// <summary>A camera that changes state on request; it has no sensor, so it outputs no frames.</summary>
+    /// <summary>A camera that changes state on request and keeps the settings applied to it; it has no sensor, so it outputs no frames.</summary>
     internal sealed class CameraProxy : Java.Lang.Object, ICamera
     {
         readonly List<IFrameSourceListener> listeners = new();
         readonly List<ITorchListener> torchListeners = new();
         TorchState torch = TorchState.Off;
 
-        public CameraProxy(Source.CameraPosition position) { Position = position; }
+        public CameraProxy(Source.CameraPosition position, CameraSettings settings = null) { Position = position; Settings = settings; }
 
         public Camera Owner { get; set; }
         public Source.FrameSourceState DesiredState { get; private set; } = Source.FrameSourceState.Off;
         public Source.FrameSourceState CurrentState { get; private set; } = Source.FrameSourceState.Off;
         public Source.CameraPosition Position { get; }
+        public CameraSettings Settings { get; private set; }
         public bool TorchAvailable => false;
 
         public TorchState DesiredTorchState
@@ -216,7 +217,7 @@ namespace Evsanix.DataCapture.Core.Source.Platform.Android
             }
         }
 
-        public Task ApplySettingsAsync(CameraSettings settings) => Task.CompletedTask;
+        public Task ApplySettingsAsync(CameraSettings settings) { Settings = settings; return Task.CompletedTask; }
 
         public void AddListener(IFrameSourceListener listener) { if (!listeners.Contains(listener)) listeners.Add(listener); }
         public void RemoveListener(IFrameSourceListener listener) => listeners.Remove(listener);
