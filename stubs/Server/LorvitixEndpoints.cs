@@ -124,6 +124,24 @@ public static partial class ServerApp
             }
             return true;
         });
+        // Names the code does not give (README): the stores, offers and news pages' lists.
+        h["Lorvitix/GetStores"] = (b, _) => st.Stores.Select(s =>
+        {
+            var row = new Dictionary<string, object>
+            {
+                ["Storeid"] = s.Storeid, ["StoreDescr"] = s.Descr, ["City"] = s.City, ["Zip"] = s.Zip, ["Phone"] = s.Phone ?? "-",
+                ["Langitude"] = s.Langitude, ["Longitude"] = s.Longitude,
+            };
+            foreach (var f in s.Facilities) row[f] = true;
+            return row;
+        }).ToList();
+        h["Lorvitix/GetOffers"] = (b, _) => st.Items.Where(i => i.OfferId != 0)
+            .Select(i => new { Itemcode = i.Code, ItemDescr = i.Descr, i.OfferDescr, i.Discount, i.StartPrice, PosPrice = i.Price }).ToList();
+        h["Lorvitix/GetNews"] = (b, _) => News(st, "news");
+        h["Lorvitix/GetContests"] = (b, _) => News(st, "contest");
+        // Live better: the health articles by category, each category with the photo of its latest article.
+        h["Lorvitix/GetLiveBetterNews"] = (b, _) => News(st, "health").GroupBy(n => n.KategoryDescr)
+            .Select(g => new { KategoryDescr = g.Key, Photoname = g.First().PhotoData, HealthNewsArticleItems = g.ToList() }).ToList();
         h["Wallet"] = (b, http) =>
         {
             var c = st.ByCard(S(b, "CustomerId"));
@@ -158,6 +176,10 @@ public static partial class ServerApp
             HeaderList = HeaderList(st, c),
         };
     }
+
+    /// <summary>One kind of article, latest first.</summary>
+    static List<News> News(DataStore st, string kind) =>
+        st.News.Where(n => n.Kind == kind).OrderByDescending(n => n.Insertdate, StringComparer.Ordinal).ToList();
 
     static object Lists(DataStore st, Customer c) => new { Token = (string)null, IfServiceOk = true, ServiceResponse = "", Header = (object)null, HeaderList = HeaderList(st, c) };
 

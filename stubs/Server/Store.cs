@@ -53,7 +53,8 @@ public class Recipe
 
 public class Transaction { public string CustomerID, TransactionID, Saledate; public decimal Amount; public int Points, Storeid; public List<SaleLine> Lines = new(); }
 public class SaleLine { public string Itemcode; public decimal Qty, Amount; }
-public class Store { public int Storeid; public string Descr, Address, City, Zip; }
+public class Store { public int Storeid; public string Descr, Address, City, Zip, Phone, Langitude, Longitude; public List<string> Facilities = new(); }
+public class News { public int Id; public string Kind, KategoryDescr, NewsHeader, Insertdate, PhotoData; }
 public class Carousel { public int Id, Part; public string ItemTitle, ItemLink, ItemLinkS, ItemOpenLink; }
 public class Coupon { public string CouponID, Descr, Discount, Condition, ToDate, Team; }
 
@@ -79,6 +80,7 @@ public class DataStore
     public List<ShopList> Lists = new();
     public List<Recipe> Recipes = new();
     public List<Store> Stores = new();
+    public List<News> News = new();
     public List<string> Zips = new();
     public List<Carousel> Carousel = new();
 
