@@ -5,13 +5,21 @@ using ObdeVio.ViewModels;
 
 namespace ObdeVio.LorvitixViews;
 
-// What the stores page names and its pieces do not hold: its view model, going back, the list's row template, a store chosen
+// What the stores page names and its pieces do not hold: its view model, going back, loading the stores, the list's row template, a store chosen
 // from the list, and the alert it shows.
 public partial class LorvitixStoresPage
 {
     StoresPageViewModel ViewModel => (StoresPageViewModel)BindingContext;
 
     async void OnBackPressed(object sender, TappedEventArgs e) => await Shell.Current.Navigation.PopAsync();
+
+    /// <summary>The stores come from the server each time the page shows; the map gets their pins.</summary>
+    protected override async void OnAppearing()
+    {
+        base.OnAppearing();
+        await ViewModel.LoadStores();
+        SegControl_ValueChanged(SegControl, new Plugin.Maui.SegmentedControl.ValueChangedEventArgs(SegControl.SelectedSegment));
+    }
 
     object LoadStoreItemTemplate() => new tt { root = this }.LoadDataTemplate();
 

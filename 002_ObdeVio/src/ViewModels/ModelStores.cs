@@ -1,6 +1,9 @@
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
+using ObdeVio.Data;
+using ObdeVio.DataContracts;
+using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels
 {
@@ -365,6 +368,27 @@ namespace ObdeVio.ViewModels
 
         /// <summary>The zoom level the map returns to after coming too close.</summary>
         public void MoveToRegionAfter(int zoomLevel) => CurrentLocation = new StoreMapPosition { ZoomLevel = zoomLevel };
+
+        /// <summary>The stores (L:GetStores), nearest first, each with its distance from where the user is.</summary>
+        public async Task LoadStores()
+        {
+            IsBusy = true;
+            try
+            {
+                var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetStores",
+                    Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
+                var stores = Singleton<JSonHandler>.Instance.Deserialize<List<StoreItem>>(json) ?? new List<StoreItem>();
+                foreach (var store in stores)
+                    store.StoreKillometersFromMyLoc = Location.CalculateDistance(MyCurrentLocation, store.Draw[0].Lat, store.Draw[0].Lon, DistanceUnits.Kilometers);
+                StoreItems = new ObservableCollection<StoreItem>(stores.OrderBy(s => s.StoreKillometersFromMyLoc));
+                CountStores = $"{StoreItems.Count} καταστήματα";
+            }
+            catch (Exception ex)
+            {
+                AppConstants._firebaseCrashlyticsService.Log(ex);
+            }
+            IsBusy = false;
+        }
     }
 
 
