@@ -111,7 +111,7 @@ public partial class LiveBetterNewsPage : ContentPage
 				VerticalOptions = LayoutOptions.Start,
 				HorizontalOptions = LayoutOptions.StartAndExpand
 			};
-			dateLabel.SetBinding(Label.TextProperty, "insertdate");
+			dateLabel.SetBinding(Label.TextProperty, "Insertdate");
 			Grid.SetColumn(dateLabel, 1);
 			textStack.Children.Add(dateLabel);
 

@@ -210,6 +210,8 @@ public partial class LiveBetterNewsPage : ContentPage
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
+		var bin = (LorvitixNewsViewModel)BindingContext;
+		if (bin.NewsItems.Count == 0) await bin.LoadNews("GetLiveBetterNews");
 		if (string.IsNullOrEmpty(articleId)) return;
 		var id = articleId;
 		articleId = null;
@@ -220,7 +222,7 @@ public partial class LiveBetterNewsPage : ContentPage
 
 	object CreateNewsItemView() => new ow { root = this }.LoadDataTemplate();
 
-	void NewTapped(object sender, TappedEventArgs e) => OpenArticle(e.Parameter);
+	void NewTapped(object sender, TappedEventArgs e) => ((LorvitixNewsViewModel)BindingContext).ShowCategory((NewsItem)e.Parameter);
 
 	void HealthNewTapped(object sender, TappedEventArgs e) => OpenArticle(e.Parameter);
 

@@ -8,11 +8,13 @@ namespace ObdeVio.LorvitixViews;
 public partial class LorvitixNewsPage : ContentPage
 {
 	readonly LorvitixNewsViewModel bin = new LorvitixNewsViewModel();
+	readonly string endpoint;
 
-	public LorvitixNewsPage() : this("Νέα") { }
+	public LorvitixNewsPage() : this("Νέα", "GetNews") { }
 
-	protected LorvitixNewsPage(string title)
+	protected LorvitixNewsPage(string title, string endpoint)
 	{
+		this.endpoint = endpoint;
 		AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
 		Shell.SetNavBarIsVisible(this, false);
 		BackgroundColor = Colors.White;
@@ -33,5 +35,11 @@ public partial class LorvitixNewsPage : ContentPage
 			return row;
 		});
 		Content = new Grid { Children = { header, list } };
+	}
+
+	protected override async void OnAppearing()
+	{
+		base.OnAppearing();
+		if (bin.NewsItems.Count == 0) await bin.LoadNews(endpoint);
 	}
 }

@@ -1,8 +1,12 @@
 using System.Collections.ObjectModel;
+using ObdeVio.Data;
+using ObdeVio.DataContracts;
+using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels;
 
-/// <summary>The news pages' lists (LiveBetterNewsPage, LorvitixNewsPage, ContestsNewsPage): the app names no endpoint for them, so they hold what is added.</summary>
+/// <summary>The news pages' lists (LiveBetterNewsPage, LorvitixNewsPage, ContestsNewsPage): each page's articles from its own
+/// endpoint (L:GetNews, L:GetContests; L:GetLiveBetterNews gives categories holding their articles).</summary>
 public class LorvitixNewsViewModel : BaseViewModel
 {
 	bool isHealthFirstCat;
@@ -15,13 +19,44 @@ public class LorvitixNewsViewModel : BaseViewModel
 		get => isHealthFirstCat;
 		set { if (isHealthFirstCat != value) { isHealthFirstCat = value; OnPropertyChanged(); } }
 	}
+
+	/// <summary>The page's list from a Lorvitix endpoint.</summary>
+	public async Task LoadNews(string endpoint)
+	{
+		IsBusy = true;
+		try
+		{
+			var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + endpoint,
+				Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
+			NewsItems.Clear();
+			foreach (var item in Singleton<JSonHandler>.Instance.Deserialize<List<NewsItem>>(json) ?? new List<NewsItem>())
+				NewsItems.Add(item);
+		}
+		catch (Exception ex)
+		{
+			AppConstants._firebaseCrashlyticsService.Log(ex);
+		}
+		IsBusy = false;
+	}
+
+	/// <summary>A category's articles in the health list.</summary>
+	public void ShowCategory(NewsItem category)
+	{
+		HealthNewsItems.Clear();
+		foreach (var article in category.HealthNewsArticleItems ?? new List<NewsItem>())
+			HealthNewsItems.Add(article);
+		IsHealthFirstCat = true;
+	}
 }
 
-/// <summary>A news article as the news templates bind it.</summary>
+/// <summary>A news article as the news templates bind it; in the live-better list, a category holding its articles.</summary>
 public class NewsItem
 {
 	public string Id { get; set; }
 	public string NewsHeader { get; set; }
 	public string Insertdate { get; set; }
 	public string PhotoData { get; set; }
+	public string KategoryDescr { get; set; }
+	public string Photoname { get; set; }
+	public List<NewsItem> HealthNewsArticleItems { get; set; }
 }
