@@ -108,15 +108,26 @@ public class ContentTests
         Assert.DoesNotContain(Basket, b => b.Itemcode == "1000201");
     }
 
-    [Fact] // Job 16: the stores page switches from the map to the list; the store hours page.
+    [Fact] // Job 16: the stores page shows the stores on the map and in its list; the store hours page.
     public void Stores_SwitchToTheListAndHours()
     {
         using var app = Start();
         FromMore(app, "Καταστήματα");
         var page = app.WaitForPage<LorvitixStoresPage>();
+        // The seed's stores: a pin for each on the map; a pin tapped shows the store.
+        var map = Microsoft.Maui.VisualTreeElementExtensions.GetVisualTreeDescendants(page).OfType<Microsoft.Maui.Controls.Maps.Map>().Single();
+        Assert.True(app.System.WaitFor(() => map.Pins.Count == ServerApp.Data.Stores.Count), app.System.Show());
+        map.Pins.Single(p => p.Label == "Lorvitix Κέντρο").SendMarkerClick();
+        Shows(app, "2310222333");
+        app.System.Back();
+        app.WaitForPage<LorvitixStoresPage>();
         app.System.Tap("Λίστα");
         Assert.True(app.System.WaitFor(() => ((StoresPageViewModel)page.BindingContext).ListSegment));
         Assert.Contains("Πλησιέστερα Καταστήματα", app.System.Show());
+        // Nearest first (the user is in Athens); one tapped in the list is shown on the map.
+        Assert.Equal("Lorvitix Σύνταγμα", ((StoresPageViewModel)page.BindingContext).StoreItems[0].StoreDescr);
+        app.System.Tap("Lorvitix Σύνταγμα");
+        Assert.True(app.System.WaitFor(() => !((StoresPageViewModel)page.BindingContext).ListSegment && Math.Abs(map.VisibleRegion.Center.Latitude - 37.976) < 0.001));
         app.System.Back();
         app.System.Tap("Ωράριο καταστημάτων");
         app.WaitForPage<LorvitixStoreHoursPage>();
@@ -145,6 +156,51 @@ public class ContentTests
         }
         app.System.Tap("Φυλλάδια");
         app.WaitForPage<LorvitixFlyersPage>();
+    }
+
+    [Fact] // Jobs 3, 17: the home quick menu's "προσφορές" lists the shop's offers.
+    public void Offers_FromTheHomeQuickMenu()
+    {
+        using var app = Start();
+        app.WaitForPage<MainPage>();
+        app.System.Tap("προσφορές");
+        app.WaitForPage<LorvitixOffersPage>();
+        Shows(app, "Μήλα Στάρκιν");
+        Assert.Contains("Προσφορά εβδομάδας -22%", app.System.Show());
+    }
+
+    [Fact] // Job 17: the news list opens an article; the contests page lists the contests alone.
+    public void News_OpenAnArticle_ContestsListTheirOwn()
+    {
+        using var app = Start();
+        FromMore(app, "Τα νέα μας");
+        app.WaitForPage<LorvitixNewsPage>();
+        Shows(app, "Διπλοί πόντοι κάθε Τετάρτη");
+        app.System.Tap("Διπλοί πόντοι κάθε Τετάρτη");
+        var article = app.WaitForPage<LorvitixNewsArticlePage>();
+        Assert.EndsWith("id=2", ((VisaViewModel)article.BindingContext).SourceUrl);
+        app.System.Back();
+        app.System.Back();
+        app.WaitForPage<MorePage>();
+        app.System.Tap("Διαγωνισμοί");
+        app.WaitForPage<ContestsNewsPage>();
+        Shows(app, "Κερδίστε ένα καλάθι Χριστουγέννων");
+        Assert.DoesNotContain("Διπλοί πόντοι", app.System.Show());
+    }
+
+    [Fact] // Job 17: live better lists its categories; one opens its articles, an article opens.
+    public void LiveBetter_CategoryThenArticle()
+    {
+        using var app = Start();
+        FromMore(app, "Ζούμε καλύτερα");
+        app.WaitForPage<LiveBetterNewsPage>();
+        Shows(app, "Άσκηση");
+        app.System.Tap("Διατροφή");
+        Shows(app, "Διαβάστε Περισσότερα");
+        Assert.DoesNotContain("Άσκηση", app.System.Show());
+        app.System.Tap("Πρωινό με φρούτα εποχής");
+        var article = app.WaitForPage<LorvitixNewsArticlePage>();
+        Assert.EndsWith("id=7", ((VisaViewModel)article.BindingContext).SourceUrl);
     }
 
     [Fact] // A tapped notification for one live-better article ("health/ID") opens the article over the news list.
