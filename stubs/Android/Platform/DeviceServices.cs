@@ -1,13 +1,18 @@
 // Stand-in for the Android implementations of MAUI's device services, which plain net10.0 leaves
 // unimplemented: preferences kept in a file, an online connection, the device (a phone, or a tablet
-// when OBDEVIO_DEVICE=tablet), the app's package, a vibrator, and a launcher that records what it opens.
-// They are installed through MAUI's own SetDefault/SetCurrent hooks.
+// when OBDEVIO_DEVICE=tablet), the app's package, a vibrator, a launcher that records what it opens (links,
+// maps, the dialler), and the runtime permissions (granted as the app's manifest asks for them).
+// They are installed through MAUI's own SetDefault/SetCurrent hooks; Permissions has none (see DevicePermissions).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
+using HarmonyLib;
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
@@ -34,6 +39,9 @@ namespace Android.App
             Hook(typeof(Microsoft.Maui.ApplicationModel.Launcher), "SetDefault", Launcher);
             Hook(typeof(Microsoft.Maui.ApplicationModel.Browser), "SetDefault", Launcher);
             Hook(typeof(Vibration), "SetDefault", new Vibrator());
+            Hook(typeof(Map), "SetDefault", Launcher);
+            Hook(typeof(PhoneDialer), "SetDefault", Launcher);
+            DevicePermissions.Install();
         }
 
         static void Hook(Type owner, string method, object implementation) =>
@@ -117,8 +125,39 @@ namespace Android.App
         public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
     }
 
-    /// <summary>Opens nothing: keeps each address that the app asks the system to open.</summary>
-    public sealed class RecordingLauncher : ILauncher, IBrowser
+    /// <summary>The runtime permissions: the device grants what the app's manifest (AndroidManifest.xml, beside the app
+    /// as in its package) asks for, and a request is answered the same. MAUI's Permissions offers no SetDefault hook
+    /// (each permission's platform base class answers), so that base class's two answers are patched (Lib.Harmony).</summary>
+    static class DevicePermissions
+    {
+        /// <summary>The Android permission behind each MAUI permission that the app checks.</summary>
+        static readonly Dictionary<Type, string> AndroidNames = new() { [typeof(Permissions.Camera)] = "android.permission.CAMERA" };
+
+        static HashSet<string> declared;
+
+        public static void Install()
+        {
+            if (declared != null) return;
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            declared = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root
+                .Elements("uses-permission").Select(p => (string)p.Attribute(android + "name")).ToHashSet();
+            var answer = new HarmonyMethod(typeof(DevicePermissions).GetMethod(nameof(Answer), BindingFlags.Static | BindingFlags.NonPublic));
+            var harmony = new Harmony("Android.App.DevicePermissions");
+            harmony.Patch(typeof(Permissions.BasePlatformPermission).GetMethod("CheckStatusAsync"), prefix: answer);
+            harmony.Patch(typeof(Permissions.BasePlatformPermission).GetMethod("RequestAsync"), prefix: answer);
+        }
+
+        /// <summary>Granted when the manifest asks for the permission, else denied (in place of the unimplemented body).</summary>
+        static bool Answer(Permissions.BasePlatformPermission __instance, ref Task<PermissionStatus> __result)
+        {
+            __result = Task.FromResult(AndroidNames.TryGetValue(__instance.GetType(), out var name) && declared.Contains(name) ? PermissionStatus.Granted : PermissionStatus.Denied);
+            return false;
+        }
+    }
+
+    /// <summary>Opens nothing: keeps each address that the app asks the system to open (a map as Android's geo: address,
+    /// the dialler as tel:).</summary>
+    public sealed class RecordingLauncher : ILauncher, IBrowser, IMap, IPhoneDialer
     {
         public List<string> Opened { get; } = new();
         public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
@@ -126,5 +165,15 @@ namespace Android.App
         public Task<bool> OpenAsync(OpenFileRequest request) { lock (Opened) Opened.Add(request.File?.FullPath); return Task.FromResult(true); }
         public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
         public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) => OpenAsync(uri);
+
+        public Task OpenAsync(double latitude, double longitude, MapLaunchOptions options) =>
+            OpenAsync(new Uri(FormattableString.Invariant($"geo:{latitude},{longitude}?q={latitude},{longitude}({options?.Name})")));
+        public Task OpenAsync(Microsoft.Maui.Devices.Sensors.Placemark placemark, MapLaunchOptions options) =>
+            OpenAsync(new Uri("geo:0,0?q=" + Uri.EscapeDataString(string.Join(" ", new[] { placemark.Thoroughfare, placemark.Locality, placemark.PostalCode, placemark.CountryName }.Where(p => !string.IsNullOrEmpty(p))))));
+        public async Task<bool> TryOpenAsync(double latitude, double longitude, MapLaunchOptions options) { await OpenAsync(latitude, longitude, options); return true; }
+        public async Task<bool> TryOpenAsync(Microsoft.Maui.Devices.Sensors.Placemark placemark, MapLaunchOptions options) { await OpenAsync(placemark, options); return true; }
+
+        public bool IsSupported => true;
+        public void Open(string number) => OpenAsync(new Uri("tel:" + number));
     }
 }
