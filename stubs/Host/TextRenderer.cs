@@ -124,11 +124,26 @@ public sealed class TextRenderer
         var textProperty = element.GetType().GetProperty("Text", typeof(string)) ?? element.GetType().GetProperty("Label", typeof(string)); // a control's caption
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
             return $"{kind}{tag}: {text.Trim()}";
-        // A button that shows only an icon font's glyph (the suite's DXButton Icon, an ImageButton): the glyph is what the user sees.
-        if (element.GetType().GetProperties().FirstOrDefault(p => p.Name is "Icon" or "Source" && p.PropertyType == typeof(ImageSource))?.GetValue(element) is FontImageSource { Glyph: { Length: > 0 } glyph } && IsTappable(element))
-            return $"[{glyph}]{tag}";
+        // A tap target that shows only an icon (the suite's DXButton Icon, an ImageButton, a tapped image or a layout whose one
+        // child is an image): its glyph or its image's file name is what the user sees.
+        if (IsTappable(element) && Icon(element) is { } icon)
+            return $"[{icon}]{tag}";
         if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) return $"[{kind}{tag}]"; // a list item's button may show only a colour
         return null;
+    }
+
+    /// <summary>The icon font's glyph (a private-use one, which a console cannot show, as \uXXXX) or the image file that the
+    /// element shows as its own icon or source, or through its only visible child, an image; else null.</summary>
+    static string Icon(Element element)
+    {
+        var source = element.GetType().GetProperties().FirstOrDefault(p => p.Name is "Icon" or "Source" && p.PropertyType == typeof(ImageSource))?.GetValue(element)
+            ?? ((element is Border border ? new[] { border.Content } : Children(element)).Where(c => c is not VisualElement { IsVisible: false }).ToList() is [Image only] ? only.Source : null);   // a border's outline shape is no content
+        return source switch
+        {
+            FontImageSource { Glyph: { Length: > 0 } glyph } => string.Concat(glyph.Select(c => c is >= '\uE000' and <= '\uF8FF' ? $"\\u{(int)c:X4}" : c.ToString())),
+            FileImageSource { File: { Length: > 0 } file } => file,
+            _ => null,
+        };
     }
 
     string Mark(Element element, string tag) => IsTappable(element) ? $" [tap{tag}]" : tag;

@@ -51,11 +51,6 @@ public class BrowseTests
         return list;
     }
 
-    /// <summary>A tap on a row's part that shows no text (a basket line's delete icon).</summary>
-    static void TapRow(Page page, string handler, object row) =>
-        page.Dispatcher.Dispatch(() => page.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(page, new object[] { page, new TappedEventArgs(row) }));
-
     [Fact]
     public void ACategoryListsItsItemsAndTheBrandFilterNarrowsThem()
     {
@@ -206,8 +201,7 @@ public class BrowseTests
 
         app.System.Tap("badgeBsk");
         var basket = app.WaitForPage<EshopBasketPage>();
-        app.System.Show();   // the lines as laid out on screen
-        TapRow(basket, "RemoveItemFromBasket", AppConstants.UserBasket.Single(i => i.Itemcode == "3000101"));
+        app.System.Tap(@"\uF057");   // the line's delete icon
 
         Assert.True(app.System.WaitFor(() => !AppConstants.UserBasket.Any(i => i.Itemcode == "3000101")));
         Assert.DoesNotContain(ServerApp.Data.ById(Maria).Basket, l => l.Itemcode == "3000101");
