@@ -365,6 +365,8 @@ public partial class App : Application
 
             MakeMoreMenuPageItems();
             GetNotifications();
+            // The intent the app was started with (a tapped notification) is handled once the shell shows its first page.
+            PageAppearing += (_, _) => { if (Shell.Current != null && PendingIntent is { } intent) { PendingIntent = null; MainActivity.HandleIntent(intent); } };
 
 
             ImageService.Instance.Initialize(new Configuration

@@ -1,7 +1,9 @@
 // Part of the host: it plays the Android system for the app. It creates MainApplication (which builds
-// MauiProgram.CreateMauiApp()), then MainActivity with a launcher intent, raises the lifecycle events,
-// delivers app links and notification intents, and does what a user's tap, typing and Back do.
+// MauiProgram.CreateMauiApp()), places the app's home-screen widgets, then MainActivity with a launch intent
+// (the launcher's, or a tapped notification's extras), raises the lifecycle events, delivers app links and
+// notification intents, and does what a user's tap, typing and Back do.
 using System.Reflection;
+using Android.Appwidget;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -28,18 +30,37 @@ public sealed class AndroidSystem
     public Microsoft.Maui.Controls.Application App => (Microsoft.Maui.Controls.Application)Application.Application;
     public Window Window => (Window)Activity.MauiWindow;
 
-    /// <summary>Starts the app as Android does, then lets it settle.</summary>
-    public void Start(Action<string> firstScreen = null)
+    /// <summary>Starts the app as Android does, then lets it settle; with extras, as a tapped notification starts it.</summary>
+    public void Start(Action<string> firstScreen = null, IDictionary<string, string> launchExtras = null)
     {
         MainLooper.Prepare();
         Application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
         Application.OnCreate();
-        Activity = new MainActivity { Intent = new Intent("android.intent.action.MAIN") };
+        PlaceWidgets();
+        Activity = new MainActivity { Intent = IntentOf(launchExtras ?? new Dictionary<string, string>(), "android.intent.action.MAIN") };
         Activity.PerformCreate(null);
         Activity.PerformResume();
         firstScreen?.Invoke(Renderer.Render(Window.Page));
         Settle();
     }
+
+    /// <summary>The app's widgets on the home screen, as a user who added them: the launcher gives each its id and sends
+    /// its provider the update broadcast (once a process: they stay placed).</summary>
+    void PlaceWidgets()
+    {
+        var manager = AppWidgetManager.GetInstance(Application);
+        foreach (var provider in new AppWidgetProvider[] { new ObdeVio.Platforms.Android.WidgetProvider(), new ObdeVio.Platforms.Android.WidgetProviderSmall() })
+        {
+            var type = Java.Lang.Class.FromType(provider.GetType());
+            if (manager.GetAppWidgetIds(new ComponentName(Application, type)).Length > 0) continue;
+            manager.Place(type);
+            provider.OnReceive(Application, new Intent(AppWidgetManager.ActionAppwidgetUpdate));
+        }
+    }
+
+    /// <summary>The home screen's widgets as they read now: the texts of each one's views.</summary>
+    public string Widgets() => string.Concat(AppWidgetManager.GetInstance(Application).Views.OrderBy(w => w.Key)
+        .Select(w => $"-- widget {w.Key}: {string.Join(" | ", w.Value.Texts.Values.Where(t => !string.IsNullOrEmpty(t)))}{Environment.NewLine}"));
 
     Page shown;
 
@@ -176,11 +197,17 @@ public sealed class AndroidSystem
     /// <summary>A tapped notification: Android hands the activity a new intent with the extras.</summary>
     public void DeliverIntent(IDictionary<string, string> extras)
     {
-        var intent = new Intent(extras.TryGetValue("action_name", out var action) ? action : "android.intent.action.VIEW");
+        Activity.PerformNewIntent(IntentOf(extras, "android.intent.action.VIEW"));
+        Settle();
+    }
+
+    /// <summary>An intent with those extras (numbers as int extras); action_name, else the given action, is its action.</summary>
+    static Intent IntentOf(IDictionary<string, string> extras, string action)
+    {
+        var intent = new Intent(extras.TryGetValue("action_name", out var named) ? named : action);
         foreach (var (key, value) in extras.Where(e => e.Key != "action_name"))
             if (int.TryParse(value, out var number)) intent.PutExtra(key, number); else intent.PutExtra(key, value);
-        Activity.PerformNewIntent(intent);
-        Settle();
+        return intent;
     }
 
     static void Invoke(Element element, object item, Element itemsView)

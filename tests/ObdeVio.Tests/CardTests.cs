@@ -35,17 +35,14 @@ public class CardTests
     {
         using var app = new AppSession();
         LogInCard();
-        var widgets = AppWidgetManager.GetInstance(Android.App.Application.Context);
-        var big = widgets.Place(Java.Lang.Class.FromType(typeof(WidgetProvider)));
-        var small = widgets.Place(Java.Lang.Class.FromType(typeof(WidgetProviderSmall)));
+        AppWidgetManager.GetInstance(Android.App.Application.Context).Views.Clear();   // the host placed both at start; not what earlier tests left on them
 
         app.System.WaitFor(() => Shell.Current is AppShell);
         MainThread.BeginInvokeOnMainThread(() => ((AppShell)Shell.Current).SwitchtoTab(2));
         app.WaitForPage<BririLorPage>();
-        Assert.True(app.System.WaitFor(() => widgets.Views.ContainsKey(big) && widgets.Views.ContainsKey(small)));
-        Assert.Contains("Πόντοι κάρτας: 1240", widgets.Views[big].Texts.Values);
-        Assert.Contains("E-voucher: 12.50€", widgets.Views[big].Texts.Values);
-        Assert.Equal("1240", widgets.Views[small].Texts[Resource.Id.widget_points]);
+        Assert.True(app.System.WaitFor(() => app.System.Widgets().Contains("Πόντοι κάρτας: 1240")), app.System.Widgets());
+        Assert.Contains("E-voucher: 12.50€", app.System.Widgets());
+        Assert.Contains("00012345678 | 1240", app.System.Widgets());   // the small one
         Assert.Contains("260", app.System.Show());                      // points still needed for the next 500
 
         app.System.Tap("AddToWalletBtn");
@@ -83,7 +80,7 @@ public class CardTests
         var vm = (CouponsPageViewModel)page.BindingContext;
         Assert.True(app.System.WaitFor(() => vm.CouponList.Count == 1 && !vm.IsBusy));
 
-        vm.ToggleSelected(vm.CouponList[0]);                          // the coupon's tick
+        app.System.Tap("●");                                          // the coupon's tick
         app.System.Tap("Εισαγωγή Επιλεγμένων (1)");
         Assert.True(app.System.WaitFor(() => vm.CouponsListUser.Count == 1 && vm.CouponsSelectedCount == 0));
 
@@ -121,6 +118,7 @@ public class CardTests
         Assert.Same(scanner.BarcodeTracking, ((MatrixScanViewModel)page.BindingContext).BarcodeTracking);
         Assert.Null(scanner.DataCaptureContext.LicenseInfo);             // the key was refused: no frame is processed
         Assert.Equal(AppConstants.ScanningPage.Eshop, AppConstants.FromWhereScan);
+        Assert.True(app.System.WaitFor(() => scanner.CurrentCamera.CurrentState == Evsanix.DataCapture.Core.Source.FrameSourceState.On));   // the manifest's camera permission granted
         Assert.Contains("Στρέψτε την κάμερα", app.System.Show());
     }
 }

@@ -20,6 +20,16 @@ public class StartTests
     }
 
     [Fact]
+    public void ANotificationTappedWhileTheAppWasClosedOpensItsTargetAfterTheStart()
+    {
+        using var app = new AppSession(start: false);
+        app.System.Start(launchExtras: new Dictionary<string, string> { ["action"] = "news" });
+
+        app.WaitForPage<ObdeVio.LorvitixViews.LorvitixNewsPage>();
+        Assert.IsType<AppShell>(app.System.Window.Page);
+    }
+
+    [Fact]
     public void AnAppLinkToTheCardOpensItsTab()
     {
         using var app = new AppSession();
