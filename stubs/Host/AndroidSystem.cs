@@ -36,6 +36,7 @@ public sealed class AndroidSystem
         Application.OnCreate();
         Activity = new MainActivity { Intent = new Intent("android.intent.action.MAIN") };
         Activity.PerformCreate(null);
+        PlatformViews.Context = Activity.MauiContext;
         Activity.PerformResume();
         firstScreen?.Invoke(Renderer.Render(Window.Page));
         Settle();
@@ -113,6 +114,7 @@ public sealed class AndroidSystem
         var (element, _, _) = Renderer.Find(name);
         switch (element)
         {
+            case View view when PlatformViews.Type(view, text): break;
             case SearchBar search:
                 search.Text = text;
                 ((ISearchBarController)search).OnSearchButtonPressed();
@@ -189,6 +191,7 @@ public sealed class AndroidSystem
             if (Cover(current) is { } cover && TryTap(cover) || TryTap(current)) return;
         if (itemsView != null && item != null)
         {
+            if (PlatformViews.Pick(itemsView, item)) return;
             var selected = itemsView.GetType().GetProperty("SelectedItem");
             if (selected != null) { selected.SetValue(itemsView, item); return; }
         }
@@ -212,6 +215,7 @@ public sealed class AndroidSystem
 
     static bool TryTap(Element element)
     {
+        if (PlatformViews.Tap(element, Cover)) return true;
         switch (element)
         {
             case Button button: button.SendClicked(); return true;

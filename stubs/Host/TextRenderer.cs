@@ -45,6 +45,7 @@ public sealed class TextRenderer
     void Walk(Element element, int depth, StringBuilder text, object item, Element itemsView)
     {
         if (element is VisualElement visual && !visual.IsVisible) return;
+        PlatformViews.Realize(element);
         if (element is ScrollView scroll && scrolls.Add(scroll)) scroll.ScrollToRequested += ScrollDone;
         CollectNames(element);
         var line = Describe(element, item != null);
@@ -103,6 +104,7 @@ public sealed class TextRenderer
         var name = NameOf(element);
         var tag = name == null ? "" : " " + name;
         string kind = element.GetType().Name;
+        if (PlatformViews.Describe(element, tag) is { } seen) return seen;
         switch (element)
         {
             case Page page:
