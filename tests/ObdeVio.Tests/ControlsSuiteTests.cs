@@ -135,4 +135,21 @@ public class ControlsSuiteTests
         public bool DispatchDelayed(TimeSpan delay, Action action) => Dispatch(action);
         public IDispatcherTimer CreateTimer() => throw new NotSupportedException();
     }
+
+    // From the app's start: the host makes the sort box's handler when the items list comes on screen, and a picked sort goes through its Android view.
+    [Fact]
+    public void TheItemsListSortBoxGetsItsAndroidViewFromTheStartAndSortsThroughIt()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<ObdeVio.Views.MainPage>();
+        app.System.Type("searchBar", "Γάλα");
+        var page = app.WaitForPage<ObdeVio.EshopViews.ItemsListPage>();
+        var list = (ObdeVio.ViewModels.ItemsListPageViewModel)page.BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+
+        app.System.Tap("Τιμή φθίνουσα");
+        var native = Assert.IsType<DevExpress.Android.Editors.ComboBoxEdit>(page.FindByName<ComboBoxEdit>("ComboBoxSorting").Handler?.PlatformView);
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Select(i => i.Itemcode).SequenceEqual(new[] { "2000102", "2000101" })));
+        Assert.Equal("Τιμή φθίνουσα", native.DisplayText);
+    }
 }
