@@ -39,7 +39,7 @@ public static class PlatformViews
     public static string Describe(Element element, string tag) => AndroidView(element) switch
     {
         CheckEdit check => $"[{(check.Value == DXCheckEditValue.Checked ? "x" : check.Value == DXCheckEditValue.Unchecked ? " " : "-")}] {check.Label}{tag}",
-        EditBase box => $"<{element.GetType().Name}{tag}: {box.DisplayText}|{box.LabelText ?? box.Placeholder}>",
+        EditBase box => $"<{element.GetType().Name}{tag}: {box.DisplayText}|{(string.IsNullOrEmpty(box.LabelText) ? box.Placeholder : box.LabelText)}>",
         _ => null,
     };
 
