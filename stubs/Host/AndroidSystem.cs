@@ -39,6 +39,7 @@ public sealed class AndroidSystem
         PlaceWidgets();
         Activity = new MainActivity { Intent = IntentOf(launchExtras ?? new Dictionary<string, string>(), "android.intent.action.MAIN") };
         Activity.PerformCreate(null);
+        PlatformViews.Context = Activity.MauiContext;
         Activity.PerformResume();
         firstScreen?.Invoke(Renderer.Render(Window.Page));
         Settle();
@@ -134,6 +135,7 @@ public sealed class AndroidSystem
         var (element, _, _) = Renderer.Find(name);
         switch (element)
         {
+            case View view when PlatformViews.Type(view, text): break;
             case SearchBar search:
                 search.Text = text;
                 ((ISearchBarController)search).OnSearchButtonPressed();
@@ -216,6 +218,7 @@ public sealed class AndroidSystem
             if (Cover(current) is { } cover && TryTap(cover) || TryTap(current)) return;
         if (itemsView != null && item != null)
         {
+            if (PlatformViews.Pick(itemsView, item)) return;
             var selected = itemsView.GetType().GetProperty("SelectedItem");
             if (selected != null) { selected.SetValue(itemsView, item); return; }
         }
@@ -239,6 +242,7 @@ public sealed class AndroidSystem
 
     static bool TryTap(Element element)
     {
+        if (PlatformViews.Tap(element, Cover)) return true;
         switch (element)
         {
             case Button button: button.SendClicked(); return true;
