@@ -234,7 +234,7 @@ public class HomeTests
     public void AGuestIsAskedForThePostcodeOnceAndKeepsTheBasketOnTheDevice()
     {
         using var app = new AppSession();
-        app.WaitForPage<MainPage>();
+        var page = app.WaitForPage<MainPage>();
         AppConstants.ZipCode = "";
 
         app.System.Tap("+");
@@ -242,11 +242,27 @@ public class HomeTests
         app.System.Type("ZipEntry", "54622");
         Assert.True(app.System.WaitFor(() => app.System.Top is MainPage));
         Assert.Equal("54622", AppConstants.ZipCode);
+        Assert.True(app.System.WaitFor(() => !Home(page).IsBusy));
+        Assert.Equal(3, Home(page).Captions.Count);                       // reloaded for the postcode, each once
 
         app.System.Tap("+");
         Assert.IsType<MainPage>(app.System.Top);
         Assert.Equal(2, AppConstants.UserBasket.Single(i => i.Itemcode == "2000101").UserQty);
         Assert.Contains("2000101", Preferences.Get("userlocal_basket", ""));
+    }
+
+    [Fact]
+    public void LoggingInThroughTheSheetReloadsTheOffersAndEachCaptionOnce()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+
+        app.System.Tap("Σύνδεση");
+        app.System.Type("CustIDEntry", "00012345678");
+        app.System.Type("CustPinEntry", "1234");
+        app.System.Tap("LoginButton");
+        Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn && Home(page).Items.Count(i => i.Itemcode != null && i.IfLogged) == 5));
+        Assert.Equal(3, Home(page).Captions.Count);
     }
 
     [Fact]

@@ -203,6 +203,7 @@ public partial class MainPage : ContentPage
 			{
 				if (captionList != null)
 				{
+					binHome.Captions.Clear();
 					int i = 0;
 					foreach (var item in captionList.ListOfStrings)
 					{
@@ -533,6 +534,8 @@ public partial class MainPage : ContentPage
 					{
 						await GetPromoHomePageItemsSecondPart(modelS);
 					}
+					await GetPromoHomePageItemsFirstPart();
+					await GetPromoHomePageItemsSecondPart();
 
 					if (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
 					{

@@ -194,6 +194,8 @@ public partial class MainPage : ContentPage
                 {
                     await GetPromoHomePageItemsSecondPart(modelS);
                 }
+                await GetPromoHomePageItemsFirstPart();
+                await GetPromoHomePageItemsSecondPart();
                 
                 binHome.Items = AppConstants.MainPageProductsTemp!;
 
