@@ -155,6 +155,7 @@ public class CheckoutTests
         app.System.Tap($"#{order.Id}");
         app.WaitForPage<EshopDetailOrderPage>();
         app.System.Tap("Αντιγραφή");
+        app.WaitForPage<EshopBasketPage>();
         Assert.True(app.System.WaitFor(() => ServerApp.Data.ByCard("00012345678").Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 2)));
         Assert.Contains(AppConstants.UserBasket, x => x.Itemcode == "2000101");
     }

@@ -1,6 +1,6 @@
 namespace ObdeVio.Views;
 
-/// <summary>The app's shell: its tabs (0 home, 1 e-shop, 2 card, 3 flyers, 4 more).</summary>
+/// <summary>The app's shell: its tabs (0 home, 1 e-shop, 2 card, 3 flyers, 4 more, 5 basket).</summary>
 public partial class AppShell : Shell
 {
     TaskCompletionSource<bool> _initCompletionSource = new TaskCompletionSource<bool>();
