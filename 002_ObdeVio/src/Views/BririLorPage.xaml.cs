@@ -126,12 +126,12 @@ public partial class BririLorPage : ContentPage
                 if ((ObdeVio.Data.AppConstants.LoggedIn && ObdeVio.Data.AppConstants.BririLorLoggedIn == false)
                     || (ObdeVio.Data.AppConstants.LoggedIn == false && ObdeVio.Data.AppConstants.BririLorLoggedIn))
                 {
-                    GetCardEvoucher();
+                    bin = ObdeVio.Data.AppConstants.CurrentBririLor;
+                    await GetCardEvoucher();
                     await GetCardPoints(false);
 
                     QRCodeImage.Value = "XE" + ObdeVio.Data.AppConstants.CurrentBririLor.CustomerID.TrimStart('0') + "XZ";
                     ObdeVio.Data.AppConstants.CurrentBririLor.DravolioUpdated = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
-                    bin = ObdeVio.Data.AppConstants.CurrentBririLor;
                     int.TryParse(bin.MaxPoints, out int parsedPoints);
                     pointsRadial.Max = parsedPoints;
                     Preferences.Set("BririLorForPoints", ObdeVio.Services.Singleton<ObdeVio.Services.JSonHandler>.Instance.Serialize(ObdeVio.Data.AppConstants.CurrentBririLor));
