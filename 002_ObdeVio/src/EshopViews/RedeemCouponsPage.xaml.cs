@@ -1,8 +1,12 @@
 using System.Collections.ObjectModel;
+using Evsanix.DataCapture.Barcode.Batch.UI.Overlay;
+using Evsanix.DataCapture.Core.UI;
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
 using ObdeVio.DataContractsEshop;
+using ObdeVio.Models;
 using ObdeVio.Services;
+using ObdeVio.ViewModels;
 using ObdeVio.ViewModelsEshop;
 
 namespace ObdeVio.EshopViews;
@@ -12,11 +16,15 @@ public partial class RedeemCouponsPage : ContentPage
 {
     public static RedeemCouponsPage instance;
     readonly CheckoutViewModel bin;
+    readonly MatrixScanViewModel vm;
 
     public RedeemCouponsPage(CheckoutViewModel _context)
     {
         bin = _context;
         BindingContext = bin;
+        AppConstants.FromWhereScan = AppConstants.ScanningPage.EshopRedeemCoupons;
+        vm = new MatrixScanViewModel();
+        BarcodeBatchAdvancedOverlay.Create(vm.BarcodeTracking, DataCaptureView.Create(ScannerModel.Instance.DataCaptureContext)).Listener = vm;
         var list = new CollectionView
         {
             ItemTemplate = new DataTemplate(() =>
@@ -31,19 +39,28 @@ public partial class RedeemCouponsPage : ContentPage
         total.SetBinding(Label.TextProperty, new Binding("TicketAmount", stringFormat: "Σύνολο διατακτικών: {0:0.00}€"));
         var back = new Button { Text = "Επιστροφή" };
         back.Clicked += async (s, e) => await Navigation.PopAsync();
-        Content = new VerticalStackLayout { Padding = 20, Spacing = 15, Children = { new Label { Text = "Διατακτικές", FontSize = 22 }, list, total, back } };
+        Content = new VerticalStackLayout { Padding = 20, Spacing = 15, Children = { new Label { Text = "Διατακτικές", FontSize = 22 }, new Label { Text = "Στρέψτε την κάμερα στο barcode της διατακτικής" }, list, total, back } };
     }
 
-    protected override void OnAppearing()
+    protected override async void OnAppearing()
     {
         base.OnAppearing();
         instance = this;
+        try
+        {
+            await vm.OnResumeAsync();
+        }
+        catch (Exception ex)
+        {
+            AppConstants._firebaseCrashlyticsService.Log(ex);
+        }
     }
 
-    protected override void OnDisappearing()
+    protected override async void OnDisappearing()
     {
         base.OnDisappearing();
         instance = null;
+        await (vm.OnSleep() ?? Task.CompletedTask);
     }
 
     /// <summary>A voucher's code read by the scanner.</summary>
