@@ -192,6 +192,7 @@ public static partial class ServerApp
         if (code.Contains("iffavorites")) return st.Items.Where(i => c != null && c.Favorites.Contains(i.Code));
         if (code.Contains("ifquickbasket")) return st.Items.Where(i => c != null && c.QuickBasket.Contains(i.Code));
         if (code.Equals("Coupons", StringComparison.OrdinalIgnoreCase)) return st.Items.Where(i => !string.IsNullOrEmpty(i.Coupon));
+        if (code == "0") return st.Items.Where(i => i.OfferId != 0);          // no category: the offers (as the home page's requests mean it)
         var parts = code.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         if (parts.Length == 0) return Enumerable.Empty<Item>();
         if (parts.Length > 1) return st.Items.Where(i => i.Cat == parts[0] && parts.Skip(1).Contains(i.Sub));

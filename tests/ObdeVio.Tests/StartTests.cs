@@ -20,6 +20,18 @@ public class StartTests
     }
 
     [Fact]
+    public void ANotificationForTheEshopOffersOpensTheirList()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.DeliverIntent(new Dictionary<string, string> { ["action"] = "eshop/offers" });
+
+        var list = (ViewModels.ItemsListPageViewModel)app.WaitForPage<EshopViews.ItemsListPage>().BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 5));   // the seed's offers
+    }
+
+    [Fact]
     public void AnAppLinkToTheCardOpensItsTab()
     {
         using var app = new AppSession();
