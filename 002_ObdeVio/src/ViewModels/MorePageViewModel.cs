@@ -25,6 +25,12 @@ public class MorePageViewModel : BaseViewModel
     public string Version => AppInfo.VersionString;
     public ObservableCollection<MoreMenuItem> MoreMenuItems { get => moreMenuItems; set => Set(ref moreMenuItems, value); }
 
-    /// <summary>The themes offered: the app's own (App.xaml.cs's defaults).</summary>
-    public ObservableCollection<ThemeSelector> ThemeSelectorList { get; } = new() { new ThemeSelector { ThemeColor = "#74a1d3", ThemeDravolioColor = "#1f3461" } };
+    /// <summary>The themes offered: pairs of the accent (ThemeColor) and its dark tone (DravolioThemeColor); the first is App.xaml.cs's default.</summary>
+    public ObservableCollection<ThemeSelector> ThemeSelectorList { get; } = new()
+    {
+        new ThemeSelector { ThemeColor = "#74a1d3", ThemeDravolioColor = "#1f3461" },
+        new ThemeSelector { ThemeColor = "#e88a8d", ThemeDravolioColor = "#CC141D" },
+        new ThemeSelector { ThemeColor = "#8cc5a1", ThemeDravolioColor = "#1e5c3a" },
+        new ThemeSelector { ThemeColor = "#F8C33E", ThemeDravolioColor = "#4C4C4C" },
+    };
 }
