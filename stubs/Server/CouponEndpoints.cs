@@ -26,7 +26,7 @@ public static partial class ServerApp
                 .Where(x => string.IsNullOrWhiteSpace(text) || Plain(x.c.Descr).Contains(Plain(text.Trim())) || (x.item != null && Matches(x.item, text)))
                 .Select(x => new
                 {
-                    CouponID = x.c.CouponID, CouponDescr = x.c.Descr, CouponDescrLong = x.c.Condition, Discount = x.c.Discount, ToDate = x.c.ToDate,
+                    CouponID = x.c.CouponID, CouponDescr = x.c.Descr, CouponDescrLong = x.c.DescrLong, Discount = x.c.Discount, ToDate = x.c.ToDate,
                     CountPerCustomer = PerCustomer(x.c).ToString(), Itemcode = x.item?.Code ?? "", PhotoID = x.item == null ? "" : $"img/{x.item.Code}.jpg",
                     IfCoupon = "1", IfTeam = x.c.Team, discountKategory = TeamDescr(x.c.Team),
                 }).ToList();

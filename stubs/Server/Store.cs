@@ -55,7 +55,7 @@ public class Transaction { public string CustomerID, TransactionID, Saledate; pu
 public class SaleLine { public string Itemcode; public decimal Qty, Amount; }
 public class Store { public int Storeid; public string Descr, Address, City, Zip; }
 public class Carousel { public int Id, Part; public string ItemTitle, ItemLink, ItemLinkS, ItemOpenLink; }
-public class Coupon { public string CouponID, Descr, Discount, Condition, ToDate, Team; }
+public class Coupon { public string CouponID, Descr, DescrLong, Discount, Condition, ToDate, Team; }
 
 public class Order
 {

@@ -90,6 +90,8 @@ public class ContentTests
         app.System.Tap("AddAll");
         Assert.True(app.System.WaitFor(() => Basket.Any(b => b.Itemcode == "2000201") && Basket.Any(b => b.Itemcode == "1000201")));
         Assert.Equal(0.2m, Basket.Single(b => b.Itemcode == "2000201").Qty);
+        Shows(app, "Φέτα ΠΟΠ");                                          // the ingredient's product row
+        Shows(app, "Προστέθηκε στο καλάθι");
     }
 
     [Fact] // An ingredient the cook unticks stays out of the basket; adding again does not add the others twice.
