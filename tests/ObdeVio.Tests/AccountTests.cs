@@ -160,9 +160,13 @@ public class AccountTests
         app.System.Back();
 
         app.System.Tap("Αλλαγή Θέματος");   // the theme picked is kept
-        app.System.Tap("DXButton");
+        var more = (MorePage)app.System.CurrentPage;
+        var theme = ((ViewModels.MorePageViewModel)more.BindingContext).ThemeSelectorList[1];
+        typeof(MorePage).GetMethod("SelectedTheme", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+            .Invoke(more, new object[] { new DevExpress.Maui.Core.DXButton { CommandParameter = theme }, EventArgs.Empty });   // the second theme's button
         app.System.Tap("Αποθήκευση");
-        Assert.Equal("#74a1d3", Preferences.Get("selected_theme", ""));
+        Assert.Equal(theme.ThemeDravolioColor, Preferences.Get("selected_theme_dravolio", ""));
+        Assert.Equal(Microsoft.Maui.Graphics.Color.FromArgb(theme.ThemeColor), Application.Current.Resources["ThemeColor"]);
 
         app.System.Tap("Ρυθμίσεις");
         Assert.Contains("Δικαιώματα εφαρμογής", app.System.Show());

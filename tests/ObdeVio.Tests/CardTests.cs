@@ -60,6 +60,29 @@ public class CardTests
     }
 
     [Fact]
+    public void LoggingInFromTheCardTabShowsTheEVoucherAtOnce()
+    {
+        using var app = new AppSession();
+        app.System.WaitFor(() => Shell.Current is AppShell);
+        app.System.Tap("Κάρτα");
+        app.System.Type("CustIDEntry", "00012345678");
+        app.System.Type("CustPinEntry", "1234");
+        app.System.Tap("LoginButton");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("12.50€")));
+    }
+
+    [Fact]
+    public void AfterARestartTheWidgetsShowTheKeptCardsPoints()
+    {
+        using var app = new AppSession(start: false, kept: p => { p.Set("IsFirstTime", false); p.Set("BririLorForPoints", "{\"CustomerID\":\"00012345678\",\"Pin\":\"1234\",\"CurrentPoints\":1240}"); });
+        var widgets = AppWidgetManager.GetInstance(Android.App.Application.Context);
+        var small = widgets.Place(Java.Lang.Class.FromType(typeof(WidgetProviderSmall)));
+        app.System.Start();
+        app.WaitForPage<MainPage>();
+        Assert.Equal("1240", widgets.Views[small].Texts[Resource.Id.widget_points]);
+    }
+
+    [Fact]
     public void TransactionsAreNotAskedForWithoutALoggedInCardAndTheAppLinkOpensTheList()
     {
         using var app = new AppSession();
@@ -82,6 +105,7 @@ public class CardTests
         var page = app.WaitForPage<LorvitixCouponsPage>();
         var vm = (CouponsPageViewModel)page.BindingContext;
         Assert.True(app.System.WaitFor(() => vm.CouponList.Count == 1 && !vm.IsBusy));
+        Assert.Contains("Έκπτωση 0,30€ στο Γάλα", app.System.Show());   // the coupon's own long description, not its condition code
 
         vm.ToggleSelected(vm.CouponList[0]);                          // the coupon's tick
         app.System.Tap("Εισαγωγή Επιλεγμένων (1)");
@@ -122,5 +146,15 @@ public class CardTests
         Assert.Null(scanner.DataCaptureContext.LicenseInfo);             // the key was refused: no frame is processed
         Assert.Equal(AppConstants.ScanningPage.Eshop, AppConstants.FromWhereScan);
         Assert.Contains("Στρέψτε την κάμερα", app.System.Show());
+    }
+
+    [Fact]
+    public void TheVoucherPageScansUpToTheEnginesLicenceRefusal()
+    {
+        using var app = new AppSession();
+        Open(app, () => new RedeemCouponsPage(new ObdeVio.ViewModelsEshop.CheckoutViewModel()));
+        Assert.Equal(AppConstants.ScanningPage.EshopRedeemCoupons, AppConstants.FromWhereScan);
+        Assert.Null(ScannerModel.Instance.DataCaptureContext.LicenseInfo);
+        Assert.Contains("Στρέψτε την κάμερα στο barcode της διατακτικής", app.System.Show());
     }
 }
