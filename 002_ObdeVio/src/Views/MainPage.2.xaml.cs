@@ -329,6 +329,8 @@ public partial class MainPage : ContentPage
 														{
 															await GetPromoHomePageItemsSecondPart(modelBarcode);
 														}
+														await GetPromoHomePageItemsFirstPart();
+														await GetPromoHomePageItemsSecondPart();
 
 														await ShowCustomerDeliveryEntry();
 
@@ -540,6 +542,8 @@ public partial class MainPage : ContentPage
 														{
 															await GetPromoHomePageItemsSecondPart(modelBarcode);
 														}
+														await GetPromoHomePageItemsFirstPart();
+														await GetPromoHomePageItemsSecondPart();
 														await ShowCustomerDeliveryEntry();
 
 														// Get User Basket Items, If There Are Any
