@@ -56,7 +56,7 @@ public class SaleLine { public string Itemcode; public decimal Qty, Amount; }
 public class Store { public int Storeid; public string Descr, Address, City, Zip, Phone, Langitude, Longitude; public List<string> Facilities = new(); }
 public class News { public int Id; public string Kind, KategoryDescr, NewsHeader, Insertdate, PhotoData; }
 public class Carousel { public int Id, Part; public string ItemTitle, ItemLink, ItemLinkS, ItemOpenLink; }
-public class Coupon { public string CouponID, Descr, Discount, Condition, ToDate, Team; }
+public class Coupon { public string CouponID, Descr, DescrLong, Discount, Condition, ToDate, Team; }
 
 public class Order
 {

@@ -20,13 +20,15 @@ public class StartTests
     }
 
     [Fact]
-    public void ANotificationTappedWhileTheAppWasClosedOpensItsTargetAfterTheStart()
+    // A notification for the e-shop's offers, tapped while the app was closed: its target opens after the start, listing the offers.
+    public void ANotificationTappedWhileTheAppWasClosedOpensTheOffersAfterTheStart()
     {
         using var app = new AppSession(start: false);
-        app.System.Start(launchExtras: new Dictionary<string, string> { ["action"] = "news" });
+        app.System.Start(launchExtras: new Dictionary<string, string> { ["action"] = "eshop/offers" });
 
-        app.WaitForPage<ObdeVio.LorvitixViews.LorvitixNewsPage>();
+        var list = (ViewModels.ItemsListPageViewModel)app.WaitForPage<EshopViews.ItemsListPage>().BindingContext;
         Assert.IsType<AppShell>(app.System.Window.Page);
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 5));   // the seed's offers
     }
 
     [Fact]
