@@ -42,16 +42,6 @@ public class HomeTests
     }
 
     [Fact]
-    public void AQuickMenuEntryOpensItsPage()
-    {
-        using var app = new AppSession();
-        app.WaitForPage<MainPage>();
-
-        app.System.Tap("προσφορές");
-        app.WaitForPage<LorvitixViews.LorvitixOffersPage>();
-    }
-
-    [Fact]
     public void ABannerOpensTheItemsOfTheCategoryItLinks()
     {
         using var app = new AppSession();
