@@ -365,8 +365,10 @@ public partial class App : Application
 
             MakeMoreMenuPageItems();
             GetNotifications();
-            // The intent the app was started with (a tapped notification) is handled once the shell shows its first page.
-            PageAppearing += (_, _) => { if (Shell.Current != null && PendingIntent is { } intent) { PendingIntent = null; MainActivity.HandleIntent(intent); } };
+            // The intent the app was started with (a tapped notification) is handled once, when the shell shows its first page
+            // (later ones reach MainActivity.OnNewIntent, which handles them itself).
+            EventHandler<Page> launchIntent = null;
+            PageAppearing += launchIntent = (_, _) => { if (Shell.Current == null) return; PageAppearing -= launchIntent; if (PendingIntent is { } intent) { PendingIntent = null; MainActivity.HandleIntent(intent); } };
 
 
             ImageService.Instance.Initialize(new Configuration
