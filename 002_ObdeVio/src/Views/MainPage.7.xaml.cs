@@ -166,7 +166,10 @@ public partial class MainPage : ContentPage
                 binHome.Items = AppConstants.MainPageProductsTemp;
             }
             else if (binHome.Captions.Count <= 0)
+            {
                 await GetPromoHomePageItemsFirstPart(null);
+                await GetPromoHomePageItemsSecondPart(null);
+            }
 
             AnimateText();
 
