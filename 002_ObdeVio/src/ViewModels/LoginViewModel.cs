@@ -80,6 +80,21 @@ public class LoginViewModel : BaseViewModel
             };
         else
             AppConstants.CurrentBririLor = new BririLorProfile { CustomerID = card, Pin = pin };
+        // The card's points and e-voucher, as BririLorPage fetches them, for the widgets refreshed after the log-in.
+        var points = json.Deserialize<List<ElveLorPointsResponseDataContract>>(await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetPointWithPinForMobile",
+            json.Serialize(new UserForAuthenticationDataContract { CustomerID = card, Pin = pin })));
+        if (points?.Count > 0 && points[0].IfokFromService)
+        {
+            AppConstants.CurrentBririLor.CurrentPoints = int.TryParse(points[0].CustomerPoint, out var current) ? current : 0;
+            AppConstants.CurrentBririLor.NeededPoints = points[0].MobilePhone ?? "";
+        }
+        var voucher = json.Deserialize<BasicResponseDataContract>(await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetCardStatusEvoucher",
+            json.Serialize(new UserForAuthenticationDataContract { CustomerID = card, PassKey = "PASSKEY_PLACEHOLDER" })));
+        if (voucher?.IfOkFromService == true)
+        {
+            AppConstants.CurrentBririLor.IsCustomerEnable = voucher.IsCustomerEnable;
+            if (voucher.IsCustomerEnable) AppConstants.CurrentBririLor.EVoucher = voucher.ServiceResponse;
+        }
         AppConstants.ElveLorToken = AppConstants.Sha256(card + "_" + pin);
         AppConstants.LoggedIn = true;
         AppConstants.BririLorLoggedIn = false;
