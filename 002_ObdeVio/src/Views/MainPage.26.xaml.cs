@@ -52,6 +52,7 @@ public partial class MainPage : ContentPage
 		Preferences.Remove("logged_user");
 		Preferences.Remove("BririLorForPoints");
 		Preferences.Remove("userlocal_basket");
+		MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);
 		AppConstants.LoggedIn = false;
 		AppConstants.BririLorLoggedIn = false;
 		AppConstants.token256 = "";
