@@ -30,6 +30,8 @@ public class HomeTests
     public void HomeFeedShowsCarouselsCaptionsQuickMenuAndDeliveryEntry()
     {
         using var app = new AppSession();
+        var started = Home(app.WaitForPage<MainPage>());
+        Assert.True(app.System.WaitFor(() => started.Carousel.Any(i => i.ItemDescription?.Contains("€") == true)));   // the promo strip at start, after the splash's preload
         var page = Refresh(app);
         var home = Home(page);
 
@@ -174,7 +176,7 @@ public class HomeTests
         using var app = new AppSession();
         app.WaitForPage<MainPage>();
 
-        app.System.Tap("Φέτα ΠΟΠ");
+        app.System.Tap("-14%");                                           // Φέτα ΠΟΠ in the offers (the promo strip shows its name too)
         var sheet = Assert.IsType<ItemViewBottomSheet>(app.System.Top);
         var item = (SelectedItemViewModel)sheet.BindingContext;
         Assert.True(app.System.WaitFor(() => item.SuggestedItems.Any(s => s.Itemcode == "2000202") && item.ItemRecipes.Count > 0));
@@ -190,7 +192,7 @@ public class HomeTests
     {
         using var app = new AppSession();
         app.WaitForPage<MainPage>();
-        app.System.Tap("Φέτα ΠΟΠ");
+        app.System.Tap("-14%");                                           // Φέτα ΠΟΠ in the offers (the promo strip shows its name too)
         var item = (SelectedItemViewModel)((ItemViewBottomSheet)app.System.Top).BindingContext;
         Assert.True(app.System.WaitFor(() => item.CurrentItem?.BreadcrumbLink == "20,2002"));
 
@@ -253,6 +255,7 @@ public class HomeTests
         app.System.Tap("LoginButton");
         Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn && Home(page).Items.Count(i => i.Itemcode != null && i.IfLogged) == 5));
         Assert.Equal(3, Home(page).Captions.Count);
+        Assert.True(app.System.WaitFor(() => app.System.Widgets().Contains("Πόντοι κάρτας: 1240")), app.System.Widgets());   // the card's points, with no visit to its tab
     }
 
     [Fact]

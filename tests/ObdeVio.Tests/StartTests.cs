@@ -32,6 +32,19 @@ public class StartTests
     }
 
     [Fact]
+    // A notification tapped while the app runs: its page opens once, so one back returns to the home page.
+    public void ANotificationTappedWhileTheAppRunsOpensItsPageOnce()
+    {
+        using var app = new AppSession();
+        app.WaitForPage<MainPage>();
+
+        app.System.DeliverIntent(new Dictionary<string, string> { ["action"] = "news" });
+        app.WaitForPage<LorvitixViews.LorvitixNewsPage>();
+        app.System.Back();
+        app.WaitForPage<MainPage>();
+    }
+
+    [Fact]
     public void AnAppLinkToTheCardOpensItsTab()
     {
         using var app = new AppSession();
