@@ -207,4 +207,20 @@ public class BrowseTests
         Assert.DoesNotContain(ServerApp.Data.ById(Maria).Basket, l => l.Itemcode == "3000101");
         Assert.True(app.System.WaitFor(() => ((EshopBasketViewModel)basket.BindingContext).IsBskEmpty));
     }
+
+    [Fact]
+    public void TheSheetsEnergyClassListsTheItemsOfThatClass()
+    {
+        using var app = new AppSession();
+        var (page, _) = OpenSubCategory(app, "Κάβα & Νερά", "Νερά");
+        app.System.Tap("Νερό Φυσικό Μεταλλικό 6x1.5lt");
+        var item = (SelectedItemViewModel)((ItemViewBottomSheet)app.System.Top).BindingContext;
+        Assert.True(app.System.WaitFor(() => item.CurrentItem?.Itemcode == "4000101"));
+
+        app.System.Tap("Ενεργειακή κλάση 2");
+        Assert.True(app.System.WaitFor(() => app.System.Top is ItemsListPage energy && energy != page));
+        var list = (ItemsListPageViewModel)((ItemsListPage)app.System.Top).BindingContext;
+        Assert.True(app.System.WaitFor(() => !list.IsBusy && list.Items.Count == 2));
+        Assert.Contains(list.Items, i => i.Itemcode == "5000101");      // the bread, of the same class
+    }
 }

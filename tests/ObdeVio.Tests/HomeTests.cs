@@ -179,6 +179,8 @@ public class HomeTests
         var item = (SelectedItemViewModel)sheet.BindingContext;
         Assert.True(app.System.WaitFor(() => item.SuggestedItems.Any(s => s.Itemcode == "2000202") && item.ItemRecipes.Count > 0));
         Assert.Contains("9.90 €", app.System.Show());
+        Assert.Contains("11.50 € ItemStartPrice", app.System.Show());     // the start price struck through, and the discount
+        Assert.Contains("-14% ItemDiscount", app.System.Show());
 
         app.System.Tap("Γραβιέρα Κρήτης");
         Assert.True(app.System.WaitFor(() => item.CurrentItem.Itemcode == "2000202" && !item.IsBusy));

@@ -231,6 +231,7 @@ namespace ObdeVio.SheetsAndPopUps
 
                     bin.CurrentPhoto = bin.CurrentItem.PhotoData;
                     bin.CurrentItem.IfLogged = AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn;
+                    EnergyLabel.Text = string.Format("Ενεργειακή κλάση {0}", ExtractEnergyValue(bin.CurrentItem.isEnergy));
                     return true;
                 }
                 return false;
