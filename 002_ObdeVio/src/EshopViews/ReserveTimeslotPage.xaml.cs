@@ -48,7 +48,8 @@ namespace ObdeVio.EshopViews
                 bin.IfAddressReserved = entry?.IfOkFromService == true;
                 if (bin.IfAddressReserved)
                 {
-                    bin.ActiveTimeSlot = new TimeSlot { DeliverySlot = entry.DeliveryDate, StoreId = entry.RemainingTime.ToString(), Address = entry.SAddressDescr, IfBulkTrans = entry.IfBulkTrans, HomeDelivery = !entry.IfTakeFromStore };
+                    bin.TimeSlot = new ObservableCollection<TimeSlot> { new TimeSlot { DeliverySlot = entry.DeliveryDate, StoreId = entry.RemainingTime.ToString(), Address = entry.SAddressDescr, IfBulkTrans = entry.IfBulkTrans, HomeDelivery = !entry.IfTakeFromStore } };
+                    bin.ActiveTimeSlot = bin.TimeSlot[0];   // one of the picker's items, which its two-way SelectedItem keeps
                     return;
                 }
                 var profile = Singleton<JSonHandler>.Instance.Deserialize<EshopBririLorDataContract>(
