@@ -254,4 +254,40 @@ public class CheckoutTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Δεν υπάρχει δέσμευση ώρας παράδοσης")));
         Assert.False(((ViewModelsEshop.CheckoutViewModel)confirm.BindingContext).CanSubmit);
     }
+
+    [Fact]
+    public void BackFromTheConfirmationTheSlotPageShowsTheReservation()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        ReserveSlot(app);
+        app.System.Back();
+        app.WaitForPage<ReserveTimeslotPage>();
+        var slot = ServerApp.Data.ByCard("00012345678").Timeslot;
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Παράδοση: " + slot.DeliveryDate)));
+        Assert.Contains("Τσιμισκή 10", app.System.Show());
+        Assert.DoesNotContain("Τιμολόγιο", app.System.Show());            // the slot is reserved with a receipt
+    }
+
+    [Fact]
+    public void AfterARefusedEVoucherAmountACorrectedOnePlacesTheOrder()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        AddToBasket("2000201", 1, 9.90m, "Φέτες");                     // 6.18€ to pay, as above
+        ReserveSlot(app);
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Υπόλοιπο e-voucher: 12.50€")));
+        app.System.Tap("Πληρωμή με e-voucher");
+        app.System.Type("voucherEntry", "0");                           // refused by the server
+        app.System.Tap("payLaterBtn");
+        app.System.Tap("Ολοκλήρωση παραγγελίας");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Αδύνατη η Αποστολή Στοιχείων")));
+        app.System.Tap("OK");
+        app.System.Type("voucherEntry", "5");
+        app.System.Tap("Ολοκλήρωση παραγγελίας");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η παραγγελία καταχωρήθηκε επιτυχώς")));
+        Assert.Equal(5m, Assert.Single(ServerApp.Data.Orders).Evoucher);
+    }
 }

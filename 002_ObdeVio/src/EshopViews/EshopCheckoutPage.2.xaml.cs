@@ -104,6 +104,7 @@ public partial class EshopCheckoutPage
                         if (!voucherData.IfOkFromService)
                         {
                             CustomActivityIndicator.IsOpen = false;
+                            bin.IsCheckoutBusy = false;
                             customDisplayAlert.Show("", "Αδύνατη η Αποστολή Στοιχείων", "", "OK", DismissCustomDisplayAlert);
                             return;
                         }
