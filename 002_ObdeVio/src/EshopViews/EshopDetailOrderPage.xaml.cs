@@ -336,14 +336,21 @@ public partial class EshopDetailOrderPage : ContentPage
    
     async void InsertItemsToBasket(object sender, EventArgs e)
     {
-        // The order's lines go back in the basket (kept on the device and on the server) before the basket opens.
+        // The order's lines go back in the basket before the basket opens: a line the basket holds is raised on the device, a new
+        // one goes to the basket on the server, from which GetBasket brings it with the item's current data (price, step...).
         foreach (var line in ((EshopOrderDetailViewModel)BindingContext).OrderDetail)
         {
             var inBasket = Data.AppConstants.UserBasket.FirstOrDefault(x => x.Itemcode == line.Itemcode);
             if (inBasket == null)
-                Data.AppConstants.UserBasket.Add(new ViewModels.ItemViewModel { Itemcode = line.Itemcode, ItemDescr = line.ItemDescr, UserQty = line.Qty, SelectedChop = line.SelectedChop, SaleDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+                await Data.LorvitixWebClient.Client.ExecPostCallJson(Data.AppConstants.EshopCtrl + "AddEshopItemToBasket", Services.JSonHandler.Instance.Serialize(new DataContracts.AddToBasketDataContract
+                {
+                    Itemcode = line.Itemcode, Qty = line.Qty, SelectedChop = line.SelectedChop, Token = Data.AppConstants.token256, InsertDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm")
+                }));
             else
+            {
                 inBasket.UserQty += line.Qty;
+                inBasket.Price = inBasket.UserQty * inBasket.PosPrice;
+            }
         }
         Preferences.Set("userlocal_basket", Services.JSonHandler.Instance.Serialize(Data.AppConstants.UserBasket));
         await InsertBasketFromCategories();
