@@ -59,9 +59,10 @@ public class RecipesViewModel : BaseViewModel
 				Ingredients.Add(new Ingredient
 				{
 					Description = x.Description, Quantity = x.Quantity, Weight = x.Unit, IsQuantityZero = x.Quantity == 0, Itemcode = x.Itemcode, qty = x.Qty,
+					itemQty = x.ItemQty, ifWeight = x.IfWeight, maxQty = x.MaxQty, orderQty = Number(x.OrderQty),
 					id = x.Id, offerID = x.OfferID, itemDescr = x.ItemDescr, startPrice = x.StartPrice, photoData = x.PhotoData,
 					HasDiscount = !string.IsNullOrEmpty(x.Discount) && x.Discount != "0",
-					PosPrice = decimal.TryParse(x.PosPrice, NumberStyles.Any, CultureInfo.InvariantCulture, out var p) ? p : 0,
+					PosPrice = Number(x.PosPrice),
 					Checked = !string.IsNullOrEmpty(x.ItemDescr)
 				});
 			foreach (var s in Recipe.RecipeStagesArray)
@@ -70,24 +71,35 @@ public class RecipesViewModel : BaseViewModel
 		IsBusy = false;
 	}
 
-	/// <summary>Puts each ticked ingredient that is sold and not yet added in the basket: its quantity on top of what the basket holds.</summary>
+	static decimal Number(string text) => decimal.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out var n) ? n : 0;
+
+	/// <summary>Puts each ticked ingredient that is sold and not yet added in the basket, as a "+" on its row would: its quantity on top
+	/// of what the basket holds, on the device (Preferences "userlocal_basket") and, for an e-shop customer, on the server.</summary>
 	public async Task AddRecipeToBasket()
 	{
 		foreach (var ing in Ingredients.Where(i => i.Checked && !i.ExistsInBasket && !string.IsNullOrEmpty(i.itemDescr)).ToList())
 		{
-			var inBasket = AppConstants.UserBasket.FirstOrDefault(b => b.Itemcode == ing.Itemcode);
-			var qty = (inBasket?.UserQty ?? 0) + (ing.qty > 0 ? ing.qty : 1);
-			var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "AddEshopItemToBasket", Singleton<JSonHandler>.Instance.Serialize(new AddToBasketDataContract
+			var line = AppConstants.UserBasket.FirstOrDefault(b => b.Itemcode == ing.Itemcode) ?? new ItemViewModel
 			{
-				Itemcode = ing.Itemcode, OfferId = ing.offerID, PosPrice = ing.PosPrice, PromoId = ing.id, Qty = qty, Token = AppConstants.token256,
-				InsertDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm"), SelectedChop = ""
-			}));
-			if (Singleton<JSonHandler>.Instance.Deserialize<bool>(json))
+				Itemcode = ing.Itemcode, ItemDescr = ing.itemDescr, Id = ing.id, OfferID = ing.offerID, PosPrice = ing.PosPrice, IfWeight = ing.ifWeight, IfWeightChop = false,
+				OrderQty = ing.orderQty, MaxQty = Number(ing.maxQty), PhotoData = ing.photoData, SaleDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm")
+			};
+			var qty = line.UserQty + (ing.qty > 0 ? ing.qty : 1);
+			if (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
 			{
-				ing.ExistsInBasket = true;
-				if (inBasket != null) inBasket.UserQty = qty;
+				var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "AddEshopItemToBasket", Singleton<JSonHandler>.Instance.Serialize(new AddToBasketDataContract
+				{
+					Itemcode = ing.Itemcode, OfferId = ing.offerID, PosPrice = ing.PosPrice, PromoId = ing.id, Qty = qty, Token = AppConstants.token256,
+					InsertDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm"), SelectedChop = ""
+				}));
+				if (!Singleton<JSonHandler>.Instance.Deserialize<bool>(json)) continue;
 			}
+			line.UserQty = qty;
+			line.Price = qty * line.PosPrice;
+			if (!AppConstants.UserBasket.Contains(line)) AppConstants.UserBasket.Add(line);
+			ing.ExistsInBasket = true;
 		}
+		Preferences.Set("userlocal_basket", Singleton<JSonHandler>.Instance.Serialize(AppConstants.UserBasket));
 	}
 }
 
