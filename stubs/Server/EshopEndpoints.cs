@@ -498,6 +498,7 @@ public static partial class ServerApp
                 Qty = (decimal)x["Quantity"], Id = it?.Id ?? 0, OfferID = it?.OfferId ?? 0, ItemDescr = it?.Descr ?? "",
                 StartPrice = it?.StartPrice.ToString(CultureInfo.InvariantCulture) ?? "", PosPrice = it?.Price.ToString(CultureInfo.InvariantCulture) ?? "",
                 Discount = it?.Discount ?? "", IfWeight = it?.Weight ?? false, MaxQty = it?.MaxQty.ToString() ?? "0",
+                ItemQty = ((decimal)x["Quantity"]).ToString(CultureInfo.InvariantCulture), OrderQty = it?.Weight == true ? "0.5" : "1",
                 PhotoData = it == null ? "" : $"img/{it.Code}.jpg",
             };
         }).ToList(),
