@@ -135,6 +135,7 @@ public class CheckoutTests
     {
         using var app = new AppSession();
         LogIn(app);
+        AddToBasket("4000101", 2, 2.10m);
         ReserveSlot(app);
         app.System.Tap("Συνέχεια στην πληρωμή");
         app.WaitForPage<EshopCheckoutPage>();
@@ -154,10 +155,12 @@ public class CheckoutTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains($"#{order.Id}")));
         app.System.Tap($"#{order.Id}");
         app.WaitForPage<EshopDetailOrderPage>();
+        AddToBasket("2000101", 1, 1.39m);                                // copied on top of a line the basket holds
         app.System.Tap("Αντιγραφή");
         app.WaitForPage<EshopBasketPage>();
-        Assert.True(app.System.WaitFor(() => ServerApp.Data.ByCard("00012345678").Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 2)));
-        Assert.Contains(AppConstants.UserBasket, x => x.Itemcode == "2000101");
+        Assert.True(app.System.WaitFor(() => ServerApp.Data.ByCard("00012345678").Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 3)));
+        Assert.Contains("Σύνολο 8.37 €", app.System.Show());             // 3 × 1.39 + 2 × 2.10, each line at its price
+        Assert.Equal(1, AppConstants.UserBasket.Single(x => x.Itemcode == "4000101").OrderQty);
     }
 
     [Fact]

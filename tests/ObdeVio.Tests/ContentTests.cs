@@ -1,5 +1,6 @@
 // Lists, recipes, stores, content (jobs 13, 15-17): from the app's start, through the More menu, the shell's tabs and a
 // tapped notification, driven as a user against the server stand-in.
+using ObdeVio.Data;
 using ObdeVio.EshopViews;
 using ObdeVio.LorvitixViews;
 using ObdeVio.Models;
@@ -87,9 +88,11 @@ public class ContentTests
     {
         using var app = Start();
         OpenSalad(app);
+        Shows(app, "0.2x");                                              // the product row's quantity
         app.System.Tap("AddAll");
         Assert.True(app.System.WaitFor(() => Basket.Any(b => b.Itemcode == "2000201") && Basket.Any(b => b.Itemcode == "1000201")));
         Assert.Equal(0.2m, Basket.Single(b => b.Itemcode == "2000201").Qty);
+        Assert.True(app.System.WaitFor(() => AppConstants.UserBasket.Sum(x => x.Price) == 0.5m * 2.99m + 0.2m * 9.90m)); // the basket the user sees
         Shows(app, "Φέτα ΠΟΠ");                                          // the ingredient's product row
         Shows(app, "Προστέθηκε στο καλάθι");
     }
@@ -213,5 +216,14 @@ public class ContentTests
         app.System.DeliverIntent(new Dictionary<string, string> { ["action"] = "health/7" });
         var article = app.WaitForPage<LorvitixNewsArticlePage>();
         Assert.EndsWith("id=7", ((VisaViewModel)article.BindingContext).SourceUrl);
+    }
+
+    [Fact] // Job 15 as a guest: the ticked ingredients are kept in the device's basket, with their prices.
+    public void Recipe_AGuestsIngredientsAreKeptOnTheDevice()
+    {
+        using var app = new AppSession();
+        OpenSalad(app);
+        app.System.Tap("AddAll");
+        Assert.True(app.System.WaitFor(() => AppConstants.UserBasket.Sum(x => x.Price) == 0.5m * 2.99m + 0.2m * 9.90m));
     }
 }
