@@ -7,6 +7,7 @@ using Android.Appwidget;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
+using DevExpress.Maui.Controls;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
@@ -103,8 +104,8 @@ public sealed class AndroidSystem
         }
     }
 
-    /// <summary>What is on top: the last popup or sheet, else the current page.</summary>
-    public Element Top => Overlays().LastOrDefault() ?? CurrentPage;
+    /// <summary>What is on top: the last popup or sheet, else the current page (also under a popup that lets the page be touched).</summary>
+    public Element Top => Overlays().LastOrDefault() is { } top && !(top is DXPopup popup && popup.OpenMode == PopupOpenMode.InteractWithContent) ? top : CurrentPage;
 
     public string Show()
     {
@@ -251,6 +252,8 @@ public sealed class AndroidSystem
             case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return true;
             case RadioButton radio: radio.IsChecked = true; return true;
             case Microsoft.Maui.IButton pressable: pressable.Clicked(); return true;
+            case Microsoft.Maui.Controls.Maps.Pin pin: pin.SendMarkerClick(); return true;   // a touch on the map's marker
+            case SearchBar search: ((IView)search).IsFocused = true; return true;   // a tap focuses it, as the keyboard comes up
         }
         if (element is View view)
         {

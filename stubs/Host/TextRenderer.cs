@@ -77,6 +77,8 @@ public sealed class TextRenderer
         if (element is IVisualTreeElement tree)
             foreach (var child in tree.GetVisualChildren())
                 if (child is Element e) yield return e;
+        if (element is Microsoft.Maui.Controls.Maps.Map map)   // a map shows its pins, each a tap target
+            foreach (var pin in map.Pins) yield return pin;
     }
 
     static IEnumerable ItemsOf(Element element)
@@ -122,6 +124,8 @@ public sealed class TextRenderer
                 return $"[{(check.IsChecked ? "x" : " ")}]{tag}";
             case Switch toggle:
                 return $"({(toggle.IsToggled ? "on" : "off")}){tag}";
+            case Microsoft.Maui.Controls.Maps.Pin pin:
+                return $"[{pin.Label}]{tag}";
         }
         var textProperty = element.GetType().GetProperty("Text", typeof(string)) ?? element.GetType().GetProperty("Label", typeof(string)); // a control's caption
         if (textProperty != null && textProperty.GetValue(element) is string text && !string.IsNullOrWhiteSpace(text))
@@ -130,7 +134,8 @@ public sealed class TextRenderer
         // child is an image): its glyph or its image's file name is what the user sees.
         if (IsTappable(element) && Icon(element) is { } icon)
             return $"[{icon}]{tag}";
-        if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) return $"[{kind}{tag}]"; // a list item's button may show only a colour
+        if (name != null && IsTappable(element) || inItem && element is Microsoft.Maui.IButton) // a list item's button may show only a colour: by it
+            return $"[{kind}{tag}{(element is VisualElement { BackgroundColor: { } colour } && !Children(element).Any() ? " " + colour.ToHex() : "")}]";
         return null;
     }
 
@@ -152,7 +157,7 @@ public sealed class TextRenderer
 
     public static bool IsTappable(Element element) =>
         element is View view && (view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || view.Behaviors.Any(b => b.GetType().GetProperty("Command") != null))
-        || element is Button || element is ImageButton || element.GetType().GetEvent("Clicked") != null || element.GetType().GetEvent("Tap") != null;
+        || element is Button || element is ImageButton || element is Microsoft.Maui.Controls.Maps.Pin || element.GetType().GetEvent("Clicked") != null || element.GetType().GetEvent("Tap") != null;
 
     /// <summary>The element shown under that x:Name, else the first shown whose text holds the words; with prefer, the first
     /// such that it accepts (a button whose words a title repeats), else the first.</summary>

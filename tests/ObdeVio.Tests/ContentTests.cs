@@ -126,10 +126,12 @@ public class ContentTests
         app.System.Tap("Λίστα");
         Assert.True(app.System.WaitFor(() => ((StoresPageViewModel)page.BindingContext).ListSegment));
         Assert.Contains("Πλησιέστερα Καταστήματα", app.System.Show());
-        // Nearest first (the user is in Athens); one tapped in the list is shown on the map.
+        // Nearest first (the device is in Athens); one tapped in the list is shown on the map, and called from its display.
         Assert.Equal("Lorvitix Σύνταγμα", ((StoresPageViewModel)page.BindingContext).StoreItems[0].StoreDescr);
         app.System.Tap("Lorvitix Σύνταγμα");
         Assert.True(app.System.WaitFor(() => !((StoresPageViewModel)page.BindingContext).ListSegment && Math.Abs(map.VisibleRegion.Center.Latitude - 37.976) < 0.001));
+        app.System.Tap("Καλέσε το κατάστημα");
+        Assert.Contains("tel:2103222444", Android.App.DeviceServices.Launcher.Opened);
         app.System.Back();
         app.System.Tap("Ωράριο καταστημάτων");
         app.WaitForPage<LorvitixStoreHoursPage>();

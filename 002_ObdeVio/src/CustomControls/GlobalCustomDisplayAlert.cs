@@ -4,7 +4,7 @@ namespace ObdeVio.CustomControls;
 
 /// <summary>The app's in-page alert: a dimmed overlay with a title, a message, an optional cancel button and an OK button.
 /// Show(...) fills and opens it, Hide() closes it; the buttons call the handlers that Show was given.</summary>
-public class GlobalCustomDisplayAlert : ContentView
+public class GlobalCustomDisplayAlert : AnimationView
 {
     readonly Label title = new() { FontSize = 18, FontAttributes = FontAttributes.Bold, TextColor = Colors.Black, HorizontalTextAlignment = TextAlignment.Center };
     readonly Label message = new() { FontSize = 15, TextColor = Colors.Black, HorizontalTextAlignment = TextAlignment.Center };

@@ -1,3 +1,4 @@
+using DevExpress.Maui.Controls;
 using Microsoft.Maui.Maps;
 using ObdeVio.CustomControls;
 using ObdeVio.Models;
@@ -23,20 +24,26 @@ public partial class LorvitixStoresPage
 
     object LoadStoreItemTemplate() => new tt { root = this }.LoadDataTemplate();
 
-    /// <summary>A store chosen in the list: the map shows it.</summary>
+    /// <summary>A store chosen in the list: the map shows it, and the store display its name, the way to it and a call.</summary>
     void SelectedLocationFromList(object sender, EventArgs e)
     {
         if ((sender as BindableObject)?.BindingContext is not StoreItem store) return;
         ViewModel.ListSegment = false;
         SegControl.SelectedSegment = 0;
         MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Location(store.Draw[0].Lat, store.Draw[0].Lon), Distance.FromMiles(1)));
+        ViewModel.PlaceToShowMeTheWay = new StorePlace { Item = store };
+        ViewModel.customDisplayAlert = customDisplayAlert;
+        StoreName.Text = store.CompanyName;
+        StoreDisplay.IsOpen = true;
     }
 
-    /// <summary>A message with the first slot's text on its button; the slot's command runs when it is tapped.</summary>
+    /// <summary>A message over the store display (which lets it be touched until it closes) with the first slot's text on its
+    /// button; the slot's command runs when it is tapped, and the message closes.</summary>
     Task DisplayAlert1(string message, Command<object> command, PositionDecimal position, params CardSlot[] slots)
     {
         var slot = slots.FirstOrDefault();
-        customDisplayAlert.Show(message, "", null, slot?.Text ?? "OK", (s, e) => (slot?.Param as Command<object>?? command)?.Execute(null));
+        StoreDisplay.OpenMode = PopupOpenMode.InteractWithContent;
+        customDisplayAlert.Show(message, "", null, slot?.Text ?? "OK", (s, e) => { customDisplayAlert.Hide(); (slot?.Param as Command<object>?? command)?.Execute(null); });
         return Task.CompletedTask;
     }
 

@@ -369,12 +369,15 @@ namespace ObdeVio.ViewModels
         /// <summary>The zoom level the map returns to after coming too close.</summary>
         public void MoveToRegionAfter(int zoomLevel) => CurrentLocation = new StoreMapPosition { ZoomLevel = zoomLevel };
 
-        /// <summary>The stores (L:GetStores), nearest first, each with its distance from where the user is.</summary>
+        /// <summary>The stores (L:GetStores), nearest first, each with its distance from where the user is (the device's location).</summary>
         public async Task LoadStores()
         {
             IsBusy = true;
+            LoadingLocation = true;
             try
             {
+                MyCurrentLocation = await Geolocation.Default.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Medium)) ?? MyCurrentLocation;
+                LoadingLocation = false;
                 var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetStores",
                     Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
                 var stores = Singleton<JSonHandler>.Instance.Deserialize<List<StoreItem>>(json) ?? new List<StoreItem>();
@@ -387,6 +390,7 @@ namespace ObdeVio.ViewModels
             {
                 AppConstants._firebaseCrashlyticsService.Log(ex);
             }
+            LoadingLocation = false;
             IsBusy = false;
         }
     }

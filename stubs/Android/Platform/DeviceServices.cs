@@ -1,12 +1,15 @@
 // Stand-in for the Android implementations of MAUI's device services, which plain net10.0 leaves
 // unimplemented: preferences kept in a file, an online connection, the device (a phone, or a tablet
 // when OBDEVIO_DEVICE=tablet), the app's package, a vibrator, a launcher that records what it opens (links,
-// maps, the dialler), and the runtime permissions (granted as the app's manifest asks for them).
+// maps, the dialler, the app's settings), the device's location (OBDEVIO_LOCATION=lat,lon) and the runtime permissions (granted as
+// the app's manifest asks for them).
 // They are installed through MAUI's own SetDefault/SetCurrent hooks; Permissions has none (see DevicePermissions).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -14,6 +17,7 @@ using HarmonyLib;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.Devices;
+using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
 using Newtonsoft.Json;
@@ -41,6 +45,7 @@ namespace Android.App
             Hook(typeof(Vibration), "SetDefault", new Vibrator());
             Hook(typeof(Map), "SetDefault", Launcher);
             Hook(typeof(PhoneDialer), "SetDefault", Launcher);
+            Hook(typeof(Geolocation), "SetDefault", new DeviceGeolocation());
             DevicePermissions.Install();
         }
 
@@ -119,10 +124,29 @@ namespace Android.App
         public string VersionString => "1.0";
         public Version Version => new Version(1, 0);
         public string BuildString => "1";
-        public void ShowSettingsUI() { }
+        public void ShowSettingsUI() => DeviceServices.Launcher.OpenAsync(new Uri("package:" + PackageName));   // Android's app details settings for the package
         public AppTheme RequestedTheme => AppTheme.Light;
         public AppPackagingModel PackagingModel => AppPackagingModel.Packaged;
         public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
+    }
+
+    /// <summary>The device's position: OBDEVIO_LOCATION=lat,lon, else the centre of Athens.</summary>
+    sealed class DeviceGeolocation : IGeolocation
+    {
+        static Location Here()
+        {
+            var parts = (Environment.GetEnvironmentVariable("OBDEVIO_LOCATION") ?? "37.9838,23.7275").Split(',');
+            return new Location(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), DateTimeOffset.Now);
+        }
+
+        public Task<Location> GetLastKnownLocationAsync() => Task.FromResult(Here());
+        public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult(Here());
+        public bool IsListeningForeground => false;
+        public bool IsEnabled => true;
+        public event EventHandler<GeolocationLocationChangedEventArgs> LocationChanged { add { } remove { } }
+        public event EventHandler<GeolocationListeningFailedEventArgs> ListeningFailed { add { } remove { } }
+        public Task<bool> StartListeningForegroundAsync(GeolocationListeningRequest request) => Task.FromResult(false);
+        public void StopListeningForeground() { }
     }
 
     /// <summary>The runtime permissions: the device grants what the app's manifest (AndroidManifest.xml, beside the app
