@@ -124,7 +124,7 @@ public static partial class ServerApp
             }
             return true;
         });
-        // Names the code does not give (README): the stores, offers and news pages' lists.
+        // Names the code does not give (README): the stores, offers, break prices and news pages' lists.
         h["Lorvitix/GetStores"] = (b, _) => st.Stores.Select(s =>
         {
             var row = new Dictionary<string, object>
@@ -137,6 +137,8 @@ public static partial class ServerApp
         }).ToList();
         h["Lorvitix/GetOffers"] = (b, _) => st.Items.Where(i => i.OfferId != 0)
             .Select(i => new { Itemcode = i.Code, ItemDescr = i.Descr, i.OfferDescr, i.Discount, i.StartPrice, PosPrice = i.Price }).ToList();
+        h["Lorvitix/GetBreakPrices"] = (b, _) => st.Items.Where(i => i.Has("IfBreakPrices"))
+            .Select(i => new { Itemcode = i.Code, ItemDescr = i.Descr, i.StartPrice, PosPrice = i.Price }).ToList();
         h["Lorvitix/GetNews"] = (b, _) => News(st, "news");
         h["Lorvitix/GetContests"] = (b, _) => News(st, "contest");
         // Live better: the health articles by category, each category with the photo of its latest article.
