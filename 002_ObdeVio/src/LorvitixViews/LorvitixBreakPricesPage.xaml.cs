@@ -232,6 +232,8 @@ public partial class LorvitixBreakPricesPage : ContentPage {
     protected override async void OnAppearing() {
         base.OnAppearing();
         await DetailsExpander.CollapseAsync();
+        var bin = (BreakPricesPageViewModel)BindingContext;
+        if (bin.PromoItems.Count == 0) await bin.LoadPromoItems();
     }
     
     private async void ExpandDetails(object? sender, TappedEventArgs e) {
