@@ -214,4 +214,15 @@ public class ContentTests
         var article = app.WaitForPage<LorvitixNewsArticlePage>();
         Assert.EndsWith("id=7", ((VisaViewModel)article.BindingContext).SourceUrl);
     }
+
+    [Fact] // Job 17: "Σπάμε τις τιμές" lists the campaign's products with their price, and no other item.
+    public void BreakPrices_ListsTheCampaignsProducts()
+    {
+        using var app = Start();
+        FromMore(app, "Σπάμε τις τιμές!");
+        app.WaitForPage<LorvitixBreakPricesPage>();
+        Shows(app, "Ψωμί Ολικής Άλεσης");
+        Assert.Contains("1.39€", app.System.Show());
+        Assert.DoesNotContain("Μήλα Στάρκιν", app.System.Show());
+    }
 }
