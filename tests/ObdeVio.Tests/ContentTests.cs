@@ -228,4 +228,15 @@ public class ContentTests
         app.System.Tap("AddAll");
         Assert.True(app.System.WaitFor(() => AppConstants.UserBasket.Sum(x => x.Price) == 0.5m * 2.99m + 0.2m * 9.90m));
     }
+
+    [Fact] // Job 17: "Σπάμε τις τιμές" lists the campaign's products with their price, and no other item.
+    public void BreakPrices_ListsTheCampaignsProducts()
+    {
+        using var app = Start();
+        FromMore(app, "Σπάμε τις τιμές!");
+        app.WaitForPage<LorvitixBreakPricesPage>();
+        Shows(app, "Ψωμί Ολικής Άλεσης");
+        Assert.Contains("1.39€", app.System.Show());
+        Assert.DoesNotContain("Μήλα Στάρκιν", app.System.Show());
+    }
 }
