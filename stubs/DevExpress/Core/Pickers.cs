@@ -110,7 +110,7 @@ namespace DevExpress.Maui.Core.Internal
     }
 
     /// <summary>A native view that hosts a MAUI view (made from Template, when one made it); a suite view gets its handler
-    /// in the MAUI context of its nearest parent that has one, else the running app's.</summary>
+    /// in the MAUI context of its nearest parent that has one, else the running app's, or once it is parented where there is one.</summary>
     public class DXViewContainer : global::Android.Views.ViewGroup
     {
         public DXViewContainer(global::Android.Content.Context context, VisualElement element, DataTemplate template, bool ownsElement) : base(context)
@@ -118,10 +118,16 @@ namespace DevExpress.Maui.Core.Internal
             Element = element;
             Template = template;
             if (element == null || element.Handler != null || !DevExpressHandlers.Handlers.ContainsKey(element.GetType())) return;
-            var parent = element.Parent;
+            if (!MakeHandler()) element.ParentChanged += (_, _) => MakeHandler();
+        }
+        bool MakeHandler()
+        {
+            if (Element.Handler != null) return true;
+            var parent = Element.Parent;
             while (parent != null && parent.Handler?.MauiContext == null) parent = parent.Parent;
-            if ((parent?.Handler?.MauiContext ?? Application.Current?.Handler?.MauiContext) is Microsoft.Maui.IMauiContext mauiContext)
-                Microsoft.Maui.Platform.ElementExtensions.ToHandler(element, mauiContext);
+            if ((parent?.Handler?.MauiContext ?? Application.Current?.Handler?.MauiContext) is not Microsoft.Maui.IMauiContext mauiContext) return false;
+            Microsoft.Maui.Platform.ElementExtensions.ToHandler(Element, mauiContext);
+            return true;
         }
         public VisualElement Element { get; }
         public DataTemplate Template { get; }
