@@ -86,8 +86,12 @@ namespace DevExpress.Maui.Editors {
             TapPressed?.Invoke(this, new DXTapEventArgs(position));
             TapReleased?.Invoke(this, new DXTapEventArgs(position));
         }
-        /// <summary>A step of a drag along the slider.</summary>
-        public void PerformPan(Point position, GestureStatus status) => Pan?.Invoke(this, new DXPanEventArgs(position, status));
+        /// <summary>A step of a drag along the slider (its start is pressed first, as a touch is).</summary>
+        public void PerformPan(Point position, GestureStatus status) {
+            if(status == GestureStatus.Started)
+                TapPressed?.Invoke(this, new DXTapEventArgs(position));
+            Pan?.Invoke(this, new DXPanEventArgs(position, status));
+        }
 
         protected abstract Size MeasureCore(Size constraint);
         protected abstract void ArrangeCore(Rect bounds);
