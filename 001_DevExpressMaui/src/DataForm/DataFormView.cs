@@ -189,6 +189,13 @@ namespace DevExpress.Maui.DataForm {
                 item.Parent = this;
             if(updatingItems)
                 return;
+            if(itemsGenerated && e?.NewItems != null) {
+                // A declared item replaces the items made for the data object, as when it is declared first.
+                updatingItems = true;
+                foreach(var generated in Items.Except(e.NewItems.Cast<DataFormItem>()).ToList())
+                    Items.Remove(generated);
+                updatingItems = itemsGenerated = false;
+            }
             var old = Groups.ToList();
             Groups.Clear();
             foreach(var item in Items) {
