@@ -119,6 +119,38 @@ public class ControlsSuiteTests
         Assert.Equal((true, "The Street field is required.", "Οδός 12"), (edit.HasError, edit.ErrorText, address.Street));
     }
 
+    [Fact]
+    public void DataFormItemsDeclaredAfterTheDataObjectShowEachPropertyOnce()
+    {
+        var form = new DevExpress.Maui.DataForm.DataFormView { DataObject = new DeliveryAddress { Street = "Οδός 1" } };
+        form.Items.Add(new DevExpress.Maui.DataForm.DataFormTextItem { FieldName = nameof(DeliveryAddress.Street) });
+        Assert.Equal(new[] { "Street" }, form.Items.Select(i => i.FieldName));
+    }
+
+    [Fact]
+    public void AChipGroupsChipsGetTheirAndroidViewsAndATapSelectsOne()
+    {
+        var group = new ChoiceChipGroup { Chips = { new Chip { Text = "Γάλα" }, new Chip { Text = "Τυρί" } } };
+        var native = Assert.IsType<DevExpress.Android.Editors.ChipGroup>(group.ToHandler(AppContext()).PlatformView);
+        var chips = native.Items.Select(v => Assert.IsType<DevExpress.Android.Editors.Chip>(((DevExpress.Maui.Core.Internal.DXViewContainer)v).PlatformView)).ToList();
+
+        Assert.Equal(new[] { "Γάλα", "Τυρί" }, chips.Select(c => c.Text));
+        Assert.True(chips[1].PerformClick());
+        Assert.Equal(new[] { false, true }, group.Chips.Select(c => c.IsSelected));
+    }
+
+    [Fact]
+    public void ARangeSliderDragMovesTheThumbItStartedOn()
+    {
+        var slider = new DXRangeSlider { MinValue = 0, MaxValue = 20, StartValue = 5, EndValue = 17 };
+        ((ICrossPlatformLayout)slider).CrossPlatformArrange(new Microsoft.Maui.Graphics.Rect(0, 0, 212, 44)); // a work area of 200 from x = 6: 10 a unit
+
+        slider.PerformPan(new Microsoft.Maui.Graphics.Point(56, 22), GestureStatus.Started);
+        slider.PerformPan(new Microsoft.Maui.Graphics.Point(86, 22), GestureStatus.Running);
+        slider.PerformPan(new Microsoft.Maui.Graphics.Point(86, 22), GestureStatus.Completed);
+        Assert.Equal((8d, 17d), (slider.StartValue, slider.EndValue));
+    }
+
     public class DeliveryAddress
     {
         [System.ComponentModel.DataAnnotations.Required]
