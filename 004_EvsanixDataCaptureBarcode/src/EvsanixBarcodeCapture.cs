@@ -5,6 +5,8 @@
  * UseEvsanixBarcode calls Initialize; calling it again does nothing.
  */
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Android.Graphics;
 using Evsanix.DataCapture.Barcode.Batch.Capture;
 using Evsanix.DataCapture.Barcode.Batch.Capture.Internals;
@@ -96,6 +98,8 @@ using Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Popover;
 using AnnotationProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android;
 using InfoProxies = Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Info.Platform.Android;
 using SelectionProxies = Evsanix.DataCapture.Barcode.Selection.Capture.Platform.Android;
+using JavaSymbology = Evsanix.DataCapture.Barcode.Data.Platform.Android.Symbology;
+using FeedbackProxy = Evsanix.DataCapture.Core.Common.Feedback.Platform.Android.FeedbackProxy;
 
 namespace Evsanix.DataCapture.Barcode;
 
@@ -116,6 +120,7 @@ public static class EvsanixBarcodeCapture
         }
 
         Container.Register<IPlatformChecker>(() => new DevicePlatformChecker());
+        unsafe { global::Java.Interop.JniPeerMembers.JavaSide = JavaSide.Invoke; }
 
         // Context and its static members.
         var contextStatic = new DataCaptureContextStatic();
@@ -300,6 +305,30 @@ public static class EvsanixBarcodeCapture
         findFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Find.Feedback.BarcodeFindFeedback(new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy()));
         Container.Register<IBarcodeFindFeedbackStatic>(() => findFeedbackStatic);
         Container.Register<IBarcodeFindFeedback>(() => new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy());
+        // The Java side of the find peers: the mode is enabled, with the default feedback, until told otherwise; the
+        // settings keep one symbology settings peer per symbology, which enabling the symbology enables.
+        const string javaFind = "com/evsanix/datacapture/barcode/find/capture/BarcodeFind";
+        JavaSide.Answers[javaFind + ".isEnabled"] = (self, key) => JavaSide.Kept(self, "Enabled", key, () => true);
+        JavaSide.Answers[javaFind + ".getFeedback"] = (self, key) => JavaSide.Kept(self, "Feedback", key, () => new Find.Feedback.Platform.Android.BarcodeFindFeedbackProxy());
+        JavaSide.Answers[javaFind + "Settings.getSymbologySettings"] = (self, key) => JavaSide.Kept(self, "SymbologySettings", key, () =>
+        {
+            var symbologySettings = new CaptureProxies.SymbologySettingsProxy(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
+            JavaSide.Values(symbologySettings)["Symbology"] = key[0];
+            return symbologySettings;
+        });
+        JavaSide.Answers[javaFind + "Settings.setSymbologyEnabled"] = (self, arguments) =>
+            ((FindProxies.BarcodeFindSettingsProxy)self).GetSymbologySettingsProxy((JavaSymbology)arguments[0]).Enabled = (bool)arguments[1];
+        JavaSide.Answers[javaFind + "Settings.enableSymbologies"] = (self, arguments) =>
+        {
+            foreach (var symbology in (IEnumerable<JavaSymbology>)arguments[0]) ((FindProxies.BarcodeFindSettingsProxy)self).SetSymbologyEnabledProxy(symbology, true);
+            return null;
+        };
+        JavaSide.Answers[javaFind + "Settings.getEnabledSymbologies"] = (self, _) => JavaSide.Values(self).Values
+            .OfType<CaptureProxies.SymbologySettingsProxy>().Where(s => s.Enabled).Select(s => s.SymbologyProxy).ToHashSet();
+        const string javaSymbologySettings = "com/evsanix/datacapture/barcode/capture/SymbologySettings";
+        JavaSide.Answers[javaSymbologySettings + ".getActiveSymbolCounts"] = (self, key) => JavaSide.Kept(self, "ActiveSymbolCounts", key, () => new HashSet<Java.Lang.Short>());
+        JavaSide.Answers[javaSymbologySettings + ".getEnabledExtensions"] = (self, _) =>
+            JavaSide.Values(self).Where(v => v.Key.StartsWith("ExtensionEnabled|") && v.Value is true).Select(v => v.Key["ExtensionEnabled|".Length..]).ToHashSet();
         var findViewStatic = new BarcodeFindViewStatic();
         findViewStatic.RegisterHardwareTriggerSupportedProvider(() => false);
         Container.Register<IBarcodeFindViewStatic>(() => findViewStatic);
@@ -360,6 +389,11 @@ public static class EvsanixBarcodeCapture
         arFeedbackStatic.RegisterDefaultFeedbackProvider(() => new Ar.Feedback.BarcodeArFeedback(new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy()));
         Container.Register<IBarcodeArFeedbackStatic>(() => arFeedbackStatic);
         Container.Register<IBarcodeArFeedback>(() => new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy());
+        // The Java side of the AR peers: the mode has the default feedback, which has the default scanned and tapped feedback, until told otherwise.
+        JavaSide.Answers["com/evsanix/datacapture/barcode/ar/capture/BarcodeAr.getFeedback"] = (self, key) =>
+            JavaSide.Kept(self, "Feedback", key, () => new Ar.Feedback.Platform.Android.BarcodeArFeedbackProxy());
+        JavaSide.Answers["com/evsanix/datacapture/barcode/ar/feedback/BarcodeArFeedback.getScanned"] = (self, key) => JavaSide.Kept(self, "Scanned", key, FeedbackProxy.GetDefault);
+        JavaSide.Answers["com/evsanix/datacapture/barcode/ar/feedback/BarcodeArFeedback.getTapped"] = (self, key) => JavaSide.Kept(self, "Tapped", key, FeedbackProxy.GetDefault);
         var arBrush = new Brush(Color.Transparent, Color.FromArgb(unchecked((int)0xFF2EC1CE)), 2f);
         Container.Register<IBarcodeArCircleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 24f));
         Container.Register<IBarcodeArRectangleHighlight>((ParameterDictionary p) => new ArViewProxies.BarcodeArHighlightProxy(p.GetRequiredParameter<Data.Barcode>("barcode"), arBrush, 0f));

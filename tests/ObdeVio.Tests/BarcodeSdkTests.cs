@@ -1,10 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
 using Evsanix.DataCapture.Barcode;
+using Evsanix.DataCapture.Barcode.Ar.Capture;
 using Evsanix.DataCapture.Barcode.Batch.Capture;
 using Evsanix.DataCapture.Barcode.Data;
 using Evsanix.DataCapture.Barcode.Find.Capture;
 using Evsanix.DataCapture.Barcode.Find.UI;
 using Evsanix.DataCapture.Barcode.Find.UI.Maui;
 using Evsanix.DataCapture.Core.Capture;
+using Evsanix.DataCapture.Core.Common.Feedback;
 using Evsanix.DataCapture.Core.Source;
 using Evsanix.DataCapture.Barcode.Spark.Capture;
 using Evsanix.DataCapture.Barcode.Spark.UI;
@@ -85,5 +89,32 @@ public class BarcodeSdkTests
         find.RemoveListener(listener);
 
         Assert.IsType<BarcodeFindViewMauiWrapper>(handler.PlatformView);
+    }
+
+    // What a caller sets on the find mode, its settings and the AR mode's feedback is kept by the engine's side of their
+    // JNI peers and read back: the default feedback customised, a symbology enabled or given its counts, enabled, context.
+    [Fact]
+    public void FindAndArPeersKeepWhatACallerSets()
+    {
+        EvsanixBarcodeCapture.Initialize();
+        var context = DataCaptureContext.ForLicenseKey("ANY-KEY");
+        var settings = new BarcodeFindSettings();
+        settings.EnableSymbology(Symbology.Ean13Upca, true);
+        settings.GetSymbologySettings(Symbology.Code128).ActiveSymbolCounts = new HashSet<short> { 6, 8 };
+        var find = new BarcodeFind(settings);
+        find.Enabled = false;
+        context.AddMode(find);
+        find.Feedback.Found = new Feedback(Vibration.DefaultVibration);
+        var ar = new BarcodeAr(context, new BarcodeArSettings());
+        ar.Feedback.Scanned = new Feedback(Vibration.DefaultVibration);
+
+        Assert.Equal(new[] { Symbology.Ean13Upca }, settings.EnabledSymbologies);
+        Assert.True(settings.GetSymbologySettings(Symbology.Ean13Upca).Enabled);
+        Assert.Equal(new short[] { 6, 8 }, settings.GetSymbologySettings(Symbology.Code128).ActiveSymbolCounts.Order());
+        Assert.False(find.Enabled);
+        Assert.Same(context, find.Context);
+        Assert.Null(find.Feedback.Found.Sound);
+        Assert.Null(ar.Feedback.Scanned.Sound);
+        Assert.NotNull(ar.Feedback.Tapped.Sound);
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for Java.Interop and the JNI half of Android.Runtime (JniPeerMembers, JniObjectReference,
 // JniArgumentValue, IJavaPeerable, JNIEnv, JNINativeWrapper, XAPeerMembers, JavaList/JavaSet/JavaDictionary):
-// a plain device runtime with no Java VM. A JNI call returns its type's default (null/0/false);
-// Java.Lang.Object.GetObject finds only peers that this process created under a handle.
+// a plain device runtime with no Java VM. A peer's JNI call goes to the Java side that a stand-in plays for it
+// (JniPeerMembers.JavaSide: the barcode engine's), else returns its type's default (null/0/false); a string, set or list
+// passed to or from Java is kept under a local reference of its own; Java.Lang.Object.GetObject finds the peers that this
+// process created under a handle and the objects so referenced.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,9 +45,15 @@ namespace Java.Interop
         public JniObjectReference PeerReference => default;
     }
 
-    /// <summary>Method and field access of one Java class; with no VM every call returns the default.</summary>
+    /// <summary>The Java side of a peer: answers its call ("name.signature", with each argument's bits: a value's, or an
+    /// object's handle) with the bits of the result.</summary>
+    public unsafe delegate long JavaSide(IJavaPeerable self, string encodedMember, long* parameters);
+
+    /// <summary>Method and field access of one Java class; with no VM an instance call goes to JavaSide, if set, else returns the default.</summary>
     public unsafe partial class JniPeerMembers
     {
+        public static JavaSide JavaSide { get; set; }
+
         public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
         {
             JniPeerTypeName = jniPeerTypeName;
@@ -68,29 +76,30 @@ namespace Java.Interop
         {
             public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
             public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-            public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeAbstractSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeVirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeAbstractDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public short InvokeAbstractInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public short InvokeNonvirtualInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
+            static long Call(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => JavaSide?.Invoke(self, encodedMember, (long*)parameters) ?? 0;
+            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new((IntPtr)Call(encodedMember, self, parameters));
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new((IntPtr)Call(encodedMember, self, parameters));
+            public JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new((IntPtr)Call(encodedMember, self, parameters));
+            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters) != 0;
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters) != 0;
+            public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters) != 0;
+            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int)Call(encodedMember, self, parameters);
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int)Call(encodedMember, self, parameters);
+            public int InvokeNonvirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int)Call(encodedMember, self, parameters);
+            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public long InvokeNonvirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(encodedMember, self, parameters);
+            public float InvokeAbstractSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int32BitsToSingle((int)Call(encodedMember, self, parameters));
+            public float InvokeVirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int32BitsToSingle((int)Call(encodedMember, self, parameters));
+            public float InvokeNonvirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int32BitsToSingle((int)Call(encodedMember, self, parameters));
+            public double InvokeAbstractDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int64BitsToDouble(Call(encodedMember, self, parameters));
+            public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int64BitsToDouble(Call(encodedMember, self, parameters));
+            public double InvokeNonvirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => BitConverter.Int64BitsToDouble(Call(encodedMember, self, parameters));
+            public short InvokeAbstractInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (short)Call(encodedMember, self, parameters);
+            public short InvokeNonvirtualInt16Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (short)Call(encodedMember, self, parameters);
         }
 
         public sealed unsafe partial class JniStaticMethods
@@ -193,10 +202,30 @@ namespace Android.Runtime
 
     public static partial class JNIEnv
     {
-        public static void DeleteLocalRef(IntPtr handle) { }
+        static readonly Dictionary<IntPtr, object> references = new();
+        static long lastReference;
+
+        /// <summary>A value passed to or from Java, kept under a new local reference until that is deleted or taken over.</summary>
+        public static IntPtr NewLocalRef(object value)
+        {
+            if (value == null) return IntPtr.Zero;
+            lock (references) { var handle = (IntPtr)(++lastReference); references[handle] = value; return handle; }
+        }
+
+        internal static object GetLocalRef(IntPtr handle, JniHandleOwnership transfer)
+        {
+            lock (references)
+            {
+                references.TryGetValue(handle, out var value);
+                if (transfer == JniHandleOwnership.TransferLocalRef) references.Remove(handle);
+                return value;
+            }
+        }
+
+        public static void DeleteLocalRef(IntPtr handle) { lock (references) references.Remove(handle); }
         public static IntPtr ToLocalJniHandle(IJavaObject value) => value?.Handle ?? IntPtr.Zero;
-        public static IntPtr NewString(string text) => IntPtr.Zero;
-        public static string GetString(IntPtr handle, JniHandleOwnership transfer) => null;
+        public static IntPtr NewString(string text) => NewLocalRef(text);
+        public static string GetString(IntPtr handle, JniHandleOwnership transfer) => GetLocalRef(handle, transfer) as string;
         public static T[] GetArray<T>(IntPtr arrayPtr) => null;
         public static object GetArray(IntPtr arrayPtr, JniHandleOwnership transfer, Type elementType) => null;
         public static void CopyArray<T>(IntPtr src, T[] dest) { }
@@ -232,8 +261,9 @@ namespace Android.Runtime
         public JavaList(IEnumerable<T> items) : base(items) { }
         public IntPtr Handle => IntPtr.Zero;
         public void Dispose() { }
-        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaList<T>();
-        public static IntPtr ToLocalJniHandle(IList<T> items) => IntPtr.Zero;
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
+            handle == IntPtr.Zero ? null : new JavaList<T>(JNIEnv.GetLocalRef(handle, transfer) as IEnumerable<T> ?? []);
+        public static IntPtr ToLocalJniHandle(IList<T> items) => JNIEnv.NewLocalRef(items == null ? null : new JavaList<T>(items));
     }
 
     public partial class JavaList : List<object>, IJavaObject
@@ -249,8 +279,9 @@ namespace Android.Runtime
         public JavaSet(IEnumerable<T> items) : base(items) { }
         public IntPtr Handle => IntPtr.Zero;
         public void Dispose() { }
-        public static ICollection<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null : new JavaSet<T>();
-        public static IntPtr ToLocalJniHandle(ICollection<T> items) => IntPtr.Zero;
+        public static ICollection<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
+            handle == IntPtr.Zero ? null : new JavaSet<T>(JNIEnv.GetLocalRef(handle, transfer) as IEnumerable<T> ?? []);
+        public static IntPtr ToLocalJniHandle(ICollection<T> items) => JNIEnv.NewLocalRef(items == null ? null : new JavaSet<T>(items));
     }
 
     public partial class JavaDictionary<K, V> : Dictionary<K, V>, IJavaObject
@@ -282,7 +313,8 @@ namespace Java.Lang
         public static T GetObject<T>(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class
         {
             if (handle == IntPtr.Zero) return null;
-            lock (peers) return peers.TryGetValue(handle, out var w) && w.TryGetTarget(out var o) ? o as T : null;
+            lock (peers) if (peers.TryGetValue(handle, out var w) && w.TryGetTarget(out var o)) return o as T;
+            return Android.Runtime.JNIEnv.GetLocalRef(handle, transfer) as T;
         }
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, Android.Runtime.JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);

@@ -116,9 +116,11 @@ namespace Evsanix.DataCapture.Barcode.Capture.Platform.Android
 
 namespace Evsanix.DataCapture.Barcode.Data.Platform.Android
 {
-    /// <summary>The Java Symbology enum: a constant known by its Java name.</summary>
-    internal sealed class Symbology(string name) : Java.Lang.Enum
+    /// <summary>The Java Symbology enum: a constant known by its Java name, one object each, under a Java reference of its own.</summary>
+    internal sealed class Symbology : Java.Lang.Enum
     {
+        readonly string name;
+        public Symbology(string name) { this.name = name; Handle = global::Android.Runtime.JNIEnv.NewLocalRef(this); }
         public override string Name() => name;
     }
 
@@ -137,7 +139,8 @@ namespace Evsanix.DataCapture.Barcode.Extensions.Android
     /// <summary>Symbologies and checksums to and from their Java forms; symbologies are matched by name (EAN13_UPCA ↔ Ean13Upca).</summary>
     internal static class SymbologyExtensions
     {
-        public static JavaSymbology ToNative(this Symbology symbology) => new(symbology.ToString().ToUpperInvariant());
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<string, JavaSymbology> constants = new();
+        public static JavaSymbology ToNative(this Symbology symbology) => constants.GetOrAdd(symbology.ToString().ToUpperInvariant(), name => new(name));
         public static Symbology FromNative(this JavaSymbology symbology) => Enum.Parse<Symbology>(symbology.Name().Replace("_", ""), ignoreCase: true);
         public static Java.Util.EnumSet ToNative(this Checksum checksums) => new ChecksumSet(checksums);
         public static Checksum FromChecksumNative(this Java.Util.EnumSet checksums) => (checksums as ChecksumSet)?.Checksums ?? Checksum.None;

@@ -127,6 +127,7 @@ namespace Evsanix.DataCapture.Core.Capture.Platform.Android
         {
             if (modes.Contains(mode)) return;
             modes.Add(mode);
+            (mode.GetPlatformSafeWrapper().Implementation as IDataCaptureModeProxy)?.SetContext(Owner);
             ModeAdded?.Invoke(this, new ModeChangedEventArgs(Owner, mode));
             foreach (var l in listeners.ToArray()) l.OnModeAdded(Owner, mode);
             ReportStatus();
@@ -141,6 +142,7 @@ namespace Evsanix.DataCapture.Core.Capture.Platform.Android
         public void RemoveMode(IDataCaptureMode mode)
         {
             if (!modes.Remove(mode)) return;
+            (mode.GetPlatformSafeWrapper().Implementation as IDataCaptureModeProxy)?.SetContext(null);
             ModeRemoved?.Invoke(this, new ModeChangedEventArgs(Owner, mode));
             foreach (var l in listeners.ToArray()) l.OnModeRemoved(Owner, mode);
         }
