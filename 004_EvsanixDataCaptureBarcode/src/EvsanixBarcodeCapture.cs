@@ -5,8 +5,6 @@
  * UseEvsanixBarcode calls Initialize; calling it again does nothing.
  */
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using Android.Graphics;
 using Evsanix.DataCapture.Barcode.Batch.Capture;
 using Evsanix.DataCapture.Barcode.Batch.Capture.Internals;

@@ -25,7 +25,7 @@ namespace Evsanix.DataCapture.Core.Internal.Engine
             var arguments = Arguments(encodedMember[(name.Length + 1)..], parameters);
             if (Answers.TryGetValue(((Java.Lang.Object)self).JniPeerMembers.JniPeerTypeName + "." + name, out var answer))
                 return ToNative(answer(self, arguments));
-            if (name.StartsWith("set")) { Values(self)[Key(name[3..], arguments[..^1])] = arguments[^1]; return 0; }
+            if (name.StartsWith("set") && arguments.Length > 0) { Values(self)[Key(name[3..], arguments[..^1])] = arguments[^1]; return 0; }
             var property = name.StartsWith("get") ? name[3..] : name.StartsWith("is") ? name[2..] : null;
             return property == null ? 0 : ToNative(Kept(self, property, arguments));
         }
