@@ -160,10 +160,8 @@ public class AccountTests
         app.System.Back();
 
         app.System.Tap("Αλλαγή Θέματος");   // the theme picked is kept
-        var more = (MorePage)app.System.CurrentPage;
-        var theme = ((ViewModels.MorePageViewModel)more.BindingContext).ThemeSelectorList[1];
-        typeof(MorePage).GetMethod("SelectedTheme", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-            .Invoke(more, new object[] { new DevExpress.Maui.Core.DXButton { CommandParameter = theme }, EventArgs.Empty });   // the second theme's button
+        var theme = ((ViewModels.MorePageViewModel)app.System.CurrentPage.BindingContext).ThemeSelectorList[1];
+        app.System.Tap(Microsoft.Maui.Graphics.Color.FromArgb(theme.ThemeDravolioColor).ToHex());   // the second theme's button, told by its colour
         app.System.Tap("Αποθήκευση");
         Assert.Equal(theme.ThemeDravolioColor, Preferences.Get("selected_theme_dravolio", ""));
         Assert.Equal(Microsoft.Maui.Graphics.Color.FromArgb(theme.ThemeColor), Application.Current.Resources["ThemeColor"]);
@@ -177,6 +175,7 @@ public class AccountTests
         app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
         Assert.Equal("", Preferences.Get("BririLorForPoints", ""));   // the next start is a guest's
+        Assert.True(app.System.WaitFor(() => app.System.Widgets().Contains("Συνδεθείτε στην BririLor")), app.System.Widgets());
         app.System.Tap("Περισσότερα");
         Assert.Contains("Αλλαγή Τ.Κ.", app.System.Show());   // a guest's entries again
     }
