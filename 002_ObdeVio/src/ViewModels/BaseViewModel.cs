@@ -1,5 +1,8 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using ObdeVio.Data;
+using ObdeVio.DataContracts;
+using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels;
 
@@ -17,4 +20,24 @@ public class BaseViewModel : INotifyPropertyChanged
 
     public void OnPropertyChanged([CallerMemberName] string propertyName = "") =>
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+    /// <summary>A list from a Lorvitix endpoint that takes only the pass key (the shop's stores, offers, news...).</summary>
+    protected static async Task<List<T>> GetLorvitixList<T>(string endpoint) =>
+        Singleton<JSonHandler>.Instance.Deserialize<List<T>>(await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + endpoint,
+            Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }))) ?? new List<T>();
+
+    /// <summary>Such a list handed to show, the view model busy meanwhile; a failed call is logged.</summary>
+    protected async Task LoadLorvitixList<T>(string endpoint, Action<List<T>> show)
+    {
+        IsBusy = true;
+        try
+        {
+            show(await GetLorvitixList<T>(endpoint));
+        }
+        catch (Exception ex)
+        {
+            AppConstants._firebaseCrashlyticsService.Log(ex);
+        }
+        IsBusy = false;
+    }
 }

@@ -1,8 +1,5 @@
 using System.Collections.ObjectModel;
-using ObdeVio.Data;
-using ObdeVio.DataContracts;
 using ObdeVio.Models;
-using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels;
 
@@ -13,21 +10,10 @@ public class BreakPricesPageViewModel : BaseViewModel
 	public string DetailsOpen { get; set; } = FontAwesomeIcons.faChevronDown;
 
 	/// <summary>The campaign's products (L:GetBreakPrices).</summary>
-	public async Task LoadPromoItems()
+	public Task LoadPromoItems() => LoadLorvitixList<ItemViewModel>("GetBreakPrices", items =>
 	{
-		IsBusy = true;
-		try
-		{
-			var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetBreakPrices",
-				Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
-			PromoItems.Clear();
-			foreach (var item in Singleton<JSonHandler>.Instance.Deserialize<List<ItemViewModel>>(json) ?? new List<ItemViewModel>())
-				PromoItems.Add(item);
-		}
-		catch (Exception ex)
-		{
-			AppConstants._firebaseCrashlyticsService.Log(ex);
-		}
-		IsBusy = false;
-	}
+		PromoItems.Clear();
+		foreach (var item in items)
+			PromoItems.Add(item);
+	});
 }

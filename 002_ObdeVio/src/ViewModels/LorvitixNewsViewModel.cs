@@ -1,7 +1,4 @@
 using System.Collections.ObjectModel;
-using ObdeVio.Data;
-using ObdeVio.DataContracts;
-using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels;
 
@@ -21,23 +18,12 @@ public class LorvitixNewsViewModel : BaseViewModel
 	}
 
 	/// <summary>The page's list from a Lorvitix endpoint.</summary>
-	public async Task LoadNews(string endpoint)
+	public Task LoadNews(string endpoint) => LoadLorvitixList<NewsItem>(endpoint, items =>
 	{
-		IsBusy = true;
-		try
-		{
-			var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + endpoint,
-				Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
-			NewsItems.Clear();
-			foreach (var item in Singleton<JSonHandler>.Instance.Deserialize<List<NewsItem>>(json) ?? new List<NewsItem>())
-				NewsItems.Add(item);
-		}
-		catch (Exception ex)
-		{
-			AppConstants._firebaseCrashlyticsService.Log(ex);
-		}
-		IsBusy = false;
-	}
+		NewsItems.Clear();
+		foreach (var item in items)
+			NewsItems.Add(item);
+	});
 
 	/// <summary>A category's articles in the health list.</summary>
 	public void ShowCategory(NewsItem category)

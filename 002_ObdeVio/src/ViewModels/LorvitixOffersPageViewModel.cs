@@ -1,10 +1,7 @@
 namespace ObdeVio.ViewModels
 {
     using System.Collections.ObjectModel;
-    using ObdeVio.Data;
-    using ObdeVio.DataContracts;
     using ObdeVio.Models;
-    using ObdeVio.Services;
     using Microsoft.Maui.Controls;
 
     public class LorvitixOffersPageViewModel : BaseViewModel
@@ -87,21 +84,7 @@ namespace ObdeVio.ViewModels
         }
 
         /// <summary>The shop's offers (L:GetOffers).</summary>
-        public async Task LoadOffers()
-        {
-            IsBusy = true;
-            try
-            {
-                var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetOffers",
-                    Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
-                OfferItems = new ObservableCollection<OfferItem>(Singleton<JSonHandler>.Instance.Deserialize<List<OfferItem>>(json) ?? new List<OfferItem>());
-            }
-            catch (Exception ex)
-            {
-                AppConstants._firebaseCrashlyticsService.Log(ex);
-            }
-            IsBusy = false;
-        }
+        public Task LoadOffers() => LoadLorvitixList<OfferItem>("GetOffers", items => OfferItems = new ObservableCollection<OfferItem>(items));
 
     }
 }

@@ -2,8 +2,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 using ObdeVio.Data;
-using ObdeVio.DataContracts;
-using ObdeVio.Services;
 
 namespace ObdeVio.ViewModels
 {
@@ -378,9 +376,7 @@ namespace ObdeVio.ViewModels
             {
                 MyCurrentLocation = await Geolocation.Default.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Medium)) ?? MyCurrentLocation;
                 LoadingLocation = false;
-                var json = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetStores",
-                    Singleton<JSonHandler>.Instance.Serialize(new CustCheckDataContract { PassKey = AppConstants.PassKey }));
-                var stores = Singleton<JSonHandler>.Instance.Deserialize<List<StoreItem>>(json) ?? new List<StoreItem>();
+                var stores = await GetLorvitixList<StoreItem>("GetStores");
                 foreach (var store in stores)
                     store.StoreKillometersFromMyLoc = Location.CalculateDistance(MyCurrentLocation, store.Draw[0].Lat, store.Draw[0].Lon, DistanceUnits.Kilometers);
                 StoreItems = new ObservableCollection<StoreItem>(stores.OrderBy(s => s.StoreKillometersFromMyLoc));
