@@ -108,6 +108,7 @@ public class HomeTests
         using var app = new AppSession();
         var page = app.WaitForPage<MainPage>();
 
+        app.System.Tap("searchBar");                                   // the search panel shows while searching
         page.FindByName<SearchBarControl>("SearchEntry").SearchText = "τυρ";
         Assert.True(app.System.WaitFor(() => Home(page).CategoriesResults.Count == 1));
         app.System.Tap("Τυριά");
@@ -138,6 +139,7 @@ public class HomeTests
         var page = app.WaitForPage<MainPage>();
         for (var i = 1; i <= 10; i++) SearchHistoryManagerService.AddToHistory("αναζήτηση " + i);
 
+        app.System.Tap("searchBar");                                   // the search panel shows while searching
         page.FindByName<SearchBarControl>("SearchEntry").SearchText = "γαλ";
         Assert.True(app.System.WaitFor(() => Home(page).ItemSearchResults.Count == 2));
         app.System.Tap("Γάλα Χωρίς Λακτόζη");
@@ -154,8 +156,7 @@ public class HomeTests
         var page = app.WaitForPage<MainPage>();
         SearchHistoryManagerService.AddToHistory("γάλα");
         SearchHistoryManagerService.AddToHistory("φέτα");
-        var search = page.FindByName<SearchBarControl>("SearchEntry");
-        page.Dispatcher.Dispatch(() => { search.SearchText = "γ"; search.SearchText = ""; });
+        app.System.Tap("searchBar");
         Assert.True(app.System.WaitFor(() => Home(page).PersonalSearchHistoryVisible));
 
         app.System.Tap("ClearHistoryLabel");
@@ -258,6 +259,7 @@ public class HomeTests
         Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn && Home(page).Items.Count(i => i.Itemcode != null && i.IfLogged) == 5));
         Assert.Equal(3, Home(page).Captions.Count);
         Assert.True(app.System.WaitFor(() => app.System.Widgets().Contains("Πόντοι κάρτας: 1240")), app.System.Widgets());   // the card's points, with no visit to its tab
+        Assert.Contains(DateTime.Now.ToString("dd/MM/yyyy"), app.System.Widgets());   // and when they were fetched
     }
 
     [Fact]

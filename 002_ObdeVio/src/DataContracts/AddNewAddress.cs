@@ -3,10 +3,11 @@ using ObdeVio.ViewModels;
 
 namespace ObdeVio.DataContracts
 {
-    /// <summary>The new-address sheet's form: the address fields and the colour and icon the address is shown with.</summary>
+    /// <summary>The new-address sheet's form: the address fields (with the invoice's name, ΑΦΜ and ΔΟΥ for the invoice details)
+    /// and the colour and icon the address is shown with.</summary>
     public class AddNewAddress : BaseViewModel
     {
-        string descr, address, addNo, zipCode, area, city;
+        string descr, address, addNo, zipCode, area, city, afm, afmDescr, dOY;
         bool isFirstAddress;
 
         public bool IsFirstAddress { get => isFirstAddress; set { isFirstAddress = value; OnPropertyChanged(); } }
@@ -16,6 +17,9 @@ namespace ObdeVio.DataContracts
         public string ZipCode { get => zipCode; set { zipCode = value; OnPropertyChanged(); } }
         public string Area { get => area; set { area = value; OnPropertyChanged(); } }
         public string City { get => city; set { city = value; OnPropertyChanged(); } }
+        public string Afm { get => afm; set { afm = value; OnPropertyChanged(); } }
+        public string AfmDescr { get => afmDescr; set { afmDescr = value; OnPropertyChanged(); } }
+        public string DOY { get => dOY; set { dOY = value; OnPropertyChanged(); } }
 
         public ObservableCollection<ColorSelectedModel> ColorsAddress { get; set; } = new ObservableCollection<ColorSelectedModel>(
             new[] { "#1f3461", "#1C75BC", "#8823AD", "#DC3545", "#2E9E5B" }.Select(c => new ColorSelectedModel { Color = Color.FromArgb(c) }));

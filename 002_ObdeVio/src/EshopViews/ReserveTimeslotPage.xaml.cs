@@ -66,6 +66,8 @@ namespace ObdeVio.EshopViews
                 Add(3, profile.Address3, profile.AddressNo3, profile.Area3 + " " + profile.Zip3 + " " + profile.City3);
                 bin.Addresses = addresses;
                 bin.IfMaxAdresses = addresses.Count == 3;
+                bin.HasBulkAddress = !string.IsNullOrEmpty(profile.Afm);   // invoice details, the profile's address SID 4
+                bin.IfBulkAdded = bin.HasBulkAddress;
                 SelectAddress(addresses.FirstOrDefault());
 
                 var slots = Singleton<JSonHandler>.Instance.Deserialize<ObservableCollection<CustomersCapacityDataContract>>(
@@ -124,9 +126,9 @@ namespace ObdeVio.EshopViews
 
         private void NewAddress(object sender, EventArgs e) => OpenAddressSheet(new[] { 2, 3 }.FirstOrDefault(sid => !bin.Addresses.Any(x => x.SID == sid)));
 
-        private void BulkAdded(object sender, EventArgs e) => OpenAddressSheet(bin.Addresses.Count == 0 ? 1 : 3);
+        private void BulkAdded(object sender, EventArgs e) => OpenAddressSheet(4);
 
-        /// <summary>Opens the address sheet for address slot whatAddress (1 the main one, 2 and 3 the others) and reloads when it closes.</summary>
+        /// <summary>Opens the address sheet for address slot whatAddress (1 the main one, 2 and 3 the others, 4 the invoice details) and reloads when it closes.</summary>
         void OpenAddressSheet(int whatAddress)
         {
             if (navigated || whatAddress == 0)

@@ -7,7 +7,7 @@ using Plugin.Maui.BottomSheet;
 
 namespace ObdeVio.SheetsAndPopUps;
 
-/// <summary>The phone sheet's form: saves address slot WhatUpdate (1 the main address, 2 and 3 the others) with E:UpdateCustomerSynch, as the tablet's popup does.</summary>
+/// <summary>The phone sheet's form: saves address slot WhatUpdate (1 the main address, 2 and 3 the others, 4 the invoice details) with E:UpdateCustomerSynch, as the tablet's popup does.</summary>
 public partial class NewAddressBottomSheet : BottomSheet
 {
     int WhatUpdate;
@@ -18,6 +18,7 @@ public partial class NewAddressBottomSheet : BottomSheet
     {
         WhatUpdate = whatAddress;
         StatusLabel.Text = "Προσθήκη νέας διεύθυνσης";
+        InvoiceStack.IsVisible = whatAddress == 4;
     }
 
     private sealed partial class jq
@@ -45,6 +46,7 @@ public partial class NewAddressBottomSheet : BottomSheet
             if (WhatUpdate == 1) { customer.AddressDescr = bin.Descr; customer.Address = bin.Address; customer.AddressNo = bin.AddNo; customer.Zip = bin.ZipCode; customer.Area = bin.Area; customer.City = bin.City; }
             if (WhatUpdate == 2) { customer.Address2Descr = bin.Descr; customer.Address2 = bin.Address; customer.AddressNo2 = bin.AddNo; customer.Zip2 = bin.ZipCode; customer.Area2 = bin.Area; customer.City2 = bin.City; }
             if (WhatUpdate == 3) { customer.Address3Descr = bin.Descr; customer.Address3 = bin.Address; customer.AddressNo3 = bin.AddNo; customer.Zip3 = bin.ZipCode; customer.Area3 = bin.Area; customer.City3 = bin.City; }
+            if (WhatUpdate == 4) { customer.AfmDescr = bin.AfmDescr; customer.Afm = bin.Afm; customer.DOY = bin.DOY; customer.bulk_Address = bin.Address; customer.bulk_AddressNo = bin.AddNo; customer.bulk_Zip = bin.ZipCode; customer.bulk_Area = bin.Area; customer.bulk_City = bin.City; }
             var answer = Singleton<JSonHandler>.Instance.Deserialize<EshopCustomersDataContract>(
                 await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "UpdateCustomerSynch", Singleton<JSonHandler>.Instance.Serialize(customer)));
             if (answer?.IfOkFromService == true)
@@ -71,6 +73,12 @@ public partial class NewAddressBottomSheet : BottomSheet
         valid &= Check(ZipCodeLabel, bin.ZipCode?.Length == 5 && int.TryParse(bin.ZipCode, out _));
         valid &= Check(AreaLabel, !string.IsNullOrWhiteSpace(bin.Area));
         valid &= Check(CityLabel, !string.IsNullOrWhiteSpace(bin.City));
+        if (WhatUpdate == 4)
+        {
+            valid &= Check(AfmDescrLabel, !string.IsNullOrWhiteSpace(bin.AfmDescr));
+            valid &= Check(AfmLabel, !string.IsNullOrWhiteSpace(bin.Afm));
+            valid &= Check(DOYLabel, !string.IsNullOrWhiteSpace(bin.DOY));
+        }
         if (string.IsNullOrWhiteSpace(bin.Descr))
             bin.Descr = DescriptionEntry.Text ?? "Σπίτι";
         return valid;

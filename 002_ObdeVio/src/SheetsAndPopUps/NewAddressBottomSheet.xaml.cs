@@ -31,6 +31,13 @@ public partial class NewAddressBottomSheet : BottomSheet
     private Entry AreaEntry;
     private Label CityLabel;
     private Entry CityEntry;
+    private StackLayout InvoiceStack;
+    private Label AfmDescrLabel;
+    private Entry AfmDescrEntry;
+    private Label AfmLabel;
+    private Entry AfmEntry;
+    private Label DOYLabel;
+    private Entry DOYEntry;
     private GlobalCustomDisplayAlert customDisplayAlert;
 
     public NewAddressBottomSheet()
@@ -154,6 +161,22 @@ public partial class NewAddressBottomSheet : BottomSheet
         DescriptionEntry = CreateFieldEntry("Περιγραφή", "Descr");
         DescriptionStack.Children.Add(CreateFieldBorder(DescriptionEntry, new Thickness(0, 10, 0, 10)));
         formStack.Children.Add(DescriptionStack);
+
+        InvoiceStack = new StackLayout { IsVisible = false };
+        AfmDescrLabel = CreateFieldLabel("Επωνυμία");
+        InvoiceStack.Children.Add(AfmDescrLabel);
+        AfmDescrEntry = CreateFieldEntry("Επωνυμία", "AfmDescr");
+        InvoiceStack.Children.Add(CreateFieldBorder(AfmDescrEntry, new Thickness(0, 0, 0, 10)));
+        AfmLabel = CreateFieldLabel("ΑΦΜ");
+        InvoiceStack.Children.Add(AfmLabel);
+        AfmEntry = CreateFieldEntry("ΑΦΜ", "Afm");
+        AfmEntry.Keyboard = Keyboard.Numeric;
+        InvoiceStack.Children.Add(CreateFieldBorder(AfmEntry, new Thickness(0, 0, 0, 10)));
+        DOYLabel = CreateFieldLabel("ΔΟΥ");
+        InvoiceStack.Children.Add(DOYLabel);
+        DOYEntry = CreateFieldEntry("ΔΟΥ", "DOY");
+        InvoiceStack.Children.Add(CreateFieldBorder(DOYEntry, new Thickness(0, 0, 0, 10)));
+        formStack.Children.Add(InvoiceStack);
 
         AddressLabel = CreateFieldLabel("Διεύθυνση");
         formStack.Children.Add(AddressLabel);

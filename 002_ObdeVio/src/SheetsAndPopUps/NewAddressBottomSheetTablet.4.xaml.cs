@@ -16,10 +16,10 @@ using CommunityToolkit.Maui.Views;
 public partial class NewAddressBottomSheetTablet : PopupPage
 {
     private Border ScaledSheetTablet;
-    private Label StatusLabel, DescriptionLabel, AddressLabel, NumberLabel, ZipCodeLabel, AreaLabel, CityLabel;
-    private StackLayout DescriptionStackCombo, DescriptionStack;
+    private Label StatusLabel, DescriptionLabel, AddressLabel, NumberLabel, ZipCodeLabel, AreaLabel, CityLabel, AfmDescrLabel, AfmLabel, DOYLabel;
+    private StackLayout DescriptionStackCombo, DescriptionStack, InvoiceStack;
     private DevExpress.Maui.Editors.ComboBoxEdit DescriptionCombo;
-    private Entry DescriptionEntry, AddressEntry, NumberEntry, ZipCodeEntry, AreaEntry, CityEntry;
+    private Entry DescriptionEntry, AddressEntry, NumberEntry, ZipCodeEntry, AreaEntry, CityEntry, AfmDescrEntry, AfmEntry, DOYEntry;
     private ObdeVio.CustomControls.GlobalCustomDisplayAlert customDisplayAlert;
 
     private sealed partial class jx

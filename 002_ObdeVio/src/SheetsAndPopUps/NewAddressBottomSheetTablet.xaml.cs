@@ -17,6 +17,7 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
         InitializeComponent();
         bin.IsBusy = true;
         WhatUpdate = whatAddress;
+        InvoiceStack.IsVisible = whatAddress == 4;
         if (edit)
         {
             Dispatcher.Dispatch(async () =>
@@ -137,6 +138,17 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
                 UserDet.Area3 = bin.Area;
                 UserDet.City3 = bin.City;
             }
+            if (WhatUpdate == 4)
+            {
+                UserDet.AfmDescr = bin.AfmDescr;
+                UserDet.Afm = bin.Afm;
+                UserDet.DOY = bin.DOY;
+                UserDet.bulk_Address = bin.Address;
+                UserDet.bulk_AddressNo = bin.AddNo;
+                UserDet.bulk_Zip = bin.ZipCode;
+                UserDet.bulk_Area = bin.Area;
+                UserDet.bulk_City = bin.City;
+            }
             var results = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "UpdateCustomerSynch",
                                                                           Singleton<JSonHandler>.Instance.Serialize(UserDet));
             EshopCustomersDataContract _UserDet = Singleton<JSonHandler>.Instance.Deserialize<EshopCustomersDataContract>(results);
@@ -200,6 +212,15 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
             isValid = false;
         }
 
+        if (WhatUpdate == 4)
+        {
+            foreach (var (label, value) in new[] { (AfmDescrLabel, bin.AfmDescr), (AfmLabel, bin.Afm), (DOYLabel, bin.DOY) })
+            {
+                label.TextColor = string.IsNullOrWhiteSpace(value) ? Colors.Red : Colors.Black;
+                isValid &= !string.IsNullOrWhiteSpace(value);
+            }
+        }
+
         return isValid;
     }
     private void ResetLabelColors()
@@ -255,7 +276,7 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
     {
         if (ValidateInput())
         {
-            if (WhatUpdate == 1 || WhatUpdate == 2 || WhatUpdate == 3)
+            if (WhatUpdate == 1 || WhatUpdate == 2 || WhatUpdate == 3 || WhatUpdate == 4)
             {
                 await AddNewAddress();
             }

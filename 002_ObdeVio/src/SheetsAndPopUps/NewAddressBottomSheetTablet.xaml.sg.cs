@@ -181,6 +181,22 @@ namespace ObdeVio.SheetsAndPopUps
 			DescriptionStack.Children.Add(descriptionBorder);
 			formStack.Children.Add(DescriptionStack);
 
+			InvoiceStack = new StackLayout { IsVisible = false };
+			Entry InvoiceEntry(string placeholder, string path, out Label label)
+			{
+				label = new Label { Text = placeholder, TextColor = labelColor, FontSize = 18 };
+				InvoiceStack.Children.Add(label);
+				var entry = new Entry { Placeholder = placeholder, TextColor = Colors.Black, FontSize = 18, Margin = new Thickness(6, 0, 0, 0), BackgroundColor = Colors.White };
+				entry.SetBinding(Entry.TextProperty, new Binding(path, BindingMode.TwoWay));
+				InvoiceStack.Children.Add(new Border { Stroke = new SolidColorBrush(strokeColor), Margin = new Thickness(0, 0, 0, 10), StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(6) }, Content = entry });
+				return entry;
+			}
+			AfmDescrEntry = InvoiceEntry("Επωνυμία", "AfmDescr", out AfmDescrLabel);
+			AfmEntry = InvoiceEntry("ΑΦΜ", "Afm", out AfmLabel);
+			AfmEntry.Keyboard = Keyboard.Numeric;
+			DOYEntry = InvoiceEntry("ΔΟΥ", "DOY", out DOYLabel);
+			formStack.Children.Add(InvoiceStack);
+
 			AddressLabel = new Label { Text = "Διεύθυνση", TextColor = labelColor, FontSize = 18 };
 			formStack.Children.Add(AddressLabel);
 			var addressBorder = new Border

@@ -87,6 +87,7 @@ public class LoginViewModel : BaseViewModel
         {
             AppConstants.CurrentBririLor.CurrentPoints = int.TryParse(points[0].CustomerPoint, out var current) ? current : 0;
             AppConstants.CurrentBririLor.NeededPoints = points[0].MobilePhone ?? "";
+            AppConstants.CurrentBririLor.DravolioUpdated = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
         }
         var voucher = json.Deserialize<BasicResponseDataContract>(await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.LorvitixCtrl + "GetCardStatusEvoucher",
             json.Serialize(new UserForAuthenticationDataContract { CustomerID = card, PassKey = "PASSKEY_PLACEHOLDER" })));

@@ -451,7 +451,7 @@ namespace ObdeVio.ViewModels
         public string StoreAddress => City;
         public string StoreTk => Zip;
         public string MobilePhone => Phone;
-        public List<StoreDraw> Draw => new List<StoreDraw> { new StoreDraw { Lat = Coordinate(Langitude), Lon = Coordinate(Longitude), Address = City } };
+        public List<StoreDraw> Draw => new List<StoreDraw> { new StoreDraw { Lat = Coordinate(Langitude), Lon = Coordinate(Longitude), Address = string.IsNullOrWhiteSpace(Langitude) || string.IsNullOrWhiteSpace(Longitude) ? "" : City } };
         static double Coordinate(string value) => double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var d) ? d : 0;
     }
 
