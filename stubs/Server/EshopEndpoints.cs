@@ -64,6 +64,9 @@ public static partial class ServerApp
             c.Zip2 = V("Zip2", c.Zip2); c.Area2 = V("Area2", c.Area2); c.City2 = V("City2", c.City2);
             c.Address3Descr = V("Address3Descr", c.Address3Descr); c.Address3 = V("Address3", c.Address3); c.AddressNo3 = V("AddressNo3", c.AddressNo3);
             c.Zip3 = V("Zip3", c.Zip3); c.Area3 = V("Area3", c.Area3); c.City3 = V("City3", c.City3);
+            c.Afm = V("Afm", c.Afm); c.AfmDescr = V("AfmDescr", c.AfmDescr); c.DOY = V("DOY", c.DOY); c.Afm_Occupation = V("Afm_Occupation", c.Afm_Occupation);
+            c.bulk_Address = V("bulk_Address", c.bulk_Address); c.bulk_AddressNo = V("bulk_AddressNo", c.bulk_AddressNo);
+            c.bulk_Zip = V("bulk_Zip", c.bulk_Zip); c.bulk_Area = V("bulk_Area", c.bulk_Area); c.bulk_City = V("bulk_City", c.bulk_City);
             c.LifeCard = V("LifeCard", c.LifeCard);
             var p = Profile(c);
             p["ServiceResponse"] = "Τα στοιχεία αποθηκεύτηκαν";
@@ -82,7 +85,7 @@ public static partial class ServerApp
             if (slot == null || slot.Expires <= DateTime.Now) return Fail("Δεν υπάρχει κράτηση");
             return new
             {
-                Customerid = c.CustomerID, slot.DeliveryDate, slot.Storeid, IfTakeFromStore = slot.TakeFromStore, EndDate = slot.Expires.ToString("yyyy-MM-dd HH:mm"),
+                Customerid = c.CustomerID, slot.DeliveryDate, slot.Storeid, IfTakeFromStore = slot.TakeFromStore, IfBulkTrans = slot.BulkTrans, EndDate = slot.Expires.ToString("yyyy-MM-dd HH:mm"),
                 slot.SAddress, SAddressDescr = slot.TakeFromStore ? st.Stores.First(s => s.Storeid == slot.Storeid).Address : slot.SAddress == "2" ? c.Address2 + " " + c.AddressNo2 : slot.SAddress == "3" ? c.Address3 + " " + c.AddressNo3 : c.Address + " " + c.AddressNo, RemainingTime = (int)Math.Ceiling((slot.Expires - DateTime.Now).TotalMinutes),
                 IfOkFromService = true, ServiceResponse = "",
             };
@@ -110,7 +113,7 @@ public static partial class ServerApp
             var c = Session(st, b);
             if (c == null) return Fail(NotLogged);
             if (string.IsNullOrWhiteSpace(S(b, "DeliveryDate"))) return Fail("Επιλέξτε διάστημα παράδοσης");
-            c.Timeslot = new Timeslot { DeliveryDate = S(b, "DeliveryDate"), SAddress = S(b, "SAddress") ?? "0", Storeid = 1, Minutes = 60, Expires = DateTime.Now.AddMinutes(60), TakeFromStore = S(b, "ItemPoint") == "1" };
+            c.Timeslot = new Timeslot { DeliveryDate = S(b, "DeliveryDate"), SAddress = S(b, "SAddress") ?? "0", Storeid = 1, Minutes = 60, Expires = DateTime.Now.AddMinutes(60), TakeFromStore = S(b, "ItemPoint") == "1", BulkTrans = S(b, "Status") == "1" };
             return Ok();
         };
         h["Eshop/GetEshopOrders"] = (b, _) =>
@@ -460,7 +463,9 @@ public static partial class ServerApp
         ["Address2Descr"] = c.Address2Descr ?? "", ["Address2"] = c.Address2 ?? "", ["AddressNo2"] = c.AddressNo2 ?? "", ["Zip2"] = c.Zip2 ?? "", ["Area2"] = c.Area2 ?? "", ["City2"] = c.City2 ?? "",
         ["Address3Descr"] = c.Address3Descr ?? "", ["Address3"] = c.Address3 ?? "", ["AddressNo3"] = c.AddressNo3 ?? "", ["Zip3"] = c.Zip3 ?? "", ["Area3"] = c.Area3 ?? "", ["City3"] = c.City3 ?? "",
         ["Pin"] = c.Pin, ["Status"] = "1", ["IFPointOut"] = "0", ["BririLorPinStatus"] = "0", ["IfOkFromService"] = true, ["ServiceResponse"] = "",
-        ["Afm"] = "", ["AfmDescr"] = "", ["DOY"] = "", ["WhatUpdate"] = 0, ["IfTermsAccepted"] = true, ["LifeCard"] = c.LifeCard ?? "",
+        ["Afm"] = c.Afm ?? "", ["AfmDescr"] = c.AfmDescr ?? "", ["DOY"] = c.DOY ?? "", ["Afm_Occupation"] = c.Afm_Occupation ?? "",
+        ["bulk_Address"] = c.bulk_Address ?? "", ["bulk_AddressNo"] = c.bulk_AddressNo ?? "", ["bulk_Zip"] = c.bulk_Zip ?? "", ["bulk_Area"] = c.bulk_Area ?? "", ["bulk_City"] = c.bulk_City ?? "",
+        ["WhatUpdate"] = 0, ["IfTermsAccepted"] = true, ["LifeCard"] = c.LifeCard ?? "",
     };
 
     static object Voucher(Customer c) => c == null

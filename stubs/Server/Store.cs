@@ -18,7 +18,7 @@ public class Item
     public bool Has(string flag) => Flags.Any(f => string.Equals(f, flag, StringComparison.OrdinalIgnoreCase));
 }
 
-public class Timeslot { public string DeliveryDate, SAddress; public int Storeid, Minutes; public DateTime Expires; public bool TakeFromStore; }
+public class Timeslot { public string DeliveryDate, SAddress; public int Storeid, Minutes; public DateTime Expires; public bool TakeFromStore, BulkTrans; }
 
 public class Customer
 {
@@ -26,6 +26,7 @@ public class Customer
     public string Address, AddressNo, Zip, Area, City, AddressDescr;
     public string Address2Descr, Address2, AddressNo2, Zip2, Area2, City2;
     public string Address3Descr, Address3, AddressNo3, Zip3, Area3, City3;
+    public string Afm, AfmDescr, DOY, bulk_Address, bulk_AddressNo, bulk_Zip, bulk_Area, bulk_City, Afm_Occupation;   // the invoice's details
     public int Points;
     public decimal Evoucher;
     public bool EvoucherEnabled, CouponsInStore, Locked;
