@@ -253,7 +253,7 @@ public sealed class AndroidSystem
             case RadioButton radio: radio.IsChecked = true; return true;
             case Microsoft.Maui.IButton pressable: pressable.Clicked(); return true;
             case Microsoft.Maui.Controls.Maps.Pin pin: pin.SendMarkerClick(); return true;   // a touch on the map's marker
-            case SearchBar search: ((IView)search).IsFocused = true; return true;   // a tap focuses it, as the keyboard comes up
+            case SearchBar search: PlatformViews.Focus(search); return true;   // a tap focuses it, as the keyboard comes up
         }
         if (element is View view)
         {

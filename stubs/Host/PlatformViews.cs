@@ -1,8 +1,9 @@
 // Part of the host: the platform views. As Android does for each view that comes on screen, the host makes the handler
 // of every view whose registered handler creates an Android view (the controls suite's editors, the barcode SDK's views),
 // through the app's MauiContext; the handler makes the Android view and maps the properties onto it. MAUI's own controls
-// have no such handler here and keep being driven by the host. A tap or typing on such a view goes through its Android
-// view, so the change comes back through the handler; the renderer shows what that view shows.
+// have no such handler here and keep being driven by the host (one it focuses gets a handler that takes only the app's
+// Unfocus()). A tap or typing on such a view goes through its Android view, so the change comes back through the handler;
+// the renderer shows what that view shows.
 using DevExpress.Android.Editors;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -31,6 +32,21 @@ public static class PlatformViews
             makes = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Microsoft.Maui.Handlers.ViewHandler<,>)
                 && typeof(Android.Views.View).IsAssignableFrom(type.GetGenericArguments()[1]);
         return makesAndroidView[viewType] = makes;
+    }
+
+    /// <summary>A tap focuses the view; one with no handler gets the host's focus handler, so that the app's Unfocus() reaches the host.</summary>
+    public static void Focus(View view)
+    {
+        view.Handler ??= new FocusHandler();
+        ((IView)view).IsFocused = true;
+    }
+
+    /// <summary>The handler of a view the host focuses that makes no Android view here: it has no view (so no keyboard to hide)
+    /// and takes only the Unfocus command, which takes the focus from the view as Android does.</summary>
+    sealed class FocusHandler() : Microsoft.Maui.Handlers.ViewHandler<IView, object>(new PropertyMapper<IView, FocusHandler>(),
+        new CommandMapper<IView, FocusHandler> { [nameof(IView.Unfocus)] = (handler, view, args) => view.IsFocused = false })
+    {
+        protected override object CreatePlatformView() => null;
     }
 
     static Android.Views.View AndroidView(Element element) => (element as View)?.Handler?.PlatformView as Android.Views.View;
