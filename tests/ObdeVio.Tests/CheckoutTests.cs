@@ -113,6 +113,23 @@ public class CheckoutTests
     }
 
     [Fact]
+    public void ACustomerWithInvoiceDetailsReservesForAnInvoiceAndTheReservedSlotShowsIt()
+    {
+        using var app = new AppSession();
+        LogIn(app, "00055512345", "5555");                                // the seed's customer with invoice details
+        OpenDelivery(app);
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("14:00 - 16:00")));
+        app.System.Tap("Έκδοση Τιμολογίου");
+        app.System.Tap("14:00 - 16:00");
+        app.System.Tap("Δέσμευση ώρας παράδοσης");
+        app.WaitForPage<EshopConfirmPage>();
+        Assert.True(ServerApp.Data.ByCard("00055512345").Timeslot.BulkTrans);
+        app.System.Back();
+        app.WaitForPage<ReserveTimeslotPage>();
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Τύπος Παραστατικού: Τιμολόγιο")), app.System.Show());
+    }
+
+    [Fact]
     public void PickingUpFromTheStoreStaysWithTheReservationIntoTheCheckout()
     {
         using var app = new AppSession();
