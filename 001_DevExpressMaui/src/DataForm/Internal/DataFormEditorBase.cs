@@ -65,7 +65,7 @@ namespace DevExpress.Maui.DataForm.Internal {
                     Element.Parent = null;
                 }
                 EditorErrorProvider = null;
-                viewContainer.Dispose();
+                viewContainer?.Dispose();
 
             }
             base.Dispose(disposing);
