@@ -36,7 +36,7 @@ namespace DevExpress.Maui.Editors.Android.Internal {
 			if (self == Keyboard.Telephone) { return DXKeyboardType.Phone; }
 			if (self == Keyboard.Text) { return DXKeyboardType.Text; }
 			if (self == Keyboard.Url) { return DXKeyboardType.Uri; }
-			throw new ArgumentException("The specified keyboard type is not suppored.");
+			return DXKeyboardType.Default;
 		}
 	}
 }
