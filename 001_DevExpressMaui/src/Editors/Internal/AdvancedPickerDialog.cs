@@ -28,7 +28,7 @@ namespace DevExpress.Maui.Editors.Internal {
 		TimeSpan animationDuration;
 		Color buttonBackgroundColor;
 		Color buttonTextColor;
-		bool fontAutoScalingEnabled;
+		bool fontAutoScalingEnabled = true;
 		Color buttonPressedBackgroundColor;
 		bool isClearButtonVisible;
 		bool isClearButtonEnabled = true;
@@ -266,6 +266,8 @@ namespace DevExpress.Maui.Editors.Internal {
 				clearButton.Command = clearCommand;
 
 				UpdateButtonPressedBackgroundColor();
+				UpdateFontAutoScalingEnabled();
+				UpdateIsClearButtonEnabled();
 			}
 			else {
 				okButton = null;
