@@ -9,7 +9,7 @@ namespace DevExpress.Maui.Editors.Internal {
 		public override void OnChange(global::Android.Graphics.Rect margin) {
 			if(weakEditor.TryGetTarget(out var editor) && weakContext.TryGetTarget(out var context)) {
 				float density = context.Resources!.DisplayMetrics!.Density;
-				editor.BoxMargin = new Thickness((margin!.Left / density) + 0.5f, (margin.Top / density) + 0.5f, (margin.Right / density) + 0.5f, (margin.Bottom / density) + 0.5f);
+				editor.BoxMargin = new Thickness((int)((margin!.Left / density) + 0.5f), (int)((margin.Top / density) + 0.5f), (int)((margin.Right / density) + 0.5f), (int)((margin.Bottom / density) + 0.5f));
 			}
 		}
 	}
