@@ -19,6 +19,7 @@ namespace DevExpress.Maui.Editors.Internal {
         float defaultLabelTextSize;
         Locker locker_OnContentMeasureInvalidated = new Locker();
         M_Controls.VisualElement content;
+        int iconLoadVersion;
         ChipActualAppearance ActualAppearance { get => (ChipActualAppearance)Element.ActualAppearance; }
         protected override AndroidChip CreateNativeView()  {
             var action = new ChipActionImplementation(Element);
@@ -32,6 +33,10 @@ namespace DevExpress.Maui.Editors.Internal {
         protected override void DisconnectHandler(AndroidChip nativeView)  {
             base.DisconnectHandler(nativeView);
             Element.IconPropertyChanged -= OnIconPropertyChanged;
+            if (content != null) {
+                content.MeasureInvalidated -= OnContentMeasureInvalidated;
+                content = null;
+            }
         }
         protected override void Setup(AndroidChip platformView)  {
             base.Setup(platformView);
@@ -380,9 +385,10 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         void AssignIcon()  {
             if (IsPlatformViewDisposed()) return;
+            int version = ++iconLoadVersion;
             if (Element.Icon is not null) {
                 ImageConverter.SetPlatformImageAsync(Element.Dispatcher, Element.GetIconImage(), (icon) => {
-                    if (Control != null && Control.Handle != System.IntPtr.Zero) {
+                    if (version == iconLoadVersion && Control != null && Control.Handle != System.IntPtr.Zero) {
                         Control.ChipIcon = icon;
                         Control.ChipIconVisible = Element.IsIconVisible;
                     }
