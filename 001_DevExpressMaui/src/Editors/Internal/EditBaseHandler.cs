@@ -47,6 +47,7 @@ namespace DevExpress.Maui.Editors.Internal {
         float defaultFontTextSize;
         Typeface defaultTextTypeface;
         float defaultLabelFontTextSize;
+        Typeface defaultLabelTypeface;
         float defaultBottomFontTextSize;
         Typeface defaultBottomTextTypeface;
         protected bool isHandlerConnecting;
@@ -92,6 +93,7 @@ namespace DevExpress.Maui.Editors.Internal {
             Controller.IconClickedHandlerChanged -= IconClickedHandlerChanged;
             Controller.IconPropertyChanged -= OnIconPropertyChanged;
             nativeView.OnFocusChangeListener = null;
+            nativeView.ContainsFocusChangeListener = null;
             nativeView.EditorGestureListener = null;
             nativeView.OnEditActionListener = null;
             startIconClickedListener.Dispose();
@@ -235,10 +237,11 @@ namespace DevExpress.Maui.Editors.Internal {
             if(font == Font.Default && defaultLabelFontTextSize == 0)
                 return;
             if(defaultLabelFontTextSize == 0) {
+                defaultLabelTypeface = platformView.LabelTypeface;
                 defaultLabelFontTextSize = platformView.LabelTextSize;
             }
             if(font == Font.Default) {
-                platformView.LabelTypeface = defaultTextTypeface;
+                platformView.LabelTypeface = defaultLabelTypeface;
                 platformView.SetLabelTextSize(ComplexUnitType.Px, defaultLabelFontTextSize);
             } else {
                 platformView.LabelTypeface = font.ConvertToTypeface(Element);
