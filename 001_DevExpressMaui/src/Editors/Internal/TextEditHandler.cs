@@ -78,6 +78,12 @@ namespace DevExpress.Maui.Editors.Internal {
 
             if(font == Microsoft.Maui.Font.Default && defaultAffixFontTextSize == 0)
                 return;
+            if(font == Microsoft.Maui.Font.Default) {
+                Control.AffixTypeface = defaultAffixTextTypeface;
+                Control.SetAffixTextSize(global::Android.Util.ComplexUnitType.Px, defaultAffixFontTextSize);
+                MauiReflection.VisualElement.PlatformSizeChanged(Element);
+                return;
+            }
             if(defaultAffixFontTextSize == 0) {
                 defaultAffixTextTypeface = Control.AffixTypeface;
                 defaultAffixFontTextSize = Control.AffixTextSize;
