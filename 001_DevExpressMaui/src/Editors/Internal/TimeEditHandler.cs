@@ -166,6 +166,8 @@ namespace DevExpress.Maui.Editors.Internal {
 
             if(!string.IsNullOrEmpty(Element.Format)) {
                 timeFormatter.FormatString = Element.Format;
+            } else {
+                timeFormatter = new TimeFormatter();
             }
             timeFormatter.Element = Element;
             Control.Formatter = timeFormatter;
