@@ -36,6 +36,8 @@ public partial class SplashPage : ContentPage
         {
             Dispatcher.Dispatch(async () =>
             {
+              try
+              {
                 await Logo.FadeTo(1, 800, Easing.CubicInOut);
                
                 await Logo.ScaleTo(0.7, 800, Easing.CubicOut);
@@ -236,6 +238,8 @@ public partial class SplashPage : ContentPage
 
                                         if (product != null)
                                         {
+                                            var index = Data.AppConstants.UserBasket.IndexOf(product);
+                                            Data.AppConstants.UserBasket[index] = item;
                                             product = item;
 
                                             if (product.IfWeight == true)
@@ -309,8 +313,13 @@ public partial class SplashPage : ContentPage
 
                 loadingAnimation.IsAnimationEnabled = false;
                 loadingAnimation.IsVisible = false;
-
-
+              }
+              catch (Exception ex)
+              {
+                  Data.AppConstants.TaskForLoginOrLogOutRunning = false;
+                  Data.AppConstants._firebaseCrashlyticsService!.Log(ex);
+                  _initCompletionSource!.TrySetException(ex);
+              }
             });
         
             
