@@ -127,7 +127,8 @@ public partial class YouTubeThumbnailView : ContentView
         
         try
         {
-            await Launcher.OpenAsync(youTubeUrl);
+            if (!await Launcher.OpenAsync(youTubeUrl))
+                throw new InvalidOperationException();
         }
         catch (Exception)
         {
