@@ -100,6 +100,8 @@ public partial class EshopCheckoutPage : ContentPage
                             // InsertOrder shows its own success or failure alert and resets the
                             // busy state itself, so nothing further is done with its result here.
                             var InsertedOrder = await InsertOrder(ordersData);
+                            AppConstants.VivaTransaction = new VivaTransactionDataContract();
+                            AppConstants.IfOrderVivaPayed = false;
 
                             navigated = false;
                         }
@@ -269,10 +271,10 @@ public partial class EshopCheckoutPage : ContentPage
                         var customParams = new Dictionary<string, string>
                         {
                             { "transaction_id", AppConstants.CurrentBririLor.CustomerID + "_" + couponsAnswer[0].SaleDate },
-                            { "basket_count ", bin.Items.Count().ToString() }, // Count of items in the cart
+                            { "basket_count", bin.Items.Count().ToString() }, // Count of items in the cart
                             { "shipping", shipping_ != null ? shipping_.PosPrice.ToString("0.00", CultureInfo.InvariantCulture) : "0.00" }, // Shipping cost
                             { "currency", "EUR" },
-                            { "total_amount", bin.Items.Sum(x => x.PosPrice).ToString("0.00") }, // Total amount
+                            { "total_amount", bin.Items.Sum(x => x.PosPrice).ToString("0.00", CultureInfo.InvariantCulture) }, // Total amount
                             { "payment_type",paymentMethod},
                             { "items", JsonConvert.SerializeObject(bin.Items.Select(item => new // item_list - Array of products
                             {
@@ -280,7 +282,7 @@ public partial class EshopCheckoutPage : ContentPage
                                 item_name=item.ItemDescr??"",
                                 quantity=item.UserQty,
                                 discount=item.Discount??"",
-                                price=item.PosPrice.ToString("0.00")
+                                price=item.PosPrice.ToString("0.00", CultureInfo.InvariantCulture)
 
                             }))
                             }
@@ -454,8 +456,8 @@ public partial class EshopCheckoutPage : ContentPage
 
 
     /// <summary>
-    /// Builds the calendar event from the active delivery slot. Any parse or calendar error is only
-    /// logged, and then the page is not left.
+    /// Builds the calendar event from the active delivery slot. Any parse or calendar error is
+    /// logged, and then the page is left the same way CancelSave does.
     /// </summary>
     private async void SaveToCalendar(object sender, EventArgs e)
     {
@@ -491,7 +493,8 @@ public partial class EshopCheckoutPage : ContentPage
         catch (Exception ex)
         {
             AppConstants._firebaseCrashlyticsService.Log(ex);
-
+            bin.IsBusy = false;
+            CancelSave(sender, e);
         }
     }
 
