@@ -60,6 +60,7 @@ public partial class EshopCheckoutPage : ContentPage
                             try
                             {
                                 navigated = false;
+                                bin.IsBusy = true;
 
                                 CustCheckDataContract dataParList = new CustCheckDataContract()
                                 {
