@@ -5,7 +5,7 @@
  * one after another and then asks the view model to refresh the amount still to pay. Three flags,
  * nextPage, back_pressed and _isVivaOnForeground, tell OnDisappearing why the page is leaving, and
  * it only unwinds the navigation stack when none of them is set. Screen-capture protection is
- * switched on when the page is built and off when it disappears.
+ * switched on when the page is built or appears and off when it disappears.
  */
 using ObdeVio.Data;
 using ObdeVio.DataContracts;
@@ -171,6 +171,11 @@ public partial class EshopCheckoutPage : ContentPage
         try
         {
             AppConstants.StatusBarService.ApplyStatusBarBehavior(this);
+
+            if (!AppConstants.ScreenSecurity.IsProtectionEnabled)
+            {
+                AppConstants.ScreenSecurity.EnableProtection();
+            }
 
             instance = this;
             // Clearing the flags here lets the page navigate again after returning from a redeem
@@ -483,9 +488,9 @@ public partial class EshopCheckoutPage : ContentPage
                 bin.VoucherPayAmount = "0";
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            AppConstants._firebaseCrashlyticsService.Log(ex);
         }
     }
 
