@@ -264,8 +264,10 @@ public partial class EshopEditProfilePage : ContentPage
             customDisplayAlert.Show("", ifAuthenticated.ServiceResponse ?? "Πρόβλημα επικοινωνίας, παρακαλώ δοκιμάστε αργότερα", "", "OK", CloseAlertProblem, null, "", true);
             return false;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            AppConstants._firebaseCrashlyticsService.Log(ex);
+            customDisplayAlert.Show("", "Πρόβλημα επικοινωνίας, παρακαλώ δοκιμάστε αργότερα", "", "OK", CloseAlertProblem, null, "", true);
             return false;
         }
     }
