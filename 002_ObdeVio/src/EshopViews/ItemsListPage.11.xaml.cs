@@ -195,6 +195,7 @@ public partial class ItemsListPage : ContentPage
                         await Task.Delay(10);
                         await Navigation.PushAsync(esml);
                     });
+                    return;
                 }
                 ItemsListComponent.ZIndex = 1;
                 if (DeviceInfo.Platform == DevicePlatform.iOS)
