@@ -584,9 +584,9 @@ public partial class ItemsListPage : ContentPage
     /// </summary>
     private async void HoldButton_Clicked(System.Object sender, System.EventArgs e)
     {
-        // For these four flags the press only shows a notice and pops the modal stack; no request
+        // For these five flags the press only shows a notice and pops the modal stack; no request
         // is made.
-        if (flag == (int)Flags.OffersFlag || flag == (int)Flags.PromotionFlag || flag == (int)Flags.WeekOfferFlag || flag == (int)Flags.BlackFridayFlag)
+        if (flag == (int)Flags.OffersFlag || flag == (int)Flags.PromotionFlag || flag == (int)Flags.WeekOfferFlag || flag == (int)Flags.TwoWeeksOfferFlag || flag == (int)Flags.BlackFridayFlag)
         {
             await DisplayAlert("Στατική προβολή", "Δεν υποστηρίζεται αλλαγή προβολής", "OK");
             Navigation.PopModalAsync();
@@ -745,9 +745,9 @@ public partial class ItemsListPage : ContentPage
             List<ManufacturerFlags> lenta = new List<ManufacturerFlags>();
             lenta.Add(new ManufacturerFlags() { ManufacturerId = 6, ManufacturerImageUrl = "lenta" });
             List<ItemSearchFlags> kots = new List<ItemSearchFlags>();
-            // This reload sets only OfferParentItem = 1. LogEnabledTikFlag is absent from the
-            // initializer below, so it keeps whatever value IFilters gives it by default.
-            kots.Add(new ItemSearchFlags() { OfferParentItem = 1 });
+            // This reload uses the same markers and log flag as the new-arrivals load in
+            // OnAppearing.
+            kots.Add(new ItemSearchFlags() { WeekParentItem = 1, TwoWeeksOfferParentItem = 1, OfferParentItem = 0 });
             // The label is set to the price text before the request. It is set back at 671 only
             // when the status is "01", so after an error status the next press goes to the
             // descending price branch instead.
@@ -768,7 +768,8 @@ public partial class ItemsListPage : ContentPage
                 OnlyEshopFlag = false,
                 OfferCheck = false,
                 PromoFlag = false,
-                OverrideFamilyName = false
+                OverrideFamilyName = false,
+                LogEnabledTikFlag = SetLogTikValue()
             };
             try
             {
