@@ -56,7 +56,7 @@ public partial class ItemsListPage : ContentPage
                     AppConstants.ZipCode = AppConstants.IfZipChanged;
                     _zipChanged = AppConstants.IfZipChanged;
                     PostalChanged();
-                    SyncItemsWithBasket();
+                    await SyncItemsWithBasket();
                     _canEdit = true;
                 }
                 else if (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn && !first_init)
@@ -295,7 +295,7 @@ public partial class ItemsListPage : ContentPage
                         await SearchAllItemsForBrandsV2(ItemContract);
                     }
 
-                    SyncItemsWithBasket();
+                    await SyncItemsWithBasket();
                     ItemsList.ScrollTo(0, DevExpress.Maui.Core.DXScrollToPosition.Start);
 
                     bin.IsBusy = false;
