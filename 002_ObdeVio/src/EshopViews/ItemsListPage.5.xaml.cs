@@ -309,6 +309,7 @@ public partial class ItemsListPage : ContentPage
                                         .FirstOrDefault();
                                     if (basketItem != null)
                                     {
+                                        AppConstants.UserBasket[AppConstants.UserBasket.IndexOf(basketItem)] = item;
                                         basketItem = item;
 
                                         if (basketItem.IfWeight)
@@ -502,7 +503,7 @@ public partial class ItemsListPage : ContentPage
 
             if (bin.FiltersEnabled)
             {
-                if (e.LastVisibleItemIndex != bin.Items.Count && bin.AllFilters.Count > 0)
+                if (e.LastVisibleItemIndex != bin.Items.Count - 1 && bin.AllFilters.Count > 0)
                 {
                     if (e.Delta > 15)
                     {
@@ -538,6 +539,7 @@ public partial class ItemsListPage : ContentPage
                         {
                             IsListViewLoading = false;
                             bin.IsBusy = false;
+                            bin.IsBusyLoadingMore = false;
                             bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                             return;
                         }
@@ -585,6 +587,7 @@ public partial class ItemsListPage : ContentPage
                             {
                                 IsListViewLoading = false;
                                 bin.IsBusy = false;
+                                bin.IsBusyLoadingMore = false;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -608,6 +611,7 @@ public partial class ItemsListPage : ContentPage
                             {
                                 IsListViewLoading = false;
                                 bin.IsBusy = false;
+                                bin.IsBusyLoadingMore = false;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -630,6 +634,7 @@ public partial class ItemsListPage : ContentPage
                             {
                                 IsListViewLoading = false;
                                 bin.IsBusy = false;
+                                bin.IsBusyLoadingMore = false;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -710,9 +715,9 @@ public partial class ItemsListPage : ContentPage
     {
         if (!navigated)
         {
-            navigated = true;
             if (AppConstants.UserBasket.Count > 0)
             {
+                navigated = true;
                 Shell.Current.Navigation.PushAsync(new EshopBasketPage());
             }
         }
