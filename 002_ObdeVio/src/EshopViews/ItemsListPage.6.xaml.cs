@@ -38,6 +38,7 @@ namespace ObdeVio.EshopViews
                             }
                             bin.IsBusy = false;
                             bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
+                            _canEdit = true;
                             return;
                         }
                     }
@@ -55,6 +56,7 @@ namespace ObdeVio.EshopViews
                                     HeaderGrid.IsVisible = false;
                                 }
                                 bin.IsBusy = false;
+                                _canEdit = true;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -71,6 +73,7 @@ namespace ObdeVio.EshopViews
                                     HeaderGrid.IsVisible = false;
                                 }
                                 bin.IsBusy = false;
+                                _canEdit = true;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -87,6 +90,7 @@ namespace ObdeVio.EshopViews
                                     HeaderGrid.IsVisible = false;
                                 }
                                 bin.IsBusy = false;
+                                _canEdit = true;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -103,6 +107,7 @@ namespace ObdeVio.EshopViews
                                     HeaderGrid.IsVisible = false;
                                 }
                                 bin.IsBusy = false;
+                                _canEdit = true;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -122,6 +127,7 @@ namespace ObdeVio.EshopViews
                                     HeaderGrid.IsVisible = false;
                                 }
                                 bin.IsBusy = false;
+                                _canEdit = true;
                                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                                 return;
                             }
@@ -138,6 +144,7 @@ namespace ObdeVio.EshopViews
                                 HeaderGrid.IsVisible = false;
                             }
                             bin.IsBusy = false;
+                            _canEdit = true;
                             bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
                             return;
                         }
@@ -282,7 +289,11 @@ namespace ObdeVio.EshopViews
                              found.IfSliceSelected ? "Κομμάτι" :
                              found.IfGratedSelected ? "Τριμμένο" : "Τρόπος κοπής";
 
-                await UpdateBasketChop(found);
+                if (!await UpdateBasketChop(found) && AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
+                {
+                    _userTouched = false;
+                    return;
+                }
 
                 var basketItem = AppConstants.UserBasket
                     .Where(x => x.Itemcode == found.Itemcode)
@@ -326,8 +337,9 @@ namespace ObdeVio.EshopViews
                     return true;
                 return false;
             }
-            catch
+            catch (Exception ex)
             {
+                AppConstants._firebaseCrashlyticsService.Log(ex);
                 return false;
             }
         }
