@@ -129,10 +129,7 @@ public partial class ItemsListPage : ContentPage
                         int ifOK;
                         if (int.TryParse(sResult, out ifOK))
                         {
-                            if (ifOK == 1)
-                            {
-                                AppConstants.CouponsFavorites = ifOK;
-                            }
+                            AppConstants.CouponsFavorites = ifOK == 1 ? ifOK : 0;
                         }
                         else
                         {
@@ -399,11 +396,8 @@ public partial class ItemsListPage : ContentPage
                     if (AppConstants.UserBasket.Count > 0)
                     {
 
-                        foreach (var item in AppConstants.UserBasket)
-                        {
-                            // call basket first time from categories
-                            InsertBasketFromCategories();
-                        }
+                        // call basket first time from categories
+                        InsertBasketFromCategories();
                     }
                     else
                     {
@@ -422,11 +416,8 @@ public partial class ItemsListPage : ContentPage
                     if (AppConstants.UserBasket.Count > 0)
                     {
 
-                        foreach (var item in AppConstants.UserBasket)
-                        {
-                            // call basket first time from categories
-                            InsertBasketFromCategories();
-                        }
+                        // call basket first time from categories
+                        InsertBasketFromCategories();
                     }
                     else
                     {
