@@ -120,6 +120,7 @@ public partial class ItemsListPage : ContentPage
                                 var _exitem = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
                                 if (_exitem != null)
                                 {
+                                    AppConstants.UserBasket[AppConstants.UserBasket.IndexOf(_exitem)] = item;
                                     _exitem = item;
                                     if (_exitem.IfWeight)
                                     {
