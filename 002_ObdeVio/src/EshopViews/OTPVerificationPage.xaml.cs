@@ -130,6 +130,7 @@ public partial class OTPVerificationPage : ContentPage
         catch (Exception ex)
         {
             AppConstants._firebaseCrashlyticsService.Log(ex);
+            customDisplayAlert.Show("Αποτυχία", "Υπήρξε σφάλμα στην διαδικασία. Προσπαθήστε ξανά", "", "ΟΚ", DismissAlert);
             return false;
         }
     }
