@@ -133,7 +133,7 @@ public partial class LorvitixStoresPage : ContentPage
                         HorizontalOptions = LayoutOptions.FillAndExpand,
                         HeightRequest = 1,
                         Aspect = Stretch.Fill,
-                        Stroke = Brush.Transparent,
+                        Stroke = new SolidColorBrush(Colors.Gray),
                         StrokeThickness = 1,
                         StrokeDashArray = new DoubleCollection { 4, 2 },
                         Data = (Geometry)new PathGeometryConverter().ConvertFromInvariantString("M 0,0 L 1000,00"),
