@@ -16,6 +16,7 @@ public partial class ShoppingListDetailsPage : ContentPage
 {
     private async void UpdateItem(object sender, TappedEventArgs e)
     {
+        ShoppingListDetail toggledItem = null;
         try
         {
             var item = (ShoppingListDetail)e.Parameter;
@@ -48,6 +49,7 @@ public partial class ShoppingListDetailsPage : ContentPage
                 UsingModel.Header.Id = bin.ListID;
 
                 item.IfPicked = !(item.IfPicked);
+                toggledItem = item;
 
                 UsingModel.Header.Details.Add(item);
 
@@ -57,6 +59,7 @@ public partial class ShoppingListDetailsPage : ContentPage
 
                 if (CstListResponse.IfServiceOk)
                 {
+                    toggledItem = null;
                     bin.Details.Clear();
                     if (orderBy == 1)
                     {
@@ -76,6 +79,8 @@ public partial class ShoppingListDetailsPage : ContentPage
                 }
                 else
                 {
+                    item.IfPicked = !(item.IfPicked);
+                    toggledItem = null;
                     ShowToast(CstListResponse.ServiceResponse, 3000, false, false);
                 }
             }
@@ -83,6 +88,10 @@ public partial class ShoppingListDetailsPage : ContentPage
         catch (Exception ex)
         {
             AppConstants._firebaseCrashlyticsService.Log(ex);
+            if (toggledItem != null)
+            {
+                toggledItem.IfPicked = !(toggledItem.IfPicked);
+            }
             customDisplayAlert.Show("Πρόβλημα επικοινωνίας, παρακαλώ δοκιμάστε ξανά αργότερα", "", null, "ΟΚ", new System.EventHandler(DismissAlert));
             bin.IsBusy = false;
         }
