@@ -168,6 +168,12 @@ public partial class ShoppingListDetailsPage : ContentPage
                     return false;
                 }
             }
+            else
+            {
+                bin.IsBusy = false;
+                ShowToast(ListRes.ServiceResponse, 3000, false, false);
+                return false;
+            }
         }
         catch (Exception e)
         {
