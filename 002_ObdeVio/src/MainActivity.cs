@@ -205,7 +205,10 @@ public class MainActivity : MauiAppCompatActivity, IOnSuccessListener
                     .AddOnSuccessListener(this);
             }
         }
-        catch (Exception) { }
+        catch (Exception r)
+        {
+            AppConstants._firebaseCrashlyticsService.Log(r);
+        }
     }
     public void TriggerWidgetUpdate(Context context)
     {
