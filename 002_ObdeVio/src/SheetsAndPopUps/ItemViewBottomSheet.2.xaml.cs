@@ -26,7 +26,7 @@ public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
             var found = bin.SuggestedItems.Where(x => x.Itemcode == item.CommandParameter.ToString()).FirstOrDefault();
             if (found != null)
             {
-                if (found.UserQty == found.MaxQty)
+                if (found.UserQty + found.OrderQty > found.MaxQty)
                 {
                     return;
                 }
@@ -180,8 +180,15 @@ public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
                         if (await InsertIntoBasket(found))
                         {
                             var fi = AppConstants.UserBasket.Where(x => x.Itemcode == found.Itemcode).FirstOrDefault();
-                            fi.UserQty = found.UserQty;
-                            fi.Price = found.Price;
+                            if (fi != null)
+                            {
+                                fi.UserQty = found.UserQty;
+                                fi.Price = found.Price;
+                            }
+                            else
+                            {
+                                AppConstants.UserBasket.Add(found);
+                            }
                         }
                     }
                     else
@@ -252,7 +259,11 @@ public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
             {
                 if (bin.CurrentItem.UserQty > 0)
                 {
-                    await InsertIntoBasket(bin.CurrentItem);
+                    if (await InsertIntoBasket(bin.CurrentItem) == false)
+                    {
+                        isCompleted = false;
+                        return;
+                    }
                     if (AppConstants.UserBasket.Any(x => x.Itemcode == bin.CurrentItem.Itemcode) == false)
                     {
                         AppConstants.UserBasket.Add(bin.CurrentItem);
