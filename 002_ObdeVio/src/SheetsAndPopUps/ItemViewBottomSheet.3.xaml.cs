@@ -469,7 +469,6 @@ public partial class ItemViewBottomSheet : BottomSheet
         }
         finally
         {
-            isNotificationShowing = false;
             isNotificationShowingChop = false;
         }
     }
@@ -612,7 +611,12 @@ public partial class ItemViewBottomSheet : BottomSheet
                                  found.IfSliceSelected ? "Κομμάτι" :
                                  found.IfGratedSelected ? "Τριμμένο" : "Τρόπος κοπής";
 
-            await UpdateBasketChop(found);
+            var chopUpdated = await UpdateBasketChop(found);
+            if (!chopUpdated && AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
+            {
+                _userTouched = false;
+                return;
+            }
 
             var FoundBasket = AppConstants.UserBasket.Where(x => x.Itemcode == found.Itemcode).FirstOrDefault();
             if (FoundBasket != null)
