@@ -314,7 +314,7 @@ namespace ObdeVio.SheetsAndPopUps
                                 LongDiscount = prod.Discount.Length > 7 && !prod.Discount.Contains("μόνο") && !prod.Discount.Contains("ΜΟΝΟ") ? true : false,
                                 IfDiscount = (prod.Discount.Contains("μόνο") || prod.Discount.Contains("ΜΟΝΟ") || prod.Discount.Length > 7) ? false : true,
                                 HasDiscount = prod.StartPrice != prod.PosPrice ? true : false,
-                                IfLogged = AppConstants.LoggedIn,
+                                IfLogged = AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn,
 
 
                                 OfferCategoryDescr = prod.OfferCategoryDescr,
