@@ -17,9 +17,9 @@ public partial class ItemViewBottomSheet : BottomSheet
         this.ShowHandle = false;
         this.CornerRadius = 10;
 
-        var height = DeviceDisplay.MainDisplayInfo.Height;
+        var height = DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density;
         
-        // The sheet peeks at a third of the display height, so 2400 gives 800.
+        // The sheet peeks at a third of the display height in layout units.
         this.PeekHeight = (double)height / 3;
     }
 
@@ -42,7 +42,7 @@ public partial class ItemViewBottomSheet : BottomSheet
             commentTxt += " | "
                           + GlobalSetting.FullName;
             
-            ItemViewModel.UpdatePriceForItemAsync(this.priceEntry.Text, commentTxt);
+            await ItemViewModel.UpdatePriceForItemAsync(this.priceEntry.Text, commentTxt);
             
         }
         catch (Exception exception)
