@@ -258,6 +258,8 @@ public partial class LoginBottomSheet : Mopups.Pages.PopupPage
                     return true;
                 }
             }
+            else if (promosList.Count == 0)
+                return true;
             else if(!promosList[0].IfOkFromService && promosList[0].ServiceResponse.Contains("Δεν υπάρχει καθόλου είδη στο καλάθι"))
             {
                 if (AppConstants.UserBasket.Count > 0)
