@@ -23,7 +23,10 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
             Dispatcher.Dispatch(async () =>
             {
                 StatusLabel.Text = "Επεξεργασία διεύθυνσης";
-                await GetCustomerAddresses();
+                if (!await GetCustomerAddresses())
+                {
+                    customDisplayAlert.Show("Πρόβλημα", "Δεν ήταν δυνατή η φόρτωση της διεύθυνσης.", "Κλείσιμο", null, null, DismissAlert, "", false);
+                }
                 bin.IsBusy = false;
             });
         }
@@ -166,6 +169,7 @@ public partial class NewAddressBottomSheetTablet : Mopups.Pages.PopupPage
         catch (Exception ex)
         {
             AppConstants._firebaseCrashlyticsService.Log(ex);
+            customDisplayAlert.Show("Πρόβλημα", "Δεν ήταν δυνατή η αποθήκευση της διεύθυνσης.", "Κλείσιμο", null, null, DismissAlert, "", false);
 
             return false;
         }
