@@ -17,15 +17,15 @@ public partial class NewFiltersPopUp : BottomSheet
     ItemsListPageViewModel root;
     public NewFiltersPopUp(ItemsListPageViewModel root)
 	{
-		InitializeComponent();
         this.root = root;
+		InitializeComponent();
 
         GetFilteredItems(null, null);
     }
 
     private void InitializeComponent()
     {
-        BindingContext = new ItemsListPageViewModel();
+        BindingContext = root;
 
         var intToBool = new IntToBoolConverter();
         Resources.Add("intToBool", intToBool);
@@ -419,14 +419,16 @@ public partial class NewFiltersPopUp : BottomSheet
 
         var comparer = new ItemIdComparer();
 
-        foreach (var person in root.NewFilters.SelectedTempBrandsFilters)
+        var selectedBrands = root.NewFilters.SelectedTempBrandsFilters.Select(b => b.BrandsName).ToList();
+        if (selectedBrands.Count > 0)
         {
-            people = people.Where(x => x.Brand == person.BrandsName);
+            people = people.Where(x => selectedBrands.Contains(x.Brand));
         }
 
-        foreach (var team in root.NewFilters.SelectedTempTeamsFilters)
+        var selectedTeams = root.NewFilters.SelectedTempTeamsFilters.Select(t => t.TeamsName).ToList();
+        if (selectedTeams.Count > 0)
         {
-            people = people.Where(x => x.Team == team.TeamsName);
+            people = people.Where(x => selectedTeams.Contains(x.Team));
         }
 
         foreach (var extra in root.NewFilters.SelectedTempExtraFilters)
@@ -437,6 +439,10 @@ public partial class NewFiltersPopUp : BottomSheet
         List<Brands> brandsFlt = new List<Brands>();
         List<Teams> teamsFlt = new List<Teams>();
         List<Extras> extrasFlt = new List<Extras>();
+
+        foreach (var b in root.NewFilters.BrandsFilters) b.ItemsCount = 0;
+        foreach (var t in root.NewFilters.TeamsFilters) t.ItemsCount = 0;
+        foreach (var x in root.NewFilters.ExtraFilters) x.ItemsCount = 0;
 
         foreach (var listItem in comparer.GetDistinctItems(people))
         {
