@@ -86,7 +86,7 @@ namespace ObdeVio.SheetsAndPopUps
 
         private void CheckEdit_CheckedChanged(object? sender, EventArgs e)
         {
-            if (sender is Grid grid)
+            if ((sender as Grid ?? (sender as StackLayout)?.Parent as Grid) is Grid grid)
             {
                 // For a Grid row, the CheckEdit is the first CheckEdit inside the first
                 // StackLayout child, which is contentLayout; the result is null if the row does
@@ -138,8 +138,10 @@ namespace ObdeVio.SheetsAndPopUps
             if (multipleSel == null) 
                 return;
 
-            // An active item is added and an inactive one removed; for example, an item read as
-            // active goes into the list, and the same item read as inactive later is taken out.
+            // The tap toggles IsActive; an active item is then added and an inactive one removed.
+            // For example, an item that becomes active goes into the list, and the same item
+            // becoming inactive later is taken out.
+            multipleSel.IsActive = !multipleSel.IsActive;
             if (multipleSel.IsActive)
                 multipleSelectionList.Add(multipleSel);
             else 
