@@ -58,7 +58,7 @@ namespace ObdeVio.ViewModels
 
         public Task OnSleep()
         {
-            return Camera?.SwitchToDesiredStateAsync(FrameSourceState.Off);
+            return Camera?.SwitchToDesiredStateAsync(FrameSourceState.Off) ?? Task.CompletedTask;
         }
 
         public async Task OnResumeAsync()
