@@ -250,6 +250,7 @@ namespace ObdeVio.ViewModelsEshop
                     {
                          _sumAmount = value;
                          OnPropertyChanged(nameof(SumAmount));
+                         OnPropertyChanged(nameof(SumAmountStr));
                     }
                }
           }
