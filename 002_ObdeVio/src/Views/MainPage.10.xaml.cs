@@ -28,7 +28,6 @@ public partial class MainPage : ContentPage
 
 				if (osc[0].IfOkFromService == true)
 				{
-					AppConstants.UserBasket.Clear();
 
 
 					foreach (var item in osc)
