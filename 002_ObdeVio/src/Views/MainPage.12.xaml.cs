@@ -41,7 +41,6 @@ public partial class MainPage : ContentPage
                     _item_Tapped = true;
 
                     SearchEntry.Unfocus();
-                    navigated = false;
                     binHome.IsSearching = false;
                     binHome.FoundResults = false;
                     binHome.ItemSearchResults.Clear();
@@ -57,12 +56,19 @@ public partial class MainPage : ContentPage
                     {
                         // Έμμεση αποθήκευση στη βάση (μέρα value++ -> Sql Trigger)
                         // Συγχώνευση με προϊόν που απούσιαζε
-                        if (itemView.SearchedProduct != null)
+                        try
                         {
-                            var freqVM = await DatabaseService.SearchItems(full: true, objItem.Itemcode);
-                            itemView.SearchedProduct.IsEppFavorite = freqVM.Single(p => p.Itemcode == itemView.SearchedProduct.Itemcode).IsEppFavorite;
+                            if (itemView.SearchedProduct != null)
+                            {
+                                var freqVM = await DatabaseService.SearchItems(full: true, objItem.Itemcode);
+                                itemView.SearchedProduct.IsEppFavorite = freqVM.Single(p => p.Itemcode == itemView.SearchedProduct.Itemcode).IsEppFavorite;
+                            }
+                            await Shell.Current.Navigation.PushModalAsync(itemView, true);
                         }
-                        await Shell.Current.Navigation.PushModalAsync(itemView, true);
+                        finally
+                        {
+                            navigated = false;
+                        }
                     });
                 }
             }
@@ -78,7 +84,6 @@ public partial class MainPage : ContentPage
                     SearchEntry.SearchText = "";
                     _item_Tapped = true;
                     SearchEntry.Unfocus();
-                    navigated = false;
                     binHome.IsSearching = false;
                     binHome.FoundResults = false;
                     binHome.ItemSearchResults.Clear();
@@ -91,12 +96,19 @@ public partial class MainPage : ContentPage
                     {
                         // Έμμεση αποθήκευση στη βάση (μέρα value++ -> Sql Trigger)
                         // Συγχώνευση με προϊόν που απούσιαζε
-                        if (itemView.SearchedProduct != null)
+                        try
                         {
-                            var freqVM = await DatabaseService.SearchItems(full: true, vm);
-                            itemView.SearchedProduct.IsEppFavorite = freqVM.Single(p => p.Itemcode == itemView.SearchedProduct.Itemcode).IsEppFavorite;
+                            if (itemView.SearchedProduct != null)
+                            {
+                                var freqVM = await DatabaseService.SearchItems(full: true, vm);
+                                itemView.SearchedProduct.IsEppFavorite = freqVM.Single(p => p.Itemcode == itemView.SearchedProduct.Itemcode).IsEppFavorite;
+                            }
+                            await Shell.Current.Navigation.PushModalAsync(itemView, true);
                         }
-                        await Shell.Current.Navigation.PushModalAsync(itemView, true);
+                        finally
+                        {
+                            navigated = false;
+                        }
                     });
                 }
             }
