@@ -245,6 +245,7 @@ public partial class MainPage : ContentPage
 																		var vm = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
 																		if (vm != null)
 																		{
+																			AppConstants.UserBasket[AppConstants.UserBasket.IndexOf(vm)] = item;
 																			vm = item;
 																			if (vm.IfWeight)
 																			{
@@ -458,6 +459,7 @@ public partial class MainPage : ContentPage
 																		var vm = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
 																		if (vm != null)
 																		{
+																			AppConstants.UserBasket[AppConstants.UserBasket.IndexOf(vm)] = item;
 																			vm = item;
 																			if (vm.IfWeight)
 																			{
@@ -628,8 +630,8 @@ public partial class MainPage : ContentPage
 						}
 					}
 
+					navigated = false;
 				}
-				navigated = false;
 			}
 		}
 		catch (Exception ex)
