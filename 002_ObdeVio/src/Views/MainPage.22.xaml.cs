@@ -4,7 +4,7 @@
  * whichever of three result layouts Global.Settings.resultsViewType selects. ContentPage_Loaded
  * runs a one-time search and builds the subcategory radio buttons, FindEntry_Completed reruns the
  * search, and LoadNextPage appends further pages using the offset that both search methods
- * advance. FindEntry.IsReadOnly serves as a busy flag shared by the search methods, the clear
+ * set. FindEntry.IsReadOnly serves as a busy flag shared by the search methods, the clear
  * button and the text-changed handler.
  */
 using CommunityToolkit.Maui.Alerts;
@@ -27,9 +27,9 @@ public partial class MainPage : ContentPage
 {
 	int itemsPerPage = 20;
 	/// <summary>
-	/// Paging position sent to GetItemsByDescrAsync. It is reset to 0 only in ContentPage_Loaded
-	/// and advanced by the page size on every call of either search method, including calls that
-	/// return early.
+	/// Paging position sent to GetItemsByDescrAsync. It is reset to 0 in ContentPage_Loaded, set
+	/// to one page size by SearchItemsByDescr, and advanced by the page size on every call of
+	/// GetMoreSearchItemsByDescr, including calls that return early.
 	/// </summary>
 	int offset = 0;
 	/// <summary>
@@ -42,8 +42,8 @@ public partial class MainPage : ContentPage
 	/// </summary>
 	private bool isLoadingMore = false;
 	/// <summary>
-	/// Set once an empty page comes back; nothing in this class clears it, so after that
-	/// LoadNextPage returns at once.
+	/// Set once an empty page comes back, so LoadNextPage returns at once until SearchItemsByDescr
+	/// clears it for a new search.
 	/// </summary>
 	private bool noMoreItemsAvailable = false;
 	/// <summary>
@@ -65,9 +65,10 @@ public partial class MainPage : ContentPage
             Global.ResultList.Clear();
             offset = 0;
 
-            // The returned list is not used here; the emptiness check below reads
-            // Global.ResultList, which SearchItemsByDescr clears.
-            await SearchItemsByDescr(true);
+            // SearchItemsByDescr clears Global.ResultList, so the returned matches are added
+            // back before the emptiness check below reads it.
+            foreach (var item in await SearchItemsByDescr(true))
+                Global.ResultList.Add(item);
 
 			// An empty list returns before the subcategories load and before IsInit is set.
 			if (Global.ResultList.Count == 0)
@@ -168,6 +169,7 @@ public partial class MainPage : ContentPage
 					Global.App.MainPage = new CaptchaPage();
 					return;
 				}
+				return;
 			}
 
 			foreach (GetGalleryInfo result in resultsObj.resultItemsArray)
@@ -221,6 +223,7 @@ public partial class MainPage : ContentPage
 		{
 			// Runs even when the request throws, so one failure does not block later page loads.
 			isLoadingMore = false;
+			FindEntry.IsReadOnly = false;
 		}
 	}
 	/// <summary>
@@ -240,9 +243,6 @@ public partial class MainPage : ContentPage
 				return new List<GetGalleryInfo>();
 		}
 
-		// Clears the list the active layout displays, so after LoadNextPage appends, the view
-		// holds only this page's items.
-		Global.ResultList.Clear();
 		var resultsList = new List<GetGalleryInfo>();
 
 		var mainPageModel = (MainPageModel)BindingContext;
@@ -260,8 +260,8 @@ public partial class MainPage : ContentPage
 			return resultsList;
 		}
 
-		// Marks the search as busy. This method never unlocks the entry; FindEntry_Completed and
-		// FindEntry_TextChanged do.
+		// Marks the search as busy. This method never unlocks the entry; LoadNextPage,
+		// FindEntry_Completed and FindEntry_TextChanged do.
 		FindEntry.IsReadOnly = true;
 
 		var modifiedSearchText = FindEntry.Text;
@@ -330,9 +330,10 @@ public partial class MainPage : ContentPage
 		var mainPageModel = (MainPageModel)BindingContext;
 		selectedMorePageCount = mainPageModel.GetItemsByDescrItemsCount;
 
-		// Advances the offset even though this request does not use it, so the next
-		// GetMoreSearchItemsByDescr starts one page further on.
-		offset += selectedMorePageCount;
+		// Sets the offset one page on even though this request does not use it, so the next
+		// GetMoreSearchItemsByDescr starts one page further on, and reopens paging.
+		offset = selectedMorePageCount;
+		noMoreItemsAvailable = false;
 		if (string.IsNullOrEmpty(FindEntry.Text))
 		{
 			ShowFilteredOnSearchBtn.IsEnabled = false;
@@ -424,19 +425,22 @@ public partial class MainPage : ContentPage
 			// view type.
 			case 1:
 				MainJustifiedTypeLayout.ItemsSource = null;
-				await SearchItemsByDescr(true);
+				foreach (var item in await SearchItemsByDescr(true))
+					Global.ResultList.Add(item);
 				await Main_ListView.ScrollToAsync(0, 0, false);
 				MainJustifiedTypeLayout.ItemsSource = Global.ResultList;
 				break;
 			case 2:
 				MainJustifiedTypeLayout.ItemsSource = null;
-				await SearchItemsByDescr(true);
+				foreach (var item in await SearchItemsByDescr(true))
+					Global.ResultList.Add(item);
 				await Main_ListView.ScrollToAsync(0, 0, false);
 				MainHorizontalTypeLayout.ItemsSource = Global.ResultList;
 				break;
 			case 3:
 				MainJustifiedTypeLayout.ItemsSource = null;
-				await SearchItemsByDescr(true);
+				foreach (var item in await SearchItemsByDescr(true))
+					Global.ResultList.Add(item);
 				await Main_ListView.ScrollToAsync(0, 0, false);
 				MainVerticalTypeLayout.ItemsSource = Global.ResultList;
 				break;
