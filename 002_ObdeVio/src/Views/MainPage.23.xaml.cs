@@ -37,8 +37,9 @@ public partial class MainPage : ContentPage
     private void PopularSearchTapped(object sender, TappedEventArgs e)
     {
         // The parameter is the gesture's CommandParameter, bound in the template to the card's
-        // whole data item; "as" gives null when that item is not a string.
-        var selectedItemDescr = e.Parameter as string;
+        // whole data item; an item that is not a string is read through its ItemDescr property.
+        var selectedItemDescr = (e.Parameter as string)
+            ?? (e.Parameter?.GetType().GetProperty("ItemDescr")?.GetValue(e.Parameter) as string);
 
         // If the page has no MainViewModel as its BindingContext, the tap does nothing.
         if (BindingContext is ViewModels.MainViewModel viewModel)
