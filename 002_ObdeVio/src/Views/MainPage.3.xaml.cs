@@ -43,7 +43,7 @@ public partial class MainPage : ContentPage
 
                 if (DeviceInfo.Platform == DevicePlatform.Android)
                 {
-                    if (AppConstants.Options != AppConstants.LoginOptions.LoggedInEshop || AppConstants.Options != AppConstants.LoginOptions.LoggedInLorvitix)
+                    if (AppConstants.Options != AppConstants.LoginOptions.LoggedInEshop && AppConstants.Options != AppConstants.LoginOptions.LoggedInLorvitix)
                     {
                         if (AppConstants.Options == AppConstants.LoginOptions.Login)
                         {
@@ -98,7 +98,7 @@ public partial class MainPage : ContentPage
                 }
                 else
                 {
-                    if (AppConstants.Options != AppConstants.LoginOptions.LoggedInEshop || AppConstants.Options != AppConstants.LoginOptions.LoggedInLorvitix)
+                    if (AppConstants.Options != AppConstants.LoginOptions.LoggedInEshop && AppConstants.Options != AppConstants.LoginOptions.LoggedInLorvitix)
                     {
                         if (AppConstants.Options == AppConstants.LoginOptions.Login)
                         {
@@ -264,7 +264,7 @@ public partial class MainPage : ContentPage
 
 					for (int i = carousel.Count - 1; i >= 0; --i)
 					{
-						binHome.Carousel.RemoveAt(i);
+						binHome.Carousel.Remove(carousel[i]);
 					}
 
 					foreach (var item in carouselList.ListOfStrings)
@@ -373,7 +373,6 @@ public partial class MainPage : ContentPage
 		}
 		finally
 		{
-			isNotificationShowing = false;
 			isNotificationShowingChop = false;
 		}
 	}
@@ -632,6 +631,7 @@ public partial class MainPage : ContentPage
 								var temp = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
 								if (temp != null)
 								{
+									AppConstants.UserBasket[AppConstants.UserBasket.IndexOf(temp)] = item;
 									temp = item;
 									if (temp.IfWeight == true)
 									{
@@ -752,7 +752,9 @@ public partial class MainPage : ContentPage
 			await Shell.Current.Navigation.PushAsync(new LorvitixCouponsCategoriesPage());
 			binHome.MenuLoading = false;
 			binHome.IsBusyDismissed = false;
+#if ANDROID
 			MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);
+#endif
 			BindingContext = binHome;
 		}
 		catch (Exception ex)
