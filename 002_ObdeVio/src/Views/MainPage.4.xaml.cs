@@ -89,7 +89,9 @@ public partial class MainPage : ContentPage
                                 ItemViewModel activeOfferProducts = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
                                 if(activeOfferProducts != null)
                                 {
+                                    int basketIndex = AppConstants.UserBasket.IndexOf(activeOfferProducts);
                                     activeOfferProducts = item;
+                                    AppConstants.UserBasket[basketIndex] = item;
                                     
                                     if (activeOfferProducts.IfWeight == true)
                                     {
@@ -369,8 +371,9 @@ public partial class MainPage : ContentPage
 
                                           UpdateBadge();
                                       }
-                                      catch (Exception)
+                                      catch (Exception ex)
                                       {
+                                          AppConstants._firebaseCrashlyticsService.Log(ex);
                                           
                                       }
                                   };
