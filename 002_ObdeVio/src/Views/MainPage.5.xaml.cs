@@ -205,7 +205,14 @@ public partial class MainPage : ContentPage
 
                 if (!AppConstants.BririLorLoggedIn && AppConstants.LoggedIn == true)
                 {
-                    await InsertIntoBasket(found);
+                    if (!await InsertIntoBasket(found))
+                    {
+                        found.UserQty -= found.OrderQty;
+                        found.Price = found.UserQty * found.PosPrice;
+                        if (found.IfWeight && found.IfShowItemQty)
+                            found.ApproxQty = found.UserQty / (found.ItemQty ?? 1);
+                        return;
+                    }
 
                     if (!AppConstants.UserBasket.Any(x => x.Itemcode == found.Itemcode))
                     {
