@@ -37,10 +37,10 @@ public partial class MainPage : ContentPage
                 if (_tosearch!=null)
                 {
                     _tosearch.CarouselLoading=true;
-                    Uri uri = new Uri(Uri.UnescapeDataString(_tosearch.ItemOpenLink));
+                    Uri uri = new Uri(_tosearch.ItemOpenLink);
 
                     string decodedQuery = Uri.UnescapeDataString(uri.Query);
-                    var queryParameters = System.Web.HttpUtility.ParseQueryString(Uri.UnescapeDataString(uri.Query));
+                    var queryParameters = System.Web.HttpUtility.ParseQueryString(uri.Query);
                     string queryParametersResult = "";
 
                     var _itemscode = queryParameters["item"];
@@ -147,7 +147,7 @@ public partial class MainPage : ContentPage
                             string codes = _itemscode; ;
                             if (!string.IsNullOrEmpty(_subitem))
                             {
-                                codes += "," + _subitem;
+                                codes = string.IsNullOrEmpty(codes) ? _subitem : codes + "," + _subitem;
                             }
 
                             ItemsCouponsDataContract dataContract = new ItemsCouponsDataContract
@@ -258,7 +258,8 @@ public partial class MainPage : ContentPage
                                             }
                                             catch (Exception nse)
                                             {
-                                                
+                                                AppConstants._firebaseCrashlyticsService.Log(nse, @"C:\Users\developer\Documents\Projects\LorvitixApp9\Views\MainPage.xaml.cs", 0, "CarouselItemTapped");
+                                                UpdateBadge();
                                             }
                                         };
                                         sheet.Closed += async (brc, obj) =>
