@@ -112,8 +112,10 @@ public partial class MainPage : ContentPage
 
                 UpdateBadge();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AppConstants._firebaseCrashlyticsService.Log(ex);
+                UpdateBadge();
             }
         };
 
@@ -229,8 +231,10 @@ public partial class MainPage : ContentPage
 
                 UpdateBadge();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AppConstants._firebaseCrashlyticsService.Log(ex);
+                UpdateBadge();
             }
         };
 
