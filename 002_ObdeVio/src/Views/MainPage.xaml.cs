@@ -116,10 +116,10 @@ public partial class MainPage : ContentPage
 			if (_isUpdatingMenu)
 				return;
 
-			_isUpdatingMenu = true;
-
 			if (app_resumed == false)
 			{
+				_isUpdatingMenu = true;
+
 				Dispatcher.Dispatch(async () =>
 				{
 					try
@@ -363,7 +363,8 @@ public partial class MainPage : ContentPage
 					}
 				}        
 				
-				Preferences.Set("mainMenuItemsLogged", JSonHandler.Instance.Serialize(tempCollection1));
+				if (!string.IsNullOrEmpty(tempCollection))
+					Preferences.Set("mainMenuItemsLogged", JSonHandler.Instance.Serialize(tempCollection1));
 				
 				binHome.IfLogged =  !AppConstants.BririLorLoggedIn && AppConstants.LoggedIn ||  AppConstants.BririLorLoggedIn &&  !AppConstants.LoggedIn ;
 				
