@@ -369,6 +369,10 @@ namespace ObdeVio.Views
         {
             try
             {
+                if (string.IsNullOrEmpty(selected_theme) || string.IsNullOrEmpty(selected_theme_dravolio))
+                {
+                    return;
+                }
                 bin.IsBusy = true;
                 string color = "#22" + selected_theme.Substring(1);
                 string color2 = "#55" + selected_theme_dravolio.Substring(1);
@@ -394,6 +398,7 @@ namespace ObdeVio.Views
             }
             catch (Exception ex)
             {
+                AppConstants._firebaseCrashlyticsService.Log(ex);
                 selected_theme_dravolio = "";
                 selected_theme = "";
                 ChangeThemePopUp.IsOpen = false;
