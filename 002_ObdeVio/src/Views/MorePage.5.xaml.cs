@@ -22,7 +22,6 @@ public partial class MorePage : ContentPage
             bin.IsBusy = true;
             navigated = false;
             AppConstants.TaskForLoginOrLogOutRunning = true;
-            if (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
             {
                 AppConstants.TaskForLoginOrLogOutRunning = false;
                 bin.IfLogged = (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn) || (!AppConstants.LoggedIn && AppConstants.BririLorLoggedIn);
