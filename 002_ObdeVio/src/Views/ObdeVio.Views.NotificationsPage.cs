@@ -39,7 +39,6 @@ namespace ObdeVio.Views {
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 BackgroundColor = Colors.WhiteSmoke
             };
-            MainGrid.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsBusy", converter: esNot));
 
             HeaderMenu = new HeaderCard();
             HeaderMenu.SetValue(HeaderCard.TitleHeaderTextProperty, "Ειδοποιήσεις");
@@ -57,6 +56,7 @@ namespace ObdeVio.Views {
                     new RowDefinition(GridLength.Star)
                 }
             };
+            grid.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsBusy", converter: esNot));
 
             var stackLayout1 = new StackLayout {
                 Orientation = StackOrientation.Horizontal,
