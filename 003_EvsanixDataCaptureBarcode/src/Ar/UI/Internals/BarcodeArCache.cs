@@ -118,8 +118,9 @@ internal sealed class BarcodeArCache : IBarcodeArListener, IDisposable
         {
             using var _ = guardLock.EnterScope();
 
-            if (removalTimers.Remove(trackedBarcodeId))
+            if (removalTimers.TryGetValue(trackedBarcodeId, out var current) && ReferenceEquals(current, cts))
             {
+                removalTimers.Remove(trackedBarcodeId);
                 cts.Dispose();
             }
 
