@@ -26,13 +26,13 @@ public class BarcodeSpatialGridElement : global::System.IDisposable
     /// Gets the main barcode.
     /// </summary>
     /// <returns> A <see cref="Barcode"/>. </returns>
-    public Barcode MainBarcode => this.Implementation.MainBarcode;
+    public global::Evsanix.DataCapture.Barcode.Data.Barcode MainBarcode => this.Implementation.MainBarcode;
 
     /// <summary>
     /// Gets the subordinate barcode.
     /// </summary>
     /// <returns> A <see cref="Barcode"/>. </returns>
-    public Barcode SubBarcode => this.Implementation.SubBarcode;
+    public global::Evsanix.DataCapture.Barcode.Data.Barcode SubBarcode => this.Implementation.SubBarcode;
 
     /// <exclude/>
     public void Dispose() => this.Implementation.Dispose();
