@@ -56,8 +56,8 @@ namespace Evsanix.DataCapture.Barcode.Spark.Capture
 
         public event System.EventHandler<SparkScanEventArgs> SessionUpdated
         {
-            add => Implementation.BarcodeScanned += value;
-            remove => Implementation.BarcodeScanned -= value;
+            add => Implementation.SessionUpdated += value;
+            remove => Implementation.SessionUpdated -= value;
         }
 
         public void Dispose()
