@@ -47,7 +47,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.Feedback
             native.SetOwner(this);
         }
 
-        public SparkScanBarcodeSuccessFeedback(AndroidColor visualFeedbackColor, Brush brush, Feedback feedback)
+        public SparkScanBarcodeSuccessFeedback(AndroidColor visualFeedbackColor, Brush brush, global::Evsanix.DataCapture.Core.Common.Feedback.Feedback feedback)
         {
             var impl = Container.Resolve<ISparkScanBarcodeSuccessFeedback>(WithFeedbackRegistrar, new System.Collections.Generic.Dictionary<string, object>
             {
@@ -63,7 +63,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.Feedback
 
         public Brush Brush => Implementation.Brush;
 
-        public Feedback Feedback => Implementation.Feedback;
+        public global::Evsanix.DataCapture.Core.Common.Feedback.Feedback Feedback => Implementation.Feedback;
 
         public void Dispose()
         {
