@@ -61,6 +61,7 @@ namespace Evsanix.DataCapture.Barcode.Ar.Capture.Platform.Android
             if (listeners.TryGetValue(listener, out var proxy))
             {
                 RemoveListenerProxy(proxy);
+                listeners.Remove(listener);
             }
         }
 
