@@ -51,7 +51,11 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Annotations.Platform.Android
             }
         }
 
-        public Color TextColor { get; set; }
+        public Color TextColor
+        {
+            get => new Color(TextColorProxy);
+            set => TextColorProxy = value.ToArgb();
+        }
 
         public BarcodeArAnnotationTrigger AnnotationTrigger
         {
