@@ -153,8 +153,8 @@ internal sealed class BarcodeArCache : IBarcodeArListener, IDisposable
         {
           return;
         }
-        highlightCache.Remove(barcodeId);
-        annotationCache.Remove(barcodeId);
+        RemoveHighlight(barcodeId);
+        RemoveAnnotation(barcodeId);
       }
     }, TaskScheduler.Default);
   }
