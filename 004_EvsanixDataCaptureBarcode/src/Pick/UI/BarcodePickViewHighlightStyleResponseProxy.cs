@@ -122,7 +122,7 @@ internal sealed class BarcodePickViewHighlightStyleResponseProxy
         return new BarcodePickViewHighlightStyleResponseProxy(
             brush?.Implementation as BrushProxy,
             selectedBrush?.Implementation as BrushProxy,
-            (EvsanixIconProxy)icon!.Implementation,
+            icon?.Implementation as EvsanixIconProxy,
             selectedIcon?.Implementation as EvsanixIconProxy,
             statusIconStyle?.Implementation as BarcodePickStatusIconStyleProxy);
     }
@@ -138,7 +138,7 @@ internal sealed class BarcodePickViewHighlightStyleResponseProxy
     {
         return new BarcodePickViewHighlightStyleResponseProxy(
             brush?.Implementation as BrushProxy,
-            (EvsanixIconProxy)icon!.Implementation,
+            icon?.Implementation as EvsanixIconProxy,
             statusIconStyle?.Implementation as BarcodePickStatusIconStyleProxy);
     }
 
