@@ -17,7 +17,7 @@ namespace Evsanix.DataCapture.Barcode.Ar.UI.Maui;
 /// </summary>
 public class BarcodeArViewHandler : ViewHandler<BarcodeArView, BarcodeArViewMauiWrapper> {
     private static readonly IPropertyMapper<BarcodeArView, BarcodeArViewHandler> PropertyMapper =
-        new PropertyMapper<BarcodeArView, BarcodeArViewHandler> {
+        new PropertyMapper<BarcodeArView, BarcodeArViewHandler>(ViewMapper) {
             [nameof(BarcodeArView.HighlightProvider)] = MapHighlightProvider,
             [nameof(BarcodeArView.AnnotationProvider)] = MapAnnotationProvider,
             [nameof(BarcodeArView.ShouldShowTorchControl)] = MapShouldShowTorchControl,
