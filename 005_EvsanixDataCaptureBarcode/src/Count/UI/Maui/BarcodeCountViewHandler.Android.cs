@@ -464,11 +464,11 @@ public class BarcodeCountViewHandler : ViewHandler<BarcodeCountView, BarcodeCoun
 
     /// <summary>
     /// Maps each BarcodeCountView property name to the method that copies it onto the native view.
-    /// Entries are keyed with nameof, so renaming a property keeps its key in step. Unlike
-    /// CommandMapper, this mapper is not chained to a base mapper, so only the keys listed here are
-    /// handled.
+    /// Entries are keyed with nameof, so renaming a property keeps its key in step. Like
+    /// CommandMapper, this mapper is chained to a base mapper, ViewMapper, so the standard view
+    /// properties are still handled.
     /// </summary>
-    private static readonly IPropertyMapper<BarcodeCountView, BarcodeCountViewHandler> PropertyMapper = new PropertyMapper<BarcodeCountView, BarcodeCountViewHandler>
+    private static readonly IPropertyMapper<BarcodeCountView, BarcodeCountViewHandler> PropertyMapper = new PropertyMapper<BarcodeCountView, BarcodeCountViewHandler>(ViewMapper)
     {
         [nameof(BarcodeCountView.ShouldDisableModeOnExitButtonTapped)] = MapShouldDisableModeOnExitButtonTapped,
         [nameof(BarcodeCountView.ShouldShowUserGuidanceView)] = MapShowUserGuidanceView,
