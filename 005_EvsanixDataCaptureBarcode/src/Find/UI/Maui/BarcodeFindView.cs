@@ -74,6 +74,8 @@ public class BarcodeFindView : View
             ReplayPendingCommands();
         }
 
+        AttachFinishButtonForwarder();
+
         // Raise event outside lock to avoid potential deadlock
         HandlerReady?.Invoke(this, EventArgs.Empty);
     }
@@ -613,16 +615,31 @@ public class BarcodeFindView : View
     /// </summary>
     public event EventHandler<FinishButtonTappedEventArgs>? FinishButtonTapped
     {
-        // Subscription goes straight to the wrapper's event when Handler's PlatformView is a
-        // BarcodeFindViewMauiWrapper at that moment; unlike commands, it is not queued.
+        // Subscribers are kept here and reached through a forwarder attached to the wrapper's event
+        // whenever Handler's PlatformView is a BarcodeFindViewMauiWrapper, now or once it is ready.
         add
         {
-            if (Handler?.PlatformView is BarcodeFindViewMauiWrapper wrapper) wrapper.FinishButtonTapped += value;
+            finishButtonTapped += value;
+            AttachFinishButtonForwarder();
         }
-        // Unsubscribing finds the wrapper through the current Handler in the same way.
+        // Unsubscribing removes the subscriber from the stored list.
         remove
         {
-            if (Handler?.PlatformView is BarcodeFindViewMauiWrapper wrapper) wrapper.FinishButtonTapped -= value;
+            finishButtonTapped -= value;
+        }
+    }
+
+    private EventHandler<FinishButtonTappedEventArgs>? finishButtonTapped;
+
+    private void OnWrapperFinishButtonTapped(object? sender, FinishButtonTappedEventArgs e) =>
+        finishButtonTapped?.Invoke(sender, e);
+
+    private void AttachFinishButtonForwarder()
+    {
+        if (Handler?.PlatformView is BarcodeFindViewMauiWrapper wrapper)
+        {
+            wrapper.FinishButtonTapped -= OnWrapperFinishButtonTapped;
+            wrapper.FinishButtonTapped += OnWrapperFinishButtonTapped;
         }
     }
 
