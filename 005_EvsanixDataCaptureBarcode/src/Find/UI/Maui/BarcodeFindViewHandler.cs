@@ -64,7 +64,7 @@ public class BarcodeFindViewHandler : ViewHandler<BarcodeFindView, BarcodeFindVi
     /// The new modifier hides the base mapper. The parameterless constructor relies on this map and
     /// on the CommandMapper below.
     /// </summary>
-    new static readonly IPropertyMapper<BarcodeFindView, BarcodeFindViewHandler> PropertyMapper = new PropertyMapper<BarcodeFindView, BarcodeFindViewHandler>()
+    new static readonly IPropertyMapper<BarcodeFindView, BarcodeFindViewHandler> PropertyMapper = new PropertyMapper<BarcodeFindView, BarcodeFindViewHandler>(ViewMapper)
     {
         [nameof(VirtualView.ShouldShowUserGuidanceView)] = MapShouldShowUserGuidanceView,
         [nameof(VirtualView.ShouldShowHints)] = MapShouldShowHints,
