@@ -5,7 +5,7 @@
  * otherwise adds the command to a queue. When the handler connects, it calls NotifyHandlerReady.
  * That method replays the queue in order under the same lock and then raises HandlerReady. On
  * disconnect the ready flag is cleared, so later commands queue again. Finish-button subscriptions
- * skip the queue and go straight to the current platform wrapper.
+ * skip the queue; they are kept and attached to the platform wrapper whenever the handler is ready.
  */
 using System;
 using System.Collections.Concurrent;
@@ -63,6 +63,7 @@ public class BarcodePickView : View
     /// </summary>
     private readonly System.Threading.Lock commandLock = new();
     private volatile bool isHandlerReady = false;
+    private EventHandler<FinishButtonTappedEventArgs>? finishButtonTappedHandlers;
 
     public event EventHandler? HandlerReady;
     
@@ -83,6 +84,10 @@ public class BarcodePickView : View
         lock (commandLock)
         {
             isHandlerReady = true;
+            if (Handler?.PlatformView is BarcodePickViewMauiWrapper finishWrapper && finishButtonTappedHandlers != null)
+            {
+                finishWrapper.FinishButtonTapped += finishButtonTappedHandlers;
+            }
             // Execute pending commands
             ReplayPendingCommands();
         }
@@ -263,20 +268,28 @@ public class BarcodePickView : View
     /// </summary>
     public event EventHandler<FinishButtonTappedEventArgs>? FinishButtonTapped
     {
-        // Attached directly to the current platform wrapper rather than through the queue, so it
-        // takes effect only while a handler with a wrapper exists.
+        // Kept here rather than in the queue, attached to the current platform wrapper when the
+        // handler is ready, and attached again to each new wrapper on connect.
         add
         {
-            if (Handler?.PlatformView is BarcodePickViewMauiWrapper wrapper)
+            lock (commandLock)
             {
-                wrapper.FinishButtonTapped += value;
+                finishButtonTappedHandlers += value;
+                if (isHandlerReady && Handler?.PlatformView is BarcodePickViewMauiWrapper wrapper)
+                {
+                    wrapper.FinishButtonTapped += value;
+                }
             }
         }
         remove
         {
-            if (Handler?.PlatformView is BarcodePickViewMauiWrapper wrapper)
+            lock (commandLock)
             {
-                wrapper.FinishButtonTapped -= value;
+                finishButtonTappedHandlers -= value;
+                if (Handler?.PlatformView is BarcodePickViewMauiWrapper wrapper)
+                {
+                    wrapper.FinishButtonTapped -= value;
+                }
             }
         }
     }
