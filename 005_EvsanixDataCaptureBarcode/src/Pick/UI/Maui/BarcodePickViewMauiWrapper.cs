@@ -34,7 +34,7 @@ public class BarcodePickViewMauiWrapper : CoordinatorLayout, IBarcodePickView, I
         ownershipHandler = new OwnershipHandler<Evsanix.DataCapture.Barcode.Pick.UI.BarcodePickView>();
     }
 
-    public override void OnAttachedToWindow()
+    protected override void OnAttachedToWindow()
     {
         base.OnAttachedToWindow();
         // Added here rather than in the constructor, so the layout is a child only while the
@@ -42,7 +42,7 @@ public class BarcodePickViewMauiWrapper : CoordinatorLayout, IBarcodePickView, I
         AddView(mainMauiLayout);
     }
 
-    public override void OnDetachedFromWindow()
+    protected override void OnDetachedFromWindow()
     {
         // Children receive the wrapper's current visibility while they are still attached, before
         // the layout is removed.
