@@ -31,7 +31,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
         /// and toolbar colors are converted to Android colors on the way.
         /// </summary>
         private static readonly IPropertyMapper<SparkScanView, SparkScanViewHandler> PropertyMapper =
-            new PropertyMapper<SparkScanView, SparkScanViewHandler>
+            new PropertyMapper<SparkScanView, SparkScanViewHandler>(ViewMapper)
             {
                 [nameof(SparkScanView.TorchControlVisible)] = MapTorchControlVisible,
                 [nameof(SparkScanView.BarcodeCountButtonVisible)] = MapBarcodeCountButtonVisible,
