@@ -96,9 +96,9 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
 
         public override void OnDetachedFromWindow()
         {
-            // Sends the current visibility to the children before the layout is taken away, so
+            // Tells the children the window is gone before the layout is taken away, so
             // they can react while they are still attached.
-            DispatchWindowVisibilityChanged(Visibility);
+            DispatchWindowVisibilityChanged(ViewStates.Gone);
             if (isCoordinatorLayoutAdded)
             {
                 // Removes the layout on detach so that attaching again adds it back cleanly
