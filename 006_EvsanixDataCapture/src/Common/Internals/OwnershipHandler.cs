@@ -35,11 +35,13 @@ namespace Evsanix.DataCapture.Common.Internals
         {
             if (HasOwner) return Owner;
 
-            // The check is repeated under the lock, but the factory's result is only returned to
-            // the caller, not stored as the owner.
+            // The check is repeated under the lock, and the factory's result is stored as the
+            // owner before it is returned to the caller.
             using var scope = this.ownerGuard.EnterScope();
 
-            return this.HasOwner ? this.Owner : factory();
+            if (this.HasOwner) return this.Owner;
+            this.owner = factory();
+            return this.owner;
         }
     }
 }
