@@ -67,8 +67,8 @@ namespace Evsanix.DataCapture.Core.Capture {
     }
 
     /// <summary>
-    /// Created on first access. PublicationOnly lets racing threads each build a context, but every
-    /// caller gets the same published one.
+    /// Created on first access. ExecutionAndPublication lets only one thread build the context, and
+    /// every caller gets that one.
     /// </summary>
     public static DataCaptureContext SharedInstance {
       get {
@@ -268,6 +268,6 @@ namespace Evsanix.DataCapture.Core.Capture {
       new Lazy<IDataCaptureContextStatic> (Container.Resolve<IDataCaptureContextStatic>, LazyThreadSafetyMode.PublicationOnly);
 
     private static readonly Lazy<DataCaptureContext> SharedContextInstance =
-      new Lazy<DataCaptureContext> (() => new DataCaptureContext (), LazyThreadSafetyMode.PublicationOnly);
+      new Lazy<DataCaptureContext> (() => new DataCaptureContext (), LazyThreadSafetyMode.ExecutionAndPublication);
   }
 }
