@@ -110,7 +110,10 @@ namespace Evsanix.DataCapture.Core.Source
         public static Camera GetCamera(CameraPosition position, CameraSettings? settings)
         {
             var camera = GetCamera(position);
-            camera.ApplySettingsAsync(settings);
+            if (settings != null)
+            {
+                camera.ApplySettingsAsync(settings);
+            }
             return camera;
         }
 
