@@ -66,7 +66,9 @@ namespace TinyIoC {
 
     public IEnumerable<TKey> Keys {
       get {
-        return _Dictionary.Keys;
+        lock (_Padlock) {
+          return new List<TKey> (_Dictionary.Keys);
+        }
       }
     }
 
