@@ -71,6 +71,10 @@ namespace Evsanix.DataCapture.Core.Extensions.Android
           returnValue = (T)Convert.ChangeType(((Java.Lang.String)value).ToString(), typeof(T));
         }
       }
+      else
+      {
+        throw new ArgumentException($"Could not convert Java.Lang.Object to {typeof(T).Name} type");
+      }
 
       if (returnValue == null)
       {
@@ -149,7 +153,7 @@ namespace Evsanix.DataCapture.Core.Extensions.Android
     public static DateTime ToUniversalDateTime(this Java.Util.Date date)
     {
       long ticks = date.Time;
-      return DateTimeOffset.FromUnixTimeMilliseconds(ticks).DateTime;
+      return DateTimeOffset.FromUnixTimeMilliseconds(ticks).UtcDateTime;
     }
 
     /// <summary>
