@@ -26,8 +26,8 @@ namespace Android.Views
         }
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
-        public virtual void OnAttachedToWindow() { }
-        public virtual void OnDetachedFromWindow() { }
+        protected virtual void OnAttachedToWindow() { }
+        protected virtual void OnDetachedFromWindow() { }
         public virtual void DispatchWindowVisibilityChanged(ViewStates visibility) { }
     }
 

@@ -139,7 +139,7 @@ namespace DevExpress.Android.Editors.Pickers
 
         public void Update() => Rebuild();
         /// <summary>Shown or laid out for the first time: the cells are asked for.</summary>
-        public override void OnAttachedToWindow() { Rebuild(); base.OnAttachedToWindow(); }
+        protected override void OnAttachedToWindow() { Rebuild(); base.OnAttachedToWindow(); }
         protected override void OnLayout(bool changed, int left, int top, int right, int bottom) { if (cells.Count == 0) Rebuild(); }
         /// <summary>Hands the old cells back to their providers and asks them for the current view's cells.</summary>
         public void Rebuild()

@@ -59,7 +59,7 @@ public class BarcodeArViewMauiProxy : CoordinatorLayout, IBarcodeArViewControlle
         CreateNativeView();
     }
 
-    public override void OnAttachedToWindow()
+    protected override void OnAttachedToWindow()
     {
         base.OnAttachedToWindow();
 

@@ -39,7 +39,7 @@ public class BarcodeArViewMauiWrapper : CoordinatorLayout, IBarcodeArView, IOwne
     /// The container is attached and detached together with the window, so it is added on every
     /// attach and removed on every detach.
     /// </summary>
-    public override void OnAttachedToWindow() {
+    protected override void OnAttachedToWindow() {
         base.OnAttachedToWindow();
         AddView(_parentLayout);
     }
@@ -48,7 +48,7 @@ public class BarcodeArViewMauiWrapper : CoordinatorLayout, IBarcodeArView, IOwne
     /// The current visibility is dispatched before the container is removed, while the native view
     /// is still in the hierarchy.
     /// </summary>
-    public override void OnDetachedFromWindow() {
+    protected override void OnDetachedFromWindow() {
         DispatchWindowVisibilityChanged(Visibility);
         RemoveView(_parentLayout);
         base.OnDetachedFromWindow();

@@ -40,7 +40,7 @@ public class BarcodeCountViewMauiWrapper : CoordinatorLayout, IBarcodeCountView,
         ownershipHandler.SetOwner(owner);
     }
 
-    public override void OnAttachedToWindow()
+    protected override void OnAttachedToWindow()
     {
         base.OnAttachedToWindow();
         // The owner becomes a child only after the base attach has run, and detaching removes it
@@ -49,7 +49,7 @@ public class BarcodeCountViewMauiWrapper : CoordinatorLayout, IBarcodeCountView,
         AddView(Owner);
     }
 
-    public override void OnDetachedFromWindow()
+    protected override void OnDetachedFromWindow()
     {
         // Pushes the wrapper's current visibility to its children while the owner is still one of
         // them, so the owner is notified before RemoveView takes it out of the hierarchy.

@@ -33,13 +33,13 @@ public class BarcodeFindViewMauiWrapper : CoordinatorLayout, IBarcodeFindView, I
     /// The layout is added here and removed on detach, so it is in the hierarchy only while the
     /// wrapper has a window. It must be removed before it can be attached again.
     /// </summary>
-    public override void OnAttachedToWindow()
+    protected override void OnAttachedToWindow()
     {
         base.OnAttachedToWindow();
         AddView(_relativeLayout);
     }
     
-    public override void OnDetachedFromWindow()
+    protected override void OnDetachedFromWindow()
     {
         // Reports the current visibility to the children before the layout is taken out of the
         // hierarchy.

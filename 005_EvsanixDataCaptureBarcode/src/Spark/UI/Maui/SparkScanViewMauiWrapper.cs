@@ -64,7 +64,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
             }
         }
 
-        public override void OnAttachedToWindow()
+        protected override void OnAttachedToWindow()
         {
             base.OnAttachedToWindow();
             // Re-adds the layout after a detach removed it. The flag makes this do nothing on the
@@ -94,7 +94,7 @@ namespace Evsanix.DataCapture.Barcode.Spark.UI.Maui
             }
         }
 
-        public override void OnDetachedFromWindow()
+        protected override void OnDetachedFromWindow()
         {
             // Tells the children the window is gone before the layout is taken away, so
             // they can react while they are still attached.

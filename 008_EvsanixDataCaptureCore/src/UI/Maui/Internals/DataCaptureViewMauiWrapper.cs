@@ -31,7 +31,7 @@ namespace Evsanix.DataCapture.Core.UI.Maui.Internals
         {
         }
 
-        public override void OnAttachedToWindow()
+        protected override void OnAttachedToWindow()
         {
             base.OnAttachedToWindow();
             // The owner is added only while the wrapper is in a window, so the same view can be
@@ -39,7 +39,7 @@ namespace Evsanix.DataCapture.Core.UI.Maui.Internals
             this.AddView(Owner);
         }
 
-        public override void OnDetachedFromWindow()
+        protected override void OnDetachedFromWindow()
         {
             // Visibility is dispatched while the owner is still a child, so it hears about the
             // change before it is removed.
