@@ -20,6 +20,8 @@ namespace DevExpress.Maui.Editors.Internal {
         Locker locker_OnContentMeasureInvalidated = new Locker();
         M_Controls.VisualElement content;
         int iconLoadVersion;
+        int checkIconLoadVersion;
+        int removeIconLoadVersion;
         ChipActualAppearance ActualAppearance { get => (ChipActualAppearance)Element.ActualAppearance; }
         protected override AndroidChip CreateNativeView()  {
             var action = new ChipActionImplementation(Element);
@@ -400,9 +402,10 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         void AssignCheckIcon()  {
             if (IsPlatformViewDisposed()) return;
+            int version = ++checkIconLoadVersion;
             if (Element.CheckIcon is not null) {
                 ImageConverter.SetPlatformImageAsync(Element.Dispatcher, Element.GetCheckIconImage(), (icon) => {
-                    if (Control != null && Control.Handle != System.IntPtr.Zero) {
+                    if (version == checkIconLoadVersion && Control != null && Control.Handle != System.IntPtr.Zero) {
                         Control.CheckedIcon = icon;
                     }
                 }).ConfigureAwait(false);
@@ -412,9 +415,10 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         void AssignRemoveIcon()  {
             if (IsPlatformViewDisposed()) return;
+            int version = ++removeIconLoadVersion;
             if (Element.RemoveIcon is not null) {
                 ImageConverter.SetPlatformImageAsync(Element.Dispatcher, Element.GetRemoveIconImage(), (icon) => {
-                    if (Control != null && Control.Handle != System.IntPtr.Zero) {
+                    if (version == removeIconLoadVersion && Control != null && Control.Handle != System.IntPtr.Zero) {
                         Control.CloseIcon = icon;
                     }
                 }).ConfigureAwait(false);
