@@ -45,11 +45,11 @@ public class BarcodeArViewMauiWrapper : CoordinatorLayout, IBarcodeArView, IOwne
     }
 
     /// <summary>
-    /// The current visibility is dispatched before the container is removed, while the native view
-    /// is still in the hierarchy.
+    /// Gone is dispatched before the container is removed, while the native view is still in the
+    /// hierarchy.
     /// </summary>
     protected override void OnDetachedFromWindow() {
-        DispatchWindowVisibilityChanged(Visibility);
+        DispatchWindowVisibilityChanged(ViewStates.Gone);
         RemoveView(_parentLayout);
         base.OnDetachedFromWindow();
     }

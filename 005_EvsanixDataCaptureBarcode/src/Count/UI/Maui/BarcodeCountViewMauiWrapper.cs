@@ -51,9 +51,9 @@ public class BarcodeCountViewMauiWrapper : CoordinatorLayout, IBarcodeCountView,
 
     protected override void OnDetachedFromWindow()
     {
-        // Pushes the wrapper's current visibility to its children while the owner is still one of
-        // them, so the owner is notified before RemoveView takes it out of the hierarchy.
-        DispatchWindowVisibilityChanged(Visibility);
+        // Tells the children the window is gone while the owner is still one of them, so the
+        // owner is notified before RemoveView takes it out of the hierarchy.
+        DispatchWindowVisibilityChanged(Android.Views.ViewStates.Gone);
         RemoveView(Owner);
         // The base detach runs last, after the owner has been removed.
         base.OnDetachedFromWindow();

@@ -41,9 +41,8 @@ public class BarcodeFindViewMauiWrapper : CoordinatorLayout, IBarcodeFindView, I
     
     protected override void OnDetachedFromWindow()
     {
-        // Reports the current visibility to the children before the layout is taken out of the
-        // hierarchy.
-        DispatchWindowVisibilityChanged(Visibility);
+        // Tells the children the window is gone before the layout is taken out of the hierarchy.
+        DispatchWindowVisibilityChanged(Android.Views.ViewStates.Gone);
         RemoveView(_relativeLayout);
         base.OnDetachedFromWindow();
     }

@@ -44,9 +44,9 @@ public class BarcodePickViewMauiWrapper : CoordinatorLayout, IBarcodePickView, I
 
     protected override void OnDetachedFromWindow()
     {
-        // Children receive the wrapper's current visibility while they are still attached, before
-        // the layout is removed.
-        DispatchWindowVisibilityChanged(Visibility);
+        // Children are told the window is gone while they are still attached, before the layout
+        // is removed.
+        DispatchWindowVisibilityChanged(Android.Views.ViewStates.Gone);
         RemoveView(mainMauiLayout);
         base.OnDetachedFromWindow();
     }

@@ -41,9 +41,9 @@ namespace Evsanix.DataCapture.Core.UI.Maui.Internals
 
         protected override void OnDetachedFromWindow()
         {
-            // Visibility is dispatched while the owner is still a child, so it hears about the
-            // change before it is removed.
-            DispatchWindowVisibilityChanged(Visibility);
+            // Gone is dispatched while the owner is still a child, so it hears that the window is
+            // going away before it is removed.
+            DispatchWindowVisibilityChanged(Android.Views.ViewStates.Gone);
             // Removal comes before the base call so the owner is detached while the wrapper is
             // still treated as attached.
             this.RemoveView(Owner);
