@@ -141,8 +141,9 @@ internal sealed class BarcodeArCache : IBarcodeArListener, IDisposable
     {
       lock (guardLock)
       {
-        if (removalTimers.Remove(trackedBarcodeId))
+        if (removalTimers.TryGetValue(trackedBarcodeId, out var current) && ReferenceEquals(current, cts))
         {
+          removalTimers.Remove(trackedBarcodeId);
           cts.Dispose();
         }
         if (t.IsCanceled)
