@@ -22,7 +22,7 @@ namespace Evsanix.DataCapture.Barcode.Pick.UI.Maui;
 
 public class BarcodePickViewHandler : ViewHandler<BarcodePickView, BarcodePickViewMauiWrapper>
 {
-    private static readonly IPropertyMapper<BarcodePickView, BarcodePickViewHandler> PropertyMapper = new PropertyMapper<BarcodePickView, BarcodePickViewHandler>();
+    private static readonly IPropertyMapper<BarcodePickView, BarcodePickViewHandler> PropertyMapper = new PropertyMapper<BarcodePickView, BarcodePickViewHandler>(ViewMapper);
     
     /// <summary>
     /// Built on ViewCommandMapper so the standard view commands still resolve; each key is the
