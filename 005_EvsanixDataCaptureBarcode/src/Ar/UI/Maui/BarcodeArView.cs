@@ -197,18 +197,27 @@ public class BarcodeArView : View
     {
         add
         {
-            // The subscription goes straight to the platform wrapper; when no handler is
-            // connected, or its platform view is not that wrapper, both add and remove do nothing,
-            // so subscribe after HandlerReady.
-            if (Handler?.PlatformView is BarcodeArViewMauiWrapper platformView)
-                platformView.HighlightForBarcodeTapped += value;
+            // The subscription is kept here and goes to the platform wrapper when the handler is
+            // ready, now or on the next NotifyHandlerReady, which attaches it to each new wrapper.
+            lock (commandLock)
+            {
+                highlightForBarcodeTappedHandlers += value;
+                if (isHandlerReady && Handler?.PlatformView is BarcodeArViewMauiWrapper platformView)
+                    platformView.HighlightForBarcodeTapped += value;
+            }
         }
         remove
         {
-            if (Handler?.PlatformView is BarcodeArViewMauiWrapper platformView)
-                platformView.HighlightForBarcodeTapped -= value;
+            lock (commandLock)
+            {
+                highlightForBarcodeTappedHandlers -= value;
+                if (Handler?.PlatformView is BarcodeArViewMauiWrapper platformView)
+                    platformView.HighlightForBarcodeTapped -= value;
+            }
         }
     }
+
+    private EventHandler<HighlightForBarcodeTappedEventArgs>? highlightForBarcodeTappedHandlers;
 
     #endregion
 
@@ -236,6 +245,8 @@ public class BarcodeArView : View
             // thread waits until the queue is drained, so it cannot run ahead of older queued
             // commands.
             isHandlerReady = true;
+            if (Handler?.PlatformView is BarcodeArViewMauiWrapper platformView && highlightForBarcodeTappedHandlers != null)
+                platformView.HighlightForBarcodeTapped += highlightForBarcodeTappedHandlers;
             ReplayPendingCommands();
         }
 

@@ -1144,25 +1144,33 @@ public class BarcodeCountView : View
     {
         add
         {
-            // The delegate is attached to the wrapper's own event and never stored on this class.
-            // A subscription made before a handler exists, or while PlatformView is not a
-            // BarcodeCountViewMauiWrapper, is silently lost and is not attached when the handler
-            // later arrives.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // The delegate is kept on this class and attached to the wrapper's own event when the
+            // handler is ready, now or on the next NotifyHandlerReady, which attaches it to each
+            // new wrapper.
+            using (commandLock.EnterScope())
             {
-                androidView.ExitButtonTapped += value;
+                exitButtonTappedHandlers += value;
+                if (isHandlerReady && Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.ExitButtonTapped += value;
+                }
             }
         }
         remove
         {
-            // Removal only reaches the wrapper that is current at that moment. A delegate added to
-            // an earlier platform view stays attached to it.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // Removal reaches the stored delegates and the wrapper that is current at that moment.
+            using (commandLock.EnterScope())
             {
-                androidView.ExitButtonTapped -= value;
+                exitButtonTappedHandlers -= value;
+                if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.ExitButtonTapped -= value;
+                }
             }
         }
     }
+
+    private EventHandler<ExitButtonTappedEventArgs>? exitButtonTappedHandlers;
 
     /// <summary>
     /// Event triggered when the list button is tapped.
@@ -1171,43 +1179,63 @@ public class BarcodeCountView : View
     {
         add
         {
-            // Same rule as ExitButtonTapped: subscribe only after HandlerReady, because an earlier
-            // subscription is not kept.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // Same rule as ExitButtonTapped: the subscription is kept and attached once the
+            // handler is ready.
+            using (commandLock.EnterScope())
             {
-                androidView.ListButtonTapped += value;
+                listButtonTappedHandlers += value;
+                if (isHandlerReady && Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.ListButtonTapped += value;
+                }
             }
         }
         remove
         {
-            // Removal reaches only the current wrapper, as for ExitButtonTapped.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // Removal reaches the stored delegates and the current wrapper, as for ExitButtonTapped.
+            using (commandLock.EnterScope())
             {
-                androidView.ListButtonTapped -= value;
+                listButtonTappedHandlers -= value;
+                if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.ListButtonTapped -= value;
+                }
             }
         }
     }
+
+    private EventHandler<ListButtonTappedEventArgs>? listButtonTappedHandlers;
 
     public event EventHandler<SingleScanButtonTappedEventArgs>? SingleScanButtonTapped
     {
         add
         {
-            // Same rule as ExitButtapped and ListButtonTapped: the subscription is forwarded
-            // immediately or lost.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // Same rule as ExitButtapped and ListButtonTapped: the subscription is kept and
+            // attached once the handler is ready.
+            using (commandLock.EnterScope())
             {
-                androidView.SingleScanButtonTapped += value;
+                singleScanButtonTappedHandlers += value;
+                if (isHandlerReady && Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.SingleScanButtonTapped += value;
+                }
             }
         }
         remove
         {
-            // Removal reaches only the current wrapper.
-            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            // Removal reaches the stored delegates and the current wrapper.
+            using (commandLock.EnterScope())
             {
-                androidView.SingleScanButtonTapped -= value;
+                singleScanButtonTappedHandlers -= value;
+                if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+                {
+                    androidView.SingleScanButtonTapped -= value;
+                }
             }
         }
     }
+
+    private EventHandler<SingleScanButtonTappedEventArgs>? singleScanButtonTappedHandlers;
 
     /// <summary>
     /// Get notified when the BarcodeCountView's native handler is ready.
@@ -1231,6 +1259,12 @@ public class BarcodeCountView : View
             // older commands wait in the queue. By the time HandlerReady subscribers run, the flag
             // is true and the queue is drained, so commands they issue are invoked directly.
             isHandlerReady = true;
+            if (Handler is IViewHandler { PlatformView: BarcodeCountViewMauiWrapper androidView })
+            {
+                if (exitButtonTappedHandlers != null) androidView.ExitButtonTapped += exitButtonTappedHandlers;
+                if (listButtonTappedHandlers != null) androidView.ListButtonTapped += listButtonTappedHandlers;
+                if (singleScanButtonTappedHandlers != null) androidView.SingleScanButtonTapped += singleScanButtonTappedHandlers;
+            }
             // Replay queued commands (must be done atomically with HandlerReady flag)
             ReplayPendingCommands();
         }
