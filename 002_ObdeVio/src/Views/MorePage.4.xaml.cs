@@ -49,7 +49,6 @@ public partial class MorePage : ContentPage
                             bin.IsBusy = true;
                             navigated = false;
                             AppConstants.TaskForLoginOrLogOutRunning = true;
-                            if (AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
                             {
                                 AppConstants.TaskForLoginOrLogOutRunning = false;
                                 MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);
