@@ -91,6 +91,27 @@ public class BarcodeSdkTests
         Assert.IsType<BarcodeFindViewMauiWrapper>(handler.PlatformView);
     }
 
+    // A page subscribes to the find view's finish button in its constructor, before the view has a handler; a tap on the
+    // button (the native view's event) then reaches it.
+    [Fact]
+    public void FinishTapReachesASubscriberAddedBeforeTheHandler()
+    {
+        var app = MauiApp.CreateBuilder().UseEvsanixBarcode(b => b.AddBarcodeFindView()).Build();
+        var view = new MauiBarcodeFindView();
+        view.SetValue(MauiBarcodeFindView.DataCaptureContextProperty, DataCaptureContext.ForLicenseKey("ANY-KEY"));
+        view.SetValue(MauiBarcodeFindView.BarcodeFindProperty, new BarcodeFind(new BarcodeFindSettings()));
+        view.SetValue(MauiBarcodeFindView.BarcodeFindViewSettingsProperty, new BarcodeFindViewSettings());
+        FinishButtonTappedEventArgs finished = null;
+        view.FinishButtonTapped += (_, e) => finished = e;
+
+        var handler = view.ToHandler(new MauiContext(app.Services));
+        Android.Views.View native = ((BarcodeFindViewMauiWrapper)handler.PlatformView).Owner;
+        var tap = (System.MulticastDelegate)native.GetType().GetField("FinishButtonTapped", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(native);
+        tap?.DynamicInvoke(native, new FinishButtonTappedEventArgs(new List<BarcodeFindItem>()));
+
+        Assert.NotNull(finished);
+    }
+
     // What a caller sets on the find mode, its settings and the AR mode's feedback is kept by the engine's side of their
     // JNI peers and read back: the default feedback customised, a symbology enabled or given its counts, enabled, context.
     [Fact]

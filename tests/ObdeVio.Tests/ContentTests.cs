@@ -56,6 +56,24 @@ public class ContentTests
         Assert.True(app.System.WaitFor(() => details.Count == 3 && details[2].ItemDescr == "Τυρί"));
     }
 
+    [Fact] // Job 13: an item that another device took off the list is not saved as ticked, so it is not shown ticked.
+    public void ShoppingList_ATickTheServerRefusesIsUndone()
+    {
+        using var app = Start();
+        FromMore(app, "Λίστες αγορών");
+        app.WaitForPage<ShoppingListPage>();
+        Shows(app, "Εβδομαδιαία");
+        app.System.Tap("Εβδομαδιαία");
+        var page = app.WaitForPage<ShoppingListDetailsPage>();
+        Shows(app, "Γάλα");
+
+        var list = ServerApp.Data.Lists.Single(l => l.Id == 1);
+        list.Details.RemoveAll(d => d.ItemDescr == "Γάλα");
+        app.System.Tap("Γάλα");
+        Shows(app, "Δεν βρέθηκε η λίστα");
+        Assert.False(((ShoppingListDetailsViewModel)page.BindingContext).Details.Single(d => d.ItemDescr == "Γάλα").IfPicked);
+    }
+
     [Fact] // A new list is the customer's own: it shows among their lists, and another card does not see it.
     public void ShoppingList_NewListBelongsToTheCard()
     {

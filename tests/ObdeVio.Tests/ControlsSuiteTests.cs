@@ -43,6 +43,17 @@ public class ControlsSuiteTests
     }
 
     [Fact]
+    public void TimeEditShowsItsFormatAndTheDefaultOnceTheFormatIsCleared()
+    {
+        var edit = new TimeEdit { Time = new DateTime(2026, 12, 19, 14, 5, 0), TimeFormatMode = TimeFormatMode.HourFormat24, Format = "HH:mm 'ώρα'" };
+        var native = Assert.IsType<DevExpress.Android.Editors.TimeEdit>(edit.ToHandler(AppContext()).PlatformView);
+        Assert.Equal("14:05 ώρα", native.DisplayText);
+
+        edit.Format = null;
+        Assert.Equal("14:05", native.DisplayText);
+    }
+
+    [Fact]
     public void NumericEditKeepsTypedValueWithinMaxAndStepsWithIcons()
     {
         var edit = new NumericEdit { MinValue = 1, MaxValue = 10, Value = 2 };
