@@ -57,6 +57,10 @@ namespace Evsanix.DataCapture.Core.Common.Feedback
 
         public void Dispose()
         {
+            if (defaultInstance.IsValueCreated && ReferenceEquals(this, defaultInstance.Value))
+            {
+                return;
+            }
             Implementation.Dispose();
         }
     }
