@@ -138,4 +138,32 @@ public class BarcodeSdkTests
         Assert.Null(ar.Feedback.Scanned.Sound);
         Assert.NotNull(ar.Feedback.Tapped.Sound);
     }
+
+    // The position overload takes null settings, as its nullable parameter allows: the camera comes without them.
+    [Fact]
+    public void CameraForAPositionTakesNullSettings()
+    {
+        EvsanixBarcodeCapture.Initialize();
+
+        var camera = Camera.GetCamera(CameraPosition.UserFacing, null);
+
+        Assert.Equal(CameraPosition.UserFacing, camera.Position);
+    }
+
+    // A handler on the spark scan's SessionUpdated hears the engine's session update (the peer's event).
+    [Fact]
+    public void SparkScanSessionUpdateReachesItsSubscriber()
+    {
+        EvsanixBarcodeCapture.Initialize();
+        var sparkScan = new SparkScan(new SparkScanSettings());
+        SparkScanEventArgs updated = null;
+        sparkScan.SessionUpdated += (_, e) => updated = e;
+
+        var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+        var peer = typeof(SparkScan).GetProperty("Implementation", flags)!.GetValue(sparkScan);
+        var update = (System.MulticastDelegate)peer.GetType().GetField("SessionUpdated", flags)!.GetValue(peer);
+        update?.DynamicInvoke(peer, new SparkScanEventArgs(sparkScan, null, null));
+
+        Assert.NotNull(updated);
+    }
 }
