@@ -285,6 +285,7 @@ public partial class EshopCheckoutPage
                             navigated = false;
                             
                             AppConstants.VivaTransaction = new VivaTransactionDataContract();
+                            AppConstants.IfOrderVivaPayed = false;
                             
                             return;
                         }
