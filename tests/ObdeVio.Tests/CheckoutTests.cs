@@ -246,6 +246,21 @@ public class CheckoutTests
     }
 
     [Fact]
+    public void BackFromTheDealsTheCheckoutIsKeptOutOfScreenshotsAgain()
+    {
+        using var app = new AppSession();
+        LogIn(app);
+        ReserveSlot(app);
+        app.System.Tap("Συνέχεια στην πληρωμή");
+        app.WaitForPage<EshopCheckoutPage>();
+        app.System.Tap("Super Market Deals");
+        app.WaitForPage<RedeemSuperMarketDealsPage>();
+        app.System.Back();
+        app.WaitForPage<EshopCheckoutPage>();
+        Assert.True(AppConstants.ScreenSecurity.IsProtectionEnabled);
+    }
+
+    [Fact]
     public void WithAnActiveInStoreCouponListDecliningToGoOnPlacesNoOrder()
     {
         using var app = new AppSession();
