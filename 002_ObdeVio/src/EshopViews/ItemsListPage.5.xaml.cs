@@ -99,7 +99,7 @@ public partial class ItemsListPage : ContentPage
                         return;
                     }
                 }
-                SyncItemsWithBasket(true);
+                await SyncItemsWithBasket(true);
                 ItemsList.ScrollTo(0, DevExpress.Maui.Core.DXScrollToPosition.Start);
                 bin.IsBusy = false;
                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
@@ -182,7 +182,7 @@ public partial class ItemsListPage : ContentPage
                     }
                 }
 
-                SyncItemsWithBasket(true);
+                await SyncItemsWithBasket(true);
                 bin.IsBusy = false;
                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
             }
@@ -207,7 +207,7 @@ public partial class ItemsListPage : ContentPage
             Filtersheet = null;
             isfilter = false;
             bin.IsSearching = false;
-            SyncItemsWithBasket(true);
+            await SyncItemsWithBasket(true);
             bin.IsBusy = false;
             bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
         }
@@ -477,7 +477,7 @@ public partial class ItemsListPage : ContentPage
                     }
                     await SearchAllItemsForBrandsV2(ItemContract);
                 }
-                SyncItemsWithBasket(false);
+                await SyncItemsWithBasket(false);
                 bin.CountOfResults = bin.Items.Count.ToString();
                 bin.IsBusy = false;
                 bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
@@ -673,7 +673,7 @@ public partial class ItemsListPage : ContentPage
                                 }
                             }
                         }
-                        SyncItemsWithBasket(false);
+                        await SyncItemsWithBasket(false);
                     }
                     else
                     {
@@ -696,7 +696,7 @@ public partial class ItemsListPage : ContentPage
                                 listView.ScrollTo(listViewIndex);
                             }
                         }
-                        SyncItemsWithBasket(false);
+                        await SyncItemsWithBasket(false);
                     }
                     bin.IsBusyLoadingMore = false;
                     bin.IsBusy = false;
