@@ -149,7 +149,7 @@ namespace ObdeVio.EshopViews
                             return;
                         }
                     }
-                    SyncItemsWithBasket(false);
+                    await SyncItemsWithBasket(false);
                     ItemsList.ScrollTo(0, DevExpress.Maui.Core.DXScrollToPosition.Start);
                     bin.IsBusy = false;
                     bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
