@@ -315,7 +315,7 @@ public partial class ItemsListPage : ContentPage
                 bin.CurrentCategory = categ.Trim();
             else if (IsSearch == true && !string.IsNullOrEmpty(categ.Trim()))
                 bin.CurrentCategory = "Αναζήτηση: " + categ.Trim();
-            SyncItemsWithBasket(true);
+            await SyncItemsWithBasket(true);
             bin.CountOfResults = bin.Items.Count.ToString();
             bin.IsBusy = false;
             bin.IsListEmpty = !bin.IsBusy && !(bin.Items.Count > 0);
