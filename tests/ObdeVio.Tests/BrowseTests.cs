@@ -209,6 +209,21 @@ public class BrowseTests
     }
 
     [Fact]
+    public void TheBasketOpensAfterATapWhileItWasEmpty()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        OpenSubCategory(app, "Κρέας", "Πουλερικά");
+        Assert.Empty(AppConstants.UserBasket);
+        app.System.Tap("badgeBsk");
+        app.System.Tap("+");
+        Assert.True(app.System.WaitFor(() => AppConstants.UserBasket.Any(i => i.Itemcode == "3000101")));
+
+        app.System.Tap("badgeBsk");
+        app.WaitForPage<EshopBasketPage>();
+    }
+
+    [Fact]
     public void TheSheetsEnergyClassListsTheItemsOfThatClass()
     {
         using var app = new AppSession();
