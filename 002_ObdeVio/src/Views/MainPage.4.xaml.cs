@@ -228,7 +228,9 @@ public partial class MainPage : ContentPage
 
             binHome.IfLogged = (!AppConstants.BririLorLoggedIn && AppConstants.LoggedIn) || (AppConstants.BririLorLoggedIn && !AppConstants.LoggedIn);
             
+#if ANDROID
             MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);
+#endif
 
             BindingContext = binHome;
 
