@@ -52,7 +52,9 @@ public partial class MainPage : ContentPage
 		Preferences.Remove("logged_user");
 		Preferences.Remove("BririLorForPoints");
 		Preferences.Remove("userlocal_basket");
+#if ANDROID
 		MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);
+#endif
 		AppConstants.LoggedIn = false;
 		AppConstants.BririLorLoggedIn = false;
 		AppConstants.token256 = "";
