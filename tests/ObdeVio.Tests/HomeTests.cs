@@ -226,6 +226,24 @@ public class HomeTests
     }
 
     [Fact]
+    public void APlusTheServerRefusesIsUndoneOnHome()
+    {
+        using var app = new AppSession();
+        var page = app.WaitForPage<MainPage>();
+        LogIn("00012345678");
+        var maria = ServerApp.Data.ById("00012345678");
+        ServerApp.Data.Find("2000101").Stock = 1;                         // one bottle left
+        var milk = Home(page).Items.Single(i => i.Itemcode == "2000101");
+
+        app.System.Tap("+");                                              // the first offer: Γάλα Φρέσκο
+        Assert.True(app.System.WaitFor(() => maria.Basket.Any(l => l.Itemcode == "2000101" && l.Qty == 1)));
+        app.System.Tap("+");                                              // a second one the server refuses
+        Assert.True(app.System.WaitFor(() => milk.UserQty == 1, TimeSpan.FromSeconds(5)));
+        Assert.Equal(1, AppConstants.UserBasket.Single(i => i.Itemcode == "2000101").UserQty);
+        Assert.Equal(1, maria.Basket.Single(l => l.Itemcode == "2000101").Qty);
+    }
+
+    [Fact]
     public void AGuestIsAskedForThePostcodeOnceAndKeepsTheBasketOnTheDevice()
     {
         using var app = new AppSession();
