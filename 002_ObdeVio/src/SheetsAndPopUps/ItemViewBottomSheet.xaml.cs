@@ -256,9 +256,16 @@ public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
                         {
                             var matching = AppConstants.UserBasket.Where(x => x.Itemcode == item.Itemcode).FirstOrDefault();
 
-                            matching.UserQty = item.UserQty;
+                            if (matching != null)
+                            {
+                                matching.UserQty = item.UserQty;
 
-                            matching.Price = item.Price;
+                                matching.Price = item.Price;
+                            }
+                            else
+                            {
+                                AppConstants.UserBasket.Add(item);
+                            }
                         }
                     }
                     else if (AppConstants.UserBasket.Any(x => x.Itemcode == item.Itemcode))
@@ -303,7 +310,7 @@ public partial class ItemViewBottomSheet : Plugin.Maui.BottomSheet.BottomSheet
             if (item != null)
             {
 
-                if (item.UserQty == item.MaxQty)
+                if (item.UserQty + item.OrderQty > item.MaxQty)
                 {
                     _plus_minus_clicked = false;
                     return;
