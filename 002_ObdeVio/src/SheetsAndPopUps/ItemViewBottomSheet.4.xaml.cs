@@ -42,7 +42,12 @@ namespace ObdeVio.SheetsAndPopUps
                 itemviewmodel.SelectedChop = itemviewmodel.IfFetesSelected ? "Φέτες" : itemviewmodel.IfPortionSelected ? "Μερίδα" : itemviewmodel.IfSliceSelected ? "Κομμάτι" : itemviewmodel.IfGratedSelected ? "Τριμμένο" : "Τρόπος κοπής";
 
 
-                await UpdateBasketChop(itemviewmodel);
+                var chopUpdated = await UpdateBasketChop(itemviewmodel);
+                if (!chopUpdated && AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
+                {
+                    _userTouched = false;
+                    return;
+                }
 
                 // Update the locally stored basket item
                 var existingItem = AppConstants.UserBasket
