@@ -157,6 +157,24 @@ public class BrowseTests
     }
 
     [Fact]
+    public void AQuantityTheServerRefusesIsNotKeptInTheBasketOnTheDevice()
+    {
+        using var app = new AppSession();
+        LogIn(Maria);
+        OpenSubCategory(app, "Κάβα & Νερά", "Νερά");
+        app.System.Tap("Νερό Φυσικό Μεταλλικό 6x1.5lt");
+        var item = (SelectedItemViewModel)((ItemViewBottomSheet)app.System.Top).BindingContext;
+        Assert.True(app.System.WaitFor(() => item.CurrentItem?.Itemcode == "4000101" && !item.IsBusy));
+        ServerApp.Data.Find("4000101").Stock = 2;
+
+        app.System.Type("QtyEntry", "5");
+        app.System.WaitFor(() => false, TimeSpan.FromMilliseconds(300));
+        Assert.DoesNotContain(ServerApp.Data.ById(Maria).Basket, l => l.Itemcode == "4000101");
+        Assert.DoesNotContain(AppConstants.UserBasket, i => i.Itemcode == "4000101");
+        Assert.DoesNotContain("4000101", Preferences.Get("userlocal_basket", ""));
+    }
+
+    [Fact]
     public void ACutItemIsNotAddedUntilItsChopIsChosen()
     {
         using var app = new AppSession();
