@@ -42,7 +42,7 @@ public partial class EshopBasketPage
     private async void PlusClicked(object sender, EventArgs e)
     {
         var item = Line(sender);
-        if (item == null || item.UserQty == item.MaxQty) return;
+        if (item == null || item.UserQty + item.OrderQty > item.MaxQty) return;
         item.UserQty += item.OrderQty;
         await QuantityChanged(item);
     }

@@ -72,7 +72,7 @@ public partial class ItemsListPage
                 IfZipAsked = true;
                 await MopupService.Instance.PushAsync(new ZipCodeEntryPopUp());
             }
-            if (found.UserQty == found.MaxQty) return;
+            if (found.UserQty + found.OrderQty > found.MaxQty) return;
             if (found.IfWeight && found.IfWeightChop == true && (found.SelectedChop == "Τρόπος κοπής" || string.IsNullOrEmpty(found.SelectedChop)))
             {
                 customDisplayAlert.Show("", "Επιλέξτε τρόπο κοπής", "", "OK", DismissCustomDisplayAlert, null);

@@ -176,7 +176,7 @@ public partial class MainPage : ContentPage
                     await MopupService.Instance.PushAsync(new ZipCodeEntryPopUp());
                 }
 
-                if (found.UserQty == found.MaxQty)
+                if (found.UserQty + found.OrderQty > found.MaxQty)
                     return;
 
                 if (found.IfWeight)
