@@ -409,7 +409,12 @@ public partial class MainPage : ContentPage
                 found.IfGratedSelected  ? "Τριμμένο"   : "Τρόπος κοπής";
 
 
-            await UpdateBasketChop(found);
+            var chopUpdated = await UpdateBasketChop(found);
+            if (!chopUpdated && AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn)
+            {
+                _userTouched = false;
+                return;
+            }
 
             var bsk = AppConstants.UserBasket.Where(x=>x.Itemcode == found.Itemcode).FirstOrDefault();
             
