@@ -1,7 +1,0 @@
-using Plugin.Maui.BottomSheet;
-
-namespace ObdeVio.SheetsAndPopUps;
-
-public partial class ItemViewBottomSheet : BottomSheet
-{
-}
