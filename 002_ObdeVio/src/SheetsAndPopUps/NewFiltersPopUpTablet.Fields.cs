@@ -2,7 +2,7 @@ using DevExpress.Maui.CollectionView;
 
 namespace ObdeVio.SheetsAndPopUps;
 
-// The named parts that piece 5's InitializeComponent builds in code (a XAML file would declare them).
+// The named parts that the Layout piece's InitializeComponent builds in code (a XAML file would declare them).
 public partial class NewFiltersPopUpTablet
 {
     Border FilterBorder;
