@@ -9,7 +9,7 @@ using System;
 #nullable disable
 namespace DevExpress.Maui.Editors.Internal {
   public partial class FilteringUIResourceDictionary : ResourceDictionary {
-    private sealed partial class eg {
+    private sealed partial class RangeSliderTemplate {
       internal object LoadDataTemplate() {
         DXRangeSlider dxRangeSlider = new DXRangeSlider();
         NumericEdit numericEdit1 = new NumericEdit();

@@ -18,11 +18,11 @@ namespace DevExpress.Maui.Editors.Internal {
             Add("NumericEditSyle", numericEditStyle);
             Add("FilterNumericRangeModelTemplate", new DataTemplate(new NumericRangeTemplate(this).LoadDataTemplate));
             var sliderTemplate = new DataTemplate();
-            sliderTemplate.LoadTemplate = new eg { parentValues = new object[] { sliderTemplate, this } }.LoadDataTemplate;
+            sliderTemplate.LoadTemplate = new RangeSliderTemplate { parentValues = new object[] { sliderTemplate, this } }.LoadDataTemplate;
             Add("FilterNumericRangeSliderModelTemplate", sliderTemplate);
         }
 
-        private sealed partial class eg {
+        private sealed partial class RangeSliderTemplate {
             internal object[] parentValues;
         }
     }
