@@ -391,12 +391,12 @@ public partial class EshopConfirmPage : ContentPage
     CheckoutViewModel bin => (CheckoutViewModel)BindingContext;
     bool navigated;
 
-    private sealed partial class ahc
+    private sealed partial class ItemTemplate
     {
         internal object[] parentValues;
     }
 
-    object LoadItemTemplate() => new ahc { parentValues = new object[] { this } }.LoadDataTemplate();
+    object LoadItemTemplate() => new ItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
 
     protected override void OnAppearing()
     {

@@ -7,7 +7,7 @@ namespace ObdeVio.EshopViews
 {
     public partial class EshopConfirmPage : ContentPage
     {
-        private sealed partial class ahc
+        private sealed partial class ItemTemplate
         {
             internal object LoadDataTemplate()
             {
