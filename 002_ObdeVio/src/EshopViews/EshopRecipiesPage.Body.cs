@@ -25,7 +25,7 @@ public partial class EshopRecipiesPage : ContentPage
 		BindingContext = bin;
 		var header = new HeaderCard { TitleHeaderText = Title, IsBackButtonVisible = true, ZIndex = 1 };
 		header.OnBackPressedEvent += async (s, e) => await Shell.Current.Navigation.PopAsync();
-		var list = new CollectionView { Margin = new Thickness(0, 100, 0, 0), EmptyView = "Δεν βρέθηκαν συνταγές", ItemTemplate = new DataTemplate(new akp { root = this }.LoadDataTemplate) };
+		var list = new CollectionView { Margin = new Thickness(0, 100, 0, 0), EmptyView = "Δεν βρέθηκαν συνταγές", ItemTemplate = new DataTemplate(new RecipeTemplate { root = this }.LoadDataTemplate) };
 		list.SetBinding(ItemsView.ItemsSourceProperty, "Recipes");
 		Content = new Grid { Children = { header, list } };
 	}
@@ -42,5 +42,5 @@ public partial class EshopRecipiesPage : ContentPage
 
 	async void ToRecipe(object sender, TappedEventArgs e) => await Shell.Current.Navigation.PushAsync(new RecipePreviewPage(((RecipeViewModel)e.Parameter).ItemCode));
 
-	private sealed partial class akp { internal EshopRecipiesPage root; }
+	private sealed partial class RecipeTemplate { internal EshopRecipiesPage root; }
 }

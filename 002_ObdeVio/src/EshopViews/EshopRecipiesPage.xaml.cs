@@ -12,7 +12,7 @@ namespace ObdeVio.EshopViews;
 
 public partial class EshopRecipiesPage
 {
-    private sealed partial class akp
+    private sealed partial class RecipeTemplate
     {
         internal object LoadDataTemplate()
         {
