@@ -12,7 +12,7 @@ namespace ObdeVio.EshopViews;
 
 public partial class ItemsListPage : ContentPage
   {
-    private sealed partial class ano
+    private sealed partial class CategoryRowTemplate
     {
       internal object LoadDataTemplate()
       {

@@ -7,7 +7,7 @@
 namespace ObdeVio.EshopViews;
 public partial class ItemsListPage : global::Microsoft.Maui.Controls.ContentPage
 {
-	private sealed partial class ann {
+	private sealed partial class PopularSearchCardTemplate {
 		/// <summary>
 		/// Each call creates a new, independent card, so every list entry gets its own controls and
 		/// bindings.

@@ -17,9 +17,9 @@ using DevExpress.Maui.Editors;     // Editors events
 namespace ObdeVio.EshopViews;
 public partial class ItemsListPage : ContentPage
 {        
-	private sealed partial class ann
+	private sealed partial class PopularSearchCardTemplate
 	{
-		public ann()
+		public PopularSearchCardTemplate()
 		{
 		}
 	}

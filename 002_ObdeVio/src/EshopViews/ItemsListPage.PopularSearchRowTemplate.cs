@@ -15,7 +15,7 @@ namespace ObdeVio.EshopViews
 
     public partial class ItemsListPage : ContentPage
     {
-        private sealed partial class anp
+        private sealed partial class PopularSearchRowTemplate
         {
             /// <summary>
             /// The returned border becomes the row's root, so it inherits the row item as

@@ -7,6 +7,6 @@ namespace ObdeVio.EshopViews
 {
     public partial class ItemsListPage : ContentPage
     {
-        private sealed partial class anm { }
+        private sealed partial class ItemCardTemplate { }
     }
 }

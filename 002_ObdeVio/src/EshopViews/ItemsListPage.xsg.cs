@@ -15,7 +15,7 @@ namespace ObdeVio.EshopViews;
 
 public partial class ItemsListPage
 {
-	private sealed partial class anm
+	private sealed partial class ItemCardTemplate
 	{
 		/// <summary>
 		/// Each call builds a fresh view tree; the only object shared between cards is the
