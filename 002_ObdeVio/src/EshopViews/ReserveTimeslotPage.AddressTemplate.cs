@@ -23,9 +23,9 @@ namespace ObdeVio.EshopViews;
 
 public partial class ReserveTimeslotPage : ContentPage
 {
-	private sealed partial class apd
+	private sealed partial class AddressTemplate
 	{
-		public apd()
+		public AddressTemplate()
 		{
 		}
 

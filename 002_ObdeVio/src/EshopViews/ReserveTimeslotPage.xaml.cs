@@ -19,10 +19,10 @@ namespace ObdeVio.EshopViews
         public ReserveTimeslotPage()
         {
             InitializeComponent();
-            AddressesView.ItemTemplate = new DataTemplate(() => new apd { root = this, parentValues = new object[] { this } }.LoadDataTemplate());
+            AddressesView.ItemTemplate = new DataTemplate(() => new AddressTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate());
         }
 
-        private sealed partial class apd
+        private sealed partial class AddressTemplate
         {
             internal ReserveTimeslotPage root;
             internal object[] parentValues;
