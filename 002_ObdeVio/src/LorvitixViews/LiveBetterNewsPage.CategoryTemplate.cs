@@ -6,7 +6,7 @@ namespace ObdeVio.LorvitixViews;
 
 public partial class LiveBetterNewsPage : ContentPage
 {
-    private sealed partial class ow
+    private sealed partial class CategoryTemplate
     {
         internal object LoadDataTemplate()
         {
@@ -79,7 +79,7 @@ public partial class LiveBetterNewsPage : ContentPage
             articlesLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
             articlesLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
 
-            var articleTemplateLoader = new ox();
+            var articleTemplateLoader = new ArticleTemplate();
             articleTemplateLoader.root = root;
             articleTemplate.LoadTemplate = articleTemplateLoader.LoadDataTemplate;
             articlesLayout.SetValue(BindableLayout.ItemTemplateProperty, articleTemplate);

@@ -220,7 +220,7 @@ public partial class LiveBetterNewsPage : ContentPage
 
 	object CreateHealthNewsItemView() => CreateNewsItemTemplate().CreateContent();
 
-	object CreateNewsItemView() => new ow { root = this }.LoadDataTemplate();
+	object CreateNewsItemView() => new CategoryTemplate { root = this }.LoadDataTemplate();
 
 	void NewTapped(object sender, TappedEventArgs e) => ((LorvitixNewsViewModel)BindingContext).ShowCategory((NewsItem)e.Parameter);
 
@@ -228,9 +228,9 @@ public partial class LiveBetterNewsPage : ContentPage
 
 	async void OpenArticle(object item) => await Shell.Current.Navigation.PushAsync(new LorvitixNewsArticlePage(((NewsItem)item).Id));
 
-	private sealed partial class ow { internal LiveBetterNewsPage root; }
+	private sealed partial class CategoryTemplate { internal LiveBetterNewsPage root; }
 
-	private sealed class ox
+	private sealed class ArticleTemplate
 	{
 		internal LiveBetterNewsPage root;
 		internal object LoadDataTemplate() => CreateArticleItemTemplate().CreateContent();
