@@ -22,7 +22,7 @@ public partial class LorvitixStoresPage
         SegControl_ValueChanged(SegControl, new Plugin.Maui.SegmentedControl.ValueChangedEventArgs(SegControl.SelectedSegment));
     }
 
-    object LoadStoreItemTemplate() => new tt { root = this }.LoadDataTemplate();
+    object LoadStoreItemTemplate() => new StoreRowTemplate { root = this }.LoadDataTemplate();
 
     /// <summary>A store chosen in the list: the map shows it, and the store display its name, the way to it and a call.</summary>
     void SelectedLocationFromList(object sender, EventArgs e)
@@ -47,5 +47,5 @@ public partial class LorvitixStoresPage
         return Task.CompletedTask;
     }
 
-    private sealed partial class tt { internal LorvitixStoresPage root; }
+    private sealed partial class StoreRowTemplate { internal LorvitixStoresPage root; }
 }

@@ -15,7 +15,7 @@ using Microsoft.Maui.Graphics;
 namespace ObdeVio.LorvitixViews;
 public partial class LorvitixStoresPage : ContentPage
 {
-    private sealed partial class tt
+    private sealed partial class StoreRowTemplate
     {
         /// <summary>
         /// Creates the child views first and places each with Grid attached properties, then
