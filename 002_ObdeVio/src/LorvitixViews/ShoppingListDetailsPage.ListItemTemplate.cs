@@ -4,7 +4,7 @@ namespace ObdeVio.LorvitixViews;
 
 public partial class ShoppingListDetailsPage : ContentPage
 {
-    private sealed partial class ve
+    private sealed partial class ListItemTemplate
     {
         internal object LoadDataTemplate()
         {
