@@ -14,11 +14,11 @@ public partial class LorvitixCouponsUserListPage
     {
         InitializeComponent();
         vm = (CouponsPageViewModel)BindingContext;
-        CouponsList.ItemTemplate = new DataTemplate(new iw { root = this, parentValues = new object[] { this } }.LoadDataTemplate);
+        CouponsList.ItemTemplate = new DataTemplate(new CouponItemTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate);
         _ = vm.LoadUserCoupons();
     }
 
-    private sealed partial class iw
+    private sealed partial class CouponItemTemplate
     {
         internal object[] parentValues;
         internal LorvitixCouponsUserListPage root;

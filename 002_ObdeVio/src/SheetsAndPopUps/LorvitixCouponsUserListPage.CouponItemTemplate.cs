@@ -8,7 +8,7 @@ namespace ObdeVio.SheetsAndPopUps;
 
 public partial class LorvitixCouponsUserListPage : global::Plugin.Maui.BottomSheet.BottomSheet
 {
-	private sealed partial class iw
+	private sealed partial class CouponItemTemplate
 	{
 		internal object LoadDataTemplate()
 		{
