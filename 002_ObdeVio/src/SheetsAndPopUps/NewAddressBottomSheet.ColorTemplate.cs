@@ -6,7 +6,7 @@ namespace ObdeVio.SheetsAndPopUps
 {
     public partial class NewAddressBottomSheet : global::Plugin.Maui.BottomSheet.BottomSheet
     {
-        private sealed partial class jq
+        private sealed partial class ColorTemplate
         {
             /// <summary>
             /// Each call returns a new button, and its bindings resolve against the item set as its

@@ -21,13 +21,13 @@ public partial class NewAddressBottomSheet : BottomSheet
         InvoiceStack.IsVisible = whatAddress == 4;
     }
 
-    private sealed partial class jq
+    private sealed partial class ColorTemplate
     {
         internal NewAddressBottomSheet root;
     }
 
     object LoadDescriptionItemTemplate() => CreateItemTemplate().CreateContent();
-    object LoadColorItemTemplate() => new jq { root = this }.LoadDataTemplate();
+    object LoadColorItemTemplate() => new ColorTemplate { root = this }.LoadDataTemplate();
     object LoadIconItemTemplate() => CreateIconTemplate().CreateContent();
 
     private async void OnSubmitClicked(object sender, TappedEventArgs e)
