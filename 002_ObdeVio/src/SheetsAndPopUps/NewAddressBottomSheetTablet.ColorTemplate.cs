@@ -6,7 +6,7 @@
 namespace ObdeVio.SheetsAndPopUps;
 public partial class NewAddressBottomSheetTablet : global::Mopups.Pages.PopupPage
 {
-	private sealed partial class jx
+	private sealed partial class ColorTemplate
 	{
 		internal object LoadDataTemplate()
 		{

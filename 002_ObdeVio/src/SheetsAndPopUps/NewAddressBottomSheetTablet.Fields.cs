@@ -22,7 +22,7 @@ public partial class NewAddressBottomSheetTablet : PopupPage
     private Entry DescriptionEntry, AddressEntry, NumberEntry, ZipCodeEntry, AreaEntry, CityEntry, AfmDescrEntry, AfmEntry, DOYEntry;
     private ObdeVio.CustomControls.GlobalCustomDisplayAlert customDisplayAlert;
 
-    private sealed partial class jx
+    private sealed partial class ColorTemplate
     {
         internal NewAddressBottomSheetTablet root;
     }

@@ -308,7 +308,7 @@ namespace ObdeVio.SheetsAndPopUps
 			colorsView.HeightRequest = 70;
 			colorsView.BackgroundColor = Colors.Transparent;
 			colorsView.ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal) { ItemSpacing = 20 };
-			colorsView.ItemTemplate = new DataTemplate(new jx { root = this }.LoadDataTemplate);
+			colorsView.ItemTemplate = new DataTemplate(new ColorTemplate { root = this }.LoadDataTemplate);
 			colorsStack.Children.Add(colorsView);
 			formStack.Children.Add(colorsStack);
 
