@@ -7,7 +7,7 @@ namespace ObdeVio.SheetsAndPopUps {
     /// NewFiltersPopUpTablet
     /// </summary>
     public partial class NewFiltersPopUpTablet : global::Mopups.Pages.PopupPage {
-        private sealed partial class lh {
+        private sealed partial class FilterItemTemplate {
             
             internal object LoadDataTemplate() {
                 global::DevExpress.Maui.Editors.CheckEdit checkEdit = new global::DevExpress.Maui.Editors.CheckEdit();
