@@ -14,7 +14,7 @@ using Microsoft.Maui.Graphics;
 namespace ObdeVio.Views;
 public partial class MainPage : ContentPage
 {
-    private sealed partial class abk
+    private sealed partial class RecentSearchTemplate
     {
         /// <summary>
         /// Each call builds a new view tree, so every entry gets its own label and tap recognizer
