@@ -395,7 +395,7 @@ public partial class MainPage : ContentPage
         
             if(found == null) return;
         
-            var content = (string)(object)tgl.Content;
+            var content = (string)tgl.Content;
 
             found.IfFetesSelected    = content == "Φέτες"    ;
             found.IfPortionSelected  = content == "Μερίδα"   ; 
