@@ -106,8 +106,7 @@ public class BarcodeSdkTests
 
         var handler = view.ToHandler(new MauiContext(app.Services));
         Android.Views.View native = ((BarcodeFindViewMauiWrapper)handler.PlatformView).Owner;
-        var tap = (System.MulticastDelegate)native.GetType().GetField("FinishButtonTapped", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(native);
-        tap?.DynamicInvoke(native, new FinishButtonTappedEventArgs(new List<BarcodeFindItem>()));
+        RaiseEvent(native, "FinishButtonTapped", new FinishButtonTappedEventArgs(new List<BarcodeFindItem>()));
 
         Assert.NotNull(finished);
     }
@@ -159,11 +158,15 @@ public class BarcodeSdkTests
         SparkScanEventArgs updated = null;
         sparkScan.SessionUpdated += (_, e) => updated = e;
 
-        var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-        var peer = typeof(SparkScan).GetProperty("Implementation", flags)!.GetValue(sparkScan);
-        var update = (System.MulticastDelegate)peer.GetType().GetField("SessionUpdated", flags)!.GetValue(peer);
-        update?.DynamicInvoke(peer, new SparkScanEventArgs(sparkScan, null, null));
+        var peer = typeof(SparkScan).GetProperty("Implementation", NonPublicInstance)!.GetValue(sparkScan);
+        RaiseEvent(peer, "SessionUpdated", new SparkScanEventArgs(sparkScan, null, null));
 
         Assert.NotNull(updated);
     }
+
+    const System.Reflection.BindingFlags NonPublicInstance = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+    // Raises an event of the engine's side (a field-like event) as the engine would.
+    static void RaiseEvent(object source, string eventName, EventArgs args) =>
+        ((System.MulticastDelegate)source.GetType().GetField(eventName, NonPublicInstance)!.GetValue(source))?.DynamicInvoke(source, args);
 }
