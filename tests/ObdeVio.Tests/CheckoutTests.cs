@@ -165,6 +165,7 @@ public class CheckoutTests
 
         // Job 10: the order in the list, its detail, and back into the basket.
         app.System.Tap("OK");
+        app.WaitForPage<EshopOrdersListPage>();                          // in place of the slot, confirmation and checkout pages
         Assert.Empty(AppConstants.UserBasket);
         app.System.Tap("Περισσότερα");
         app.System.Tap("Ιστορικό παραγγελιών");
@@ -261,7 +262,7 @@ public class CheckoutTests
     }
 
     [Fact]
-    public void WithAnActiveInStoreCouponListDecliningToGoOnPlacesNoOrder()
+    public void WithAnActiveInStoreCouponListDecliningToGoOnPlacesNoOrderUntilTheNextSubmit()
     {
         using var app = new AppSession();
         LogIn(app, "00087654321", "4321");
@@ -273,6 +274,9 @@ public class CheckoutTests
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("η λίστα κουπονιών είναι ενεργή")));
         app.System.Tap("Όχι");
         Assert.Empty(ServerApp.Data.Orders);
+        app.System.Tap("Ολοκλήρωση παραγγελίας");
+        app.System.Tap("Ναι");
+        Assert.True(app.System.WaitFor(() => app.System.Show().Contains("Η παραγγελία καταχωρήθηκε επιτυχώς")));
     }
 
     [Fact]

@@ -398,13 +398,8 @@ public partial class EshopCheckoutPage : ContentPage
                 }
                 else
                 {
-                    // Three pages are removed from the top of the live stack, then three more from
-                    // a fresh snapshot, but only if at least three remain. The order list is
-                    // pushed only in that second case.
-                    Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 3]);
-                    Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
-                    Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 1]);
-
+                    // The top three pages are removed, as CancelSave does, and the order list is
+                    // pushed, only if at least three are on the stack.
                     Page[] stackCallItems = Navigation.NavigationStack.ToArray();
                     if (stackCallItems.Length >= 3)
                     {

@@ -77,6 +77,8 @@ public partial class EshopCheckoutPage
                         if (!await WaitForResponseAsync())
                         {
                             CustomActivityIndicator.IsOpen = false;
+                            bin.IsCheckoutBusy = false;
+                            navigated = false;
                             return;
                         }
                     }
@@ -211,6 +213,12 @@ public partial class EshopCheckoutPage
                             navigated = false;
                             return;
                         }
+
+                        CustomActivityIndicator.IsOpen = false;
+                        bin.IsCheckoutBusy = false;
+                        bin.CheckOutMessage = "";
+                        bin.IsBusy = false;
+                        customDisplayAlert.Show("", "Παρακαλώ δοκιμάστε αργότερα", "", "OK", DismissCustomDisplayAlert);
                     }
                     else
                     {
