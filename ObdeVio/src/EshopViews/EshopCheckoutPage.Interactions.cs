@@ -135,8 +135,7 @@ public partial class EshopCheckoutPage : ContentPage
     }
 
     /// <summary>
-    /// Returns true whenever the request and deserialization finish without throwing. The service's
-    /// IfOkFromService answer is read and discarded, so it does not affect the result.
+    /// Returns the service's IfOkFromService answer, so a deletion the service refuses returns false.
     /// </summary>
     private async Task<bool> cancelTimeslot()
     {
@@ -152,9 +151,7 @@ public partial class EshopCheckoutPage : ContentPage
             callParams.SAddress = "0";
 
             string res = await LorvitixWebClient.Client.ExecPostCallJson(AppConstants.EshopCtrl + "CustomerDeliveryDelete", Singleton<JSonHandler>.Instance.Serialize(callParams));
-            _ = Singleton<JSonHandler>.Instance.Deserialize<BooleanAnswerDataContract>(res).IfOkFromService;
-
-            return true;
+            return Singleton<JSonHandler>.Instance.Deserialize<BooleanAnswerDataContract>(res).IfOkFromService;
         }
         catch (Exception ex)
         {
