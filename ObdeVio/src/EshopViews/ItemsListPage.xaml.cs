@@ -458,7 +458,7 @@ public partial class ItemsListPage : ContentPage
             SearchHistoryManagerService.AddToHistory(entry.Trim()); //Προσθήκη στο ιστορικό μου
             if (SearchHistoryManagerService.GetSearchHistory().Count > 10)
             {
-                SearchHistoryManagerService.RemoveFromHistory(bin.SearchResults[0].ToString()); //Remove από το ιστορικό μου γιατί το στάνταρ είναι το πολύ 10
+                SearchHistoryManagerService.RemoveFromHistory(SearchHistoryManagerService.GetSearchHistory().Last()); //Remove από το ιστορικό μου γιατί το στάνταρ είναι το πολύ 10
             }
             bin.SearchItemEntry = "";
             await SearchAllItemsForBrandsV2(ItemContract);
