@@ -202,11 +202,10 @@ namespace Evsanix.DataCapture.Core.Source
                 var newHeight = (int)(originalBitmap.Height * scale);
 
                 var scaledBitmap = Bitmap.CreateScaledBitmap(originalBitmap, newWidth, newHeight, true);
-                // CreateScaledBitmap may return the source itself. The original is recycled only
-                // when a distinct copy exists.
+                // CreateScaledBitmap may return the source itself. The original belongs to its
+                // drawable, which may still draw it, so it is never recycled here.
                 if (scaledBitmap != null && scaledBitmap != originalBitmap)
                 {
-                    originalBitmap.Recycle();
                     return scaledBitmap;
                 }
 
@@ -214,9 +213,7 @@ namespace Evsanix.DataCapture.Core.Source
             }
             catch (OutOfMemoryException)
             {
-                // The original is recycled on out-of-memory to free its pixels before returning
-                // null. Other errors keep the original unscaled.
-                originalBitmap.Recycle();
+                // Out-of-memory gives null. Other errors keep the original unscaled.
                 return null;
             }
             catch (Exception)
