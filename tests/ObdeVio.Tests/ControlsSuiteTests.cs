@@ -162,6 +162,16 @@ public class ControlsSuiteTests
         Assert.Equal((8d, 17d), (slider.StartValue, slider.EndValue));
     }
 
+    [Fact]
+    public void ARangeFilterItemsFilterExpressionFollowsItsRangeWithNoFilterChangedHandler()
+    {
+        var context = new FilteringUIContext { ItemsSource = new[] { new { Price = 1m }, new { Price = 9m } } };
+        var item = new FilterNumericRangeSliderItem { Context = context, FieldName = "Price" };
+
+        item.FilterModel.From = 3;
+        Assert.Equal("[Price] Between(3, 9)", item.FilterExpression?.ToString());
+    }
+
     public class DeliveryAddress
     {
         [System.ComponentModel.DataAnnotations.Required]

@@ -93,9 +93,9 @@ namespace DevExpress.Maui.Editors {
 			}
 		}
 		void OnFilterChanged() {
+			FilterExpression = FilterModel?.Filter;
 			if(FilterChanged == null)
 				return;
-			FilterExpression = FilterModel?.Filter;
 			FilterChangedEventArgs.Set(FilterModel?.Filter);
 			FilterChanged(this, FilterChangedEventArgs);
 			FilterChangedEventArgs.Clear();
