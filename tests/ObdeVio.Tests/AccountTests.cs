@@ -58,7 +58,7 @@ public class AccountTests
         Assert.Equal(Card, AppConstants.CurrentBririLor.CustomerID);
         Assert.Equal(ServerApp.Data.ById(Card).Pin, AppConstants.CurrentBririLor.Pin);
         Assert.Contains(AppConstants.UserBasket, i => i.Itemcode == "2000101" && i.UserQty == 2);
-        Assert.Contains(Card, Preferences.Get("BririLorForPoints", ""));
+        Assert.Contains(Card, SecureStorage.GetAsync("BririLorForPoints").Result);
         app.System.Tap("Κάρτα");
         Assert.True(app.System.WaitFor(() => app.System.Show().Contains("1240")));   // the card's points
     }
@@ -126,6 +126,25 @@ public class AccountTests
     }
 
     [Fact]
+    public void ALoggedInCardIsKeptOutOfThePreferencesAndRestoredAtTheNextStart()
+    {
+        string kept;
+        using (var app = new AppSession())
+        {
+            OpenLogin(app);
+            app.System.Type("CustIDEntry", Card);
+            app.System.Type("CustPinEntry", "1234");
+            app.System.Tap("LoginButton");
+            Assert.True(app.System.WaitFor(() => AppConstants.LoggedIn));
+            Assert.False(Preferences.ContainsKey("BririLorForPoints"));   // the card's number and PIN
+            kept = SecureStorage.GetAsync("BririLorForPoints").Result;
+        }
+        using var restarted = new AppSession(kept: p => { p.Set("IsFirstTime", false); new Android.App.FilePreferences(Android.App.DeviceServices.SecureStoragePath).Set("BririLorForPoints", kept); });
+        Assert.True(restarted.System.WaitFor(() => AppConstants.LoggedIn && AppConstants.CurrentBririLor.FirstName == "Μαρία"));   // the splash restored the card
+        Assert.False(Preferences.ContainsKey("BririLorForPoints"));   // nor does the start's log-in put them there
+    }
+
+    [Fact]
     public void MorePageEntriesForALoggedInCardThenLogOut()
     {
         using var app = new AppSession(kept: p => { p.Set("IsFirstTime", false); p.Set("_notifs", "[{\"Title\":\"Νέο φυλλάδιο\",\"Text\":\"Δείτε τις προσφορές\"}]"); });
@@ -174,7 +193,7 @@ public class AccountTests
         app.System.Tap("Αποσύνδεση");
         app.System.Tap("okButton");
         Assert.True(app.System.WaitFor(() => !AppConstants.LoggedIn && !AppConstants.BririLorLoggedIn));
-        Assert.Equal("", Preferences.Get("BririLorForPoints", ""));   // the next start is a guest's
+        Assert.Null(SecureStorage.GetAsync("BririLorForPoints").Result);   // the next start is a guest's
         Assert.True(app.System.WaitFor(() => app.System.Widgets().Contains("Συνδεθείτε στην BririLor")), app.System.Widgets());
         app.System.Tap("Περισσότερα");
         Assert.Contains("Αλλαγή Τ.Κ.", app.System.Show());   // a guest's entries again

@@ -46,6 +46,7 @@ public sealed class AppSession : IDisposable
         // The test thread is the app's main thread now: stop the server off it.
         Task.Run(async () => { await server.StopAsync(); await server.DisposeAsync(); }).GetAwaiter().GetResult();   // disposed: its config file watcher (an inotify instance) closes
         File.Delete(preferences);
+        File.Delete(Android.App.DeviceServices.SecureStoragePath);   // the secure storage's, beside it
     }
 
     /// <summary>Each session is a new start of the app: its static state as a new process has it, no popup left open.</summary>

@@ -78,7 +78,7 @@ public partial class SplashPage : ContentPage
 
 
 
-                    var json_bririLor = Preferences.Get("BririLorForPoints", "");
+                    var json_bririLor = await SecureStorage.GetAsync("BririLorForPoints");
 
                     if (!string.IsNullOrEmpty(json_bririLor))
                     {
@@ -584,7 +584,7 @@ public partial class SplashPage : ContentPage
 
                 Data.AppConstants.ElveLorToken = Data.AppConstants.Sha256(Data.AppConstants.CurrentBririLor.CustomerID + "_" + Data.AppConstants.CurrentBririLor.Pin);
 
-                Preferences.Set("BririLorForPoints", JSonHandler.Instance.Serialize(Data.AppConstants.CurrentBririLor));
+                await SecureStorage.SetAsync("BririLorForPoints", JSonHandler.Instance.Serialize(Data.AppConstants.CurrentBririLor));
                 Preferences.Set("has_bririlor_widget", true);
                 return true;
 

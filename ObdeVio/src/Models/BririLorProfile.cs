@@ -2,7 +2,7 @@ using ObdeVio.ViewModels;
 
 namespace ObdeVio.Models;
 
-/// <summary>The loyalty card holder of the session: the card's customer, PIN, points and e-voucher; kept in Preferences as JSON and bound by BririLorPage.</summary>
+/// <summary>The loyalty card holder of the session: the card's customer, PIN, points and e-voucher; kept in SecureStorage as JSON and bound by BririLorPage.</summary>
 public class BririLorProfile : BaseViewModel
 {
     // The start pads the card number before anyone has logged in, so it and the PIN start empty.

@@ -36,7 +36,7 @@ public class LoginViewModel : BaseViewModel
 
     /// <summary>
     /// Logs in with card and PIN as the start does (E:Login, E:GetCred, E:GetCustomerSynch, L:GetCustomerDataWithPin)
-    /// and keeps the session in Preferences; on refusal ErrorMessage holds the server's reason.
+    /// and keeps the session in Preferences, the card in SecureStorage; on refusal ErrorMessage holds the server's reason.
     /// </summary>
     public async Task<bool> LoginWithCard(string card, string pin)
     {
@@ -102,7 +102,7 @@ public class LoginViewModel : BaseViewModel
         AppConstants.Options = AppConstants.LoginOptions.LoggedIn;
         AppConstants.ZipCode = "";
         Preferences.Set("logged_user", json.Serialize(AppConstants.EshopBririLor));
-        Preferences.Set("BririLorForPoints", json.Serialize(AppConstants.CurrentBririLor));
+        await SecureStorage.SetAsync("BririLorForPoints", json.Serialize(AppConstants.CurrentBririLor));
         Preferences.Set("has_bririlor_widget", true);
         ErrorMessage = "";
         return true;

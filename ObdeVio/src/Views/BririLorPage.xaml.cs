@@ -134,7 +134,7 @@ public partial class BririLorPage : ContentPage
                     ObdeVio.Data.AppConstants.CurrentBririLor.DravolioUpdated = DateTime.Now.ToString("dd/MM/yyyy HH:mm");
                     int.TryParse(bin.MaxPoints, out int parsedPoints);
                     pointsRadial.Max = parsedPoints;
-                    Preferences.Set("BririLorForPoints", ObdeVio.Services.Singleton<ObdeVio.Services.JSonHandler>.Instance.Serialize(ObdeVio.Data.AppConstants.CurrentBririLor));
+                    await SecureStorage.SetAsync("BririLorForPoints", ObdeVio.Services.Singleton<ObdeVio.Services.JSonHandler>.Instance.Serialize(ObdeVio.Data.AppConstants.CurrentBririLor));
                     pointsRadial.GradientColors.Clear();
                     var theme = Preferences.Get("selected_theme_dravolio", "#1f3461");
                     pointsRadial.GradientColors = GetGradientFromBaseColor(Microsoft.Maui.Graphics.Color.FromHex(theme));

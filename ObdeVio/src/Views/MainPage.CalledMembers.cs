@@ -50,7 +50,7 @@ public partial class MainPage : ContentPage
 	public void LoggedOutEvent()
 	{
 		Preferences.Remove("logged_user");
-		Preferences.Remove("BririLorForPoints");
+		SecureStorage.Remove("BririLorForPoints");
 		Preferences.Remove("userlocal_basket");
 #if ANDROID
 		MainActivity.instance.TriggerWidgetUpdate(MainActivity.instance);

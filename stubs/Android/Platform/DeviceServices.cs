@@ -1,5 +1,5 @@
 // Stand-in for the Android implementations of MAUI's device services, which plain net10.0 leaves
-// unimplemented: preferences kept in a file, an online connection, the device (a phone, or a tablet
+// unimplemented: preferences kept in a file, secure storage kept in another beside it, an online connection, the device (a phone, or a tablet
 // when OBDEVIO_DEVICE=tablet), the app's package, a vibrator, a launcher that records what it opens (links,
 // maps, the dialler, the app's settings), the device's location (OBDEVIO_LOCATION=lat,lon) and the runtime permissions (granted as
 // the app's manifest asks for them).
@@ -30,6 +30,9 @@ namespace Android.App
         public static string PreferencesPath =>
             Environment.GetEnvironmentVariable("OBDEVIO_PREFERENCES") ?? Path.Combine(Path.GetTempPath(), "obdevio-preferences.json");
 
+        /// <summary>Where the secure storage's file lives: beside the preferences file.</summary>
+        public static string SecureStoragePath => Path.ChangeExtension(PreferencesPath, ".secure.json");
+
         public static FilePreferences Preferences { get; private set; }
         public static RecordingLauncher Launcher { get; } = new RecordingLauncher();
 
@@ -37,6 +40,7 @@ namespace Android.App
         {
             Preferences = new FilePreferences(PreferencesPath);
             Hook(typeof(Microsoft.Maui.Storage.Preferences), "SetDefault", Preferences);
+            Hook(typeof(SecureStorage), "SetDefault", new FileSecureStorage(SecureStoragePath));
             Hook(typeof(Connectivity), "SetCurrent", new OnlineConnectivity());
             Hook(typeof(DeviceInfo), "SetCurrent", new AndroidDeviceInfo());
             Hook(typeof(AppInfo), "SetCurrent", new PackageAppInfo());
@@ -87,6 +91,20 @@ namespace Android.App
             lock (values)
                 return values.TryGetValue(Key(key, sharedName), out var json) ? JsonConvert.DeserializeObject<T>(json) : defaultValue;
         }
+    }
+
+    /// <summary>The device's secure storage: its values in a file of their own, apart from the preferences (as Android
+    /// keeps them apart, encrypted).</summary>
+    sealed class FileSecureStorage : ISecureStorage
+    {
+        readonly FilePreferences values;
+
+        public FileSecureStorage(string path) => values = new FilePreferences(path);
+
+        public Task<string> GetAsync(string key) => Task.FromResult(values.Get<string>(key, null));
+        public Task SetAsync(string key, string value) { values.Set(key, value); return Task.CompletedTask; }
+        public bool Remove(string key) { var kept = values.ContainsKey(key); values.Remove(key); return kept; }
+        public void RemoveAll() => values.Clear();
     }
 
     sealed class OnlineConnectivity : IConnectivity

@@ -5,7 +5,7 @@ using ObdeVio.Models;
 
 namespace ObdeVio.Platforms.Android;
 
-/// <summary>The BririLor card on the home screen: the card's data that BririLorPage keeps in Preferences ("BririLorForPoints").</summary>
+/// <summary>The BririLor card on the home screen: the card's data that BririLorPage keeps in SecureStorage ("BririLorForPoints").</summary>
 public class WidgetProvider : AppWidgetProvider
 {
     public override void OnUpdate(Context context, AppWidgetManager appWidgetManager, int[] appWidgetIds)
@@ -37,7 +37,7 @@ public class WidgetProvider : AppWidgetProvider
     /// <summary>The card kept on the device, or null when none is kept.</summary>
     internal static BririLorProfile KeptCard()
     {
-        var card = Services.Singleton<Services.JSonHandler>.Instance.Deserialize<BririLorProfile>(Preferences.Get("BririLorForPoints", ""));
+        var card = Services.Singleton<Services.JSonHandler>.Instance.Deserialize<BririLorProfile>(SecureStorage.GetAsync("BririLorForPoints").Result);
         return string.IsNullOrEmpty(card?.CustomerID) ? null : card;
     }
 }

@@ -4,7 +4,7 @@ using Android.Widget;
 
 namespace ObdeVio.Platforms.Android;
 
-/// <summary>The small BririLor card widget: card number and points, from the card kept in Preferences.</summary>
+/// <summary>The small BririLor card widget: card number and points, from the card kept in SecureStorage.</summary>
 public class WidgetProviderSmall : AppWidgetProvider
 {
     public override void OnUpdate(Context context, AppWidgetManager appWidgetManager, int[] appWidgetIds)
