@@ -139,7 +139,7 @@ public class AccountTests
             Assert.False(Preferences.ContainsKey("BririLorForPoints"));   // the card's number and PIN
             kept = SecureStorage.GetAsync("BririLorForPoints").Result;
         }
-        using var restarted = new AppSession(kept: p => { p.Set("IsFirstTime", false); new Android.App.FilePreferences(Android.App.DeviceServices.SecureStoragePath).Set("BririLorForPoints", kept); });
+        using var restarted = new AppSession(kept: p => { p.Set("IsFirstTime", false); AppSession.KeepCard(kept); });
         Assert.True(restarted.System.WaitFor(() => AppConstants.LoggedIn && AppConstants.CurrentBririLor.FirstName == "Μαρία"));   // the splash restored the card
         Assert.False(Preferences.ContainsKey("BririLorForPoints"));   // nor does the start's log-in put them there
     }

@@ -31,6 +31,9 @@ public sealed class AppSession : IDisposable
         if (start) System.Start();
     }
 
+    /// <summary>The loyalty card (JSON) as the device's secure storage kept it; call it from kept.</summary>
+    public static void KeepCard(string json) => new Android.App.FilePreferences(Android.App.DeviceServices.SecureStoragePath).Set("BririLorForPoints", json);
+
     /// <summary>Waits, pumping the main thread, until the page on top is of type T.</summary>
     public T WaitForPage<T>() where T : class
     {

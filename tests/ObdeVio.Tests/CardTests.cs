@@ -71,7 +71,7 @@ public class CardTests
     [Fact]
     public void AfterARestartTheWidgetsShowTheKeptCardsPoints()
     {
-        using var app = new AppSession(start: false, kept: p => { p.Set("IsFirstTime", false); new Android.App.FilePreferences(Android.App.DeviceServices.SecureStoragePath).Set("BririLorForPoints", "{\"CustomerID\":\"00012345678\",\"Pin\":\"1234\",\"CurrentPoints\":1240}"); });
+        using var app = new AppSession(start: false, kept: p => { p.Set("IsFirstTime", false); AppSession.KeepCard("{\"CustomerID\":\"00012345678\",\"Pin\":\"1234\",\"CurrentPoints\":1240}"); });
         var widgets = AppWidgetManager.GetInstance(Android.App.Application.Context);
         var small = widgets.Place(Java.Lang.Class.FromType(typeof(WidgetProviderSmall)));
         app.System.Start();

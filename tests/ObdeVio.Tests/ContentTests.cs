@@ -18,7 +18,7 @@ public class ContentTests
     static AppSession Start(string card = Maria, string pin = "1234") => new(kept: p =>
     {
         p.Set("IsFirstTime", false);
-        new Android.App.FilePreferences(Android.App.DeviceServices.SecureStoragePath).Set("BririLorForPoints", $"{{\"CustomerID\":\"{card}\",\"Pin\":\"{pin}\"}}");
+        AppSession.KeepCard($"{{\"CustomerID\":\"{card}\",\"Pin\":\"{pin}\"}}");
     });
 
     /// <summary>The More tab, then one of its menu items.</summary>
